@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ExecuteOnClick : MonoBehaviour {
+
+	[SerializeField]
+	private GameObject playersObject;
+
+	void OnClickBegin()
+	{
+		SingleAction.ExecuteHolder( playersObject );
+	}
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+using System;
+
+public class ExtraScreenExecuteHolderButton : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject extraScreenStartHolder;
+
+    [SerializeField]
+    private PageList pageList;
+
+    [SerializeField]
+    private TemplateCompletedEventPageBuilder eventPageBuilder;
+
+    [SerializeField]
+    private string confirmMessageKey;
+
+    [SerializeField]
+    private bool obeyContentSaveBlock;
+
+    [SerializeField]
+    private string saveDisabledMessageKey;
+
+    [SerializeField]
+    protected int additionalValue = 1;
+
+    private void OnPress()
+    {
+        if (this.obeyContentSaveBlock && !BuildSettings.Instance.IsExtraContentSaveAllowed)
+        {
+            OKDialog.ShowMessage(this.saveDisabledMessageKey);
+            return;
+        }
+
+        if (this.eventPageBuilder != null && !this.eventPageBuilder.IsPageAllowed(this.GetPageIndex()))
+        {
+            return;
+        }
+
+        if (string.IsNullOrEmpty(confirmMessageKey))
+        {
+            SendHolderMessage();
+            return;
+        }
+
+        var dialog = YesNoDialog.Create();
+        dialog.SetTextKey(confirmMessageKey);
+        dialog.DefaultButtonIsYes = true;
+        dialog.YesButtonPressed += (object sender, EventArgs e) =>
+        {
+            SendHolderMessage();
+        };
+    }
+
+    private void SendHolderMessage()
+    {
+        this.extraScreenStartHolder.SendMessage("ExecuteHolderElement", this.GetPageIndex());
+    }
+
+    protected virtual int GetPageIndex()
+    {
+        return this.pageList.CurrentPage.PageNumber + this.additionalValue;
+    }
+}

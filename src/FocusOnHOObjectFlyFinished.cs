@@ -1,0 +1,12 @@
+using UnityEngine;
+
+    public class FocusOnHOObjectFlyFinished : MonoBehaviour
+    {
+        [SerializeField] GameObject objectToSendMessage;
+
+        void OnObjectFlyFinished()
+    {
+        objectToSendMessage.SendMessage("OnFocusIn");
+        objectToSendMessage.SendMessage("OnFocusOut");
+    }   
+    }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GlintAnimationAnchor : MonoBehaviour
+{
+	void Start () {
+	
+	}
+	
+}

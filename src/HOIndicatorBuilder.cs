@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class HOIndicatorBuilder : MonoBehaviour
+{
+    public abstract HOIndicator GetIndicator();
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class HOIndicatorMatrix : MonoBehaviour {
+
+	public void Destroy()
+	{
+		Destroy(this.gameObject);
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class HOIndicatorMatrixBuilder : MonoBehaviour 
+{
+	public abstract HOIndicatorMatrix GetIndicatorMatrix();
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MMExtraScreenButton : MonoBehaviour
+{
+    [SerializeField]
+    private string containerID = "ExtraScreen";
+
+	void OnPress ()
+	{
+		Game.Instance.LoadScene(containerID);
+	}
+}

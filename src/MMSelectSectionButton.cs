@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MMSelectSectionButton : MMPlayAfterAnimationButton
+{
+    public override void StartGame()
+    {
+        SelectSectionDialog.Create();
+    }
+}

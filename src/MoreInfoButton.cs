@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MoreInfoButton : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void OnPress()
+    {
+        if (enabled)
+        {
+            MoreInfoDialog.Create();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace ObjectsExtensionMethods
+{	
+	public class OpacityChanger : FloatValueChanger
+	{
+        protected override void UpdateValue()
+		{
+			gameObject.SetBranchOpacity(Value);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OptionsButton : MonoBehaviour
+{
+	void OnPress()
+	{
+		OptionsDialog.Create();
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PanelModeQuest : PanelMode {
+
+	public PanelModeQuest(Panel panel) : base(panel) {
+		
+	}
+	
+	public override string Name {
+		get { return "Quest"; }
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ZoomCloserOnClick : MonoBehaviour
+{
+    private void OnClickBegin()
+    {
+        Close();
+    }
+
+    private void Close()
+    {
+        Zoom zoom = GetComponent<Zoom>() ?? GetComponentInParent<Zoom>();
+        zoom.Close();
+    }
+}

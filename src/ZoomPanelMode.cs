@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ZoomPanelMode : MonoBehaviour
+{
+    [SerializeField]
+    private string onEnablePanelMode = "Clean";
+
+    [SerializeField]
+    private string onDisablePanelMode = "Quest";
+
+    private void OnEnable()
+    {
+        if (!string.IsNullOrEmpty(onEnablePanelMode))
+        {
+            Panel.Instance.SetMode(onEnablePanelMode, withTransition: false);
+        }
+    }
+
+    private void OnDisable()
+    {
+        if (!string.IsNullOrEmpty(onDisablePanelMode))
+        {
+            Panel.Instance.SetMode(onDisablePanelMode, withTransition: false);
+        }
+    }
+}
