@@ -2,7 +2,6 @@ using System.Linq;
 using GameLogic;
 using UnityEngine;
 using System.Collections.Generic;
-using Source.UI.Scripts.Map;
 
 public class CheatsController : MonoBehaviour, IDebugHelpSource {
 

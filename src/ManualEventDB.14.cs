@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using GameLogic;
-using LormeVel.Data;
-using LormeVel.Core;
 
 public static partial class ManualEventDB
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameLogic;
-using UISystem;
 using UnityEngine;
 
 public static partial class ManualEventDB

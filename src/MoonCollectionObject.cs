@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameLogic;
-using GameStates;
 
 public class MoonCollectionObject : HOObject 
 {

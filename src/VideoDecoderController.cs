@@ -5,7 +5,6 @@
  * removes any still outstanding. Awake disables the decoder when a named event is already
  * completed.
  */
-using Analytics;
 using GameLogic;
 using UnityEngine;
 

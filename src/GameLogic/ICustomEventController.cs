@@ -2,7 +2,6 @@
  * Contract for components that manage Events: they register dependencies, initialize, and report
  * whether each event is controlled or disabled.
  */
-using Analytics;
 
 namespace GameLogic
 {

@@ -10,11 +10,6 @@ using System;
 
 namespace GameLogic
 {
-	public interface ISingleAction
-	{
-		void Execute();
-	}
-	
 	/// <summary>
 	/// Calling ISingleAction.Execute on a View runs Play.
 	/// </summary>

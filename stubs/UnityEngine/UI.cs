@@ -1,0 +1,116 @@
+// Stand-in for the Unity engine: UnityEngine.UI widgets and UnityEngine.Events, as plain state.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Canvas : Behaviour
+    {
+        public string sortingLayerName { get; set; } = "Default";
+        public int sortingOrder { get; set; }
+    }
+
+    // Lays characters out in one line with a fixed advance, as no font is rendered.
+    public class TextGenerator
+    {
+        internal string text = string.Empty;
+        internal float advance;
+        public UICharInfo[] GetCharactersArray()
+        {
+            var chars = new UICharInfo[text.Length + 1];
+            for (int i = 0; i < chars.Length; i++) chars[i].cursorPos = new Vector2(i * advance, 0);
+            return chars;
+        }
+    }
+
+    public struct UICharInfo
+    {
+        public Vector2 cursorPos;
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : MonoBehaviour
+    {
+        public Color color { get; set; } = Color.white;
+        public bool IsActive() { return isActiveAndEnabled; }
+        public RectTransform rectTransform { get { return GetComponent<RectTransform>() ?? gameObject.AddComponent<RectTransform>(); } }
+    }
+
+    public class Text : Graphic
+    {
+        string value = string.Empty;
+        public int fontSize { get; set; } = 14;
+        public string text { get { return value; } set { this.value = value ?? string.Empty; } }
+        // Width of the text laid out in one line: a fixed advance per character, as no font is rendered.
+        public float preferredWidth { get { return value.Length * fontSize * 0.5f; } }
+        public TextGenerator cachedTextGenerator
+        {
+            get { return new TextGenerator { text = value, advance = fontSize * 0.5f }; }
+        }
+    }
+
+    public static class LayoutUtility
+    {
+        public static float GetPreferredWidth(RectTransform rect)
+        {
+            var text = rect.GetComponent<Text>();
+            return text != null ? text.preferredWidth : rect.sizeDelta.x;
+        }
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite { get; set; }
+    }
+
+    public class Selectable : MonoBehaviour
+    {
+        public bool interactable { get; set; } = true;
+        public void Select() { }
+    }
+
+    public class Toggle : Selectable
+    {
+        public bool isOn { get; set; }
+    }
+
+    public class Slider : Selectable
+    {
+        float current;
+        public float minValue { get; set; }
+        public float maxValue { get; set; } = 1;
+        public float value { get { return current; } set { current = Mathf.Clamp(value, minValue, maxValue); } }
+    }
+
+    public class InputField : Selectable
+    {
+        public Text textComponent;
+        public string text { get; set; } = string.Empty;
+        public void ActivateInputField() { }
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public abstract class UnityEventBase { }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
+        public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : MonoBehaviour
+    {
+    }
+}
