@@ -30,7 +30,7 @@ public class BezierZoomAnimation : ZoomAnimation
         this.ScaleTo(Vector2.one, OpenTime);
 
         transform.localEulerAngles = new Vector3(0, 0, Controller.BaseRotation);
-        transform.RotateTo(openedRotation, OpenTime, clockwise: Controller.RotateClockwise);
+        transform.RotateTo(openedRotation, OpenTime, rotateClockwise: Controller.RotateClockwise);
 
         yield return new WaitForSeconds(OpenTime);
         BroadcastMessage("OnZoomOpened", GetComponent<Zoom>(), SendMessageOptions.DontRequireReceiver);
@@ -42,7 +42,7 @@ public class BezierZoomAnimation : ZoomAnimation
 
         this.BezierMoveTo(Controller.BasePosition.x, Controller.BasePosition.y, CloseTime, delta0HandleForClose, delta1HandleForClose, true);
         this.ScaleTo((Vector2)Controller.BaseScale, CloseTime);
-        transform.RotateTo(Controller.BaseRotation, CloseTime, clockwise: !Controller.RotateClockwise);
+        transform.RotateTo(Controller.BaseRotation, CloseTime, rotateClockwise: !Controller.RotateClockwise);
 
         yield return new WaitForSeconds(CloseTime);
         BroadcastMessage("OnZoomClosed", GetComponent<Zoom>(), SendMessageOptions.DontRequireReceiver);

@@ -46,7 +46,7 @@ public class ChangePlayerButton : MonoBehaviour
     void OpenNewPlayerDialog()
     {
         GetComponentInParent<MainMenu>().SetRespondable(true);
-        EnterPlayerNameDialog.Create(canCancel: true);
+        EnterPlayerNameDialog.Create(useDefaultName: true);
     }
 
     void Update()

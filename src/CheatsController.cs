@@ -38,10 +38,10 @@ public class CheatsController : MonoBehaviour, IDebugHelpSource {
             ClickOnHOObjects();
         }
         if (allowHintByH && Input.GetKeyDown(KeyCode.H)) {
-            Game.BroadcastMessage("OnCheatHintPressed");
+            Game.BroadcastMessage("OnCheatHintPressed", null);
         }
         if (allowGlobalSkipByS && Input.GetKeyDown(KeyCode.S)) {
-            Game.BroadcastMessage("OnCheatSkipPressed");
+            Game.BroadcastMessage("OnCheatSkipPressed", null);
         }
     }
 

@@ -19,7 +19,7 @@ public class DebugSectionSwitcher : MonoBehaviour {
     }
 
     private void SwitchToNextSection() {
-        if (PlayerDB.Instance.CurrentPlayer.GetLastLoadedLevelName() != null) {
+        if (PlayerDB.Instance.CurrentPlayer.GetLastLoadedLevelName(null) != null) {
             Debug.LogErrorFormat("DebugSectionSwitcher: Can not switch game section if the game is already started");
             return;
         }

@@ -103,7 +103,7 @@ public class DifficultySettingsDialog : Dialog {
 	void SetButtonPressed(Button button, bool isPressed) {
 		
 		button.SetRespondable(!isPressed);
-		button.State = (isPressed ? Button.ButtonState.PRESSED : Button.ButtonState.IDLE);	
+		button.State = (isPressed ? Button.ButtonState.Pressed : Button.ButtonState.Idle);	
 		
 	}
 	

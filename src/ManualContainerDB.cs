@@ -1131,9 +1131,9 @@ public static class ManualContainerDB
 		AddLink(m, "ce_09_secret_room", "ce_09_gates_ho_1");
 		AddLink(m, "ce_09_secret_room", "ce_09_gates_ho_2");
 		GetLink(m, "ce_09_secret_room", "ce_09_gates_ho_1").Controller.AddStateRecord(new Link.StateRecord("ce_09_open_link_09ho_1", true));
-		GetLink(m, "ce_09_secret_room", "ce_09_gates_ho_1").Controller.AddStateRecord(new Link.StateRecord("ce09ho_find_soul_amulet", false));
+		GetLink(m, "ce_09_secret_room", "ce_09_gates_ho_1").Controller.AddStateRecord(new Link.StateRecord("ce_09ho_find_soul_amulet", false));
 		GetLink(m, "ce_09_secret_room", "ce_09_gates_ho_2").Controller.AddStateRecord(new Link.StateRecord("ce_09_open_link_ho2", true));
-		GetLink(m, "ce_09_secret_room", "ce_09_gates_ho_2").Controller.AddStateRecord(new Link.StateRecord("ce09ho_find_star_5", false));
+		GetLink(m, "ce_09_secret_room", "ce_09_gates_ho_2").Controller.AddStateRecord(new Link.StateRecord("ce_09ho_find_star_5", false));
 		
 		// ce_09_gates_ho_1 links
 		AddLink(m, "ce_09_gates_ho_1", "ce_09_secret_room");

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GameLogic;
+using EventBase = GameLogic.Event;
 
 public static partial class ManualEventDB
 {

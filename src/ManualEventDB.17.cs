@@ -548,10 +548,10 @@ public static partial class ManualEventDB {
 	/// <summary>
 	/// Обертка для GameLogic.EventManager.AddEvent(GameLogic.Event);
 	/// </summary>
-	private static GameLogic.Event AddEvent(GameLogic.EventManager m, String eventID, List<String> parentList, String containerID)
+	private static GameLogic.Event AddEvent(GameLogic.EventManager manager, String name, List<String> prereqNames, String location)
 	{
-		GameLogic.Event e = new GameLogic.Event(eventID, parentList, containerID);
-		m.AddEvent(e);
+		GameLogic.Event e = new GameLogic.Event(name, prereqNames, location);
+		manager.AddEvent(e);
 		return e;
 	}
 
@@ -568,54 +568,54 @@ public static partial class ManualEventDB {
 	/// <summary>
 	/// Обертка для GameLogic.EventManager.AddEvent(GameLogic.AutoEvent);
 	/// </summary>
-	private static GameLogic.AutoEvent AddAutoEvent(GameLogic.EventManager m, String eventID, List<String> parentList, String containerID)
+	private static GameLogic.AutoEvent AddAutoEvent(GameLogic.EventManager manager, String name, List<String> prereqNames, String location)
 	{
-		GameLogic.AutoEvent e = new GameLogic.AutoEvent(eventID, parentList, containerID);
-		m.AddEvent(e);
+		GameLogic.AutoEvent e = new GameLogic.AutoEvent(name, prereqNames, location);
+		manager.AddEvent(e);
 		return e;
 	}
 
 	/// <summary>
 	/// Обертка для GameLogic.EventManager.AddEvent(GameLogic.ActiveObjectEvent);
 	/// </summary>
-	private static GameLogic.ActiveObjectEvent AddAOEvent(GameLogic.EventManager m, String eventID, List<String> parentList, String containerID)
+	private static GameLogic.ActiveObjectEvent AddAOEvent(GameLogic.EventManager manager, String name, List<String> prereqNames, String location)
 	{
-		GameLogic.ActiveObjectEvent e = new GameLogic.ActiveObjectEvent(eventID, parentList, containerID);
-		m.AddEvent(e);
+		GameLogic.ActiveObjectEvent e = new GameLogic.ActiveObjectEvent(name, prereqNames, location);
+		manager.AddEvent(e);
 		return e;
 	}
 
 	/// <summary>
 	/// Обертка для GameLogic.EventManager.AddEvent(GameLogic.CollectionEvent);
 	/// </summary>
-	private static GameLogic.CollectionEvent AddCollectionEvent(GameLogic.EventManager m, String eventID, List<String> parentList, String containerID)
+	private static GameLogic.CollectionEvent AddCollectionEvent(GameLogic.EventManager manager, String name, List<String> prereqNames, String location)
 	{
-		GameLogic.CollectionEvent e = new GameLogic.CollectionEvent(eventID, parentList, containerID);
+		GameLogic.CollectionEvent e = new GameLogic.CollectionEvent(name, prereqNames, location);
 		e.IsVisibleToHint = false;
-		m.AddEvent(e);
+		manager.AddEvent(e);
 		return e;
 	}
 
 	/// <summary>
 	/// Обертка для GameLogic.EventManager.AddEvent(GameLogic.ToolFindEvent);
 	/// </summary>
-	private static GameLogic.ToolFindEvent AddToolFindEvent(GameLogic.EventManager m, String eventID, List<String> parentList, String containerID, String toolName, String toolPart = "")
+	private static GameLogic.ToolFindEvent AddToolFindEvent(GameLogic.EventManager manager, String name, List<String> prereqNames, String location, String toolName, String useProgressCounter = "")
 	{
-		GameLogic.ToolFindEvent e = new GameLogic.ToolFindEvent(eventID, parentList, containerID);
+		GameLogic.ToolFindEvent e = new GameLogic.ToolFindEvent(name, prereqNames, location);
 		e.ToolName = toolName;
-		e.ToolPart = toolPart;
-		m.AddEvent(e);
+		e.ToolPart = useProgressCounter;
+		manager.AddEvent(e);
 		return e;
 	}
 
 	/// <summary>
 	/// Обертка для GameLogic.EventManager.AddEvent(GameLogic.ToolApplyEvent);
 	/// </summary>
-	private static GameLogic.ToolApplyEvent AddToolApplyEvent(GameLogic.EventManager m, String eventID, List<String> parentList, String containerID, String toolName)
+	private static GameLogic.ToolApplyEvent AddToolApplyEvent(GameLogic.EventManager manager, String name, List<String> prereqNames, String location, String toolName)
 	{
-		GameLogic.ToolApplyEvent e = new GameLogic.ToolApplyEvent(eventID, parentList, containerID);
+		GameLogic.ToolApplyEvent e = new GameLogic.ToolApplyEvent(name, prereqNames, location);
 		e.ToolName = toolName;
-		m.AddEvent(e);
+		manager.AddEvent(e);
 		return e;
 	}
 

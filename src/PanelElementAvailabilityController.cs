@@ -15,7 +15,8 @@ using UnityEngine;
         {
             Auto,
             AlwaysOn,
-            AlwaysOff
+            AlwaysOff,
+            Hidden
         }
 
         ControlMode _mode;
@@ -67,7 +68,7 @@ using UnityEngine;
             {
                 return true;
             }
-            if( Mode == ControlMode.AlwaysOff )
+            if( Mode == ControlMode.AlwaysOff || Mode == ControlMode.Hidden )
             {
                 return false;
             }

@@ -80,7 +80,7 @@ using UnityEngine;
             var distanceToMove = (currentTarget.localPosition - transform.localPosition).magnitude;
             float movingTime = moveTime * distanceToMove / GetAnchorsDistance();
 
-            mover = this.MoveTo(currentTarget.localPosition.x, currentTarget.localPosition.y, movingTime);
+            mover = (Mover)this.MoveTo(currentTarget.localPosition.x, currentTarget.localPosition.y, movingTime);
             mover.SetFinalMessage( gameObject, "OnArrivedToTarget" );
         }
 

@@ -69,7 +69,7 @@ public class SpriteZoomer : MonoBehaviour
 		var zoomedTime = zoomedScale.x == originalScale.x ? 0
 							: (zoomedScale.x - transform.localScale.x) / (zoomedScale.x - originalScale.x);
 		this.ScaleTo(zoomedScale, zoomedTime * zoomTime)
-			.SetFinalMessage(gameObject);
+			.SetFinalMessage(gameObject, null);
 		this.MoveTo(zoomedPosition.x, zoomedPosition.y, zoomedTime * zoomTime);
 		this.RotateTo(zoomedRotation, zoomedTime * zoomTime, false, rotateClockwise);
 		SetOriginalObjectVisible(false);

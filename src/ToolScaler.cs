@@ -87,7 +87,7 @@ public class ToolScaler : MonoBehaviour
             sortingOrderChanged = true;
 
             SetMaskActive(false);
-            this.ScaleTo(scaleFocused, upScaleTime).SetFinalMessage(null);
+            this.ScaleTo(scaleFocused, upScaleTime).SetFinalMessage(null, null);
             this.MoveTo(additionalFocusedOffset.x, additionalFocusedOffset.y, upScaleTime);
         }
     }

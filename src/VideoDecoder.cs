@@ -306,7 +306,7 @@ public class VideoDecoder : MonoBehaviour {
 	private void LoadVideo()
 	{
 		videoContext = VideoDecoderPlugin.CreateVideoContext(FullVideoPath, HasAlphaChannel, videoFileOffset, videoFileLenght);
-		if (VideoDecoderPlugin.GetLastPluginError() != eVideoDecoderPluginErrors.NO_ERROR)
+		if (VideoDecoderPlugin.GetLastPluginError() != VideoPluginEror.NoError)
 		{
 			Debug.LogError("CreateVideoContext has an error = " + VideoDecoderPlugin.GetLastPluginError());
 			Stop();

@@ -40,7 +40,7 @@ public class VideoDecodersManager : MonoBehaviour
 	public void Awake()
 	{
 		VideoDecoderPlugin.ResetVideoPluginSettings();
-		if (VideoDecoderPlugin.GetLastPluginError() != eVideoDecoderPluginErrors.NO_ERROR)
+		if (VideoDecoderPlugin.GetLastPluginError() != VideoPluginEror.NoError)
 		{
 			Debug.LogError("VideoDecoderPlugin has an error = " + VideoDecoderPlugin.GetLastPluginError());
 		}

@@ -12,7 +12,7 @@ public class ZoomPanelMode : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(onEnablePanelMode))
         {
-            Panel.Instance.SetMode(onEnablePanelMode, withTransition: false);
+            Panel.Instance.SetMode(onEnablePanelMode, instantly: true);
         }
     }
 
@@ -20,7 +20,7 @@ public class ZoomPanelMode : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(onDisablePanelMode))
         {
-            Panel.Instance.SetMode(onDisablePanelMode, withTransition: false);
+            Panel.Instance.SetMode(onDisablePanelMode, instantly: true);
         }
     }
 }

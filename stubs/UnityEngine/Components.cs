@@ -115,6 +115,8 @@ namespace UnityEngine
         public byte[] GetRawTextureData() { return (byte[])data.Clone(); }
         public Color GetPixel(int x, int y)
         {
+            x = Mathf.Clamp(x, 0, width - 1);
+            y = Mathf.Clamp(y, 0, height - 1);
             int i = (y * width + x) * bytesPerPixel;
             return bytesPerPixel == 1 ? new Color(0, 0, 0, data[i] / 255f) : new Color(data[i] / 255f, data[i + 1] / 255f, data[i + 2] / 255f, data[i + 3] / 255f);
         }
@@ -198,6 +200,9 @@ namespace UnityEngine
         }
     }
 
+    public class ParticleSystemRenderer : Renderer { }
+
+    [RequireComponent(typeof(ParticleSystemRenderer))]
     public class ParticleSystem : Component
     {
         public struct EmissionModule

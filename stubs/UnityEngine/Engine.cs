@@ -107,6 +107,7 @@ namespace UnityEngine
             RunInvokes();
             RunCoroutines(false);
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
+            UnityHost.GUIShown.Clear();
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
             RunCoroutines(true);
             ProcessDestroy();

@@ -18,7 +18,7 @@ namespace UnityEngine
         public UICharInfo[] GetCharactersArray()
         {
             var chars = new UICharInfo[text.Length + 1];
-            for (int i = 0; i < chars.Length; i++) chars[i].cursorPos = new Vector2(i * advance, 0);
+            for (int i = 0; i < chars.Length; i++) { chars[i].cursorPos = new Vector2(i * advance, 0); chars[i].charWidth = advance; }
             return chars;
         }
     }
@@ -26,6 +26,7 @@ namespace UnityEngine
     public struct UICharInfo
     {
         public Vector2 cursorPos;
+        public float charWidth;
     }
 }
 

@@ -14,6 +14,14 @@ namespace UnityEngine
         public static string DataPath { get; set; } = AppDomain.CurrentDomain.BaseDirectory;
         public static bool QuitRequested { get; internal set; }
 
+        /// <summary>What the last OnGUI pass showed: window titles, labels and button texts.</summary>
+        public static readonly List<string> GUIShown = new List<string>();
+        internal static string guiPressed, guiText;
+        /// <summary>The next GUI button with this text reports a press.</summary>
+        public static void PressGUIButton(string text) { guiPressed = text; }
+        /// <summary>The next GUI text field returns this text, as if typed.</summary>
+        public static void TypeGUIText(string text) { guiText = text; }
+
         public static void RegisterScene(string name, Action build) { SceneManager.builders[name] = build; }
 
         /// <summary>Builds objects as a loaded scene holds them: Awake and OnEnable run once all stand.</summary>
@@ -59,6 +67,7 @@ namespace UnityEngine
             SceneManager.builders.Clear();
             prefabs.Clear();
             Input.held.Clear(); Input.down.Clear();
+            GUIShown.Clear(); guiPressed = guiText = null;
             Time.time = 0; Time.timeScale = 1;
             QuitRequested = false;
         }

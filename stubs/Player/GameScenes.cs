@@ -1,0 +1,61 @@
+// Part of the Unity player stand-in: the scenes of the build, written as code (scenes are engine
+// assets). "Game" holds the objects the game looks for under its Game object.
+using UnityEngine;
+using UnityEngine.Audio;
+using static Player.SceneFile;
+
+namespace Player
+{
+    public static class GameScenes
+    {
+        public const string Game = "Game";
+        public const string LogoScreen = "LogoScreen";
+
+        public static void Register()
+        {
+            UnityHost.RegisterScene(Game, BuildGame);
+            UnityHost.RegisterScene(LogoScreen, () => { });
+        }
+
+        public static void BuildGame()
+        {
+            var root = Object("Game");
+            var camera = Object("Main Camera", root.transform);
+            camera.AddComponent<Camera>();
+            camera.transform.position = new Vector3(0, 0, -10);
+            var cheats = Add<CheatsController>(Object("CheatsController", root.transform));
+            Add<GameSettings>(Object("GameSettings", root.transform),
+                "mainAudioMixer", new AudioMixer(),
+                "DifficultyModes", new[]
+                {
+                    Mode("CASUAL", true, 30, 30),
+                    Mode("ADVANCED", true, 60, 60),
+                    Mode("HARD", false, 120, 120),
+                });
+            Add<GameCursor>(Object("GameCursor", root.transform));
+            Add<Prefabs>(Object("Prefabs", root.transform));
+            Add<InputDispatcher>(Object("InputDispatcher", root.transform));
+            var fade = Object("Fade", root.transform);
+            fade.AddComponent<SpriteRenderer>();
+            fade.AddComponent<BoxCollider2D>().size = new Vector2(100, 100);
+            Add<Fade>(fade);
+            Add<Sandbox>(Object("Sandbox", root.transform));
+            Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
+            Add<MusicPlayer>(Object("MusicPlayer", root.transform));
+            Add<Game>(root,
+                "gameName", "Program",
+                "searchForWindowHandle", false,
+                "startingScene", LogoScreen,
+                "cheatsController", cheats);
+        }
+
+        static DifficultyModeRecord Mode(string name, bool glint, int hintTime, int skipTime)
+        {
+            return new DifficultyModeRecord
+            {
+                Name = name, IsTutorialEnabled = true, IsGlintEnabled = glint, IsHOHighlightEnabled = glint, IsBlackBarEnabled = true,
+                IsHintEnabled = true, HintRechargeTime = hintTime, IsSkipEnabled = true, SkipRechargeTime = skipTime,
+            };
+        }
+    }
+}

@@ -1,0 +1,23 @@
+// The start program: a stand-in for the Unity player. It loads the first scene of the build ("Game"),
+// whose Game object loads the starting scene, and runs frames until the game quits or the frame
+// limit given on the command line (default 600, 1/60 s each) is reached.
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            int frames = args.Length > 0 ? int.Parse(args[0]) : 600;
+            GameScenes.Register();
+            SceneManager.LoadScene(GameScenes.Game);
+            for (int i = 0; i < frames && !UnityHost.QuitRequested; i++)
+                UnityHost.Step();
+            Console.WriteLine(UnityHost.QuitRequested ? "Quit." : "Frame limit reached.");
+            return 0;
+        }
+    }
+}
