@@ -1,10 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using GameLogic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Tests
 {
-    // Every test starts from an empty engine with its own data folders.
+    // Every test starts as a fresh start of the program: an empty engine, the game's static state as at
+    // load, and its own folder for the saves (XDG_CONFIG_HOME, where Mono puts ApplicationData).
     public abstract class GameTest : IDisposable
     {
         protected readonly string home = Path.Combine(Path.GetTempPath(), "program-tests", Guid.NewGuid().ToString("N"));
@@ -13,11 +18,45 @@ namespace Tests
         {
             UnityHost.Reset();
             Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            ResetGameStatics();
         }
 
         public void Dispose()
         {
             UnityHost.Reset();
+            try { Directory.Delete(home, true); } catch (IOException) { }
+        }
+
+        /// <summary>Loads the "Game" scene as the player does and runs its first frame.</summary>
+        protected static Game BootGame()
+        {
+            UnityPlayer.GameScenes.Register();
+            SceneManager.LoadScene(UnityPlayer.GameScenes.Game);
+            UnityHost.Step();
+            return Game.Instance;
+        }
+
+        /// <summary>Boots the game with a new current player, the event graph built for it.</summary>
+        protected static Game BootWithPlayer(string name = "Tester")
+        {
+            var game = BootGame();
+            PlayerDB.Instance.AddPlayerByName(name);
+            EventManager.Instance.Init();
+            return game;
+        }
+
+        // Static fields keep their values from test to test in one process; the program starts with
+        // them as their initializers set them. The event graph is rebuilt by EventManager.Init.
+        static void ResetGameStatics()
+        {
+            foreach (var type in typeof(Game).Assembly.GetTypes())
+            {
+                if (type.ContainsGenericParameters || type == typeof(EventManager)) continue;
+                foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+                if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+            }
         }
     }
 }

@@ -2,9 +2,9 @@
 // assets). "Game" holds the objects the game looks for under its Game object.
 using UnityEngine;
 using UnityEngine.Audio;
-using static Player.SceneFile;
+using static UnityPlayer.SceneFile;
 
-namespace Player
+namespace UnityPlayer
 {
     public static class GameScenes
     {

@@ -5,7 +5,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-namespace Player
+namespace UnityPlayer
 {
     public static class Program
     {
