@@ -23,7 +23,7 @@ namespace UnityPlayer
             var camera = Object("Main Camera", root.transform);
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 0, -10);
-            var cheats = Add<CheatsController>(Object("CheatsController", root.transform));
+            var cheats = DebugTools.Build(root.transform);
             Add<GameSettings>(Object("GameSettings", root.transform),
                 "mainAudioMixer", new AudioMixer(),
                 "DifficultyModes", new[]
