@@ -10,7 +10,6 @@ namespace UnityEngine
         float stateStart;
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
         public void SetTrigger(string name) { parameters[name] = true; }
@@ -39,7 +38,7 @@ namespace UnityEngine
     public sealed class AudioClip : Object
     {
         public float length { get { return frequency == 0 ? 0 : (float)samples / frequency; } }
-        public int samples { get; private set; }
+        int samples;
         public int frequency { get; private set; }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
@@ -53,14 +52,13 @@ namespace UnityEngine
         bool playing;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
-        public bool loop { get; set; }
         public float time
         {
-            get { return !playing || clip == null ? 0 : loop && clip.length > 0 ? (Time.time - startTime) % clip.length : Mathf.Min(Time.time - startTime, clip.length); }
+            get { return !playing || clip == null ? 0 : Mathf.Min(Time.time - startTime, clip.length); }
             set { startTime = Time.time - value; }
         }
         public int timeSamples { get { return clip == null ? 0 : (int)(time * clip.frequency); } }
-        public bool isPlaying { get { return playing && clip != null && (loop || Time.time - startTime < clip.length); } }
+        public bool isPlaying { get { return playing && clip != null && Time.time - startTime < clip.length; } }
         public void Play() { playing = true; startTime = Time.time; }
         public void Stop() { playing = false; }
     }

@@ -26,17 +26,16 @@ namespace UnityEngine
     }
 
     // Sorting layers as a project's tag manager would list them; the game names these.
-    public static class SortingLayer
+    internal static class SortingLayer
     {
         internal static readonly List<string> layers = new List<string> { "Default" };
-        public static int NameToID(string name)
+        internal static int NameToID(string name)
         {
             int index = layers.IndexOf(name);
             if (index < 0) { layers.Add(name); index = layers.Count - 1; }
             return index;
         }
-        public static string IDToName(int id) { return id >= 0 && id < layers.Count ? layers[id] : string.Empty; }
-        public static int GetLayerValueFromID(int id) { return id; }
+        internal static string IDToName(int id) { return id >= 0 && id < layers.Count ? layers[id] : string.Empty; }
     }
 
     public class MeshRenderer : Renderer { }
@@ -81,14 +80,12 @@ namespace UnityEngine
 
     public enum TextureFormat { Alpha8 = 1, RGBA32 = 4 }
     public enum TextureWrapMode { Repeat, Clamp }
-    public enum FilterMode { Point, Bilinear, Trilinear }
 
     public class Texture : Object
     {
         public int width { get; protected set; }
         public int height { get; protected set; }
         public TextureWrapMode wrapMode { get; set; }
-        public FilterMode filterMode { get; set; }
     }
 
     // Pixel memory is a pinned array, so that a native plugin can write into GetNativeTexturePtr().
@@ -112,7 +109,6 @@ namespace UnityEngine
             if (!handle.IsAllocated) handle = GCHandle.Alloc(data, GCHandleType.Pinned);
             return handle.AddrOfPinnedObject();
         }
-        public byte[] GetRawTextureData() { return (byte[])data.Clone(); }
         public Color GetPixel(int x, int y)
         {
             x = Mathf.Clamp(x, 0, width - 1);
@@ -222,7 +218,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public static Camera main { get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(); } }
-        public float orthographicSize { get; set; } = 5;
+        internal float orthographicSize = 5;
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             float unitsPerPixel = orthographicSize * 2 / Screen.height;
@@ -249,7 +245,7 @@ namespace UnityEngine
     {
         public Vector2 offset { get; set; }
         public virtual Bounds bounds { get { return new Bounds(transform.TransformPoint(offset), Vector3.zero); } }
-        public bool OverlapPoint(Vector2 point) { return enabled && gameObject.activeInHierarchy && Contains(point); }
+        internal bool OverlapPoint(Vector2 point) { return enabled && gameObject.activeInHierarchy && Contains(point); }
         internal virtual bool Contains(Vector2 point) { return false; }
     }
 
