@@ -1,8 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using GameLogic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityPlayer;
 using Xunit;
+using static UnityPlayer.SceneFile;
+using Object = UnityEngine.Object;
 
 namespace Tests
 {
@@ -23,6 +28,172 @@ namespace Tests
             Assert.Equal(cheats, game.CheatsController.isActiveAndEnabled);
             Assert.Equal(internals, Object.FindObjectOfType<DebugSaveWindow>() != null);
             Assert.Equal(internals, game.CheatsController.IsDebugToolApplyOn);
+        }
+
+        [Fact]
+        public void CheatKeysHighlightHintSkipAndCollectEveryHOObject()
+        {
+            LoadHOScene();
+            var task1 = GameObject.Find("test_ho_task1");
+
+            Press(KeyCode.Tab);
+            Assert.True(CheatsController.IsCheatZonesHightLightingOn);
+            Assert.Equal(Color.blue, task1.GetComponent<BranchNode>().Color);
+
+            Press(KeyCode.H);
+            Assert.NotNull(Object.FindObjectOfType<HintAnimation>());
+
+            Panel.Instance.SetMode("Minigame");
+            Press(KeyCode.S);
+            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("test_ho_task3"));
+
+            Press(KeyCode.Space);
+            Assert.True(Event("test_ho_task1").IsCompleted);
+            Assert.True(Event("test_ho_task2").IsCompleted);
+            Assert.False(Event("test_ho_task3").IsCompleted);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void RightClickAppliesTheToolOfAToolTargetWhereDebugToolApplyIsAllowed()
+        {
+            LoadToolScene();
+            RightClick(GameObject.Find("perfume target"));
+
+            Assert.True(Event("ToolApplyRecord_3").IsCompleted);
+            Assert.True(Event("ToolFindRecord_4").IsCompleted);
+            Assert.Empty(errors);
+        }
+
+        // ---- the scenes the jobs need, as Unity would load them ----
+
+        static readonly List<string> errors = new List<string>();
+        static ToolsTests()
+        {
+            Application.logMessageReceived += (text, stack, type) => { if (type == LogType.Exception) errors.Add(text + stack); System.IO.File.AppendAllText("/tmp/tools10.log", type + ": " + text + "\n" + stack + "\n"); };
+        }
+        public ToolsTests() { errors.Clear(); }
+
+        // The fixture runs MousePointer's initializer before any InputDispatcher stands, which Unity never
+        // does (the mouse is first touched by InputDispatcher.Update); make it again once the Game stands.
+        static Game Boot(string player = "Tester")
+        {
+            var game = BootWithPlayer(player);
+            typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            errors.Clear();
+            return game;
+        }
+
+        static GameLogic.Event Event(string id) { return EventManager.Instance.GetEvent(id); }
+
+        // The Panel with its hint and skip buttons, made before the playfield as the game loads it.
+        static GameObject BuildPanel()
+        {
+            var panel = Object("Panel");
+            Add<Panel>(panel);
+            Add<HintButton>(Object("HintButton", Object("Hint", panel.transform).transform));
+            Add<SkipButton>(Object("SkipButton", Object("Skip", panel.transform).transform));
+            foreach (var recharging in new[] { "Hint", "Skip" })
+                Add<RechargingControl>(panel.transform.Find(recharging).gameObject, "fillTime", 1f);
+            return panel;
+        }
+
+        // Loads the playfield scene of a container: the Panel first, then the objects built by build.
+        static Playfield LoadPlayfield(string containerID, Action<GameObject> build, Action<GameObject> buildPanel = null)
+        {
+            UnityHost.RegisterPrefab("NamedPrefabs/HintAnimation", go =>
+            {
+                go.AddComponent<SpriteRenderer>();
+                var frame = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
+                Add<SpriteAnimator>(go, "frames", new[] { frame }, "looped", false).enabled = false;
+                Add<HintAnimation>(go);
+            });
+            GameObject panel = null;
+            UnityHost.Build(() => { panel = BuildPanel(); if (buildPanel != null) buildPanel(panel); });
+            UnityHost.RegisterScene(containerID, () =>
+            {
+                var playfield = Object(containerID);
+                build(playfield);
+                Add<Playfield>(playfield);
+            });
+            SceneManager.LoadScene(containerID);
+            UnityHost.Step();
+            return Playfield.Current;
+        }
+
+        static GameObject Clickable(string name, Transform parent, Vector3 position)
+        {
+            var go = Object(name, parent);
+            go.transform.position = position;
+            go.AddComponent<SpriteRenderer>();
+            go.AddComponent<BoxCollider2D>().size = Vector2.one;
+            return go;
+        }
+
+        // The test HO scene "02_HO": two hidden objects with their panel indicators and a statistic
+        // collector of skips for the third task.
+        static Playfield LoadHOScene()
+        {
+            Boot();
+            var ids = new[] { "test_ho_task1", "test_ho_task2" };
+            return LoadPlayfield("02_HO", playfield =>
+            {
+                foreach (var id in ids)
+                {
+                    var ho = Clickable(id, playfield.transform, new Vector3(id.Length - 12, 0, 0));
+                    Add<EventWatcher>(ho, "eventID", id);
+                    Add<HOObject>(ho);
+                }
+                var statistic = Object("Statistic", playfield.transform);
+                Add<EventWatcher>(statistic, "eventID", "test_ho_task3");
+                Add<EventRangeStatisticCollector>(statistic, "firstEventID", "02_HOHOSetRecord_1");
+            }, panel =>
+            {
+                foreach (var id in ids)
+                {
+                    var indicator = Object("Indicator " + id, panel.transform);
+                    Add<EventWatcher>(indicator, "eventID", id);
+                    Add<HOEventIndicator>(indicator);
+                }
+            });
+        }
+
+        // The Panel's inventory bar: a holder prefab, a default tool prefab, the organizer and the queue.
+        static void BuildInventory(GameObject panel)
+        {
+            var holder = UnityHost.RegisterPrefab("Test/ToolHolder", go => Add<ToolHolder>(go));
+            var tool = UnityHost.RegisterPrefab("Test/Tool", go =>
+            {
+                go.AddComponent<SpriteRenderer>();
+                Add<Tool>(go);
+            });
+            var inventory = Object("Inventory", panel.transform);
+            var organizer = Add<ChildrenOrganizer>(Object("Organizer", inventory.transform));
+            var toolManager = Add<ToolManager>(inventory, "defaultTool", tool.GetComponent<Tool>());
+            Add<ToolFoundQueue>(inventory);
+            Add<Inventory>(inventory, "holderPrefab", holder.GetComponent<ToolHolder>(), "organizer", organizer, "_toolManager", toolManager);
+        }
+
+        // The test scene "01_scene": a target for the perfume (its apply event is ready, its find
+        // event is not) and a clickable object of the scene's first active-object event.
+        static Playfield LoadToolScene(string player = "Tester")
+        {
+            Boot(player);
+            return LoadPlayfield("01_scene", playfield =>
+            {
+                var target = Clickable("perfume target", playfield.transform, new Vector3(-2, 1, 0));
+                Add<EventWatcher>(target, "eventID", "ToolApplyRecord_3");
+                Add<ToolApplyController>(target);
+            }, BuildInventory);
+        }
+
+        static void RightClick(GameObject target)
+        {
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(target.transform.position));
+            UnityHost.SetMouseButton(1, true);
+            UnityHost.Step();
+            UnityHost.SetMouseButton(1, false);
+            UnityHost.Step();
         }
 
         static void Press(KeyCode key)
