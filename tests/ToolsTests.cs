@@ -65,6 +65,93 @@ namespace Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void HelpInformationAndVideoWindowsOpenAndCloseWithTheirKeys()
+        {
+            Boot();
+            Press(DebugTools.HelpKey);
+            Assert.Contains("Help", UnityHost.GUIShown);
+            Assert.Contains("TAB - Hightlights active areas.", UnityHost.GUIShown);
+            Assert.Contains("F2 - Saves.", UnityHost.GUIShown);
+            Press(DebugTools.InformationKey);
+            Assert.Contains("Current scene: " + SceneManager.GetActiveScene().name, UnityHost.GUIShown);
+            Press(DebugTools.VideoKey);
+            Assert.Contains("Total decoding pixels 0", UnityHost.GUIShown);
+
+            Press(DebugTools.HelpKey);
+            Press(DebugTools.InformationKey);
+            Assert.DoesNotContain("Help", UnityHost.GUIShown);
+            Assert.DoesNotContain("Information", UnityHost.GUIShown);
+            Assert.Contains("Video information", UnityHost.GUIShown);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void SaveWindowSavesLoadsOverwritesAndRemovesNamedSaves()
+        {
+            LoadHOScene();
+            var player = PlayerDB.Instance.CurrentPlayer;
+            Press(DebugTools.SavesKey);
+            UnityHost.TypeGUIText("before");
+            UnityHost.PressGUIButton("Save");
+            UnityHost.Step();
+            Assert.Equal(new[] { "before" }, player.GetNamedSavesList());
+
+            Press(KeyCode.Space);
+            Assert.True(Event("test_ho_task1").IsCompleted);
+            UnityHost.PressGUIButton("Load");
+            UnityHost.Run(0.5f);
+            Assert.False(Event("test_ho_task1").IsCompleted);
+            Assert.NotNull(Playfield.Current);
+            Assert.True(Playfield.Current.IsActive);
+
+            Press(KeyCode.Space);
+            UnityHost.PressGUIButton("Overwrite");
+            UnityHost.Step();
+            player.LoadNamedDataFile("before");
+            EventManager.Instance.Init();
+            Assert.True(Event("test_ho_task1").IsCompleted);
+
+            UnityHost.PressGUIButton("Remove");
+            UnityHost.Step();
+            UnityHost.Step();
+            Assert.Empty(player.GetNamedSavesList());
+            Assert.DoesNotContain("before", UnityHost.GUIShown);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ToolFindWindowAddsTheToolOfAnOpenFindEvent()
+        {
+            LoadToolScene();
+            Press(DebugTools.ToolFindKey);
+            Assert.Contains("01_perfume", UnityHost.GUIShown);
+            Assert.Contains("00_bird", UnityHost.GUIShown);
+
+            UnityHost.TypeGUIText("01_perf");
+            UnityHost.PressGUIButton("Add");
+            UnityHost.Step();
+            UnityHost.Step();
+            Assert.True(Event("ToolFindRecord_4").IsCompleted);
+            Assert.Equal(new[] { "01_perfume" }, Inventory.Instance.GetToolNames());
+            Assert.DoesNotContain("01_perfume", UnityHost.GUIShown);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void MapWindowListsTheReachableMainScenesAndGoToWalks()
+        {
+            Boot();
+            LoadPlayfield("00_wedding_room", playfield => { });
+            Press(DebugTools.MapKey);
+            Assert.Contains("00_wedding_room", UnityHost.GUIShown);
+
+            UnityHost.PressGUIButton("Go to");
+            UnityHost.Step();
+            Assert.True(Event("00_first_visit").IsCompleted);
+            Assert.Empty(errors);
+        }
+
         // ---- the scenes the jobs need, as Unity would load them ----
 
         static readonly List<string> errors = new List<string>();
@@ -98,7 +185,8 @@ namespace Tests
             return panel;
         }
 
-        // Loads the playfield scene of a container: the Panel first, then the objects built by build.
+        // Loads the playfield scene of a container as the game does: the playfield finds no Panel and
+        // loads the "Panel" scene beside it, whose Start shows the playfield.
         static Playfield LoadPlayfield(string containerID, Action<GameObject> build, Action<GameObject> buildPanel = null)
         {
             UnityHost.RegisterPrefab("NamedPrefabs/HintAnimation", go =>
@@ -108,8 +196,11 @@ namespace Tests
                 Add<SpriteAnimator>(go, "frames", new[] { frame }, "looped", false).enabled = false;
                 Add<HintAnimation>(go);
             });
-            GameObject panel = null;
-            UnityHost.Build(() => { panel = BuildPanel(); if (buildPanel != null) buildPanel(panel); });
+            UnityHost.RegisterScene("Panel", () =>
+            {
+                var panel = BuildPanel();
+                if (buildPanel != null) buildPanel(panel);
+            });
             UnityHost.RegisterScene(containerID, () =>
             {
                 var playfield = Object(containerID);
@@ -117,7 +208,7 @@ namespace Tests
                 Add<Playfield>(playfield);
             });
             SceneManager.LoadScene(containerID);
-            UnityHost.Step();
+            UnityHost.Run(0.05f);
             return Playfield.Current;
         }
 
