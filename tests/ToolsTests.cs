@@ -152,6 +152,55 @@ namespace Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void DebugSaveKeysQuickSaveQuickLoadReloadTheMainSaveAndThePlayfield()
+        {
+            LoadHOScene();
+            Press(KeyCode.F5);
+            Assert.True(PlayerDB.Instance.CurrentPlayer.QuickSaveExists());
+
+            Press(KeyCode.Space);
+            Press(KeyCode.F10);
+            UnityHost.Run(0.5f);
+            Assert.True(Event("test_ho_task1").IsCompleted);
+            Assert.False(Playfield.Current.transform.Find("test_ho_task1").gameObject.activeSelf);
+
+            Press(KeyCode.F9);
+            UnityHost.Run(0.5f);
+            Assert.False(Event("test_ho_task1").IsCompleted);
+            Assert.True(Playfield.Current.transform.Find("test_ho_task1").gameObject.activeSelf);
+
+            Event("test_ho_task2").Complete(false);
+            PlayerDB.Instance.CurrentPlayer.Save();
+            Press(KeyCode.Space);
+            UnityHost.SetKey(KeyCode.LeftControl, true);
+            Press(KeyCode.F9);
+            UnityHost.SetKey(KeyCode.LeftControl, false);
+            UnityHost.Run(0.5f);
+            Assert.False(Event("test_ho_task1").IsCompleted);
+            Assert.True(Event("test_ho_task2").IsCompleted);
+            Assert.True(Playfield.Current.IsActive);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void SectionSwitcherCompletesTheNextSectionInTheMainMenuOnly()
+        {
+            Boot();
+            UnityHost.Step();
+            UnityHost.Build(() => Object("MainMenu"));
+            Press(KeyCode.F4);
+            Assert.True(Event("SE_final_event").IsCompleted);
+            Assert.False(Event("CE_final_event").IsCompleted);
+            Press(KeyCode.F4);
+            Assert.True(Event("CE_final_event").IsCompleted);
+
+            PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName("00_wedding_room", "CE0");
+            Press(KeyCode.F4);
+            Assert.False(Event("Extra_story_final_event").IsCompleted);
+            Assert.Empty(errors);
+        }
+
         // ---- the scenes the jobs need, as Unity would load them ----
 
         static readonly List<string> errors = new List<string>();
