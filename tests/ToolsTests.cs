@@ -201,6 +201,51 @@ namespace Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void AutoPlayerKeyTurnsItOnAndEachStepClicksTheHintCandidateOrRunsATarget()
+        {
+            LoadHOScene();
+            var skip = Panel.Instance.transform.Find("Skip").gameObject;
+            Add<AutoPlayerTargetSkipper>(skip, "executionMode", AutoPlayerAdditionalTarget.Mode.AfterHint);
+            Panel.Instance.SetMode("Minigame");
+            Press(DebugTools.AutoPlayerKey);
+            Assert.True(AutoPlayer.Instance.IsActive);
+            Assert.Contains("Step time 0.25 s", UnityHost.GUIShown);
+
+            UnityHost.Run(0.3f);
+            Assert.True(Event("test_ho_task1").IsCompleted);
+            Assert.True(Event("test_ho_task2").IsCompleted);
+            Assert.Equal(0, EventRangeStatisticCollector.GetSkipPressedCount("test_ho_task3"));
+            UnityHost.Run(0.3f);
+            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("test_ho_task3"));
+
+            Press(DebugTools.AutoPlayerKey);
+            Assert.False(AutoPlayer.Instance.IsActive);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void AutoPlayerDragsTheObjectOfADragStarterOntoItsTargetThroughASoftwarePointer()
+        {
+            Boot();
+            LoadPlayfield("02_MG", playfield =>
+            {
+                var item = Clickable("bird", playfield.transform, new Vector3(-3, -3, 0));
+                var starter = Clickable("bird starter", playfield.transform, new Vector3(-3, 0, 0));
+                Add<EventWatcher>(starter, "eventID", "02_MG_BIRDS_MD");
+                Add<DragObjectStarter>(starter, "dragObject", Add<DragObject>(item));
+                var target = Clickable("nest", playfield.transform, new Vector3(3, 0, 0));
+                Add<EventWatcher>(target, "eventID", "02_MG_BIRDS_MD");
+                Add<DragObjectTarget>(target);
+            });
+            Press(DebugTools.AutoPlayerKey);
+            UnityHost.Run(0.5f);
+
+            Assert.True(Event("02_MG_BIRDS_MD").IsCompleted);
+            Assert.Null(Object.FindObjectOfType<AutoPlayerObjectDragger>());
+            Assert.Empty(errors);
+        }
+
         // ---- the scenes the jobs need, as Unity would load them ----
 
         static readonly List<string> errors = new List<string>();
