@@ -246,6 +246,21 @@ namespace Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void QuickAutoPlayerWalkCompletesTheContainerAndWhatItsOpenLinksLeadTo()
+        {
+            Boot();
+            var ho = EventManager.Instance.Containers.GetContainer("02_HO");
+            QuickAutoPlayer.Instance.Walk(ho, null, c => c.AllEventsCompleted);
+
+            Assert.True(ho.AllEventsCompleted);
+            Assert.True(Event("02_HO_find_tool_after").IsCompleted);
+            Assert.True(Event("ToolApplyRecord_3").IsCompleted);
+            Assert.True(Event("02_Minigame_Swapper").IsCompleted);
+            Assert.False(Event("00_first_visit").IsCompleted);
+            Assert.Empty(errors);
+        }
+
         // ---- the scenes the jobs need, as Unity would load them ----
 
         static readonly List<string> errors = new List<string>();

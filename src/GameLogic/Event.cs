@@ -181,10 +181,11 @@ namespace GameLogic
             CurrentState = State.Completed;
 
             ExecuteStateChanged();
-            Manager.OnEventCompleted(new EventManager.EventCompletedEventArgs { Event = this });
 
             foreach (var child in children)
                 child.UpdateState();
+            // Told after the children, so listeners (the containers' counts) see the graph settled.
+            Manager.OnEventCompleted(new EventManager.EventCompletedEventArgs { Event = this });
         }
 
         /// <summary>
