@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using GameLogic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -261,12 +260,43 @@ namespace Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void RightClickDoesNotApplyToolsForBetaTesters()
+        {
+            typeof(BuildSettings).GetProperty("Target").SetValue(BuildSettings.Instance, BuildSettings.BuildTarget.Beta);
+            LoadToolScene(DebugTools.BetaTesters[0]);
+            Assert.True(Game.Instance.CheatsController.isActiveAndEnabled);
+            RightClick(GameObject.Find("perfume target"));
+
+            Assert.False(Event("ToolApplyRecord_3").IsCompleted);
+            Assert.Empty(Inventory.Instance.GetToolNames());
+        }
+
+        [Fact]
+        public void SaveWindowStaysClosedWithoutPlayers()
+        {
+            BootGame();
+            Press(DebugTools.SavesKey);
+            Assert.DoesNotContain("Saves", UnityHost.GUIShown);
+        }
+
+        [Fact]
+        public void AutoPlayerKeyIsIgnoredWhileAnInputFieldIsFocused()
+        {
+            Boot();
+            UnityHost.Step();
+            UnityHost.Build(() => Object("Name").AddComponent<UnityEngine.UI.InputField>());
+            Press(DebugTools.AutoPlayerKey);
+            Assert.False(AutoPlayer.Instance.IsActive);
+            Assert.DoesNotContain("Auto player", UnityHost.GUIShown);
+        }
+
         // ---- the scenes the jobs need, as Unity would load them ----
 
         static readonly List<string> errors = new List<string>();
         static ToolsTests()
         {
-            Application.logMessageReceived += (text, stack, type) => { if (type == LogType.Exception) errors.Add(text + stack); System.IO.File.AppendAllText("/tmp/tools10.log", type + ": " + text + "\n" + stack + "\n"); };
+            Application.logMessageReceived += (text, stack, type) => { if (type == LogType.Exception) errors.Add(text + stack); };
         }
         public ToolsTests() { errors.Clear(); }
 
