@@ -14,7 +14,7 @@ namespace UnityPlayer
         public static void Register()
         {
             UnityHost.RegisterScene(Game, BuildGame);
-            UnityHost.RegisterScene(LogoScreen, () => { });
+            Screens.Register();
         }
 
         public static void BuildGame()
