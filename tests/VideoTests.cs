@@ -1,3 +1,4 @@
+using GameLogic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -10,10 +11,12 @@ namespace Tests
     {
         // The fixture re-runs MousePointer's type initializer before the Game scene stands, so the
         // mouse would keep no InputDispatcher; the game first touches it from InputDispatcher.Update.
-        static void Boot()
+        // The next frame loads the starting scene.
+        static void Boot(bool withPlayer = false)
         {
-            BootGame();
+            if (withPlayer) BootWithPlayer(); else BootGame();
             typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            UnityHost.Step();
         }
 
         static void Click()
@@ -29,7 +32,6 @@ namespace Tests
         public void LogoScreenFadesInAndAClickLoadsTheLoadingScreen()
         {
             Boot();
-            UnityHost.Step();
             Assert.Equal(Screens.LogoScreen, SceneManager.GetActiveScene().name);
 
             Click(); // not yet fully shown: the click is ignored
@@ -61,6 +63,66 @@ namespace Tests
             Assert.True(next.activeSelf);
             Click();
             Assert.Equal(Screens.MainMenu, SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void CutscenePlaysOnItsLongActionCanBeSkippedAfterTheDelayAndCompletesTheEvent()
+        {
+            Boot(true);
+            UnityHost.Build(() =>
+            {
+                var go = SceneFile.Object("Cutscene");
+                SceneFile.Add<EventWatcher>(go, "eventID", "03_cutscene_carriage");
+                SceneFile.Add<LongActionController>(go);
+                SceneFile.Add<VideoCutscene>(go, "m_path", Screens.IntroVideo, "skipDelay", 0.5f);
+            });
+            UnityHost.Step();
+            var player = Object.FindObjectOfType<FullScreenVideoPlayer>();
+            Assert.True(player.HidePlayfield);
+            Assert.True(Fade.Instance.IsActive);
+
+            Click(); // before the skip delay
+            Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
+            Assert.False(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
+            UnityHost.Run(0.4f);
+            Click();
+
+            Assert.True(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
+            Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
+            UnityHost.Run(1);
+            Assert.False(Fade.Instance.IsActive);
+        }
+
+        [Fact]
+        public void BonusVideoButtonPlaysTheVideoOfItsPageWithThePlayfieldHidden()
+        {
+            Boot();
+            UnityHost.Build(() =>
+            {
+                var holder = SceneFile.Object("VideoHolder");
+                SceneFile.Add<ExtraScreenPlayVideoHolderElement>(holder, "requiredPageID", 1, "videoPath", Screens.IntroVideo);
+                var pages = SceneFile.Object("Pages");
+                var page = SceneFile.Add<Page>(SceneFile.Object("Page", pages.transform, false));
+                SceneFile.Add<PrefabsPageBuilder>(pages, "pages", new[] { page });
+                var button = SceneFile.Object("PlayVideo");
+                button.AddComponent<SpriteRenderer>().sortingOrder = 1;
+                button.AddComponent<BoxCollider2D>().size = Vector2.one;
+                SceneFile.Add<Button>(button);
+                SceneFile.Add<ExtraScreenExecuteHolderButton>(button, "extraScreenStartHolder", holder, "pageList", SceneFile.Add<PageList>(pages));
+            });
+            UnityHost.Step();
+
+            Click();
+            var player = Object.FindObjectOfType<FullScreenVideoPlayer>();
+            Assert.NotNull(player);
+            Assert.True(Fade.Instance.IsActive);
+            Assert.Equal("PlayfieldModals", Fade.Instance.GetComponent<SpriteRenderer>().sortingLayerName);
+
+            UnityHost.Step();
+            Click(); // the skip delay is a hundredth of a second
+            Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
+            UnityHost.Run(1);
+            Assert.False(Fade.Instance.IsActive);
         }
     }
 }
