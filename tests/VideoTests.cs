@@ -1,4 +1,5 @@
 using GameLogic;
+using ObjectsExtensionMethods;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -123,6 +124,55 @@ namespace Tests
             Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
             UnityHost.Run(1);
             Assert.False(Fade.Instance.IsActive);
+        }
+
+        // The brightness (Y) of the frame a screen shows; the intro's four frames have 50, 100, 150, 200.
+        static int ShownFrameY(VideoDecoder decoder)
+        {
+            var texture = (Texture2D)decoder.GetComponent<MeshRenderer>().material.GetTexture("_YTex");
+            return texture.GetRawTextureData()[0];
+        }
+
+        static VideoDecoder InSceneVideo(string name, string eventID, VideoDecoder next = null)
+        {
+            var go = SceneFile.Object(name);
+            var decoder = SceneFile.Add<VideoDecoder>(go, "videoPath", Screens.IntroVideo);
+            SceneFile.Add<VideoScreen>(go);
+            if (eventID != null)
+            {
+                SceneFile.Add<EventWatcher>(go, "eventID", eventID);
+            }
+            SceneFile.Add<VideoDecoderController>(go, "onCompleteDecoder", next);
+            return decoder;
+        }
+
+        [Fact]
+        public void InSceneVideoShowsTheFramesOfTheFileAndChainsTheNextDecoder()
+        {
+            Boot(true);
+            VideoDecoder video = null, next = null;
+            UnityHost.Build(() =>
+            {
+                next = InSceneVideo("Next", null);
+                video = InSceneVideo("Video", "03_cutscene_carriage", next);
+            });
+            UnityHost.Step();
+            Assert.Equal(50, ShownFrameY(video));
+            Assert.True(video.gameObject.IsVisible());
+            Assert.Equal(0.16f, video.transform.localScale.x, 3);
+
+            EventManager.Instance.GetEvent("03_cutscene_carriage").Complete();
+            UnityHost.Run(0.3f);
+            Assert.True(video.IsPlaying);
+            Assert.Equal(100, ShownFrameY(video));
+            UnityHost.Run(0.8f);
+            Assert.False(video.IsPlaying);
+            Assert.Equal(200, ShownFrameY(video));
+            Assert.True(next.IsPlaying);
+
+            UnityHost.Build(() => video = InSceneVideo("Reloaded", "03_cutscene_carriage"));
+            UnityHost.Step();
+            Assert.Equal(200, ShownFrameY(video));
         }
     }
 }
