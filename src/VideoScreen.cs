@@ -92,7 +92,8 @@ public class VideoScreen : MonoBehaviour
 
     private void OnEnable()
     {
-        SetScreenVisible(true);
+        // OnEnable follows Awake at once: a screen waiting for its video stays hidden until then.
+        SetScreenVisible(meshRendererInitialized || !hideUntilVideoLoaded);
     }
 
     private void OnDisable()

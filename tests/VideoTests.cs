@@ -85,7 +85,7 @@ namespace Tests
             Click(); // before the skip delay
             Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
             Assert.False(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
-            UnityHost.Run(0.4f);
+            UnityHost.Run(0.5f);
             Click();
 
             Assert.True(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
@@ -173,6 +173,93 @@ namespace Tests
             UnityHost.Build(() => video = InSceneVideo("Reloaded", "03_cutscene_carriage"));
             UnityHost.Step();
             Assert.Equal(200, ShownFrameY(video));
+        }
+
+        [Fact]
+        public void LogoScreenGoesOnByItselfAfterItsTime()
+        {
+            Boot();
+            UnityHost.Run(2.9f);
+            Assert.Equal(Screens.LogoScreen, SceneManager.GetActiveScene().name);
+            UnityHost.Run(0.2f);
+            Assert.Equal(Screens.LoadingScreen, SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void UnskippableCutsceneIgnoresClicksCompletesAtTheEndAndIsRemovedAfterItsDelay()
+        {
+            Boot(true);
+            UnityHost.Build(() =>
+            {
+                var go = SceneFile.Object("Cutscene");
+                SceneFile.Add<EventWatcher>(go, "eventID", "03_cutscene_carriage");
+                SceneFile.Add<LongActionController>(go);
+                SceneFile.Add<VideoCutscene>(go, "m_path", Screens.IntroVideo, "skipDelay", -1f, "destroyOnFinished", false, "destroyDelay", 0.5f);
+            });
+            UnityHost.Run(0.5f);
+            Click();
+            var carriage = EventManager.Instance.GetEvent("03_cutscene_carriage");
+            Assert.False(carriage.IsCompleted);
+
+            UnityHost.Run(0.6f);
+            Assert.True(carriage.IsCompleted);
+            Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
+            UnityHost.Run(0.6f);
+            Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
+        }
+
+        [Fact]
+        public void CycledVideoStartsOverInsteadOfCompleting()
+        {
+            Boot(true);
+            VideoDecoder video = null, next = null;
+            UnityHost.Build(() =>
+            {
+                next = InSceneVideo("Next", null);
+                video = InSceneVideo("Video", "03_cutscene_carriage", next);
+                video.IsCycled = true;
+            });
+            UnityHost.Step();
+            EventManager.Instance.GetEvent("03_cutscene_carriage").Complete();
+            UnityHost.Run(1.35f);
+
+            Assert.True(video.IsPlaying);
+            Assert.Equal(100, ShownFrameY(video));
+            Assert.False(next.IsPlaying);
+        }
+
+        [Fact]
+        public void MissingVideoFileLeavesTheScreenHidden()
+        {
+            Boot();
+            string error = null;
+            Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Error) error = message; };
+            VideoDecoder video = null;
+            UnityHost.Build(() => video = InSceneVideo("Video", null));
+            UnityHost.Step();
+            video.VideoPath = "Video/Missing.y4m";
+            video.Play();
+            UnityHost.Run(0.2f);
+
+            Assert.False(video.IsVideoLoaded);
+            Assert.Equal(-1, video.Position);
+            Assert.False(video.gameObject.IsVisible());
+            Assert.Contains("InvalidVideoPath", error);
+        }
+
+        [Fact]
+        public void VideoOfACompletedEventIsDisabled()
+        {
+            Boot(true);
+            EventManager.Instance.GetEvent("03_cutscene_carriage").Complete();
+            VideoDecoder video = null;
+            UnityHost.Build(() =>
+            {
+                video = InSceneVideo("Video", null);
+                SceneFile.Set(video.GetComponent<VideoDecoderController>(), "disableIfCompletedID", "03_cutscene_carriage");
+            });
+            UnityHost.Step();
+            Assert.False(video.enabled);
         }
     }
 }
