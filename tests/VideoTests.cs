@@ -130,7 +130,7 @@ namespace Tests
         static int ShownFrameY(VideoDecoder decoder)
         {
             var texture = (Texture2D)decoder.GetComponent<MeshRenderer>().material.GetTexture("_YTex");
-            return texture.GetRawTextureData()[0];
+            return Mathf.RoundToInt(texture.GetPixel(0, 0).a * 255); // Alpha8: one byte per pixel
         }
 
         static VideoDecoder InSceneVideo(string name, string eventID, VideoDecoder next = null)
