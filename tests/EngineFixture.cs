@@ -32,7 +32,9 @@ namespace Tests
         protected static Game BootGame()
         {
             UnityPlayer.GameScenes.Register();
-            SceneManager.LoadScene(UnityPlayer.GameScenes.Game);
+            UnityHost.Build(UnityPlayer.GameScenes.BuildGame);
+            // The mouse is made on first use, when the game's input dispatcher stands.
+            typeof(MousePointer).TypeInitializer.Invoke(null, null);
             UnityHost.Step();
             return Game.Instance;
         }
@@ -52,7 +54,7 @@ namespace Tests
         {
             foreach (var type in typeof(Game).Assembly.GetTypes())
             {
-                if (type.ContainsGenericParameters || type == typeof(EventManager)) continue;
+                if (type.ContainsGenericParameters || type == typeof(EventManager) || type == typeof(MousePointer)) continue;
                 foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
                 if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);

@@ -373,6 +373,19 @@ namespace UnityEngine
                         f.SetValue(dst, Remap(f.GetValue(src), map, 0));
         }
 
+        // A new script's serialized fields read as Unity's serializer gives them: strings empty, arrays and
+        // lists empty, serializable objects made.
+        internal static void InitSerializedFields(Component c)
+        {
+            for (var t = c.GetType(); !IsEngineType(t); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (f.GetValue(c) == null && IsSerialized(f) && !typeof(Object).IsAssignableFrom(f.FieldType))
+                        f.SetValue(c, f.FieldType == typeof(string) ? string.Empty
+                            : f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0)
+                            : f.FieldType.IsAbstract || f.FieldType.GetConstructor(Type.EmptyTypes) == null ? null
+                            : Activator.CreateInstance(f.FieldType));
+        }
+
         static bool IsSerialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;

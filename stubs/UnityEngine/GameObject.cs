@@ -57,6 +57,7 @@ namespace UnityEngine
                 foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);
             var c = AddComponentInternal(componentType);
+            Engine.InitSerializedFields(c);
             Engine.ComponentAdded(c);
             return c;
         }
