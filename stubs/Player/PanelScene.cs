@@ -1,0 +1,154 @@
+// Part of the Unity player stand-in: the "Panel" scene that Panel.LoadRequiredLevel loads additively
+// (the panel with the inventory bar and its buttons, the black bar), the prefabs it instantiates
+// (tool holders, tools "Tools/{name}/tool", the tool found window), and a playfield scene of a real
+// container whose objects are bound to events of the event graph. Scenes and prefabs are engine
+// assets, written here as code; no art: sprites are left empty (an empty sprite always hits).
+using GameLogic;
+using UnityEngine;
+using UnityEngine.UI;
+using static UnityPlayer.SceneFile;
+
+namespace UnityPlayer
+{
+    public static class PanelScene
+    {
+        public const string Panel = "Panel";
+
+        /// <summary>A zoom container of the event graph with a tool find, a tool apply and a drag.</summary>
+        public const string Playfield = "ce_01_zoom_table";
+
+        static GameObject holderPrefab, windowPrefab, defaultToolPrefab;
+
+        public static void Register()
+        {
+            UnityHost.RegisterScene(Panel, BuildPanel);
+            UnityHost.RegisterScene(Playfield, BuildPlayfield);
+            foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame", "ce_01_cup" })
+                UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
+            defaultToolPrefab = UnityHost.RegisterPrefab("Tools/default/tool", go => Tool(go));
+            holderPrefab = UnityHost.RegisterPrefab("ToolHolder", go =>
+            {
+                Add<ToolHolder>(go);
+                var counter = At("Counter", go.transform, 0.3f, -0.3f);
+                Add<CollectionCounter>(counter, "textField", counter.AddComponent<Text>());
+            });
+            windowPrefab = UnityHost.RegisterPrefab("ToolFoundWindow", go =>
+            {
+                Sprite(go, "GameModals", 0, 6, 4);
+                Add<Button>(go);
+                var anchor = At("ToolAnchor", go.transform, 0, 0.5f).AddComponent<SpriteRenderer>();
+                anchor.sortingLayerName = "GameModals";
+                anchor.sortingOrder = 1;
+                Add<ToolFoundWindow>(go, "toolAnchor", anchor, "messageText", Object("Title", go.transform).AddComponent<Text>());
+            });
+        }
+
+        static SpriteRenderer Sprite(GameObject go, string layer, int order = 0, float width = 1, float height = 1)
+        {
+            var renderer = go.AddComponent<SpriteRenderer>();
+            renderer.sortingLayerName = layer;
+            renderer.sortingOrder = order;
+            go.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+            return renderer;
+        }
+
+        static GameObject At(string name, Transform parent, float x, float y)
+        {
+            var go = Object(name, parent);
+            go.transform.localPosition = new Vector3(x, y, 0);
+            return go;
+        }
+
+        static Tool Tool(GameObject go)
+        {
+            Sprite(go, "Panel", 5);
+            return Add<DefaultTool>(go);
+        }
+
+        public static void BuildPanel()
+        {
+            var root = Object("Panel");
+            root.AddComponent<InputBlocker>();
+            Add<global::Panel>(root);
+            BuildInventory(root.transform);
+            BuildBlackBar(root.transform);
+        }
+
+        static T Element<T>(GameObject go, float x, float y, float hiddenY, params string[] modes) where T : PanelElementMover
+        {
+            var available = At("Available", go.transform.parent, x, y).transform;
+            var unavailable = At("Unavailable", go.transform.parent, x, hiddenY).transform;
+            go.transform.localPosition = available.localPosition;
+            Add<PanelElementAvailabilityController>(go, "availableInModeNames", modes);
+            return Add<T>(go, "availableAnchor", available, "unavailableAnchor", unavailable);
+        }
+
+        static void BuildInventory(Transform panel)
+        {
+            var go = Object("Inventory", panel);
+            Element<PanelElementMover>(go, 0, -4.3f, -6, "Quest");
+            Add<PanelElementTimoutMover>(go, "focusOutAnchor", At("FocusOut", panel, 0, -5.3f).transform,
+                "focusInAnchor", At("FocusIn", panel, 0, -4.3f).transform);
+            var organizer = Add<ChildrenOrganizer>(At("ToolHolders", go.transform, -4.8f, 0), "itemsDelta", new Vector2(1.2f, 0), "windowSize", 5);
+            var manager = Add<ToolManager>(go, "defaultTool", defaultToolPrefab.GetComponent<Tool>());
+            Add<ToolFoundQueue>(go);
+            var inventory = Add<Inventory>(go,
+                "holderPrefab", holderPrefab.GetComponent<ToolHolder>(),
+                "organizer", organizer,
+                "toolFoundWindowPrefab", windowPrefab.GetComponent<ToolFoundWindow>(),
+                "_toolManager", manager);
+            Button scrollLeft = PanelButton("ScrollLeft", go.transform, -6, 0);
+            Add<InventoryScrollButtonResponder>(scrollLeft.gameObject, "organizer", organizer, "inventory", inventory, "toolPositionDelta", -1);
+            Button scrollRight = PanelButton("ScrollRight", go.transform, 1.5f, 0);
+            Add<InventoryScrollButtonResponder>(scrollRight.gameObject, "organizer", organizer, "inventory", inventory, "toolPositionDelta", 1);
+            var lockButtons = Object("Lock", go.transform);
+            Add<InventoryLockButton>(lockButtons,
+                "buttonLocked", PanelButton("Locked", lockButtons.transform, 2.5f, 0),
+                "buttonUnlocked", PanelButton("Unlocked", lockButtons.transform, 2.5f, 0));
+        }
+
+        static Button PanelButton(string name, Transform parent, float x, float y)
+        {
+            var go = At(name, parent, x, y);
+            Sprite(go, "Panel", 1);
+            return Add<Button>(go);
+        }
+
+        static void BuildBlackBar(Transform panel)
+        {
+            var go = Object("BlackBar", panel);
+            var momentum = At("Momentum", panel, 0, 3.9f).transform;
+            Element<ClassicBlackBarPanel>(go, 0, 4, 6).GetComponent<PanelElementAvailabilityController>().Mode = PanelElementAvailabilityController.ControlMode.AlwaysOff;
+            Set(go.GetComponent<ClassicBlackBarPanel>(), "momentumAnchor", momentum, "textField", Object("Text", go.transform).AddComponent<Text>());
+            Add<BlackBar>(go);
+        }
+
+        /// <summary>The objects of the zoom's events: a tool to find, a place to apply a tool, a cup to
+        /// drag and its target, on a background that tells of a wrong drop.</summary>
+        public static void BuildPlayfield()
+        {
+            var root = Object("Playfield");
+            Add<global::Playfield>(root, "saveLastLoadedLevel", false);
+            var back = Object("Background", root.transform);
+            Sprite(back, "Default", -10, 20, 12);
+            Add<DragObjectWrongBBT>(back);
+            Bound<ToolFindController>(At("Corkscrew", root.transform, -4, 1), "ce_01_find_corkscrew");
+            var candle = At("Candle", root.transform, 0, 1);
+            Add<SimpleBBT>(candle);
+            Add<WrongToolApplyBBT>(candle);
+            Bound<ToolApplyController>(candle, "ce_01_apply_flame");
+            var cup = At("Cup", root.transform, 3, -1);
+            Sprite(cup, "Default", 2);
+            var dragObject = Add<DragObject>(cup);
+            Bound<DragObjectStarter>(At("CupPlace", root.transform, 3, -1), "ce_01_drag_cup", "dragObject", dragObject);
+            Bound<DragObjectTarget>(At("Tray", root.transform, 4, 2), "ce_01_drag_cup");
+        }
+
+        static T Bound<T>(GameObject go, string eventId, params object[] fields) where T : Controller
+        {
+            Sprite(go, "Default", 1);
+            Add<EventWatcher>(go, "eventID", eventId);
+            return Add<T>(go, fields);
+        }
+    }
+}

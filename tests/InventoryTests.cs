@@ -1,0 +1,133 @@
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using UnityPlayer;
+using Xunit;
+
+namespace Tests
+{
+    public class InventoryTests : GameTest
+    {
+        /// <summary>Boots with a player (saved values given as key/value pairs are set before the
+        /// event graph is built) and travels to the playfield, which loads the panel.</summary>
+        protected static void LoadPlayfield(params object[] saved)
+        {
+            Application.logMessageReceived += (m, st, t) => { if (t == LogType.Exception) System.Console.WriteLine(st); };
+            BootGame();
+            // The fixture ran MousePointer's initializer before any InputDispatcher stood; the player
+            // runs it at the first frame's use, once the Game scene is loaded.
+            typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            PlayerDB.Instance.AddPlayerByName("Tester");
+            for (int i = 0; i < saved.Length; i += 2)
+            {
+                if (saved[i + 1] is string[]) PlayerDB.Data.SetValue((string)saved[i], (string[])saved[i + 1]);
+                else PlayerDB.Data.SetValue((string)saved[i], (int)saved[i + 1]);
+            }
+            EventManager.Instance.Init();
+            PanelScene.Register();
+            Game.Instance.LoadScene(PanelScene.Playfield);
+            UnityHost.Run(0.5f);
+        }
+
+        protected static Vector3 Pos(string name)
+        {
+            return GameObject.Find(name).transform.position;
+        }
+
+        protected static void Click(Vector3 world)
+        {
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Step();
+        }
+
+        protected static Event Ev(string id)
+        {
+            return EventManager.Instance.GetEvent(id);
+        }
+
+        [Fact]
+        public void FoundToolIsShownFliesIntoTheBarAndIsRestored()
+        {
+            LoadPlayfield();
+            Click(Pos("Corkscrew"));
+
+            Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
+            UnityHost.Run(0.2f);
+            var window = Object.FindObjectOfType<ToolFoundWindow>();
+            Assert.Equal("ce_01_corkscrew", window.Tool.Name);
+            Click(window.transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(1);
+
+            Assert.Null(Object.FindObjectOfType<ToolFoundWindow>());
+            Assert.True(Inventory.Instance.FindTool("ce_01_corkscrew").IsInInventory);
+            Assert.Equal(new[] { "ce_01_corkscrew" }, PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
+
+            global::Panel.Instance.Destroy();
+            Game.Instance.LoadScene(PanelScene.Playfield);
+            UnityHost.Run(0.5f);
+            Assert.True(Inventory.Instance.HasTool("ce_01_corkscrew"));
+            Assert.Null(Object.FindObjectOfType<ToolFoundWindow>());
+        }
+    
+        static readonly object[] IceMelted =
+        {
+            "EVENT.ce_01_ice_1", 1, "EVENT.ce_01_ice_2", 2, "EVENT.ce_01_ice_3", 3, "EVENT.ce_01_ice_4", 4,
+            "EVENT.ce_01_ice_5", 5, "EVENT.ce_01_ice_6", 6, "EVENT.ce_01_ice_7", 7, "EVENT.ce_01_ice_8", 8,
+            "EVENT.ce_02_find_flame", 9, "EVENT.ce_01_find_corkscrew", 10,
+            "INVENTORY.TOOLS", new[] { "ce_01_corkscrew", "ce_02_flame" },
+        };
+
+        static string BlackBarText()
+        {
+            return GameObject.Find("BlackBar").GetComponentInChildren<UnityEngine.UI.Text>().text;
+        }
+
+        [Fact]
+        public void RightToolCompletesTheApplyAndIsUsedUpWrongToolIsToldAndReturns()
+        {
+            LoadPlayfield(IceMelted);
+            var corkscrew = Inventory.Instance.FindTool("ce_01_corkscrew");
+            var home = corkscrew.transform.position;
+
+            Click(home);
+            UnityHost.Run(0.3f);
+            Assert.True(corkscrew.IsDragging);
+            Click(Pos("Candle"));
+            Assert.StartsWith("BBT_WRONG_TOOL_APPLY_", BlackBarText());
+            Assert.False(Ev("ce_01_apply_flame").IsCompleted);
+            UnityHost.Run(0.5f);
+            Assert.True(corkscrew.IsInInventory);
+            Assert.Equal(home, corkscrew.transform.position);
+
+            Click(Inventory.Instance.FindTool("ce_02_flame").transform.position);
+            UnityHost.Run(0.3f);
+            Click(Pos("Candle"));
+            UnityHost.Run(0.5f);
+            Assert.True(Ev("ce_01_apply_flame").IsCompleted);
+            Assert.False(Inventory.Instance.HasTool("ce_02_flame"));
+            Assert.Equal(new[] { "ce_01_corkscrew" }, PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
+        }
+
+        [Fact]
+        public void AnotherPartOfAToolCountsUpOnItsHolder()
+        {
+            LoadPlayfield("EVENT.ce_01_find_blue_paint", 1, "INVENTORY.TOOLS", new[] { "ce_01_paint" });
+            var counter = Inventory.Instance.FindToolHolder("ce_01_paint").GetComponentInChildren<CollectionCounter>();
+            Assert.Equal("1/5", counter.GetComponent<UnityEngine.UI.Text>().text);
+
+            var part = Ev("ce_01_find_yellow_paint");
+            part.Complete(true);
+            Inventory.Instance.AddToToolFoundQueue(part);
+            UnityHost.Step();
+            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(1);
+
+            Assert.Equal("2/5", counter.GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Single(Inventory.Instance.GetTools());
+        }
+    }
+}
