@@ -129,5 +129,57 @@ namespace Tests
             Assert.Equal("2/5", counter.GetComponent<UnityEngine.UI.Text>().text);
             Assert.Single(Inventory.Instance.GetTools());
         }
+    
+        [Fact]
+        public void CupDroppedOnItsTargetCompletesElsewhereItIsToldAndReturns()
+        {
+            LoadPlayfield(IceMelted.Concat(new object[] { "EVENT.ce_01_apply_flame", 11 }).ToArray());
+            var cup = GameObject.Find("Cup").GetComponent<DragObject>();
+            var home = cup.transform.position;
+
+            Click(home);
+            Assert.True(cup.IsTaking);
+            UnityHost.Run(0.3f);
+            Click(Pos("Corkscrew") + new Vector3(0, -2, 0));
+            Assert.StartsWith("BBT_WRONG_TOOL_APPLY_", BlackBarText());
+            UnityHost.Run(0.5f);
+            Assert.True(cup.IsReady);
+            Assert.Equal(home, cup.transform.position);
+
+            Click(home);
+            UnityHost.Run(0.3f);
+            Click(Pos("Tray"));
+            Assert.True(Ev("ce_01_drag_cup").IsCompleted);
+        }
+    
+        [Fact]
+        public void BarScrollsByItsButtonsAndKeepsItsLock()
+        {
+            LoadPlayfield("INVENTORY.TOOLS", new[] { "a", "b", "c", "d", "e", "f", "g" });
+            var organizer = Inventory.Instance.Organizer;
+            var first = Inventory.Instance.FindTool("a").transform;
+            var start = first.position;
+
+            Click(Pos("ScrollRight"));
+            Click(Pos("ScrollRight"));
+            Click(Pos("ScrollRight"));
+            Assert.Equal(2, organizer.ItemsOffset);
+            Assert.Equal(2, PlayerDB.Data.GetValue("INVENTORY.SHIFT", 0));
+            UnityHost.Run(1);
+            Assert.False(organizer.IsMoving);
+            Assert.Equal(start.x - 2 * 1.2f, first.position.x, 3);
+            Click(Pos("ScrollLeft"));
+            Assert.Equal(1, organizer.ItemsOffset);
+
+            var lockButton = Object.FindObjectOfType<InventoryLockButton>();
+            Assert.True(lockButton.IsLocked);
+            Assert.False(Inventory.Instance.GetComponent<PanelElementTimoutMover>().enabled);
+            Click(Pos("Locked"));
+            Assert.False(lockButton.IsLocked);
+            Assert.False(PlayerDB.Data.GetValue("INVENTORY.LOCKED", true));
+            Assert.True(Inventory.Instance.GetComponent<PanelElementTimoutMover>().enabled);
+            Click(Pos("Unlocked"));
+            Assert.True(lockButton.IsLocked);
+        }
     }
 }

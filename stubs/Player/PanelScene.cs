@@ -97,14 +97,14 @@ namespace UnityPlayer
                 "organizer", organizer,
                 "toolFoundWindowPrefab", windowPrefab.GetComponent<ToolFoundWindow>(),
                 "_toolManager", manager);
-            Button scrollLeft = PanelButton("ScrollLeft", go.transform, -6, 0);
+            Button scrollLeft = PanelButton("ScrollLeft", go.transform, -6, 0.9f);
             Add<InventoryScrollButtonResponder>(scrollLeft.gameObject, "organizer", organizer, "inventory", inventory, "toolPositionDelta", -1);
-            Button scrollRight = PanelButton("ScrollRight", go.transform, 1.5f, 0);
+            Button scrollRight = PanelButton("ScrollRight", go.transform, 2, 0.9f);
             Add<InventoryScrollButtonResponder>(scrollRight.gameObject, "organizer", organizer, "inventory", inventory, "toolPositionDelta", 1);
             var lockButtons = Object("Lock", go.transform);
             Add<InventoryLockButton>(lockButtons,
-                "buttonLocked", PanelButton("Locked", lockButtons.transform, 2.5f, 0),
-                "buttonUnlocked", PanelButton("Unlocked", lockButtons.transform, 2.5f, 0));
+                "buttonLocked", PanelButton("Locked", lockButtons.transform, 3.5f, 0.9f),
+                "buttonUnlocked", PanelButton("Unlocked", lockButtons.transform, 3.5f, 0.9f));
         }
 
         static Button PanelButton(string name, Transform parent, float x, float y)
@@ -137,10 +137,11 @@ namespace UnityPlayer
             Add<SimpleBBT>(candle);
             Add<WrongToolApplyBBT>(candle);
             Bound<ToolApplyController>(candle, "ce_01_apply_flame");
+            // The starter sits on the cup itself, before the DragObject, so a click tags the cup
+            // with its starter before it is taken (the DragObject ignores the click once taking).
             var cup = At("Cup", root.transform, 3, -1);
-            Sprite(cup, "Default", 2);
-            var dragObject = Add<DragObject>(cup);
-            Bound<DragObjectStarter>(At("CupPlace", root.transform, 3, -1), "ce_01_drag_cup", "dragObject", dragObject);
+            var starter = Bound<DragObjectStarter>(cup, "ce_01_drag_cup");
+            Set(starter, "dragObject", Add<DragObject>(cup));
             Bound<DragObjectTarget>(At("Tray", root.transform, 4, 2), "ce_01_drag_cup");
         }
 
