@@ -6,7 +6,8 @@ using Xunit;
 
 namespace Tests
 {
-    public class InventoryTests : GameTest
+    /// <summary>Travels to the playfield of the panel scene and drives it with the mouse.</summary>
+    public abstract class PlayfieldTest : GameTest
     {
         /// <summary>Boots with a player (saved values given as key/value pairs are set before the
         /// event graph is built) and travels to the playfield, which loads the panel.</summary>
@@ -49,6 +50,14 @@ namespace Tests
             return EventManager.Instance.GetEvent(id);
         }
 
+        protected static string BlackBarText()
+        {
+            return GameObject.Find("BlackBar").GetComponentInChildren<UnityEngine.UI.Text>().text;
+        }
+    }
+
+    public class InventoryTests : PlayfieldTest
+    {
         [Fact]
         public void FoundToolIsShownFliesIntoTheBarAndIsRestored()
         {
@@ -80,11 +89,6 @@ namespace Tests
             "EVENT.ce_02_find_flame", 9, "EVENT.ce_01_find_corkscrew", 10,
             "INVENTORY.TOOLS", new[] { "ce_01_corkscrew", "ce_02_flame" },
         };
-
-        static string BlackBarText()
-        {
-            return GameObject.Find("BlackBar").GetComponentInChildren<UnityEngine.UI.Text>().text;
-        }
 
         [Fact]
         public void RightToolCompletesTheApplyAndIsUsedUpWrongToolIsToldAndReturns()

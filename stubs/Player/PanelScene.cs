@@ -32,6 +32,20 @@ namespace UnityPlayer
                 var counter = At("Counter", go.transform, 0.3f, -0.3f);
                 Add<CollectionCounter>(counter, "textField", counter.AddComponent<Text>());
             });
+            UnityHost.RegisterPrefab("NamedPrefabs/HintAnimation", go =>
+            {
+                go.AddComponent<SpriteRenderer>();
+                Add<SpriteAnimator>(go, "frames", Frames(12), "looped", false);
+                Add<HintAnimation>(go);
+            });
+            UnityHost.RegisterPrefab("NamedPrefabs/HintArrowAnimation", go =>
+            {
+                go.AddComponent<SpriteRenderer>();
+                var arrow = Object("Arrow", go.transform);
+                arrow.AddComponent<SpriteRenderer>();
+                Add<PointerAnimation>(go, "pointer", arrow.transform);
+                Add<HintArrowAnimation>(go);
+            });
             windowPrefab = UnityHost.RegisterPrefab("ToolFoundWindow", go =>
             {
                 Sprite(go, "GameModals", 0, 6, 4);
@@ -41,6 +55,15 @@ namespace UnityPlayer
                 anchor.sortingOrder = 1;
                 Add<ToolFoundWindow>(go, "toolAnchor", anchor, "messageText", Object("Title", go.transform).AddComponent<Text>());
             });
+        }
+
+        /// <summary>Blank frames of an animation (no art).</summary>
+        static Sprite[] Frames(int count)
+        {
+            var frames = new Sprite[count];
+            for (int i = 0; i < count; i++)
+                frames[i] = UnityEngine.Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(2, 2));
+            return frames;
         }
 
         static SpriteRenderer Sprite(GameObject go, string layer, int order = 0, float width = 1, float height = 1)
@@ -72,6 +95,24 @@ namespace UnityPlayer
             Add<global::Panel>(root);
             BuildInventory(root.transform);
             BuildBlackBar(root.transform);
+            var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO");
+            Add<NothingToHintMessage>(hint.gameObject, "textKey", "BBT_NOTHING_TO_HINT");
+            Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
+        }
+
+        /// <summary>A recharging panel element (hint, skip) with its button.</summary>
+        static TButton Artifact<TController, TDifficulty, TButton>(Transform panel, string name, float x, string saveKey, params string[] modes)
+            where TController : Component where TDifficulty : Component where TButton : Component
+        {
+            var go = At(name, panel, x, -4.3f);
+            Add<RechargingControl>(go, "saveKey", saveKey);
+            Add<TController>(go);
+            Add<PanelElementVisibilityChanger>(go, "changeVisibility", false);
+            Add<PanelElementAvailabilityController>(go, "availableInModeNames", modes);
+            var button = Object(name + "Button", go.transform);
+            Sprite(button, "Panel", 1);
+            Add<TDifficulty>(go, "button", Add<Button>(button));
+            return Add<TButton>(button);
         }
 
         static T Element<T>(GameObject go, float x, float y, float hiddenY, params string[] modes) where T : PanelElementMover
