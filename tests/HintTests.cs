@@ -2,6 +2,7 @@ using System.Linq;
 using GameLogic;
 using ObjectsExtensionMethods;
 using UnityEngine;
+using UnityPlayer;
 using Xunit;
 
 namespace Tests
@@ -36,6 +37,56 @@ namespace Tests
             Assert.Null(Object.FindObjectOfType<HintAnimation>());
             Assert.Equal("BBT_NOTHING_TO_HINT", BlackBarText());
             Assert.True(charge.IsRecharged);
+        }
+    
+        class SkipListener : MonoBehaviour
+        {
+            public int presses;
+            void OnSkipButtonPressed(SkipButton button) { presses++; }
+        }
+
+        [Fact]
+        public void SkipInAMinigameTellsThePlayfieldAndDischarges()
+        {
+            LoadPlayfield();
+            var listener = Playfield.Current.gameObject.AddComponent<SkipListener>();
+            var button = Object.FindObjectOfType<SkipButton>();
+            var charge = button.GetComponentInParent<RechargingControl>();
+            global::Panel.Instance.SetMode("Minigame");
+            UnityHost.Run(Game.Settings.DifficultyMode.SkipRechargeTime + 1, 0.5f);
+            Assert.True(charge.IsRecharged);
+
+            Click(button.transform.position);
+            Assert.Equal(1, listener.presses);
+            Assert.False(charge.IsRecharged);
+            Click(button.transform.position);
+            Assert.Equal(1, listener.presses);
+        }
+
+        [Fact]
+        public void MapShowsTheCurrentSceneAndTravelsBackThenALinkIsHintedWithAnArrow()
+        {
+            LoadPlayfield("EVENT.ce_01_click_mirror", 1, "EVENT.ce_01_comics_husband_1", 2);
+            Travel(PanelScene.Room);
+            Click(Pos("MapButton"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
+            var room = GameObject.Find(PanelScene.Room).GetComponent<MapLink>();
+            Assert.True(room.IsCurrent);
+            Assert.True(room.transform.Find("IsCurrent").gameObject.activeSelf);
+
+            Click(room.transform.position);
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Room, Playfield.Current.ContainerID);
+            var charge = Object.FindObjectOfType<HintButton>().GetComponentInParent<RechargingControl>();
+            charge.Recharge();
+            Click(Object.FindObjectOfType<HintButton>().transform.position);
+            Assert.Equal(Pos("ToTable"), Object.FindObjectOfType<HintArrowAnimation>().transform.position);
+            Assert.True(charge.IsRecharged);
+
+            Click(Pos("ToTable"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Playfield, Playfield.Current.ContainerID);
         }
     }
 }

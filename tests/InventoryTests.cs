@@ -26,7 +26,12 @@ namespace Tests
             }
             EventManager.Instance.Init();
             PanelScene.Register();
-            Game.Instance.LoadScene(PanelScene.Playfield);
+            Travel(PanelScene.Playfield);
+        }
+
+        protected static void Travel(string scene)
+        {
+            Game.Instance.LoadScene(scene);
             UnityHost.Run(0.5f);
         }
 

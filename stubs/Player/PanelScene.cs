@@ -17,12 +17,17 @@ namespace UnityPlayer
         /// <summary>A zoom container of the event graph with a tool find, a tool apply and a drag.</summary>
         public const string Playfield = "ce_01_zoom_table";
 
+        /// <summary>The main scene that leads to the zoom, and the map of the build.</summary>
+        public const string Room = "ce_01_princess_room", Map = "MapCE";
+
         static GameObject holderPrefab, windowPrefab, defaultToolPrefab;
 
         public static void Register()
         {
             UnityHost.RegisterScene(Panel, BuildPanel);
             UnityHost.RegisterScene(Playfield, BuildPlayfield);
+            UnityHost.RegisterScene(Room, BuildRoom);
+            UnityHost.RegisterScene(Map, BuildMap);
             foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame", "ce_01_cup" })
                 UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
             defaultToolPrefab = UnityHost.RegisterPrefab("Tools/default/tool", go => Tool(go));
@@ -97,6 +102,7 @@ namespace UnityPlayer
             BuildBlackBar(root.transform);
             var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO");
             Add<NothingToHintMessage>(hint.gameObject, "textKey", "BBT_NOTHING_TO_HINT");
+            Sprite(At("MapButton", root.transform, 6.2f, -3.2f), "Panel", 1).gameObject.AddComponent<MapPanelButton>();
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
         }
 
@@ -191,6 +197,32 @@ namespace UnityPlayer
             Sprite(go, "Default", 1);
             Add<EventWatcher>(go, "eventID", eventId);
             return Add<T>(go, fields);
+        }
+    
+        public static void BuildRoom()
+        {
+            var root = Object("Playfield");
+            Add<global::Playfield>(root);
+            Add<MapSelector>(root, "containerMapID", Map);
+            var link = At("ToTable", root.transform, 2, 2);
+            Sprite(link, "Default", 1);
+            Add<CustomCursor>(link, "cursorName", "CursorUp");
+            Add<SceneLink>(link, "targetContainerId", Playfield);
+        }
+
+        public static void BuildMap()
+        {
+            var root = Object("Playfield");
+            Add<global::Playfield>(root, "saveLastLoadedLevel", false);
+            Add<MapLinksAvailabilityController>(root);
+            foreach (var scene in new[] { Room, "ce_02_corridor" })
+            {
+                var link = At(scene, root.transform, scene == Room ? -3 : 3, 0);
+                Sprite(link, "Default", 1);
+                Add<MapLink>(link, "containerID", scene);
+                Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
+                Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
+            }
         }
     }
 }
