@@ -35,7 +35,7 @@ namespace Tests
             charge.Recharge();
             Click(button.transform.position);
             Assert.Null(Object.FindObjectOfType<HintAnimation>());
-            Assert.Equal("BBT_NOTHING_TO_HINT", BlackBarText());
+            AssertBlackBar("BBT_NOTHING_TO_HINT");
             Assert.True(charge.IsRecharged);
         }
     
@@ -87,6 +87,35 @@ namespace Tests
             Click(Pos("ToTable"));
             UnityHost.Run(0.5f);
             Assert.Equal(PanelScene.Playfield, Playfield.Current.ContainerID);
+        }
+    
+        [Fact]
+        public void GlintsRunOverWhatCanBeDoneNow()
+        {
+            LoadPlayfield();
+            UnityHost.Run(1.6f);
+            var spark = Object.FindObjectOfType<Spark>();
+            Assert.Equal("Corkscrew", spark.transform.parent.name);
+            UnityHost.Run(1);
+            Assert.Null(Object.FindObjectOfType<Spark>());
+
+            Playfield.Current.GetComponent<GlintManager>().IsActive = false;
+            UnityHost.Run(1.6f);
+            Assert.Null(Object.FindObjectOfType<Spark>());
+        }
+
+        [Fact]
+        public void TaskButtonTellsTheCurrentTaskAndShowsWhenItChanges()
+        {
+            LoadPlayfield();
+            var button = Object.FindObjectOfType<SingleTaskManagerButton>();
+            Click(button.transform.position);
+            AssertBlackBar("TASK_FIND_CORKSCREW");
+
+            Click(Pos("Corkscrew"));
+            Assert.NotNull(button.GetComponentInChildren<SpriteAnimator>());
+            Click(button.transform.position);
+            AssertBlackBar("TASK_MELT_ICE");
         }
     }
 }

@@ -13,7 +13,6 @@ namespace Tests
         /// event graph is built) and travels to the playfield, which loads the panel.</summary>
         protected static void LoadPlayfield(params object[] saved)
         {
-            Application.logMessageReceived += (m, st, t) => { if (t == LogType.Exception) System.Console.WriteLine(st); };
             BootGame();
             // The fixture ran MousePointer's initializer before any InputDispatcher stood; the player
             // runs it at the first frame's use, once the Game scene is loaded.
@@ -59,6 +58,15 @@ namespace Tests
         {
             return GameObject.Find("BlackBar").GetComponentInChildren<UnityEngine.UI.Text>().text;
         }
+
+        /// <summary>The black bar shows the text of one of the keys.</summary>
+        protected static void AssertBlackBar(params string[] keys)
+        {
+            Assert.Contains(BlackBarText(), keys.Select(GameStrings.Instance.GetString));
+        }
+
+        protected static readonly string[] WrongTool =
+            { "BBT_WRONG_TOOL_APPLY_1", "BBT_WRONG_TOOL_APPLY_2", "BBT_WRONG_TOOL_APPLY_3", "BBT_WRONG_TOOL_APPLY_4" };
     }
 
     public class InventoryTests : PlayfieldTest
@@ -73,6 +81,7 @@ namespace Tests
             UnityHost.Run(0.2f);
             var window = Object.FindObjectOfType<ToolFoundWindow>();
             Assert.Equal("ce_01_corkscrew", window.Tool.Name);
+            Assert.Equal("Corkscrew", window.GetComponentInChildren<UnityEngine.UI.Text>().text);
             Click(window.transform.position + new Vector3(2, -1, 0));
             UnityHost.Run(1);
 
@@ -106,7 +115,7 @@ namespace Tests
             UnityHost.Run(0.3f);
             Assert.True(corkscrew.IsDragging);
             Click(Pos("Candle"));
-            Assert.StartsWith("BBT_WRONG_TOOL_APPLY_", BlackBarText());
+            AssertBlackBar(WrongTool);
             Assert.False(Ev("ce_01_apply_flame").IsCompleted);
             UnityHost.Run(0.5f);
             Assert.True(corkscrew.IsInInventory);
@@ -150,7 +159,7 @@ namespace Tests
             Assert.True(cup.IsTaking);
             UnityHost.Run(0.3f);
             Click(Pos("Corkscrew") + new Vector3(0, -2, 0));
-            Assert.StartsWith("BBT_WRONG_TOOL_APPLY_", BlackBarText());
+            AssertBlackBar(WrongTool);
             UnityHost.Run(0.5f);
             Assert.True(cup.IsReady);
             Assert.Equal(home, cup.transform.position);

@@ -20,7 +20,7 @@ namespace UnityPlayer
         /// <summary>The main scene that leads to the zoom, and the map of the build.</summary>
         public const string Room = "ce_01_princess_room", Map = "MapCE";
 
-        static GameObject holderPrefab, windowPrefab, defaultToolPrefab;
+        static GameObject holderPrefab, windowPrefab, defaultToolPrefab, sparkPrefab, taskAnimationPrefab;
 
         public static void Register()
         {
@@ -50,6 +50,17 @@ namespace UnityPlayer
                 arrow.AddComponent<SpriteRenderer>();
                 Add<PointerAnimation>(go, "pointer", arrow.transform);
                 Add<HintArrowAnimation>(go);
+            });
+            sparkPrefab = UnityHost.RegisterPrefab("Spark", go =>
+            {
+                go.AddComponent<SpriteRenderer>();
+                Add<SpriteAnimator>(go, "frames", Frames(12), "looped", false);
+                Add<Spark>(go);
+            });
+            taskAnimationPrefab = UnityHost.RegisterPrefab("TaskAnimation", go =>
+            {
+                go.AddComponent<SpriteRenderer>();
+                Add<SpriteAnimator>(go, "frames", Frames(12), "looped", false);
             });
             windowPrefab = UnityHost.RegisterPrefab("ToolFoundWindow", go =>
             {
@@ -103,6 +114,16 @@ namespace UnityPlayer
             var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO");
             Add<NothingToHintMessage>(hint.gameObject, "textKey", "BBT_NOTHING_TO_HINT");
             Sprite(At("MapButton", root.transform, 6.2f, -3.2f), "Panel", 1).gameObject.AddComponent<MapPanelButton>();
+            var tasks = Object("Tasks", root.transform);
+            Add<BlackBarDisplayProxy>(tasks, "obeyDifficultyMode", false);
+            Add<SingleTaskManager>(tasks, "tasks", new[]
+            {
+                new SingleTaskManager.TaskInfo { toEventID = "ce_01_find_corkscrew", messageTextKey = "TASK_FIND_CORKSCREW" },
+                new SingleTaskManager.TaskInfo { fromEventID = "ce_01_find_corkscrew", toEventID = "ce_01_apply_flame", messageTextKey = "TASK_MELT_ICE" },
+            });
+            var taskButton = At("TaskButton", root.transform, 5, -3.2f);
+            Sprite(taskButton, "Panel", 1);
+            Add<SingleTaskManagerButton>(taskButton, "animationPrefab", taskAnimationPrefab);
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
         }
 
@@ -174,8 +195,7 @@ namespace UnityPlayer
         /// drag and its target, on a background that tells of a wrong drop.</summary>
         public static void BuildPlayfield()
         {
-            var root = Object("Playfield");
-            Add<global::Playfield>(root, "saveLastLoadedLevel", false);
+            var root = PlayfieldRoot(false);
             var back = Object("Background", root.transform);
             Sprite(back, "Default", -10, 20, 12);
             Add<DragObjectWrongBBT>(back);
@@ -190,6 +210,9 @@ namespace UnityPlayer
             var starter = Bound<DragObjectStarter>(cup, "ce_01_drag_cup");
             Set(starter, "dragObject", Add<DragObject>(cup));
             Bound<DragObjectTarget>(At("Tray", root.transform, 4, 2), "ce_01_drag_cup");
+            var task = Object("CorkscrewTask", root.transform);
+            Add<EventWatcher>(task, "eventID", "ce_01_find_corkscrew");
+            Add<DisplayTaskMessage>(task);
         }
 
         static T Bound<T>(GameObject go, string eventId, params object[] fields) where T : Controller
@@ -199,10 +222,19 @@ namespace UnityPlayer
             return Add<T>(go, fields);
         }
     
-        public static void BuildRoom()
+        /// <summary>The root of a playfield scene; glints run over its objects.</summary>
+        static GameObject PlayfieldRoot(bool saveLastLoadedLevel)
         {
             var root = Object("Playfield");
-            Add<global::Playfield>(root);
+            Add<global::Playfield>(root, "saveLastLoadedLevel", saveLastLoadedLevel);
+            Add<GlintManager>(root, "spark", sparkPrefab.GetComponent<Spark>());
+            Add<DifficultyModeGlintController>(root);
+            return root;
+        }
+
+        public static void BuildRoom()
+        {
+            var root = PlayfieldRoot(true);
             Add<MapSelector>(root, "containerMapID", Map);
             var link = At("ToTable", root.transform, 2, 2);
             Sprite(link, "Default", 1);
@@ -212,8 +244,7 @@ namespace UnityPlayer
 
         public static void BuildMap()
         {
-            var root = Object("Playfield");
-            Add<global::Playfield>(root, "saveLastLoadedLevel", false);
+            var root = PlayfieldRoot(false);
             Add<MapLinksAvailabilityController>(root);
             foreach (var scene in new[] { Room, "ce_02_corridor" })
             {
