@@ -15,6 +15,7 @@ namespace UnityPlayer
         {
             UnityHost.RegisterScene(Game, BuildGame);
             Screens.Register();
+            PanelScene.Register();
         }
 
         public static void BuildGame()
