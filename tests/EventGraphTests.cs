@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Linq;
 using GameLogic;
 using UnityEngine;
@@ -91,6 +92,37 @@ namespace Tests
             Assert.False(nanny.GetComponent<ActiveObjectController>().IsAvailable);
             Assert.True(note.IsVisible());
             Assert.True(errors.Count == 0, string.Join("\n---\n", errors.Distinct()));
+        }
+
+        // The program starts again on the same save folder: an empty engine, the game's statics as at load.
+        static void FreshStart()
+        {
+            UnityHost.Reset();
+            typeof(GameTest).GetMethod("ResetGameStatics", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            BootGame();
+            EventManager.Instance.Init();
+        }
+
+        [Fact]
+        public void ProgressIsSavedAndRestoredOnAFreshStart()
+        {
+            BootWithPlayer();
+            var m = EventManager.Instance;
+            m.GetEvent("00_click_comics_nanny_1").Complete();
+            m.GetEvent("00_comics_nanny_1").Complete();
+            m.GetEvent("00_click_flynote").Complete();
+            PlayerDB.Instance.CurrentPlayer.Save();
+
+            FreshStart();
+            m = EventManager.Instance;
+
+            Assert.Equal("Tester", PlayerDB.Instance.CurrentPlayerName);
+            Assert.True(PlayerDB.Data.IsSuccessfullyLoaded);
+            Assert.True(m.GetEvent("00_click_flynote").IsCompleted);
+            Assert.True(m.GetEvent("00_zooms_available").IsCompleted);
+            Assert.True(m.GetEvent("00_event_dress_element_1").IsReady);
+            Assert.Equal(3, m.GetEvent("00_zooms_available").GetTimeDistance(m.GetEvent("00_click_comics_nanny_1")));
+            Assert.Equal(2, m.GetEvent("00_zooms_available").GetTimeDistance(m.GetEvent("00_comics_nanny_1")));
         }
     }
 }
