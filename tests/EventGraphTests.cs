@@ -124,5 +124,49 @@ namespace Tests
             Assert.Equal(3, m.GetEvent("00_zooms_available").GetTimeDistance(m.GetEvent("00_click_comics_nanny_1")));
             Assert.Equal(2, m.GetEvent("00_zooms_available").GetTimeDistance(m.GetEvent("00_comics_nanny_1")));
         }
+
+        [Fact]
+        public void SceneLinksFollowTheirStateRecordsAndLoadTheTargetScene()
+        {
+            BootWithPlayer();
+            Application.logMessageReceived += OnLog;
+            LoadPlayfield(Playfields.WeddingRoom);
+            var toNanny = GameObject.Find("link_zoom_nanny").GetComponent<SceneLink>();
+            var toTeatable = GameObject.Find("link_zoom_teatable").GetComponent<SceneLink>();
+            Assert.False(toNanny.IsAvailable);
+            Assert.False(toTeatable.IsAvailable);
+
+            GameObject.Find("nanny").SendMessage("OnClickBegin");
+            Assert.True(toNanny.IsAvailable && toNanny.gameObject.IsVisible());
+            Assert.False(toTeatable.IsAvailable);
+
+            toNanny.SendMessage("OnClickBegin");
+            UnityHost.Run(0.3f);
+
+            Assert.Equal(Playfields.ZoomNanny, Playfield.Current.ContainerID);
+            Assert.True(Playfield.Current.IsActive);
+            Assert.Equal(Playfields.ZoomNanny, PlayerDB.Instance.CurrentPlayer.GetLastLoadedLevelName(null));
+            Assert.True(GameObject.Find("link_back").GetComponent<SceneLink>().IsAvailable);
+            Assert.False(GameObject.Find("flynote").GetComponent<ActiveObjectController>().IsAvailable);
+            Assert.Null(GameObject.Find("nanny"));
+            Assert.True(errors.Count == 0, string.Join("\n---\n", errors.Distinct()));
+        }
+
+        [Fact]
+        public void TheLastCompletedStateRecordDecidesALink()
+        {
+            BootWithPlayer();
+            var containers = EventManager.Instance.Containers;
+            var link = containers.GetContainer("00_wedding_room").GetLink(containers.GetContainer("00_zoom_nanny"));
+            int changes = 0;
+            link.StateChanged += (s, e) => changes++;
+
+            EventManager.Instance.GetEvent("00_click_comics_nanny_1").Complete();
+            Assert.True(link.IsAvailable);
+            EventManager.Instance.GetEvent("00_find_bird").Complete(true);
+            Assert.False(link.IsAvailable);
+            EventManager.Instance.GetEvent("00_click_flynote").Complete(true);
+            Assert.Equal(2, changes);
+        }
     }
 }
