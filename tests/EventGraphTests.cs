@@ -100,7 +100,6 @@ namespace Tests
             UnityHost.Reset();
             typeof(GameTest).GetMethod("ResetGameStatics", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
             BootGame();
-            EventManager.Instance.Init();
         }
 
         [Fact]
@@ -114,6 +113,7 @@ namespace Tests
             PlayerDB.Instance.CurrentPlayer.Save();
 
             FreshStart();
+            EventManager.Instance.Init();
             m = EventManager.Instance;
 
             Assert.Equal("Tester", PlayerDB.Instance.CurrentPlayerName);
@@ -167,6 +167,103 @@ namespace Tests
             Assert.False(link.IsAvailable);
             EventManager.Instance.GetEvent("00_click_flynote").Complete(true);
             Assert.Equal(2, changes);
+        }
+
+        [Fact]
+        public void ASaveEditedByHandFailsItsHashAndIsDropped()
+        {
+            BootWithPlayer();
+            EventManager.Instance.GetEvent("00_click_comics_nanny_1").Complete();
+            var player = PlayerDB.Instance.CurrentPlayer;
+            player.Save();
+            var file = System.IO.Path.Combine(player.DirectoryName, "main.xml");
+            System.IO.File.WriteAllText(file, System.IO.File.ReadAllText(file).Replace("\"EVENT.00_click_comics_nanny_1\" value=\"", "\"EVENT.00_click_comics_nanny_1\" value=\"1"));
+
+            FreshStart();
+
+            Assert.True(PlayerDB.Instance.IsCorrupted);
+            Assert.Null(PlayerDB.Instance.CurrentPlayer);
+            Assert.False(PlayerDB.Instance.HasPlayer("Tester"));
+        }
+
+        [Fact]
+        public void ASwitchGroupRollsBackTheOtherChoiceUntilAChildOfItIsCompleted()
+        {
+            BootWithPlayer();
+            var m = EventManager.Instance;
+            var choice = m.GetEvent("ActiveObjectRecord_3");
+            var other = m.GetEvent("01_scene_switch_event");
+            Assert.True(other.IsCompleted);                      // the group starts with this one
+
+            choice.Complete();
+            Assert.True(choice.IsCompleted);
+            Assert.True(other.IsReady && other.GetSavedValue() == 0);
+            other.Complete();
+            Assert.True(choice.IsReady);
+
+            choice.Complete();
+            m.GetEvent("01s_active_object_dragObjectEvent").Complete();
+            Assert.False(choice.CanBeRollbacked());
+            Assert.True(other.IsDisabled());
+            other.Complete();
+            Assert.True(choice.IsCompleted && other.IsReady);
+        }
+
+        [Fact]
+        public void OnlyAForcedCompleteTakesAnUnavailableEvent()
+        {
+            BootWithPlayer();
+            var e = EventManager.Instance.GetEvent("00_click_flynote");
+            e.Complete();
+            Assert.True(e.IsUnavailable);
+            e.Complete(true);
+            Assert.True(e.IsCompleted);
+            Assert.True(EventManager.Instance.GetEvent("00_zooms_available").IsCompleted);
+        }
+
+        [Fact]
+        public void AWatcherOfAnUnknownEventAndALinkToNowhereAreSwitchedOff()
+        {
+            BootWithPlayer();
+            Application.logMessageReceived += OnLog;
+            Playfields.Register();
+            UnityHost.RegisterScene("00_wedding_room", () =>
+            {
+                var root = SceneFile.Object("Playfield");
+                SceneFile.Add<Playfield>(root);
+                var ao = SceneFile.Object("ao", root.transform);
+                ao.AddComponent<BoxCollider2D>();
+                SceneFile.Add<EventWatcher>(ao, "eventID", "no_such_event");
+                SceneFile.Add<ActiveObjectController>(ao);
+                var link = SceneFile.Object("link", root.transform);
+                link.AddComponent<BoxCollider2D>();
+                SceneFile.Add<SceneLink>(link, "targetContainerId", "00_zoom_door_of_nowhere");
+            });
+            Game.Instance.LoadScene("00_wedding_room");
+            UnityHost.Run(0.3f);
+
+            Assert.Equal(2, errors.Count);
+            Assert.False(GameObject.Find("ao").GetComponent<EventWatcher>().enabled);
+            Assert.False(GameObject.Find("ao").IsRespondable());
+            Assert.False(GameObject.Find("link").GetComponent<SceneLink>().enabled);
+            Assert.False(GameObject.Find("link").IsRespondable());
+        }
+
+        [Fact]
+        public void AToolIsAppliedOnlyOnceAllItsPartsAreFound()
+        {
+            BootWithPlayer();
+            var m = EventManager.Instance;
+            var apply = (ToolApplyEvent)m.GetEvent("00_apply_gloves");
+            var find = (ToolFindEvent)m.GetEvent("00_find_glove_1");
+            m.GetEvent("00_click_flynote").Complete(true);
+            m.GetEvent("00_find_glove_1").Complete();
+            Assert.True(apply.AllExplicitParentsCompleted() && apply.IsUnavailable);
+
+            m.GetEvent("00_find_glove_2").Complete();
+            Assert.True(apply.IsReady && find.HasUncompletedTargets());
+            apply.Complete();
+            Assert.True(apply.AllToolTargetsCompleted() && find.HasTargets() && !find.HasUncompletedTargets());
         }
     }
 }
