@@ -135,9 +135,11 @@ namespace Tests
             var toTeatable = GameObject.Find("link_zoom_teatable").GetComponent<SceneLink>();
             Assert.False(toNanny.IsAvailable);
             Assert.False(toTeatable.IsAvailable);
+            Assert.False(toNanny.TargetContainer.HasCompletableEvents);
 
             GameObject.Find("nanny").SendMessage("OnClickBegin");
             Assert.True(toNanny.IsAvailable && toNanny.gameObject.IsVisible());
+            Assert.True(toNanny.TargetContainer.HasCompletableEvents);
             Assert.False(toTeatable.IsAvailable);
 
             toNanny.SendMessage("OnClickBegin");

@@ -2,8 +2,9 @@
  * One node of the quest graph. An event is Unavailable until its parents allow it (by default: all
  * parents completed), then Ready, then Completed. Completing persists the event in the current
  * player's data under GetSaveKey(ID) with its completion order (1, 2, 3...), raises StateChanged,
- * tells the EventManager and lets the children update their state. InitState reads the saved
- * state back, initializing the parents first, so InitializedNumber follows the graph order.
+ * lets the children update their state, and only then tells the EventManager, so the containers
+ * count the children's new states. InitState reads the saved state back, initializing the parents
+ * first, so InitializedNumber follows the graph order.
  * Whether an event is disabled is decided by the custom controllers of its manager.
  */
 using System;
@@ -181,10 +182,11 @@ namespace GameLogic
             CurrentState = State.Completed;
 
             ExecuteStateChanged();
-            Manager.OnEventCompleted(new EventManager.EventCompletedEventArgs { Event = this });
 
             foreach (var child in children)
                 child.UpdateState();
+
+            Manager.OnEventCompleted(new EventManager.EventCompletedEventArgs { Event = this });
         }
 
         /// <summary>
