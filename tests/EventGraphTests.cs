@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class EventGraphTests : GameTest
+    public class EventGraphTests : GameTest, System.IDisposable
     {
         readonly List<string> errors = new List<string>();
 
@@ -21,6 +21,12 @@ namespace Tests
                 errors.Add(condition + "\n" + stackTrace);
         }
 
+        void System.IDisposable.Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
+            Dispose();
+        }
+
         [Fact]
         public void GraphBuildsFromTheGameDBWithoutError()
         {
@@ -29,7 +35,6 @@ namespace Tests
             PlayerDB.Instance.AddPlayerByName("Tester");
             EventManager.Instance.Init();
             var m = EventManager.Instance;
-            Application.logMessageReceived -= OnLog;
 
             Assert.Empty(errors);
             Assert.True(m.GetAllEvents().Count > 1000, m.GetAllEvents().Count.ToString());
