@@ -13,11 +13,9 @@ namespace Tests
     {
         readonly List<string> errors = new List<string>();
 
-        // The fixture runs MousePointer's static initializer before the Game scene stands, so its
-        // pointer holds no InputDispatcher and each frame's input pass throws: not this area's fault.
         void OnLog(string condition, string stackTrace, LogType type)
         {
-            if (type != LogType.Log && type != LogType.Warning && !stackTrace.Contains("InputDispatcher.Update"))
+            if (type != LogType.Log && type != LogType.Warning)
                 errors.Add(condition + "\n" + stackTrace);
         }
 
@@ -72,7 +70,6 @@ namespace Tests
 
         static void LoadPlayfield(string name)
         {
-            Playfields.Register();
             Game.Instance.LoadScene(name);
             UnityHost.Run(0.3f);
         }
@@ -233,7 +230,6 @@ namespace Tests
         {
             BootWithPlayer();
             Application.logMessageReceived += OnLog;
-            Playfields.Register();
             UnityHost.RegisterScene("00_wedding_room", () =>
             {
                 var root = SceneFile.Object("Playfield");

@@ -10,13 +10,10 @@ namespace Tests
 {
     public class VideoTests : GameTest
     {
-        // The fixture re-runs MousePointer's type initializer before the Game scene stands, so the
-        // mouse would keep no InputDispatcher; the game first touches it from InputDispatcher.Update.
         // The next frame loads the starting scene.
         static void Boot(bool withPlayer = false)
         {
             if (withPlayer) BootWithPlayer(); else BootGame();
-            typeof(MousePointer).TypeInitializer.Invoke(null, null);
             UnityHost.Step();
         }
 

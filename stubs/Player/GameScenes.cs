@@ -16,6 +16,7 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Game, BuildGame);
             Screens.Register();
             PanelScene.Register();
+            Playfields.Register();
         }
 
         public static void BuildGame()

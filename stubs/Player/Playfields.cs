@@ -1,7 +1,6 @@
 // Part of the Unity player stand-in: playfield scenes, written as code (scenes are engine assets).
 // A playfield scene is named like its container and holds a Playfield with the scene objects bound
-// to the container's events (active objects, views, scene links). "Panel" is the panel scene a
-// playfield loads beside itself; here it holds the Panel alone.
+// to the container's events (active objects, views, scene links).
 using GameLogic;
 using UnityEngine;
 using static UnityPlayer.SceneFile;
@@ -10,13 +9,11 @@ namespace UnityPlayer
 {
     public static class Playfields
     {
-        public const string Panel = "Panel";
         public const string WeddingRoom = "00_wedding_room";
         public const string ZoomNanny = "00_zoom_nanny";
 
         public static void Register()
         {
-            UnityHost.RegisterScene(Panel, () => Add<Panel>(Object("Panel")));
             UnityHost.RegisterScene(WeddingRoom, BuildWeddingRoom);
             UnityHost.RegisterScene(ZoomNanny, BuildZoomNanny);
         }
