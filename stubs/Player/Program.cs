@@ -1,6 +1,7 @@
 // The start program: a stand-in for the Unity player. It loads the first scene of the build ("Game"),
 // whose Game object loads the starting scene, and runs frames until the game quits or the frame
 // limit given on the command line (default 600, 1/60 s each) is reached.
+// On quit, the scene objects are destroyed as the Unity player does.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -16,6 +17,12 @@ namespace UnityPlayer
             SceneManager.LoadScene(GameScenes.Game);
             for (int i = 0; i < frames && !UnityHost.QuitRequested; i++)
                 UnityHost.Step();
+            if (UnityHost.QuitRequested)
+            {
+                // A quitting player destroys the scene objects, so their OnDestroy runs.
+                foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                    if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+            }
             Console.WriteLine(UnityHost.QuitRequested ? "Quit." : "Frame limit reached.");
             return 0;
         }
