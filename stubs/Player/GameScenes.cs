@@ -41,7 +41,7 @@ namespace UnityPlayer
             Add<Fade>(fade);
             Add<Sandbox>(Object("Sandbox", root.transform));
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
-            Add<MusicPlayer>(Object("MusicPlayer", root.transform));
+            Add<MusicPlayer>(Object("MusicPlayer", root.transform), "tracks", ExtraScreen.MusicTracks());
             Add<Game>(root,
                 "gameName", "Program",
                 "searchForWindowHandle", false,

@@ -384,7 +384,7 @@ namespace UnityEngine
         {
             if (t.IsArray) return IsSerializableType(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableType(t.GetGenericArguments()[0]);
-            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || IsEngineType(t)
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || IsEngineType(t) || typeof(Delegate).IsAssignableFrom(t)
                 || (t.IsSerializable && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t));
         }
 
@@ -393,6 +393,8 @@ namespace UnityEngine
             if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum) return value;
             var obj = value as Object;
             if (obj != null) { object mapped; return map.TryGetValue(obj, out mapped) ? mapped : obj; }
+            var call = value as Delegate;
+            if (call != null) { object target; return call.Target != null && map.TryGetValue(call.Target, out target) ? Delegate.CreateDelegate(call.GetType(), target, call.Method) : call; }
             var array = value as Array;
             if (array != null)
             {

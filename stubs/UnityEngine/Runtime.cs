@@ -93,7 +93,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        // Text files under the Resources folder load as TextAssets; prefabs are registered by the host.
+        // Text files under the Resources folder load as TextAssets, .png files as Sprites; prefabs are registered by the host.
         public static Object Load(string path)
         {
             GameObject prefab;
@@ -102,6 +102,11 @@ namespace UnityEngine
             if (!Directory.Exists(dir)) return null;
             var file = Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault();
             if (file == null) return null;
+            if (file.EndsWith(".png"))
+            {
+                var texture = new WWW("file://" + file).texture;
+                return Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            }
             return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
         }
         public static T Load<T>(string path) where T : Object { return Load(path) as T; }

@@ -102,7 +102,9 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent<T0> : UnityEventBase
     {
-        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        // Listeners added to a scene or prefab object stand for its persistent calls: Instantiate
+        // copies them, pointed at the clone's own components.
+        [SerializeField] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }

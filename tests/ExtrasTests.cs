@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityPlayer;
+using Xunit;
+using static UnityPlayer.SceneFile;
+
+namespace Tests
+{
+    // The extras: the "ExtraScreen" scene of the player stand-in, entered from the main menu's button.
+    public class ExtrasTests : GameTest
+    {
+        public ExtrasTests()
+        {
+            ExtraScreen.Register();
+            // The scenes around the extras, reduced to what these jobs touch: the panel a playfield
+            // loads, the dialogs the buttons open, the level the sandbox replays.
+            UnityHost.RegisterScene("Panel", () => Add<Panel>(Object("Panel")));
+            UnityHost.RegisterScene(ExtraScreen.SandboxedScene, () => Add<Playfield>(Object(ExtraScreen.SandboxedScene)));
+            UnityHost.RegisterPrefab("NamedPrefabs/OKDialog", root =>
+                Add<OKDialog>(root, "textField", Object("Text", root.transform).AddComponent<Text>()));
+            UnityHost.RegisterPrefab("NamedPrefabs/YesNoDialog", root =>
+                Add<YesNoDialog>(root, "textField", Object("Text", root.transform).AddComponent<Text>(),
+                    "yesButton", Add<Button>(Object("Yes", root.transform)), "noButton", Add<Button>(Object("No", root.transform))));
+        }
+
+        static void EnterExtras()
+        {
+            BootWithPlayer();
+            GameObject button = null;
+            UnityHost.Build(() => Add<MMExtraScreenButton>(button = Object("ExtrasButton")));
+            button.SendMessage("OnPress");
+            UnityHost.Run(0.5f);
+        }
+
+        static T Current<T>(PageList list) where T : Component
+        {
+            return list.CurrentPage.GetComponentInChildren<T>();
+        }
+
+        static PageList Sections()
+        {
+            return GameObject.Find("Sections").GetComponent<PageList>();
+        }
+
+        static PageList OpenSection(int number)
+        {
+            GameObject.Find("Tab" + new[] { "ConceptArt", "Jukebox", "Bonus", "Texts", "Horoscope", "Quiz" }[number]).SendMessage("OnPress");
+            UnityHost.Step();
+            return Sections().CurrentPage.transform.Find("Pages").GetComponent<PageList>();
+        }
+
+        static void Press(Component section, string button)
+        {
+            var go = section.transform.parent.Find(button).gameObject;
+            go.SendMessage("OnClickBegin");
+            go.SendMessage("OnClickEnd");
+            UnityHost.Step();
+        }
+
+        static string Counter(PageList list)
+        {
+            return list.transform.parent.Find("Counter").GetComponent<PageCounter>().textCounter.text;
+        }
+
+        [Fact]
+        public void ExtrasPagesTurnCountAndRememberTheSection()
+        {
+            EnterExtras();
+            Assert.Equal(ExtraScreen.Scene, SceneManager.GetActiveScene().name);
+
+            var art = OpenSection(0);
+            Assert.Equal("1/3", Counter(art));
+            Press(art, "Next");
+            Press(art, "Next");
+            Assert.Equal(2, art.CurrentPageNumber);
+            Assert.Equal("3/3", Counter(art));
+            Assert.False(art.transform.parent.Find("Next").gameObject.activeSelf);
+
+            OpenSection(3);
+            Assert.Equal(3, PlayerDB.Data.GetValue("ExtraScreen.Section", 0));
+        }
+
+        static readonly string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+
+        static void SetBuildType(BuildSettings.BuildType type)
+        {
+            typeof(BuildSettings).GetProperty("Type").SetValue(BuildSettings.Instance, type);
+        }
+
+        static void Answer(string button)
+        {
+            var dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>();
+            dialog.transform.Find(button).SendMessage("OnClickBegin");
+            dialog.transform.Find(button).SendMessage("OnClickEnd");
+            UnityHost.Step();
+        }
+
+        [Fact]
+        public void SavingConceptArtAsksAndCopiesTheFileToDocumentsOrRefusesInOtherBuilds()
+        {
+            var saved = Path.Combine(documents, "concept_art_02.png");
+            EnterExtras();
+            var art = OpenSection(0);
+            Press(art, "Next");
+            try
+            {
+                SetBuildType(BuildSettings.BuildType.SE);
+                Press(art, "Save");
+                Assert.Equal(GameStrings.Instance.GetString("EXTRA_NOT_ALLOWED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+                Assert.Null(UnityEngine.Object.FindObjectOfType<YesNoDialog>());
+
+                SetBuildType(BuildSettings.BuildType.CE);
+                Press(art, "Save");
+                Answer("No");
+                Assert.False(File.Exists(saved));
+                Press(art, "Save");
+                Answer("Yes");
+                Assert.Equal(File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "ExtraScreen/ConceptArt/concept_art_02.png")), File.ReadAllBytes(saved));
+            }
+            finally
+            {
+                File.Delete(saved);
+            }
+        }
+    }
+}
