@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using GameLogic;
+using Microsoft.Win32;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -125,6 +128,83 @@ namespace Tests
             finally
             {
                 File.Delete(saved);
+            }
+        }
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        static extern int SystemParametersInfo(int action, int param, StringBuilder value, int winIni);
+
+        // Windows always has this key; Mono's registry lives under ~/.mono/registry, so the test
+        // puts back what it found.
+        sealed class DesktopKey : IDisposable
+        {
+            const string path = @"Control Panel\Desktop";
+            static readonly string[] names = { "WallpaperStyle", "TileWallpaper", "SCRNSAVE.EXE" };
+            readonly string created = Registry.CurrentUser.OpenSubKey("Control Panel") == null ? "Control Panel"
+                : Registry.CurrentUser.OpenSubKey(path) == null ? path : null;
+            readonly object[] before;
+
+            public DesktopKey()
+            {
+                var key = Registry.CurrentUser.CreateSubKey(path);
+                before = names.Select(n => key.GetValue(n)).ToArray();
+                key.Close();
+            }
+
+            public object this[string name] { get { return Registry.CurrentUser.OpenSubKey(path).GetValue(name); } }
+
+            public void Dispose()
+            {
+                if (created != null)
+                {
+                    Registry.CurrentUser.DeleteSubKeyTree(created);
+                    return;
+                }
+                var key = Registry.CurrentUser.OpenSubKey(path, true);
+                for (int i = 0; i < names.Length; i++)
+                    if (before[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], before[i]);
+                key.Close();
+            }
+        }
+
+        [Fact]
+        public void WallpaperTakesTheVariantNearestTheScreenRatioAsBmpAndSetsItStretched()
+        {
+            var bmp = Path.Combine(documents, "wallpaper_02_8x5.bmp");
+            EnterExtras();
+            var art = OpenSection(0);
+            Press(art, "Next");
+            using (var desktop = new DesktopKey())
+            {
+                try
+                {
+                    Press(art, "Wallpaper");
+                    Answer("Yes");
+                    using (var image = System.Drawing.Image.FromFile(bmp))
+                        Assert.Equal(new System.Drawing.Size(8, 5), image.Size);
+                    Assert.Equal("2", desktop["WallpaperStyle"]);
+                    Assert.Equal("0", desktop["TileWallpaper"]);
+                    var current = new StringBuilder(1024);
+                    SystemParametersInfo(0x73, current.Capacity, current, 0);
+                    Assert.Equal(bmp, current.ToString());
+                }
+                finally
+                {
+                    File.Delete(bmp);
+                }
+            }
+        }
+
+        [Fact]
+        public void ScreensaverIsWrittenToTheRegistryByItsFullPath()
+        {
+            EnterExtras();
+            var bonus = OpenSection(2);
+            using (var desktop = new DesktopKey())
+            {
+                Press(bonus, "Screensaver");
+                Answer("Yes");
+                Assert.Equal(Path.Combine(Application.streamingAssetsPath, "ExtraScreen/Screensaver/screensaver_01.scr"), desktop["SCRNSAVE.EXE"]);
             }
         }
     }
