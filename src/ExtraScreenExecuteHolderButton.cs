@@ -32,7 +32,8 @@ public class ExtraScreenExecuteHolderButton : MonoBehaviour
             return;
         }
 
-        if (this.eventPageBuilder != null && !this.eventPageBuilder.IsPageAllowed(this.GetPageIndex()))
+        // The builder locks by page number; the page index holds additionalValue on top of it.
+        if (this.eventPageBuilder != null && !this.eventPageBuilder.IsPageAllowed(this.pageList.CurrentPage.PageNumber))
         {
             return;
         }

@@ -207,5 +207,42 @@ namespace Tests
                 Assert.Equal(Path.Combine(Application.streamingAssetsPath, "ExtraScreen/Screensaver/screensaver_01.scr"), desktop["SCRNSAVE.EXE"]);
             }
         }
+
+        static bool Completed(string eventID)
+        {
+            return EventManager.Instance.GetEvent(eventID).IsCompleted;
+        }
+
+        [Fact]
+        public void SandboxReplayRunsWithSampleProgressSavesNothingAndReturnsToTheRealProgress()
+        {
+            EnterExtras();
+            var bonus = OpenSection(2);
+            Press(bonus, "ReplaySingle");
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_LOCKED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+
+            EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
+            EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
+            PlayerDB.Instance.CurrentPlayer.Save();
+            var save = Directory.GetFiles(home, "main.xml", SearchOption.AllDirectories).Single();
+            var saved = File.ReadAllText(save);
+            Press(bonus, "Replay");
+            UnityHost.Run(0.5f);
+
+            Assert.Equal(ExtraScreen.SandboxedScene, Playfield.Current.ContainerID);
+            Assert.True(Sandbox.IsActive);
+            Assert.True(Completed("05mg_find_crown"));
+            Assert.False(Completed("05mg_apply_earth_symbol"));
+            EventManager.Instance.GetEvent("05mg_apply_fire_symbol").Complete(true);
+            PlayerDB.Instance.CurrentPlayer.Save();
+            Assert.Equal(saved, File.ReadAllText(save));
+
+            Game.Instance.LoadScene("MainMenu");
+            UnityHost.Run(0.5f);
+            Assert.Equal(ExtraScreen.Scene, Playfield.Current.ContainerID);
+            Assert.False(Sandbox.IsActive);
+            Assert.True(Completed("05mg_apply_earth_symbol"));
+            Assert.False(Completed("05mg_apply_fire_symbol"));
+        }
     }
 }
