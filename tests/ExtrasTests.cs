@@ -31,9 +31,9 @@ namespace Tests
                     "yesButton", Add<Button>(Object("Yes", root.transform)), "noButton", Add<Button>(Object("No", root.transform))));
         }
 
-        static void EnterExtras()
+        static void EnterExtras(bool boot = true)
         {
-            BootWithPlayer();
+            if (boot) BootWithPlayer();
             GameObject button = null;
             UnityHost.Build(() => Add<MMExtraScreenButton>(button = Object("ExtrasButton")));
             button.SendMessage("OnPress");
@@ -50,24 +50,29 @@ namespace Tests
             return GameObject.Find("Sections").GetComponent<PageList>();
         }
 
-        static PageList OpenSection(int number)
+        static Transform OpenSection(int number)
         {
             GameObject.Find("Tab" + new[] { "ConceptArt", "Jukebox", "Bonus", "Texts", "Horoscope", "Quiz" }[number]).SendMessage("OnPress");
             UnityHost.Step();
-            return Sections().CurrentPage.transform.Find("Pages").GetComponent<PageList>();
+            return Sections().CurrentPage.transform;
         }
 
-        static void Press(Component section, string button)
+        static PageList Pages(Transform section)
         {
-            var go = section.transform.parent.Find(button).gameObject;
+            return section.Find("Pages").GetComponent<PageList>();
+        }
+
+        static void Press(Transform section, string button)
+        {
+            var go = section.Find(button).gameObject;
             go.SendMessage("OnClickBegin");
             go.SendMessage("OnClickEnd");
             UnityHost.Step();
         }
 
-        static string Counter(PageList list)
+        static string Counter(Transform section)
         {
-            return list.transform.parent.Find("Counter").GetComponent<PageCounter>().textCounter.text;
+            return section.Find("Counter").GetComponent<PageCounter>().textCounter.text;
         }
 
         [Fact]
@@ -80,12 +85,33 @@ namespace Tests
             Assert.Equal("1/3", Counter(art));
             Press(art, "Next");
             Press(art, "Next");
-            Assert.Equal(2, art.CurrentPageNumber);
+            Assert.Equal(2, Pages(art).CurrentPageNumber);
             Assert.Equal("3/3", Counter(art));
-            Assert.False(art.transform.parent.Find("Next").gameObject.activeSelf);
+            Assert.False(art.Find("Next").gameObject.activeSelf);
+            Assert.Equal(4, Pages(art).CurrentPage.GetComponentInChildren<SpriteRenderer>().sprite.texture.width);
 
-            OpenSection(3);
-            Assert.Equal(3, PlayerDB.Data.GetValue("ExtraScreen.Section", 0));
+            var bonus = Pages(OpenSection(2));
+            Assert.Equal("LockedPage(Clone)", bonus.CurrentPage.name);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_STORY_02"), Turn(Pages(OpenSection(3)), 1).GetComponentInChildren<Text>().text);
+            var horoscope = Pages(OpenSection(4));
+            Assert.Equal("LockedPage(Clone)", horoscope.CurrentPage.name);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_HOROSCOPE_05"), Turn(horoscope, 5).GetComponentInChildren<Text>().text);
+
+            EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
+            EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
+            UnityHost.Run(0.5f);
+            EnterExtras(false);
+            Assert.Equal(4, Sections().CurrentPageNumber);
+            Assert.Equal("IntroPage(Clone)", Turn(Pages(OpenSection(4)), 0).name);
+            Assert.Equal("BonusPage(Clone)", Pages(OpenSection(2)).CurrentPage.name);
+            Assert.Equal("3/3", Counter(OpenSection(0)));
+        }
+
+        static Page Turn(PageList list, int page)
+        {
+            list.CurrentPageNumber = page;
+            UnityHost.Step();
+            return list.CurrentPage;
         }
 
         static readonly string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
@@ -243,6 +269,39 @@ namespace Tests
             Assert.False(Sandbox.IsActive);
             Assert.True(Completed("05mg_apply_earth_symbol"));
             Assert.False(Completed("05mg_apply_fire_symbol"));
+        }
+
+        [Fact]
+        public void JukeboxPlaysStopsAndStepsThroughTracksWithWrapAround()
+        {
+            EnterExtras();
+            var music = MusicPlayer.Instance;
+            Assert.Equal("music_01", music.GetPlayingTrackName());
+            var jukebox = OpenSection(1).Find("Player");
+            var indicator = jukebox.Find("PlayingIndicator").GetComponent<SpriteAnimator>();
+
+            Press(jukebox, "Left");
+            Assert.Equal("music_03", music.GetPlayingTrackName());
+            Press(jukebox, "Right");
+            Press(jukebox, "Right");
+            Assert.Equal("music_02", music.GetPlayingTrackName());
+            Press(jukebox, "Track_music_03");
+            Press(jukebox, "Right");
+            Assert.Equal("music_01", music.GetPlayingTrackName());
+            UnityHost.Step(30);
+            Assert.Equal(0.5f, jukebox.Find("ProgressBar").localScale.x, 2);
+            Assert.True(indicator.enabled);
+
+            Press(jukebox, "PlayStop/Stop");
+            Assert.False(music.IsPlaying);
+            Assert.False(indicator.enabled);
+            Assert.True(jukebox.Find("PlayStop/Play").gameObject.activeSelf);
+            Assert.False(jukebox.Find("PlayStop/Stop").gameObject.activeSelf);
+            Assert.Equal(0f, jukebox.Find("ProgressBar").localScale.x);
+            Press(jukebox, "PlayStop/Play");
+            Assert.Equal("music_01", music.GetPlayingTrackName());
+            UnityHost.Step(61);
+            Assert.Equal("music_02", music.GetPlayingTrackName());
         }
     }
 }
