@@ -303,5 +303,44 @@ namespace Tests
             UnityHost.Step(61);
             Assert.Equal("music_02", music.GetPlayingTrackName());
         }
+
+        static void Press(Button button)
+        {
+            button.SendMessage("OnClickBegin");
+            button.SendMessage("OnClickEnd");
+            UnityHost.Step();
+        }
+
+        static T Make<T>(string name) where T : Component
+        {
+            T component = null;
+            UnityHost.Build(() => component = Add<T>(Object(name)));
+            UnityHost.Step();
+            return component;
+        }
+
+        [Fact]
+        public void StrategyGuideOpensOnItsContentsWhoseLinksGoToTheirChapters()
+        {
+            EnterExtras();
+            Make<PanelStrategyGuideButton>("GuideButton").SendMessage("OnPress");
+            UnityHost.Run(0.1f);
+            var dialog = UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>().transform;
+            var pages = Pages(dialog);
+            var links = pages.CurrentPage.GetComponentsInChildren<StrategyGuideTocLink>();
+            Assert.Equal(new[] { "Chapter 1: The Arrival", "Chapter 2: The Tower" }, links.Select(l => l.Text));
+            Assert.Equal("1/4", Counter(dialog));
+
+            Press(links[1].GetComponent<Button>());
+            Assert.Equal(3, pages.CurrentPageNumber);
+            Assert.Equal("Chapter 2: The Tower", pages.CurrentPage.transform.Find("Header").GetComponent<Text>().text);
+            Press(dialog, "Previous");
+            Press(dialog, "Previous");
+            var page = pages.CurrentPage.transform;
+            Assert.Equal("Take the key from the bench.\nOpen the gate with the key.\n", page.Find("Text").GetComponent<Text>().text);
+            Assert.True(page.Find("Image0").gameObject.activeSelf);
+            Assert.Equal(0.04f, page.Find("Image0").GetComponent<BoxCollider2D>().size.x, 4);
+            Assert.False(page.Find("Image1").gameObject.activeSelf);
+        }
     }
 }
