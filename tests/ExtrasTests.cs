@@ -342,5 +342,114 @@ namespace Tests
             Assert.Equal(0.04f, page.Find("Image0").GetComponent<BoxCollider2D>().size.x, 4);
             Assert.False(page.Find("Image1").gameObject.activeSelf);
         }
+
+        [Fact]
+        public void QuizBuildsIntroQuestionsAndTheResultOfTheAnswersChosen()
+        {
+            EnterExtras();
+            var quiz = OpenSection(5);
+            Assert.Equal("IntroPage(Clone)", Pages(quiz).CurrentPage.name);
+            Press(quiz, "Next");
+            var question = Pages(quiz).CurrentPage.GetComponent<QuizQuestionPage>();
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_Q1"), question.Question);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_Q1_B"), question.transform.Find("Option2").GetComponent<Text>().text);
+            question.SelectOption(1);
+            UnityHost.Step();
+            Pages(quiz).CurrentPage.GetComponent<QuizQuestionPage>().SelectOption(1);
+            UnityHost.Step();
+            Assert.Equal("4/4", Counter(quiz));
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_RESULT_WATER"), Pages(quiz).CurrentPage.GetComponentInChildren<Text>().text);
+        }
+
+        static string OpenedUrl(Action action)
+        {
+            string url = null;
+            Application.LogCallback log = (message, stack, type) => { if (message.StartsWith("OpenURL ")) url = message.Substring(8); };
+            Application.logMessageReceived += log;
+            try { action(); } finally { Application.logMessageReceived -= log; }
+            return url;
+        }
+
+        static Button DialogButton<T>(string name) where T : Component
+        {
+            return UnityEngine.Object.FindObjectOfType<T>().transform.Find(name).GetComponent<Button>();
+        }
+
+        [Fact]
+        public void MoreInfoOpensTheForumTheStrategyGuideAndTheCreditsAndComesBack()
+        {
+            EnterExtras();
+            Make<MoreInfoButton>("MoreInfo").SendMessage("OnPress");
+            UnityHost.Step();
+            Assert.Equal("https://example.com/forum", OpenedUrl(() => Press(DialogButton<MoreInfoDialog>("Forum"))));
+
+            Press(DialogButton<MoreInfoDialog>("Credits"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+            var credits = UnityEngine.Object.FindObjectOfType<Credits>();
+            Assert.Equal(new[] { "Development", "Programming", "Art", "Special thanks", "Our players" },
+                credits.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Equal(-3.5f, credits.LastPosition.y);
+            var start = credits.transform.localPosition.y;
+            UnityHost.Run(1);
+            Assert.Equal(start + 1, credits.transform.localPosition.y, 1);
+            Press(DialogButton<CreditsDialog>("OK"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<CreditsDialog>());
+
+            Press(DialogButton<MoreInfoDialog>("StrategyGuide"));
+            UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>().Close();
+            UnityHost.Step();
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+            Press(DialogButton<MoreInfoDialog>("Close"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+        }
+
+        [Fact]
+        public void MoreGamesPagesTheListAndOpensTheGameOfTheImagePressed()
+        {
+            EnterExtras();
+            Make<MoreGamesButton>("MoreGames").SendMessage("OnPress");
+            UnityHost.Run(0.1f);
+            var dialog = UnityEngine.Object.FindObjectOfType<MoreGamesDialog>().transform;
+            var bookmarks = dialog.GetComponentsInChildren<ChangeTextColorButton>();
+            Assert.Equal(new[] { "1", "2" }, bookmarks.Select(b => b.TextField.text));
+            Assert.Equal(new[] { 26, 20 }, bookmarks.Select(b => b.TextField.fontSize));
+            Func<Button> image = () => Pages(dialog).CurrentPage.transform.Find("Image").GetComponent<Button>();
+            Assert.Equal("https://example.com/games/first", OpenedUrl(() => Press(image())));
+
+            Press(bookmarks[1]);
+            Assert.Equal(new[] { 20, 26 }, bookmarks.Select(b => b.TextField.fontSize));
+            Assert.Equal("https://example.com/games/second", OpenedUrl(() => Press(image())));
+        }
+
+        [Fact]
+        public void SurveyLinkOpensWhenTheSurveyBuildEnds()
+        {
+            Assert.Null(OpenedUrl(() => UnityEngine.Object.DestroyImmediate(Make<SurveyLinkOpener>("Survey").gameObject)));
+            SetBuildType(BuildSettings.BuildType.Survey);
+            Assert.Equal("https://example.com/survey", OpenedUrl(() => UnityEngine.Object.DestroyImmediate(Make<SurveyLinkOpener>("Survey").gameObject)));
+        }
+
+        [Fact]
+        public void GuideMoreGamesAndForumButtonsHideWithoutTheirFiles()
+        {
+            var dataPath = UnityHost.DataPath;
+            try
+            {
+                UnityHost.DataPath = home;
+                typeof(GameLinks).TypeInitializer.Invoke(null, null);
+                EnterExtras();
+                Assert.False(Make<PanelStrategyGuideButton>("Guide").gameObject.activeSelf);
+                Assert.False(Make<MoreGamesButton>("MoreGames").gameObject.activeSelf);
+                MoreInfoDialog.Create();
+                UnityHost.Step();
+                Assert.False(DialogButton<MoreInfoDialog>("Forum").gameObject.activeSelf);
+                Assert.False(DialogButton<MoreInfoDialog>("StrategyGuide").gameObject.activeSelf);
+                Assert.True(DialogButton<MoreInfoDialog>("Credits").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityHost.DataPath = dataPath;
+            }
+        }
     }
 }

@@ -193,7 +193,7 @@ namespace UnityPlayer
                 "quizOptions", new[] { TextObject("Option1", questionPage.transform), TextObject("Option2", questionPage.transform) });
             var questions = Object("Questions", list.transform);
             for (int i = 1; i <= 2; i++)
-                Add<QuizQuestion>(questions, "pageTemplate", questionPage, "questionStringKey", "EXTRA_QUIZ_Q" + i,
+                Set(questions.AddComponent<QuizQuestion>(), "pageTemplate", questionPage, "questionStringKey", "EXTRA_QUIZ_Q" + i,
                     "optionsStringKeys", new[] { "EXTRA_QUIZ_Q" + i + "_A", "EXTRA_QUIZ_Q" + i + "_B" }, "optionsValues", new[] { "FIRE", "WATER" });
             var result = PageObject("ResultPage", pageTemplates);
             Add<QuizResultPage>(result.gameObject, "resultText", TextObject("Text", result.transform), "resultKeyTemplate", "EXTRA_QUIZ_RESULT_{0}");
@@ -271,7 +271,7 @@ namespace UnityPlayer
                 "persons", new[] { Line("Programming", 1), Line("Art", 1), Line("Our players", 2) },
                 "defaultSectionHeaderTemplate", header.GetComponent<CreditsLine>(), "defaultPersonNameTemplate", person.GetComponent<CreditsLine>());
             Add<CreditsScroller>(root, "creditsBuilder", credits, "startPosition", new Vector3(0, -5, 0),
-                "restartPosition", new Vector3(0, -5, 0), "speed", new Vector3(0, 1, 0));
+                "restartPosition", new Vector3(0, -5, 0), "restartAdditionalLength", 10f, "speed", new Vector3(0, 1, 0));
             Add<CreditsDialog>(root, "okButton", ButtonObject("OK", root.transform).GetComponent<Button>());
         }
 
