@@ -451,5 +451,39 @@ namespace Tests
                 UnityHost.DataPath = dataPath;
             }
         }
+
+        [Fact]
+        public void SavingMusicTakesTheSelectedTrackAndTheChartItsFixedName()
+        {
+            var track = Path.Combine(documents, "music_03.wav");
+            var chart = Path.Combine(documents, "Horoscope.png");
+            EnterExtras();
+            try
+            {
+                var jukebox = OpenSection(1);
+                Press(jukebox.Find("Player"), "Left");
+                Press(jukebox, "SaveMusic");
+                Answer("Yes");
+                Assert.True(File.Exists(track));
+                Press(OpenSection(4), "SaveChart");
+                Answer("Yes");
+                Assert.True(File.Exists(chart));
+            }
+            finally
+            {
+                File.Delete(track);
+                File.Delete(chart);
+            }
+        }
+
+        [Fact]
+        public void ABlockedSectionTabShowsTheMessageAndStaysOnTheSection()
+        {
+            EnterExtras();
+            SetBuildType(BuildSettings.BuildType.SEDemo);
+            OpenSection(2);
+            Assert.Equal(0, Sections().CurrentPageNumber);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_NOT_ALLOWED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+        }
     }
 }
