@@ -1,0 +1,137 @@
+// Part of the Unity player stand-in: the scene objects and prefabs of the scene features, written as
+// code (scenes and prefabs are engine assets): hidden-object scenes with their indicator builders,
+// zooms, comics frames, tutorial windows and dialogs, the spirits mirror. Art is a blank sprite.
+using GameLogic;
+using UnityEngine;
+using UnityEngine.UI;
+using static UnityPlayer.SceneFile;
+
+namespace UnityPlayer
+{
+    public static class SceneFeatures
+    {
+        public static Sprite Blank()
+        {
+            return Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(2, 2));
+        }
+
+        /// <summary>A clickable object: a sprite with a collider of the given size.</summary>
+        public static GameObject Clickable(string name, Transform parent, Vector2 position, float size = 1, string layer = "Default")
+        {
+            var go = Object(name, parent);
+            go.transform.localPosition = position;
+            go.AddComponent<SpriteRenderer>().sortingLayerName = layer;
+            go.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
+            return go;
+        }
+
+        public static T Watching<T>(GameObject go, string eventID, params object[] fields) where T : Component
+        {
+            Add<EventWatcher>(go, "eventID", eventID);
+            return Add<T>(go, fields);
+        }
+
+        /// <summary>The part of the Panel scene the features use: the panel, its HO panel and input blocker.</summary>
+        public static Panel Panel()
+        {
+            Panel panel = null;
+            UnityHost.Build(() =>
+            {
+                var go = Object("Panel");
+                go.AddComponent<InputBlocker>();
+                Add<HOPanel>(Object("HOPanel", go.transform));
+                panel = Add<Panel>(go);
+            });
+            return panel;
+        }
+
+        /// <summary>The root of a playfield scene, named after its container.</summary>
+        public static GameObject Playfield(string container)
+        {
+            var root = Object(container);
+            Add<Playfield>(root, "saveLastLoadedLevel", false);
+            return root;
+        }
+
+        public static HOObject HOObject(Transform parent, string eventID, Vector2 position, string group = null)
+        {
+            var go = Clickable(eventID, parent, position);
+            Add<EventWatcher>(go, "eventID", eventID);
+            Add<HOFlyCollectedItemAnimation>(go);
+            if (group == null) return Add<HOObject>(go);
+            return Add<HOGroupObject>(go, "groupID", group);
+        }
+
+        // ---- HO indicator prefabs ----
+
+        static SpriteAnimator Crossing(Transform parent)
+        {
+            var go = Object("Crossing", parent);
+            go.AddComponent<SpriteRenderer>();
+            var animator = Add<SpriteAnimator>(go, "frames", new[] { Blank(), Blank() }, "looped", false);
+            animator.enabled = false;
+            return animator;
+        }
+
+        public static HOIndicatorMatrix MatrixPrefab(string path, bool image = false, string group = null)
+        {
+            return UnityHost.RegisterPrefab(path, root =>
+            {
+                if (group != null) Add<HOGroupIndicator>(Object("Group", root.transform), "groupID", group);
+                if (image) Add<HOImageMatrix>(root); else Add<HOIndicatorMatrix>(root);
+            }).GetComponent<HOIndicatorMatrix>();
+        }
+
+        public static HOTextIndicator TextIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/TextIndicator", root =>
+            {
+                var text = Add<Text>(root);
+                root.AddComponent<EventWatcher>();
+                Add<HOTextIndicator>(root, "text", text, "crossingAnimation", Crossing(root.transform), "interactiveColor", Color.blue);
+            }).GetComponent<HOTextIndicator>();
+        }
+
+        public static HOImageIndicator ImageIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/ImageIndicator", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                root.AddComponent<EventWatcher>();
+                Add<HOImageIndicator>(root);
+            }).GetComponent<HOImageIndicator>();
+        }
+
+        public static HOTextCounterIndicator CounterIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/CounterIndicator", root =>
+            {
+                Add<HOTextCounterIndicator>(root, "text", Add<Text>(root), "crossingAnimation", Crossing(root.transform), "formatString", "{0}");
+            }).GetComponent<HOTextCounterIndicator>();
+        }
+
+        public static HOStoryHOTextIndicator StoryIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/StoryIndicator", root =>
+            {
+                Add<HOStoryHOTextIndicator>(root, "text", Add<Text>(root));
+            }).GetComponent<HOStoryHOTextIndicator>();
+        }
+
+        public static HOStaticImageIndicator StaticImageIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/StaticImageIndicator", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                root.AddComponent<EventWatcher>();
+                Add<HOStaticImageIndicator>(root);
+            }).GetComponent<HOStaticImageIndicator>();
+        }
+
+        /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
+        public static HOGame HOGame(Transform parent)
+        {
+            return Add<HOGame>(Object("HOGame", parent), "when", global::HOGame.EventMode.OnStart);
+        }
+    }
+}
