@@ -1,5 +1,6 @@
 using System.Linq;
 using GameLogic;
+using ObjectsExtensionMethods;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -34,6 +35,7 @@ namespace Tests
         static void Click(Vector2 world)
         {
             UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
+            UnityHost.Step();
             UnityHost.SetMouseButton(0, true);
             UnityHost.Step();
             UnityHost.SetMouseButton(0, false);
@@ -70,7 +72,7 @@ namespace Tests
 
             Assert.IsType<PanelModeHO>(Panel.Instance.CurrentMode);
             var indicators = UnityEngine.Object.FindObjectsOfType<HOTextIndicator>();
-            Assert.Equal(12, indicators.Length);
+            Assert.Equal(Pairs.Select(p => char.ToUpper(p[0]) + p.Substring(1)).OrderBy(t => t), indicators.Select(i => i.GetComponent<Text>().text).OrderBy(t => t));
 
             var hint = HintManager.Instance.FindBestHintCandidate();
             Assert.Contains(hint.Object, objects.Select(o => o.gameObject));
@@ -86,6 +88,91 @@ namespace Tests
             Click(objects[11].transform.position);
             UnityHost.Run(1.2f);
             Assert.True(Ev("21_ho_all_pairs_coins_find").IsCompleted);
+        }
+
+        // Each indicator kind its builder makes: the first emerald collected marks it found.
+        [Theory]
+        [InlineData("image")]
+        [InlineData("counter")]
+        [InlineData("story")]
+        [InlineData("group")]
+        [InlineData("static")]
+        public void HOIndicatorKindsMarkTheCollectedObject(string kind)
+        {
+            HOObject[] objects = null;
+            OpenScene(HOScene, root =>
+            {
+                objects = Emeralds.Select((id, i) => SceneFeatures.HOObject(root, id, new Vector2(i * 2 - 4, 2), kind == "group" ? "emeralds" : null)).ToArray();
+                var game = SceneFeatures.HOGame(root).gameObject;
+                if (kind == "image")
+                {
+                    Add<HOImageMatrixBuilder>(game, "windowSize", 3, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/ImageMatrix", image: true),
+                        "hoIndicator", SceneFeatures.ImageIndicatorPrefab(),
+                        "hoImages", Emeralds.Select(e => new HOImageMatrixBuilder.HOImage { eventID = e, image = SceneFeatures.Blank() }).ToArray());
+                    return;
+                }
+                Add<HOIndicatorBuildersController>(game, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix", group: kind == "group" ? "emeralds" : null));
+                if (kind == "counter")
+                    Add<HOTextCounterBuilder>(game, "hoIndicator", SceneFeatures.CounterIndicatorPrefab(), "hoEvents", Emeralds);
+                if (kind == "story")
+                    Add<HOStoryHOTextBuilder>(game, "hoIndicator", SceneFeatures.StoryIndicatorPrefab(), "formatStringKey", "{0} {1} {2} {3} {4}",
+                        "storyHOFragments", Emeralds.Select(e => new StoryHOFragment { eventID = e, unavailableStringKey = "no", readyStringKey = "ready", completedStringKey = "found" }).ToArray());
+                if (kind == "static")
+                {
+                    var prefab = SceneFeatures.StaticImageIndicatorPrefab();
+                    foreach (var e in Emeralds) Set(game.AddComponent<HOTextEventIndicatorBuilder>(), "hoIndicator", prefab, "hoEventID", e);
+                }
+            });
+            Ev("21_ho2_start").Complete(true);
+            UnityHost.Step();
+            Assert.IsType<PanelModeHO>(Panel.Instance.CurrentMode);
+
+            Click(objects[0].transform.position);
+            UnityHost.Run(1.5f);
+            Assert.False(objects[0].gameObject.activeSelf);
+            Assert.True(Ev(Emeralds[0]).IsCompleted);
+            switch (kind)
+            {
+                case "image":
+                    var shown = UnityEngine.Object.FindObjectsOfType<HOImageIndicator>().Select(i => i.GetEventID()).OrderBy(e => e);
+                    Assert.Equal(new[] { Emeralds[1], Emeralds[2], Emeralds[3] }, shown);
+                    break;
+                case "counter":
+                    Assert.Equal("4", UnityEngine.Object.FindObjectOfType<HOTextCounterIndicator>().GetComponent<Text>().text);
+                    break;
+                case "story":
+                    Assert.Equal("found ready ready ready ready", UnityEngine.Object.FindObjectOfType<HOStoryHOTextIndicator>().GetComponent<Text>().text);
+                    break;
+                case "static":
+                    var visible = UnityEngine.Object.FindObjectsOfType<HOStaticImageIndicator>().Where(i => i.gameObject.IsVisible()).Select(i => i.GetEventID());
+                    Assert.Equal(new[] { Emeralds[0] }, visible);
+                    break;
+            }
+        }
+
+        [Fact]
+        public void DraggedImageDroppedOnItsTargetCompletesItsEvent()
+        {
+            const string drag = "21_ho_drag_portrait_part";
+            HODraggableImageTarget target = null;
+            OpenScene("21_treasures_ho_1", root =>
+            {
+                target = SceneFeatures.DraggableImageTarget(root, drag, new Vector2(3, 2));
+                Add<HODraggableImageMatrixBuilder>(SceneFeatures.HOGame(root).gameObject, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/ImageMatrix", image: true),
+                    "hoIndicator", SceneFeatures.DraggableImageIndicatorPrefab(),
+                    "hoImages", new[] { new HODraggableImageMatrixBuilder.HOImage { eventID = "", dragEventID = drag, image = SceneFeatures.Blank() } });
+            });
+            var image = UnityEngine.Object.FindObjectOfType<HODraggableImage>();
+            Assert.Same(target.gameObject, HintManager.Instance.FindBestHintCandidate().Object);
+
+            Click(image.transform.position);
+            UnityHost.Run(0.3f);
+            Click(target.transform.position);
+            Assert.True(Ev(drag).IsCompleted);
+            Assert.True(Ev("21_ho_pair_art").IsReady);
+            UnityHost.Run(0.5f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<HODraggableImage>());
+            Assert.False(target.gameObject.IsVisible());
         }
     }
 }

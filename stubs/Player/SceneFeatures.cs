@@ -10,9 +10,12 @@ namespace UnityPlayer
 {
     public static class SceneFeatures
     {
+        /// <summary>An opaque white placeholder sprite.</summary>
         public static Sprite Blank()
         {
-            return Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), new Vector2(2, 2));
+            var texture = new Texture2D(4, 4);
+            texture.SetPixels(new[] { Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white });
+            return Sprite.Create(texture, new Rect(0, 0, 4, 4), new Vector2(2, 2));
         }
 
         /// <summary>A clickable object: a sprite with a collider of the given size.</summary>
@@ -87,7 +90,7 @@ namespace UnityPlayer
             return UnityHost.RegisterPrefab("HO/TextIndicator", root =>
             {
                 var text = Add<Text>(root);
-                root.AddComponent<EventWatcher>();
+                Add<EventWatcher>(root);
                 Add<HOTextIndicator>(root, "text", text, "crossingAnimation", Crossing(root.transform), "interactiveColor", Color.blue);
             }).GetComponent<HOTextIndicator>();
         }
@@ -97,7 +100,7 @@ namespace UnityPlayer
             return UnityHost.RegisterPrefab("HO/ImageIndicator", root =>
             {
                 root.AddComponent<SpriteRenderer>();
-                root.AddComponent<EventWatcher>();
+                Add<EventWatcher>(root);
                 Add<HOImageIndicator>(root);
             }).GetComponent<HOImageIndicator>();
         }
@@ -123,9 +126,28 @@ namespace UnityPlayer
             return UnityHost.RegisterPrefab("HO/StaticImageIndicator", root =>
             {
                 root.AddComponent<SpriteRenderer>();
-                root.AddComponent<EventWatcher>();
+                Add<EventWatcher>(root);
                 Add<HOStaticImageIndicator>(root);
             }).GetComponent<HOStaticImageIndicator>();
+        }
+
+        /// <summary>An image indicator that holds the draggable image of a drag-image HO.</summary>
+        public static HODraggableImageIndicator DraggableImageIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/DraggableImageIndicator", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                Add<EventWatcher>(root);
+                var image = Clickable("Image", root.transform, Vector2.zero);
+                Add<EventWatcher>(image);
+                Add<DragObject>(image);
+                Add<HODraggableImageIndicator>(root, "draggableImage", Add<HODraggableImage>(image));
+            }).GetComponent<HODraggableImageIndicator>();
+        }
+
+        public static HODraggableImageTarget DraggableImageTarget(Transform parent, string eventID, Vector2 position)
+        {
+            return Add<HODraggableImageTarget>(Clickable("Target", parent, position), "eventID", eventID);
         }
 
         /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
