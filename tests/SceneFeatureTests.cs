@@ -174,5 +174,45 @@ namespace Tests
             Assert.Null(UnityEngine.Object.FindObjectOfType<HODraggableImage>());
             Assert.False(target.gameObject.IsVisible());
         }
+
+        [Fact]
+        public void ZoomZoneOpensItsZoomAndTheZoomCloses()
+        {
+            ZoomZone zone = null;
+            OpenScene("00_wedding_room", root =>
+            {
+                SceneFeatures.ZoomPrefab("00_wedding_room", "00_zoom_teatable");
+                zone = SceneFeatures.ZoomZone(root, "00_zoom_teatable", new Vector2(-3, -3));
+            });
+            Ev("00_click_flynote").Complete(true);
+            UnityHost.Step();
+
+            Click(zone.transform.position);
+            var zoom = zone.CurrentlyOpenedZoom;
+            Assert.NotNull(zoom);
+            Assert.NotNull(zoom.GetComponent<BezierZoomAnimation>());
+            UnityHost.Run(0.5f);
+            Assert.Equal(Vector3.one, zoom.transform.localScale);
+
+            Click(new Vector2(7, 4));  // outside the frame: the fade
+            UnityHost.Run(0.7f);
+            Assert.True(zone.CurrentlyOpenedZoom == null);
+
+            Click(zone.transform.position);
+            UnityHost.Run(0.5f);
+            Assert.Equal("Close", InputDispatcher.Instance.FindHitInfo(Camera.main.WorldToScreenPoint(new Vector2(2.5f, 1.5f))).GameObject.name);
+            Click(new Vector2(2.5f, 1.5f));  // the close button
+            UnityHost.Run(0.7f);
+            Assert.True(zone.CurrentlyOpenedZoom == null);
+
+            Click(zone.transform.position);
+            UnityHost.Run(0.5f);
+            Assert.NotNull(zone.CurrentlyOpenedZoom);
+            foreach (var e in new[] { "00_click_eat_cake_1", "00_click_eat_cake_2", "00_click_drink_tea", "00_find_glove_1", "00_find_leaf" })
+                Ev(e).Complete(true);
+            UnityHost.Run(0.7f);
+            Assert.True(zone.CurrentlyOpenedZoom == null);
+            Assert.False(zone.IsAvailable);
+        }
     }
 }

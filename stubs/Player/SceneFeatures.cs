@@ -150,6 +150,40 @@ namespace UnityPlayer
             return Add<HODraggableImageTarget>(Clickable("Target", parent, position), "eventID", eventID);
         }
 
+        // ---- zooms ----
+
+        /// <summary>A zoom zone of a playfield, with the animation controller that flies its zooms in.</summary>
+        public static ZoomZone ZoomZone(Transform parent, string target, Vector2 position, Zoom prefab = null)
+        {
+            var go = Clickable("Zone " + target, parent, position);
+            Add<ZoomAnimationController>(go);
+            return Add<ZoomZone>(go, "targetContainerId", target, "zoomPrefab", prefab);
+        }
+
+        /// <summary>The frame of a zoom: a modal window that closes the zoom on a fade click.</summary>
+        public static ZoomFrame ZoomFramePrefab()
+        {
+            return UnityHost.RegisterPrefab("Zooms/Frame", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                root.AddComponent<BoxCollider2D>().size = new Vector2(6, 4);
+                Add<ModalWindow>(root);
+                Add<ZoomFrame>(root);
+            }).GetComponent<ZoomFrame>();
+        }
+
+        /// <summary>The zoom prefab "Zooms/{container}/{target}": a frame, a root object and a close button.</summary>
+        public static Zoom ZoomPrefab(string container, string target)
+        {
+            var frame = ZoomFramePrefab();
+            return UnityHost.RegisterPrefab("Zooms/" + container + "/" + target, root =>
+            {
+                var zoomRoot = Object("Root", root.transform);
+                Add<ZoomCloserOnClick>(Clickable("Close", root.transform, new Vector2(2.5f, 1.5f), 0.5f));
+                Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
+            }).GetComponent<Zoom>();
+        }
+
         /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
         public static HOGame HOGame(Transform parent)
         {
