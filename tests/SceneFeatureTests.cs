@@ -214,5 +214,52 @@ namespace Tests
             Assert.True(zone.CurrentlyOpenedZoom == null);
             Assert.False(zone.IsAvailable);
         }
+
+        static readonly string[] Achievements = { "achievement_1_ho_without_hint", "achievement_1_mg_without_skip", "achievement_ho_less_than_time" };
+
+        /// <summary>Plays the emerald HO from its start to its end in the given time, pressing hint and
+        /// skip or not, with the statistic collector on the HO event and the three achievements watching it.</summary>
+        void PlayRangeWithAchievements(float seconds, bool pressHintAndSkip)
+        {
+            OpenScene(HOScene, root =>
+            {
+                var stats = Object("Stats", root);
+                Add<EventWatcher>(stats, "eventID", "21_ho_emeralds_complete");
+                Add<EventRangeStatisticCollector>(stats, "firstEventID", "21_ho2_start");
+                var achievements = Object("Achievements", root);
+                Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete" }, "notifyOnStart", true, "notifyOnSetEvents", true, "notifyOnStateChange", true, "delayedMessage", true);
+                Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
+                Add<AchievementNWithoutSkip>(achievements, "eventToComplete", Achievements[1], "N", 1);
+                Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
+            });
+            Ev("21_ho2_start").Complete(true);
+            UnityHost.Run(seconds, 0.5f);
+            if (pressHintAndSkip)
+            {
+                HintManager.Instance.FindBestHintCandidate();
+                Playfield.Current.BroadcastMessage("OnSkipButtonPressed", null, SendMessageOptions.DontRequireReceiver);
+            }
+            foreach (var e in Emeralds) Ev(e).Complete(false);
+            UnityHost.Step();
+            UnityHost.Step();
+        }
+
+        [Fact]
+        public void AchievementsCompleteForARangeWithoutHintOrSkipWithinTheTime()
+        {
+            PlayRangeWithAchievements(20, false);
+            Assert.True(Ev("21_ho_emeralds_complete").IsCompleted);
+            Assert.InRange(EventRangeStatisticCollector.GetTime("21_ho_emeralds_complete"), 19.9, 20.5);
+            Assert.All(Achievements, a => Assert.True(Ev(a).IsCompleted, a));
+        }
+
+        [Fact]
+        public void AchievementsStayOpenAfterAHintASkipOrTooLong()
+        {
+            PlayRangeWithAchievements(70, true);
+            Assert.Equal(1, EventRangeStatisticCollector.GetHintPressedCount("21_ho_emeralds_complete"));
+            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("21_ho_emeralds_complete"));
+            Assert.All(Achievements, a => Assert.False(Ev(a).IsCompleted, a));
+        }
     }
 }

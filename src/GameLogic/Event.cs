@@ -1,9 +1,10 @@
 /*
  * One node of the quest graph. An event is Unavailable until its parents allow it (by default: all
  * parents completed), then Ready, then Completed. Completing persists the event in the current
- * player's data under GetSaveKey(ID) with its completion order (1, 2, 3...), raises StateChanged,
- * tells the EventManager and lets the children update their state. InitState reads the saved
- * state back, initializing the parents first, so InitializedNumber follows the graph order.
+ * player's data under GetSaveKey(ID) with its completion order (1, 2, 3...) and the game time of
+ * completion, raises StateChanged, tells the EventManager and lets the children update their
+ * state. InitState reads the saved state back, initializing the parents first, so
+ * InitializedNumber follows the graph order.
  * Whether an event is disabled is decided by the custom controllers of its manager.
  */
 using System;
@@ -96,11 +97,12 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// How many completions lie between the other event and this one.
+        /// The game time in seconds between the completions of the other event and this one (an
+        /// achievement compares it with a time limit); Complete saves it under GetSaveKey(ID) + ".TIME".
         /// </summary>
-        public int GetTimeDistance(Event other)
+        public float GetTimeDistance(Event other)
         {
-            return GetSavedValue() - other.GetSavedValue();
+            return PlayerDB.Data.GetValue<float>(GetSaveKey(ID) + ".TIME", 0) - PlayerDB.Data.GetValue<float>(GetSaveKey(other.ID) + ".TIME", 0);
         }
 
         public bool IsDisabled()
@@ -178,6 +180,7 @@ namespace GameLogic
 
             int order = Manager.GetAllEvents().Max(e => e.GetSavedValue()) + 1;
             PlayerDB.Data.SetValue<int>(GetSaveKey(ID), order);
+            PlayerDB.Data.SetValue<float>(GetSaveKey(ID) + ".TIME", Time.time);
             CurrentState = State.Completed;
 
             ExecuteStateChanged();
