@@ -261,5 +261,42 @@ namespace Tests
             Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("21_ho_emeralds_complete"));
             Assert.All(Achievements, a => Assert.False(Ev(a).IsCompleted, a));
         }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ComicsShowsItsFramesOnPanelClicksAndCompletesItsEvent(bool skip)
+        {
+            Comics comics = null;
+            var picture = UnityHost.RegisterPrefab("Comics/Picture", root => root.AddComponent<SpriteRenderer>());
+            OpenScene("00_wedding_room", root => comics = SceneFeatures.Comics(root, "00_comics_nanny_1", picture));
+            var panel = Panel.Instance.GetMode<PanelModeComics>();
+            Ev("00_click_comics_nanny_1").Complete(true);
+            UnityHost.Step();
+            Assert.Same(panel, Panel.Instance.CurrentMode);
+            Assert.Equal("The nanny hurries in.", panel.Text);
+            if (skip)
+            {
+                panel.ComicsPanel.OnPressSkipButton();
+                Assert.True(Ev("00_comics_nanny_1").IsCompleted);
+                return;
+            }
+
+            Click(panel.ComicsPanel.transform.position);  // too early: the continue button is not shown yet
+            Assert.Equal("The nanny hurries in.", panel.Text);
+            UnityHost.Run(1);
+            Assert.True(panel.ContinueButtonVisible);
+            Click(panel.ComicsPanel.transform.position);
+            Assert.True(comics.AudioSource.isPlaying);
+            UnityHost.Run(1);
+            Click(panel.ComicsPanel.transform.position);
+            Assert.False(comics.AudioSource.isPlaying);
+            Assert.NotNull(comics.transform.Find("Picture(Clone)"));
+            Assert.False(Ev("00_comics_nanny_1").IsCompleted);
+            UnityHost.Run(1);
+            Click(panel.ComicsPanel.transform.position);
+            Assert.True(Ev("00_comics_nanny_1").IsCompleted);
+            Assert.IsType<PanelModeQuest>(Panel.Instance.CurrentMode);
+        }
     }
 }

@@ -43,6 +43,7 @@ namespace UnityPlayer
                 var go = Object("Panel");
                 go.AddComponent<InputBlocker>();
                 Add<HOPanel>(Object("HOPanel", go.transform));
+                ComicsPanel(go.transform);
                 panel = Add<Panel>(go);
             });
             return panel;
@@ -182,6 +183,35 @@ namespace UnityPlayer
                 Add<ZoomCloserOnClick>(Clickable("Close", root.transform, new Vector2(2.5f, 1.5f), 0.5f));
                 Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
             }).GetComponent<Zoom>();
+        }
+
+        // ---- comics ----
+
+        /// <summary>The comics panel: its text, the continue text, and a click area.</summary>
+        public static ComicsPanel ComicsPanel(Transform parent)
+        {
+            var go = Clickable("ComicsPanel", parent, new Vector2(0, -4.5f), 1, "Panel");
+            go.GetComponent<BoxCollider2D>().size = new Vector2(16, 1);
+            var text = Add<Text>(Object("Text", go.transform));
+            var continueText = Add<Text>(Object("Continue", go.transform));
+            return Add<ComicsPanel>(go, "textField", text, "continueTextField", continueText);
+        }
+
+        /// <summary>A comics long action on the given event: a frame of text, a frame with a clip, a frame with a prefab.</summary>
+        public static Comics Comics(Transform parent, string eventID, GameObject framePrefab)
+        {
+            var go = Object("Comics " + eventID, parent);
+            Add<EventWatcher>(go, "eventID", eventID);
+            go.AddComponent<AudioSource>();
+            Add<LongActionController>(go);
+            var key = eventID.ToUpper() + "_";
+            Add<ComicsFrameProvider>(go, "frames", new[]
+            {
+                new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "1" },
+                new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "2", Clip = AudioClip.Create(key + "2", 44100, 1, 44100, false) },
+                new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "3", Prefab = framePrefab },
+            });
+            return Add<Comics>(go);
         }
 
         /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
