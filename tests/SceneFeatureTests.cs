@@ -16,11 +16,6 @@ namespace Tests
         static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
         static readonly string[] Emeralds = { "21_ho_event_emerald_1", "21_ho_event_emerald_2", "21_ho_event_emerald_3", "21_ho_event_emerald_4", "21_ho_event_emerald_5" };
 
-        public SceneFeatureTests()
-        {
-            Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) System.Console.WriteLine(st); };
-        }
-
         /// <summary>An indicator's crossing animation stands at its last frame.</summary>
         static bool Crossed(Component indicator)
         {
