@@ -123,8 +123,8 @@ namespace Tests
             Assert.True(m.GetEvent("00_click_flynote").IsCompleted);
             Assert.True(m.GetEvent("00_zooms_available").IsCompleted);
             Assert.True(m.GetEvent("00_event_dress_element_1").IsReady);
-            Assert.Equal(3, m.GetEvent("00_zooms_available").GetTimeDistance(m.GetEvent("00_click_comics_nanny_1")));
-            Assert.Equal(2, m.GetEvent("00_zooms_available").GetTimeDistance(m.GetEvent("00_comics_nanny_1")));
+            Assert.Equal(3, m.GetEvent("00_zooms_available").GetSavedValue() - m.GetEvent("00_click_comics_nanny_1").GetSavedValue());
+            Assert.Equal(2, m.GetEvent("00_zooms_available").GetSavedValue() - m.GetEvent("00_comics_nanny_1").GetSavedValue());
         }
 
         [Fact]
