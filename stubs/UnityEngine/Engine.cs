@@ -29,7 +29,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (var go in objects.ToList()) go.destroyed = true;
-            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
+            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); touching.Clear();
             deferDepth = 0;
         }
 
@@ -104,6 +104,7 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
+            RunTriggers();
             RunInvokes();
             RunCoroutines(false);
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
@@ -111,6 +112,29 @@ namespace UnityEngine
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
             RunCoroutines(true);
             ProcessDestroy();
+        }
+
+        // Overlapping 2D colliders get OnTriggerEnter2D, OnTriggerStay2D and OnTriggerExit2D with the other collider.
+        static HashSet<KeyValuePair<Collider2D, Collider2D>> touching = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
+        static void RunTriggers()
+        {
+            var colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToArray();
+            var now = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
+            for (int i = 0; i < colliders.Length; i++)
+                for (int j = 0; j < colliders.Length; j++)
+                    if (i != j && Overlap(colliders[i].bounds, colliders[j].bounds))
+                        now.Add(new KeyValuePair<Collider2D, Collider2D>(colliders[i], colliders[j]));
+            foreach (var pair in now)
+                if (pair.Key.gameObject.activeInHierarchy)
+                    Send(pair.Key.gameObject, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D", pair.Value);
+            foreach (var pair in touching)
+                if (!now.Contains(pair) && pair.Key && pair.Key.gameObject.activeInHierarchy)
+                    Send(pair.Key.gameObject, "OnTriggerExit2D", pair.Value);
+            touching = now;
+        }
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y;
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
