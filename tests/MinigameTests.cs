@@ -1,0 +1,124 @@
+using System.Linq;
+using GameLogic;
+using Minigames;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityPlayer;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>A holder action that counts its runs (a stand-in for an animation in a holder).</summary>
+    public class CountedAction : MonoBehaviour, ISingleAction
+    {
+        public int Runs;
+        public void Execute() { Runs++; }
+    }
+
+    // A minigame scene is loaded over the booted game with a player, as a scene change loads it:
+    // its event watcher finds the event ready and the LongActionController starts the minigame.
+    public abstract class MinigameTest : GameTest
+    {
+        protected MinigameTest()
+        {
+            BootWithPlayer();
+            // The mouse takes the input dispatcher when it is first used, as in the player, not
+            // when the fixture resets the statics before the Game scene stands.
+            typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            Application.logMessageReceived += (m, st, t) => { if (t == LogType.Exception) System.Console.WriteLine(st); };
+            UnityHost.RegisterScene("Panel", () => { var panel = new GameObject("Panel"); panel.AddComponent<InputBlocker>(); panel.AddComponent<Panel>(); });
+            MinigameScenes.Register();
+        }
+
+        protected static T Start<T>(string scene) where T : Component
+        {
+            SceneManager.LoadScene(scene);
+            UnityHost.Run(0.1f);
+            return Object.FindObjectOfType<T>();
+        }
+
+        protected static GameLogic.Event Event(string id) { return EventManager.Instance.GetEvent(id); }
+
+        protected static GameObject Find(string path) { return GameObject.Find(path); }
+
+        /// <summary>A click as the input dispatcher delivers it to the object under the pointer.</summary>
+        protected static void Click(GameObject go, float wait = 0.5f)
+        {
+            go.SendMessage("OnClickBegin", new HitInfo { GameObject = go, Pointer = MousePointer.ConnectedMouse }, SendMessageOptions.DontRequireReceiver);
+            UnityHost.Run(wait);
+        }
+
+        protected static void Click(Component c, float wait = 0.5f) { Click(c.gameObject, wait); }
+
+        /// <summary>What the skip button sends.</summary>
+        protected static void Skip(float wait = 1.5f)
+        {
+            Playfield.Current.BroadcastMessage("OnSkipButtonPressed", null, SendMessageOptions.DontRequireReceiver);
+            UnityHost.Run(wait);
+        }
+
+        protected static string Saved(string key) { return PlayerDB.Data.GetValue(key); }
+    }
+
+    public class SwapperTests : MinigameTest
+    {
+        static SwapperItem Item(int id) { return Object.FindObjectsOfType<SwapperItem>().Single(i => i.ID == id); }
+        static GameObject Highlight(int id) { return Item(id).GetComponentInChildren<Highlighter>().gameObject; }
+
+        [Fact]
+        public void SwappingPicturesSolvesItAndTheBoardIsRestoredOnTheNextStart()
+        {
+            var swapper = Start<Swapper>(MinigameScenes.Swapper);
+            Assert.True(swapper.IsActive);
+            Assert.Same(Find("Cell1").transform, Item(0).transform.parent);
+
+            Click(Highlight(0));
+            Assert.True(Item(0).IsSelected);
+            Click(Highlight(2));
+            Assert.Equal(Vector3.zero, Item(0).transform.localPosition);
+            Assert.Equal("0;0;1;2;2;1", Saved("02_MG_SWAPPER"));
+            Assert.False(Event(MinigameScenes.SwapperEvent).IsCompleted);
+
+            swapper = Start<Swapper>(MinigameScenes.Swapper);
+            Assert.Same(Find("Cell0").transform, Item(0).transform.parent);
+            Click(Highlight(1));
+            Click(Highlight(2));
+            Assert.True(swapper.IsCorrect());
+            Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
+            Assert.False(swapper.IsActive);
+        }
+
+        [Fact]
+        public void SkipPutsEveryPictureInItsCell()
+        {
+            var swapper = Start<Swapper>(MinigameScenes.Swapper);
+            Skip();
+            Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
+            Assert.All(swapper.GetComponentsInChildren<SwapperItem>(), i => Assert.True(i.IsInPlace));
+            Assert.Equal("0;0;1;1;2;2", Saved("02_MG_SWAPPER"));
+        }
+
+        [Fact]
+        public void SlidingTheTileNextToTheSpaceSolvesTheSlidingPuzzle()
+        {
+            Event("ce_07_apply_portrait_part").Complete(true);
+            var swapper = Start<SwapperWithSpace>(MinigameScenes.SwapperWithSpace);
+            Click(Highlight(1));
+            Assert.Equal("0;1;1;2;2;0", Saved("CE_07_PORTRAIT"));
+            Click(Highlight(0));
+            Assert.Equal("0;0;1;2;2;1", Saved("CE_07_PORTRAIT"));
+            Click(Highlight(1));
+            Assert.True(Event(MinigameScenes.SwapperWithSpaceEvent).IsCompleted);
+        }
+
+        [Fact]
+        public void CoinsSortedByKindSolveTheTypedSwapper()
+        {
+            Event("21_apply_coins").Complete(true);
+            Start<Swapper>(MinigameScenes.TypedSwapper);
+            Click(Highlight(1));
+            Click(Highlight(2));
+            Assert.True(Event(MinigameScenes.TypedSwapperEvent).IsCompleted);
+        }
+    }
+}
