@@ -50,6 +50,17 @@ namespace Tests
 
         protected static void Click(Component c, float wait = 0.5f) { Click(c.gameObject, wait); }
 
+        /// <summary>A click on a game Button: it presses on the click's end.</summary>
+        protected static void Press(string name, float wait = 0.5f)
+        {
+            var go = Find(name);
+            go.SendMessage("OnClickBegin", null, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnClickEnd", null, SendMessageOptions.DontRequireReceiver);
+            UnityHost.Run(wait);
+        }
+
+        protected static void Click(string name, float wait = 0.5f) { Click(Find(name), wait); }
+
         /// <summary>What the skip button sends.</summary>
         protected static void Skip(float wait = 1.5f)
         {
@@ -119,6 +130,121 @@ namespace Tests
             Click(Highlight(1));
             Click(Highlight(2));
             Assert.True(Event(MinigameScenes.TypedSwapperEvent).IsCompleted);
+        }
+    }
+
+    public class PuzzleTests : MinigameTest
+    {
+        [Fact]
+        public void TurningBirdsSolvesThemAndTheTurnsAreRestoredOnTheNextStart()
+        {
+            Event("10_apply_feather").Complete(true);
+            Start<LocalMinigames.Birds.DependencyValueChangerController>(MinigameScenes.Birds);
+            Click("Dial0");
+            Assert.Equal("0;1;1;1;2;0", Saved("10_BIRDS_1"));
+
+            Start<LocalMinigames.Birds.DependencyValueChangerController>(MinigameScenes.Birds);
+            Assert.Equal(1, Find("Dial1").GetComponent<LocalMinigames.Birds.DependencyValueChangerElement>().Value);
+            Click("Dial1");
+            Click("Dial2");
+            Assert.True(Event(MinigameScenes.BirdsEvent).IsCompleted);
+            Assert.True(Object.FindObjectsOfType<LocalMinigames.Birds.DependencyValueChangerController>().Single(m => m.saveKey == "10_BIRDS_2").IsActive);
+        }
+
+        [Fact]
+        public void SkippingInsideTheSequenceSkipsEachMinigameInTurnAndAgainOnTheNextStart()
+        {
+            Event("10_apply_feather").Complete(true);
+            Start<LocalMinigames.Birds.DependencyValueChangerController>(MinigameScenes.Birds);
+            Skip(4);
+            Assert.True(Event(MinigameScenes.BirdsEvent).IsCompleted);
+            Assert.True(Event(MinigameScenes.BirdsSecondEvent).IsCompleted);
+            Assert.True(PlayerDB.Data.HasKey("10_BIRDS_SKIPPED"));
+        }
+
+        [Fact]
+        public void TurningTheDialsToTheCodeOpensTheDoorAndTheDialsAreRestored()
+        {
+            Event("20_apply_mg_peace").Complete(true);
+            Start<CodePanel>(MinigameScenes.CodePanel);
+            Click("Control0");
+            Start<CodePanel>(MinigameScenes.CodePanel);
+            Assert.Equal(1, Find("Control0").GetComponent<CodePanelControl>().Value);
+            Assert.True(Find("Control0").transform.Find("Symbol1").GetComponent<BranchNode>().IsVisible);
+            Click("Control0");
+            Click("Control1");
+            Assert.True(Event(MinigameScenes.CodePanelEvent).IsCompleted);
+        }
+
+        [Fact]
+        public void TypingTheCodeOpensTheKeyboardAWrongKeyResetsItAndThePartialCodeIsRestored()
+        {
+            Event("ce_11_apply_arrow").Complete(true);
+            var keyboard = Start<Keyboard>(MinigameScenes.Keyboard);
+            Click("Key3");
+            Press("Key2", 1);
+            Assert.Equal("", keyboard.CurrentCode);
+            Click("Key3");
+            Assert.Equal("3", Find("Display").GetComponent<UnityEngine.UI.Text>().text);
+
+            keyboard = Start<Keyboard>(MinigameScenes.Keyboard);
+            Assert.Equal("3", keyboard.CurrentCode);
+            Assert.Equal(1f, Find("Key3").GetComponentInChildren<Animator>().GetFloat("Status"));
+            Click("Key1");
+            Press("Key2");
+            Assert.Equal("312", Find("Display").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.True(Event(MinigameScenes.KeyboardEvent).IsCompleted);
+        }
+
+        [Fact]
+        public void TheElementsInAnyOrderOpenTheSetKeyboard()
+        {
+            Event("05mg_apply_all").Complete(true);
+            Start<SetKeyboard>(MinigameScenes.SetKeyboard);
+            Click("KeyW");
+            Click("KeyE");
+            Assert.False(Event(MinigameScenes.SetKeyboardEvent).IsCompleted);
+            Click("KeyF");
+            Assert.True(Event(MinigameScenes.SetKeyboardEvent).IsCompleted);
+        }
+
+        [Fact]
+        public void TheSpiderOpensTheWebAndReachesTheEndAndTheWebIsRestoredOnTheNextStart()
+        {
+            var labyrinth = Start<LocalMinigames.Labyrinth>(MinigameScenes.Labyrinth);
+            Press("Right");
+            Press("Up");
+            Assert.True(Find("Web").GetComponent<LocalMinigames.Gate>().GateOpen);
+            Assert.Equal("4;0;1;0", Saved("CE_04_SPIDER"));
+
+            labyrinth = Start<LocalMinigames.Labyrinth>(MinigameScenes.Labyrinth);
+            Assert.Equal(4, labyrinth.item.waypoint.ID);
+            Assert.Same(Find("WebOpen").transform, Find("Web").transform.parent);
+            Press("Right");
+            Assert.True(Event(MinigameScenes.LabyrinthEvent).IsCompleted);
+        }
+
+        [Fact]
+        public void HardModeClosesTheShortCutAndIsRestoredOnTheNextStart()
+        {
+            var labyrinth = Start<LocalMinigames.Labyrinth>(MinigameScenes.Labyrinth);
+            Press("Right");
+            Press("Hard");
+            Assert.Equal(0, labyrinth.item.waypoint.ID);
+            Assert.True(labyrinth.complexity.hardLeyer.activeSelf);
+            Press("Right");
+            Press("Right");
+            Assert.Equal(1, labyrinth.item.waypoint.ID);
+            Assert.Equal("1;1;0;0", Saved("CE_04_SPIDER"));
+
+            // A new start of the program: the mode comes from the save alone.
+            LocalMinigames.ComplexityChangerButton.isHardComplexity = false;
+            labyrinth = Start<LocalMinigames.Labyrinth>(MinigameScenes.Labyrinth);
+            Assert.True(labyrinth.complexity.hardLeyer.activeSelf);
+            Assert.False(Find("Waypoint2").GetComponent<LocalMinigames.LabyrinthWaypoint>().available);
+            Skip();
+            Assert.True(Event(MinigameScenes.LabyrinthEvent).IsCompleted);
+            Assert.Equal("3;1;1;0", Saved("CE_04_SPIDER"));
         }
     }
 }

@@ -98,8 +98,9 @@ namespace LocalMinigames
             {
                 return;
             }
-            // Uses the current static difficulty flag for the hard layer and restricted waypoints;
-            // data[1] drives only the button states below.
+            // The saved mode sets the static difficulty flag before the hard layer and restricted
+            // waypoints follow it, so a saved hard mode is restored after a new start of the game.
+            ComplexityChangerButton.isHardComplexity = data[1] == 1;
             complexity.ChangeHardLeyer();
             if (IsActive||skipped)
             {

@@ -19,7 +19,11 @@ namespace UnityPlayer
     {
         // Scene name (the container) -> the minigame event it holds.
         public const string Swapper = "02_MG", SwapperEvent = "02_Minigame_Swapper";
-        public const string Birds = "02_MG_BIRDS", BirdsEvent = "02_MG_BIRDS_MD";
+        public const string Birds = "10_air_room_mg", BirdsEvent = "10_start_mg_1", BirdsSecondEvent = "10_start_mg_2";
+        public const string CodePanel = "20_underground_door_mg", CodePanelEvent = "20_mg_start";
+        public const string Keyboard = "ce_11_key_mg", KeyboardEvent = "ce_11_key_mg_complete";
+        public const string SetKeyboard = "05_elements_mg", SetKeyboardEvent = "05mg_elements";
+        public const string Labyrinth = "ce_04_spider_mg", LabyrinthEvent = "ce04mg_spider";
         public const string SwapperWithSpace = "ce_07_portrait_mg", SwapperWithSpaceEvent = "ce_07_portrait_mg_complete";
         public const string TypedSwapper = "21_treasury_mg", TypedSwapperEvent = "21_mg_treasury";
         public const string Scales = "13_lab_mg", ScalesEvent = "13_start_mg";
@@ -30,6 +34,11 @@ namespace UnityPlayer
             UnityHost.RegisterScene(SwapperWithSpace, BuildSwapperWithSpace);
             UnityHost.RegisterScene(TypedSwapper, BuildTypedSwapper);
             UnityHost.RegisterScene(Scales, BuildScales);
+            UnityHost.RegisterScene(Birds, BuildBirds);
+            UnityHost.RegisterScene(CodePanel, BuildCodePanel);
+            UnityHost.RegisterScene(Keyboard, BuildKeyboard);
+            UnityHost.RegisterScene(SetKeyboard, BuildSetKeyboard);
+            UnityHost.RegisterScene(Labyrinth, BuildLabyrinth);
         }
 
         static Transform Playfield()
@@ -142,6 +151,127 @@ namespace UnityPlayer
             {
                 cells[i].groupNeighbours = new[] { cells[i ^ 1] };
                 Item<ValueSwapperItem>(cells[i], i, "value", i + 1, "onMoveFinishedActionsHolder", tilt);
+            }
+        }
+
+        static DependencyValueChangerElement Dial(Transform parent, int id, int correctValue, int maxValue = 2)
+        {
+            return Add<DependencyValueChangerElement>(Sprite("Dial" + id, parent, id * 1.5f), "ID", id, "correctValue", correctValue, "step", 1, "maxValue", maxValue);
+        }
+
+        // Birds on two perches, played one after the other; turning a bird also turns the birds
+        // tied to it. The skip button skips both while the sequence is under way.
+        public static void BuildBirds()
+        {
+            var field = Playfield();
+            var first = Minigame<DependencyValueChangerController>(field, BirdsEvent, "10_BIRDS_1", "0;0;1;0;2;0");
+            var a = Dial(first.transform, 0, 1);
+            var b = Dial(first.transform, 1, 2);
+            Set(a, "dependentElements", new System.Collections.Generic.List<DependentElement> { new DependentElement { dependentElement = b, step = 1 } });
+            var looks = Object("Looks", first.transform);
+            Add<DependencyValueChangerElementActionsExecutor>(Sprite("Dial2", first.transform, 3), "ID", 2, "correctValue", 1, "step", 1, "maxValue", 2,
+                "actionHolders", new[] { Object("Look0", looks.transform), Object("Look1", looks.transform), Object("Look2", looks.transform) });
+            var second = Minigame<DependencyValueChangerController>(field, BirdsSecondEvent, "10_BIRDS_2", "0;0");
+            Dial(second.transform, 0, 1, 1);
+            Add<MinigameSequenceSkipper>(Object("SequenceSkipper", field), "firstEventID", "10_apply_feather", "secondEventID", "10_finish_mg",
+                "minigames", new Minigame[] { first, second }, "skippedSaveKey", "10_BIRDS_SKIPPED", "nextSkipDelay", 0.5f);
+        }
+
+        // Two dials of a door lock, each turned through three symbols by clicks.
+        public static void BuildCodePanel()
+        {
+            var panel = Minigame<Minigames.CodePanel>(Playfield(), CodePanelEvent, "20_DOOR_CODE", "0;0;1;0");
+            for (int id = 0; id < 2; id++)
+            {
+                var dial = Sprite("Control" + id, panel.transform, id * 1.5f);
+                var views = new[] { Object("Symbol0", dial.transform), Object("Symbol1", dial.transform), Object("Symbol2", dial.transform) };
+                Add<CodePanelControl>(dial, "ID", id, "CorrectValue", 2 - id, "valueViews", views);
+            }
+        }
+
+        // A keyboard of three keys of each kind the game has: a sprite key, a button key and an
+        // animated key; the code shows on a text display and on lamps, and a wrong key resets it.
+        public static void BuildKeyboard()
+        {
+            var keyboard = Minigame<Minigames.Keyboard>(Playfield(), KeyboardEvent, "CE_11_KEY_CODE", "",
+                "requiredCode", "312", "autoReset", true, "resetOnFirstError", true, "autoResetDelay", 0.5f);
+            Add<SpriteOpacityKey>(Sprite("Key1", keyboard.transform, 0), "value", "1", "stayPressed", true, "pressedOpacity", 0.5f);
+            var key2 = Sprite("Key2", keyboard.transform, 1.5f);
+            Add<Button>(key2);
+            Add<ButtonBasedKey>(key2, "value", "2");
+            var key3 = Sprite("Key3", keyboard.transform, 3);
+            Object("Look", key3.transform).AddComponent<Animator>();
+            Add<MultiStatusKeyboardKey>(key3, "value", "3", "stayPressed", true, "animatorFloatStatusParameter", "Status", "pressedStatus", 1);
+            var display = Object("Display", keyboard.transform);
+            Add<TextKeyboardDisplay>(display, "textField", display.AddComponent<Text>());
+            Add<LogKeyboardDisplay>(display);
+            Add<ShowSpriteDisplay>(Sprite("Lamp3", display.transform), "keyValue", "3");
+            Add<ShowSpriteWithIndexKeyDisplay>(Sprite("FirstIs3", display.transform), "keyValue", "3", "keyIndex", 0);
+            Add<ExecuteOnResetKeyboard>(Object("Wrong", display.transform), "keyValue", "1");
+        }
+
+        // Four element symbols; any order of the three right ones opens it.
+        public static void BuildSetKeyboard()
+        {
+            var keyboard = Minigame<Minigames.SetKeyboard>(Playfield(), SetKeyboardEvent, "05_ELEMENTS", "", "requiredCode", "EFW");
+            int x = 0;
+            foreach (var value in new[] { "E", "F", "W", "A" })
+                Add<SpriteOpacityKey>(Sprite("Key" + value, keyboard.transform, x++), "value", value, "stayPressed", true);
+        }
+
+        static LabyrinthWaypoint Waypoint(Transform parent, int id, float x, float y)
+        {
+            return Add<LabyrinthWaypoint>(At("Waypoint" + id, parent, x, y), "ID", id);
+        }
+
+        static void Link(LabyrinthWaypoint from, int direction, LabyrinthWaypoint to)
+        {
+            var links = new System.Collections.Generic.List<LabyrinthWaypointLink>(from.links);
+            links.Add(new LabyrinthWaypointLink { neighbour = to, directionType = direction });
+            from.links = links.ToArray();
+        }
+
+        static Gate Gate(Transform parent, string name, params LabyrinthWaypoint[] waypoints)
+        {
+            var closed = At(name + "Closed", parent, 0, 0);
+            var open = At(name + "Open", parent, 0, 1);
+            var gate = Object(name, closed.transform);
+            Add<ItemMover>(gate);
+            var light = Add<LabyrinthLight>(gate, "highlight", Object("Light", gate.transform).AddComponent<SpriteRenderer>());
+            var result = Add<Gate>(gate, "closed_position", closed, "open_position", open, "changed_waipoints", waypoints);
+            light.gate = result;
+            return result;
+        }
+
+        // A spider walks the waypoints by the arrow buttons (0 right, 1 up, 2 down) to the end (3),
+        // closed by a web that opens when the spider steps on the lever (4). Hard mode shows the
+        // web layer with a second web and closes the short cut (2).
+        public static void BuildLabyrinth()
+        {
+            var labyrinth = Minigame<Labyrinth>(Playfield(), LabyrinthEvent, "CE_04_SPIDER", "0;0;0;0", "skipSaveValue", "3;0;1;0");
+            var w = new LabyrinthWaypoint[5];
+            for (int i = 0; i < 5; i++)
+                w[i] = Waypoint(labyrinth.transform, i, i == 4 ? 1 : i, i == 4 ? 1 : 0);
+            var hard = Object("HardLayer", labyrinth.transform);
+            Link(w[0], 0, w[1]); Link(w[1], 0, w[2]); Link(w[2], 0, w[3]); Link(w[1], 1, w[4]); Link(w[4], 2, w[1]); Link(w[4], 0, w[3]);
+            w[3].available = false;
+            var gate = Gate(labyrinth.transform, "Web", w[3]);
+            var hardGate = Gate(hard.transform, "HardWeb");
+            Add<OpenGate>(w[4].gameObject, "gate", gate, "myLabyrinth", labyrinth);
+            var spider = Object("Spider", w[0].transform);
+            Add<ItemMover>(spider);
+            var item = Add<LabyrinthMovingItem>(spider, "myLabyrinth", labyrinth, "waypoint", w[0]);
+            var complexity = Add<ComplexityChangerButton>(Object("Complexity", labyrinth.transform), "myLabyrinth", labyrinth,
+                "hardLeyer", hard, "startPoint", w[0], "finishPoint", w[3], "restricted_waipoints", new[] { w[2] }, "skipSaveValueForHardMode", "3;1;1;0");
+            complexity.hard = Add<Button>(Sprite("Hard", complexity.transform, 0, -2));
+            complexity.easy = Add<Button>(Sprite("Easy", complexity.transform, 1, -2));
+            Set(labyrinth, "item", item, "complexity", complexity, "gates", new[] { gate, hardGate });
+            int x = 0;
+            foreach (var name in new[] { "Right", "Up", "Down" })
+            {
+                var button = Sprite(name, labyrinth.transform, 4 + x, -2);
+                Add<Button>(button);
+                Add<LabyrinthItemMoverButton>(button, "directionType", x++, "movingItem", item);
             }
         }
     }
