@@ -61,6 +61,9 @@ namespace Tests
 
         protected static void Click(string name, float wait = 0.5f) { Click(Find(name), wait); }
 
+        /// <summary>The screen point over a world point, for the mouse (orthographic camera at 0,0, size 5, 1920x1080).</summary>
+        protected static Vector3 Screen(float x, float y) { return new Vector3(960 + 108 * x, 540 + 108 * y, 0); }
+
         /// <summary>What the skip button sends.</summary>
         protected static void Skip(float wait = 1.5f)
         {
@@ -245,6 +248,80 @@ namespace Tests
             Skip();
             Assert.True(Event(MinigameScenes.LabyrinthEvent).IsCompleted);
             Assert.Equal("3;1;1;0", Saved("CE_04_SPIDER"));
+        }
+    }
+
+    public class DragPuzzleTests : MinigameTest
+    {
+        [Fact]
+        public void DraggingATileOntoAnotherTradesCellsAndTheCheckOpensTheLock()
+        {
+            Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
+            Click("CasualTile0");
+            Assert.True(Find("CasualTile0").GetComponent<MouseStalker>().enabled);
+            Find("CasualTile1").SendMessage("OnFocusIn", null, SendMessageOptions.DontRequireReceiver);
+            Click("Casual");
+            Assert.False(Find("CasualTile0").GetComponent<MouseStalker>().enabled);
+            Assert.Equal("0;0;1;1;2;2", Saved("14_LOCK_CASUAL"));
+
+            Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
+            Assert.Same(Find("Cell0").transform, Find("CasualTile0").transform.parent);
+            Press("CheckButton", 2);
+            Assert.True(Event(MinigameScenes.LockEvent).IsCompleted);
+            Assert.Equal(1f, Find("CasualTile2").GetComponentInChildren<LocalMinigames.Lock.HighlightCheckControl>().GetComponent<BranchNode>().Color.a);
+        }
+
+        [Fact]
+        public void TheLockpickDropsIntoTheKeyholeAndComesBackOut()
+        {
+            Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
+            var pick = Find("Lockpick").GetComponent<MouseStalker>();
+            Find("Keyhole").SendMessage("OnFocusIn", null, SendMessageOptions.DontRequireReceiver);
+            Assert.False(pick.enabled);
+            Find("KeyOut").SendMessage("OnFocusIn", null, SendMessageOptions.DontRequireReceiver);
+            Assert.True(pick.enabled);
+            Assert.Equal(2.5f, pick.transform.position.y, 3);
+        }
+
+        [Fact]
+        public void TheHardBoardIsKeptOnTheNextStartAndSkipOpensIt()
+        {
+            Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
+            Object.FindObjectOfType<LocalMinigames.DifficultyChanger>().SetDifficultyHard(true);
+            UnityHost.Run(0.1f);
+            Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
+            Assert.Null(Find("Casual"));
+            Assert.True(Find("Hard").GetComponent<LocalMinigames.Lock.SwapperWithDrag>().IsActive);
+            Skip();
+            Assert.True(Event(MinigameScenes.LockEvent).IsCompleted);
+            Assert.Equal("0;0;1;1;2;2", Saved("14_LOCK_HARD"));
+        }
+
+        [Fact]
+        public void DraggingThePlankIntoTheGapCompletesTheBridgeAndThePlankIsRestored()
+        {
+            Start<Bridge>(MinigameScenes.Bridge);
+            UnityHost.SetMousePosition(Screen(3, -1.5f));
+            UnityHost.SetMouseButton(0, true);
+            Click("Stone", 0.1f);
+            UnityHost.SetMousePosition(Screen(4.7f, -1.5f));
+            UnityHost.Run(0.5f);
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Run(0.2f);
+            Assert.Equal("0;0;1;2;2;3;3;5", Saved("03_BRIDGE"));
+            Assert.False(Event(MinigameScenes.BridgeEvent).IsCompleted);
+
+            Start<Bridge>(MinigameScenes.Bridge);
+            Assert.Equal(4.5f, Find("Stone").transform.position.x);
+            UnityHost.SetMousePosition(Screen(1.5f, -1.5f));
+            UnityHost.SetMouseButton(0, true);
+            Click("Plank", 0.1f);
+            UnityHost.SetMousePosition(Screen(1.5f, 0.3f));
+            UnityHost.Run(0.5f);
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Run(0.5f);
+            Assert.Equal("0;0;1;2;2;1;3;5", Saved("03_BRIDGE"));
+            Assert.True(Event(MinigameScenes.BridgeEvent).IsCompleted);
         }
     }
 }

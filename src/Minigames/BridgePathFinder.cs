@@ -27,6 +27,8 @@ namespace Minigames
             }
 
             prevStepCells = Cells.FindAll(cell => cell.isStartCell && cell.IsPartOfBridge());
+            // The start cells are the first wave, so the backtrace can step back onto them.
+            prevStepCells.ForEach(cell => cell.WaveID = 1);
 
             while (prevStepCells.Count > 0)
             {
@@ -84,7 +86,8 @@ namespace Minigames
             foreach (var neigbour in neigbours)
             {
                 var neigbourHasWave = neigbour != null && neigbour.WaveID != 0;
-                if (resultCell == null || (neigbourHasWave && neigbour.WaveID < resultCell.WaveID))
+                // Only a cell under the wave leads back, else the backtrace can go to and fro forever.
+                if (neigbourHasWave && (resultCell == null || neigbour.WaveID < resultCell.WaveID))
                 {
                     resultCell = neigbour;
                 }

@@ -24,6 +24,8 @@ namespace UnityPlayer
         public const string Keyboard = "ce_11_key_mg", KeyboardEvent = "ce_11_key_mg_complete";
         public const string SetKeyboard = "05_elements_mg", SetKeyboardEvent = "05mg_elements";
         public const string Labyrinth = "ce_04_spider_mg", LabyrinthEvent = "ce04mg_spider";
+        public const string Lock = "14_lock_mg", LockEvent = "14_mg_completed";
+        public const string Bridge = "03_bridge_mg", BridgeEvent = "03_bridge_mg_1";
         public const string SwapperWithSpace = "ce_07_portrait_mg", SwapperWithSpaceEvent = "ce_07_portrait_mg_complete";
         public const string TypedSwapper = "21_treasury_mg", TypedSwapperEvent = "21_mg_treasury";
         public const string Scales = "13_lab_mg", ScalesEvent = "13_start_mg";
@@ -39,6 +41,8 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Keyboard, BuildKeyboard);
             UnityHost.RegisterScene(SetKeyboard, BuildSetKeyboard);
             UnityHost.RegisterScene(Labyrinth, BuildLabyrinth);
+            UnityHost.RegisterScene(Lock, BuildLock);
+            UnityHost.RegisterScene(Bridge, BuildBridge);
         }
 
         static Transform Playfield()
@@ -272,6 +276,72 @@ namespace UnityPlayer
                 var button = Sprite(name, labyrinth.transform, 4 + x, -2);
                 Add<Button>(button);
                 Add<LabyrinthItemMoverButton>(button, "directionType", x++, "movingItem", item);
+            }
+        }
+
+        // A board of the lock: three tiles dragged onto each other to trade cells; a lamp under
+        // each tile shows, after a check, whether it sits right.
+        static SwapperWithDrag LockBoard(Transform parent, string name, string saveKey, string start)
+        {
+            var board = Minigame<SwapperWithDrag>(parent, LockEvent, saveKey, start);
+            board.name = name;
+            var cells = Cells<SwapperCell>(board.transform, 3);
+            for (int i = 0; i < 3; i++)
+            {
+                var tile = Sprite(name + "Tile" + i, cells[i].transform);
+                Add<ItemMover>(tile);
+                Add<Highlighter>(tile);
+                Add<MouseStalker>(tile).enabled = false;
+                Add<HighlightCheckControl>(Object("Lamp", tile.transform));
+                Add<SwapperItemWithDrag>(tile, "ID", i);
+            }
+            return board;
+        }
+
+        // The lock: a casual and a hard board, one shown as the difficulty says; a check button;
+        // a lockpick that follows the pointer and drops into the keyhole.
+        public static void BuildLock()
+        {
+            var root = Object("Lock", Playfield());
+            var casual = LockBoard(root.transform, "Casual", "14_LOCK_CASUAL", "0;1;1;0;2;2");
+            var hard = LockBoard(root.transform, "Hard", "14_LOCK_HARD", "0;2;1;1;2;0");
+            Add<DifficultyChanger>(root, "casualMinigameScript", casual, "hardMinigameScript", hard, "saveDifficultyKey", "14_LOCK_DIFFICULTY");
+            var check = Sprite("CheckButton", root.transform, 0, -2);
+            Add<Button>(check, "pressMessage", "CheckComplete");
+            Add<Check>(check, "casualSwapper", casual, "hardSwapper", hard, "correctActions", Object("Opened", check.transform), "incorrectActions", Object("Jammed", check.transform));
+            var pick = Sprite("Lockpick", root.transform, 0, 2);
+            Add<FixedPositionMouseStalker>(pick, "fixedY", true);
+            Add<LockpickControlDown>(Sprite("Keyhole", root.transform, 0, 1), "keyDownHolder", Object("KeyDown", root.transform), "mouseStalker", pick.GetComponent<MouseStalker>());
+            Add<LockpickControlUp>(Sprite("KeyOut", root.transform, 0, 3), "keyUpHolder", At("KeyUp", root.transform, 0, 2.5f), "mouseStalker", pick.GetComponent<MouseStalker>());
+        }
+
+        static BridgeCell BridgeCell(Transform parent, int id, float x, float y)
+        {
+            return Add<BridgeCell>(At("BridgeCell" + id, parent, x, y), "ID", id);
+        }
+
+        // A bridge over a river of three cells (0 on the near bank, 2 on the far one); a plank lies
+        // below the gap (cell 3) and a stone block (cell 4) beside it, with room (cell 5) to move.
+        public static void BuildBridge()
+        {
+            var bridge = Minigame<Minigames.Bridge>(Playfield(), BridgeEvent, "03_BRIDGE", "0;0;1;2;2;3;3;4", "skipSaveValue", "0;0;1;2;2;1;3;4");
+            Add<BridgePathFinder>(bridge.gameObject);
+            var c = new BridgeCell[6];
+            for (int i = 0; i < 3; i++)
+                c[i] = BridgeCell(bridge.transform, i, i * 1.5f, 0);
+            c[3] = BridgeCell(bridge.transform, 3, 1.5f, -1.5f);
+            c[4] = BridgeCell(bridge.transform, 4, 3, -1.5f);
+            c[5] = BridgeCell(bridge.transform, 5, 4.5f, -1.5f);
+            c[4].rightNeighbour = c[5]; c[5].leftNeighbour = c[4];
+            c[0].isStartCell = true; c[2].isFinalCell = true;
+            c[0].rightNeighbour = c[1]; c[1].leftNeighbour = c[0]; c[1].rightNeighbour = c[2]; c[2].leftNeighbour = c[1];
+            c[1].downNeighbour = c[3]; c[3].upNeighbour = c[1]; c[3].rightNeighbour = c[4]; c[4].leftNeighbour = c[3];
+            c[2].downNeighbour = c[4]; c[4].upNeighbour = c[2];
+            int id = 0;
+            foreach (var part in new[] { "Bank", "FarBank", "Plank", "Stone" })
+            {
+                var chip = Sprite(part, c[0].transform);
+                Add<BridgeChip>(chip, "ID", id++, "isPartOfPath", part != "Stone", "highlight", Object("Highlight", chip.transform).AddComponent<SpriteRenderer>());
             }
         }
     }
