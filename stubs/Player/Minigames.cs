@@ -26,6 +26,9 @@ namespace UnityPlayer
         public const string Labyrinth = "ce_04_spider_mg", LabyrinthEvent = "ce04mg_spider";
         public const string Lock = "14_lock_mg", LockEvent = "14_mg_completed";
         public const string Bridge = "03_bridge_mg", BridgeEvent = "03_bridge_mg_1";
+        public const string Mirror = "15_mirror_mg", MirrorEvent = "15mg_mirror";
+        public const string Match = "ce_05_owl_mg";
+        public const string Timing = "ce_06_animals_mg", TimingSequenceEvent = "ce_06_animals_mg_start";
         public const string SwapperWithSpace = "ce_07_portrait_mg", SwapperWithSpaceEvent = "ce_07_portrait_mg_complete";
         public const string TypedSwapper = "21_treasury_mg", TypedSwapperEvent = "21_mg_treasury";
         public const string Scales = "13_lab_mg", ScalesEvent = "13_start_mg";
@@ -43,6 +46,9 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Labyrinth, BuildLabyrinth);
             UnityHost.RegisterScene(Lock, BuildLock);
             UnityHost.RegisterScene(Bridge, BuildBridge);
+            UnityHost.RegisterScene(Mirror, BuildMirror);
+            UnityHost.RegisterScene(Match, BuildMatch);
+            UnityHost.RegisterScene(Timing, BuildTiming);
         }
 
         static Transform Playfield()
@@ -145,16 +151,16 @@ namespace UnityPlayer
         // puzzle is solved when they balance.
         public static void BuildScales()
         {
-            var swapper = Minigame<Swapper>(Playfield(), ScalesEvent, "13_SCALES", "0;0;1;1;2;2;3;3");
+            var swapper = Minigame<Swapper>(Playfield(), ScalesEvent, "13_SCALES", "0;0;1;2;2;1;3;3");
             var cells = Cells<ValueSwapperCell>(swapper.transform, 4);
             var tilt = Object("Tilt", swapper.transform);
             var rotator = Add<ScalesRotator>(tilt, "minigame", swapper, "leftScalepans", cells[0], "rightScalepans", cells[2],
-                "rotatorToLeft", Object("ToLeft", tilt.transform), "rotatorToRight", Object("ToRight", tilt.transform),
-                "rotatorToCenterFromLeft", Object("CentreFromLeft", tilt.transform), "rotatorToCenterFromRight", Object("CentreFromRight", tilt.transform));
+                "rotatorToLeft", Object("ToLeft", swapper.transform), "rotatorToRight", Object("ToRight", swapper.transform),
+                "rotatorToCenterFromLeft", Object("CentreFromLeft", swapper.transform), "rotatorToCenterFromRight", Object("CentreFromRight", swapper.transform));
             for (int i = 0; i < 4; i++)
             {
                 cells[i].groupNeighbours = new[] { cells[i ^ 1] };
-                Item<ValueSwapperItem>(cells[i], i, "value", i + 1, "onMoveFinishedActionsHolder", tilt);
+                Item<ValueSwapperItem>(cells[i], i, "value", new[] { 1, 4, 3, 2 }[i], "onMoveFinishedActionsHolder", tilt);
             }
         }
 
@@ -343,6 +349,60 @@ namespace UnityPlayer
                 var chip = Sprite(part, c[0].transform);
                 Add<BridgeChip>(chip, "ID", id++, "isPartOfPath", part != "Stone", "highlight", Object("Highlight", chip.transform).AddComponent<SpriteRenderer>());
             }
+        }
+
+        // The mirror asks questions; two right answers solve it. Three answer buttons.
+        public static void BuildMirror()
+        {
+            var mirror = Minigame<MirrorMG>(Playfield(), MirrorEvent, "15_MIRROR", "0", "needCorrectAnswers", 2,
+                "correctAnswerActionHolders", new[] { Object("Glow1"), Object("Glow2") });
+            var questions = new System.Collections.Generic.List<Question>();
+            for (int q = 1; q <= 3; q++)
+                questions.Add(new Question { question = "MIRROR_Q" + q, answers = new[]
+                {
+                    new Answer { answer = "MIRROR_A" + q, isCorrect = true }, new Answer { answer = "MIRROR_W1" }, new Answer { answer = "MIRROR_W2" },
+                } });
+            var controller = Object("Questions", mirror.transform);
+            var text = Object("Question", controller.transform).AddComponent<Text>();
+            Add<MirrorMGController>(controller, "questionText", text, "questions", questions, "blockTime", 0.2f);
+            for (int i = 0; i < 3; i++)
+            {
+                var button = Sprite("Answer" + i, controller.transform, i * 2, -2);
+                Object("Text", button.transform).AddComponent<Text>();
+                Add<AnswerController>(button, "correctAnswerHighlight", Object("Right", button.transform), "incorrectAnswerHighlight", Object("Wrong", button.transform));
+            }
+        }
+
+        // Owls in pairs: a click on one owl and then on its pair completes the pair's event.
+        public static void BuildMatch()
+        {
+            var match = Add<SimpleMatch2>(Object("Owls", Playfield()), "wrongPairActions", Object("Hoot"));
+            for (int pair = 1; pair <= 2; pair++)
+                foreach (var side in new[] { "A", "B" })
+                {
+                    var owl = Object("Owl" + pair + side, match.transform);
+                    Add<EventWatcher>(owl, "eventID", "ce_05_owl_pair_" + pair);
+                    Add<Highlighter>(Sprite("Highlight", owl.transform));
+                    Add<SimpleMatch2Item>(owl);
+                }
+        }
+
+        // Timed clicks on a swinging pointer: a click while the pointer is high finds the snake;
+        // the drum beside it takes two such clicks in a row.
+        public static void BuildTiming()
+        {
+            var field = Playfield();
+            var swing = Object("Swing", field);
+            var generator = Add<BouncingChangingValueGenerator>(swing);
+            Add<ValueGeneratorBasedController>(Sprite("Net", field), "valueGenerator", generator, "punishActions", Object("Miss"),
+                "intervals", new[] { new ValueGeneratorBasedController.Interval { minValue = 0.9f, maxValue = 1.1f, eventID = "ce_06_snake_find" } });
+            var drum = Sprite("Drum", field, 2);
+            Add<EventWatcher>(drum, "eventID", TimingSequenceEvent);
+            var intervals = new SequenceValueGeneratorBasedController.Interval[2];
+            for (int i = 0; i < 2; i++)
+                intervals[i] = new SequenceValueGeneratorBasedController.Interval
+                    { minValue = 0.9f, maxValue = 1.1f, valueGenerator = generator, enabler = Object("Beat" + i + "On"), disabler = Object("Beat" + i + "Off") };
+            Add<SequenceValueGeneratorBasedController>(drum, "intervals", intervals, "punishActions", Object("DrumMiss"));
         }
     }
 }
