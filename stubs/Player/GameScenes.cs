@@ -14,7 +14,10 @@ namespace UnityPlayer
         public static void Register()
         {
             UnityHost.RegisterScene(Game, BuildGame);
-            UnityHost.RegisterScene(LogoScreen, () => { });
+            Screens.Register();
+            PanelScene.Register();
+            Playfields.Register();
+            ExtraScreen.Register();
         }
 
         public static void BuildGame()
@@ -41,7 +44,7 @@ namespace UnityPlayer
             Add<Fade>(fade);
             Add<Sandbox>(Object("Sandbox", root.transform));
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
-            Add<MusicPlayer>(Object("MusicPlayer", root.transform));
+            Add<MusicPlayer>(Object("MusicPlayer", root.transform), "tracks", ExtraScreen.MusicTracks());
             Add<Game>(root,
                 "gameName", "Program",
                 "searchForWindowHandle", false,

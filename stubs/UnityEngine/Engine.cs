@@ -373,6 +373,19 @@ namespace UnityEngine
                         f.SetValue(dst, Remap(f.GetValue(src), map, 0));
         }
 
+        // A new script's serialized fields read as Unity's serializer gives them: strings empty, arrays and
+        // lists empty, serializable objects made.
+        internal static void InitSerializedFields(Component c)
+        {
+            for (var t = c.GetType(); !IsEngineType(t); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (f.GetValue(c) == null && IsSerialized(f) && !typeof(Object).IsAssignableFrom(f.FieldType))
+                        f.SetValue(c, f.FieldType == typeof(string) ? string.Empty
+                            : f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0)
+                            : f.FieldType.IsAbstract || f.FieldType.GetConstructor(Type.EmptyTypes) == null ? null
+                            : Activator.CreateInstance(f.FieldType));
+        }
+
         static bool IsSerialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
@@ -384,7 +397,7 @@ namespace UnityEngine
         {
             if (t.IsArray) return IsSerializableType(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableType(t.GetGenericArguments()[0]);
-            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || IsEngineType(t)
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || IsEngineType(t) || typeof(Delegate).IsAssignableFrom(t)
                 || (t.IsSerializable && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t));
         }
 
@@ -393,6 +406,8 @@ namespace UnityEngine
             if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum) return value;
             var obj = value as Object;
             if (obj != null) { object mapped; return map.TryGetValue(obj, out mapped) ? mapped : obj; }
+            var call = value as Delegate;
+            if (call != null) { object target; return call.Target != null && map.TryGetValue(call.Target, out target) ? Delegate.CreateDelegate(call.GetType(), target, call.Method) : call; }
             var array = value as Array;
             if (array != null)
             {
