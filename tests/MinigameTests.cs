@@ -29,11 +29,6 @@ namespace Tests
         protected MinigameTest()
         {
             BootWithPlayer();
-            // The mouse takes the input dispatcher when it is first used, as in the player, not
-            // when the fixture resets the statics before the Game scene stands.
-            typeof(MousePointer).TypeInitializer.Invoke(null, null);
-            UnityHost.RegisterScene("Panel", () => { var panel = new GameObject("Panel"); panel.AddComponent<InputBlocker>(); panel.AddComponent<Panel>(); });
-            MinigameScenes.Register();
         }
 
         protected static T Start<T>(string scene) where T : Component

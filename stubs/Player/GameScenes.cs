@@ -18,6 +18,7 @@ namespace UnityPlayer
             PanelScene.Register();
             Playfields.Register();
             ExtraScreen.Register();
+            MinigameScenes.Register();
         }
 
         public static void BuildGame()
