@@ -29,7 +29,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (var go in objects.ToList()) go.destroyed = true;
-            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
+            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); touching.Clear();
             deferDepth = 0;
         }
 
@@ -104,6 +104,7 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
+            RunTriggers();
             RunInvokes();
             RunCoroutines(false);
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
@@ -111,6 +112,29 @@ namespace UnityEngine
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
             RunCoroutines(true);
             ProcessDestroy();
+        }
+
+        // Overlapping 2D colliders get OnTriggerEnter2D, OnTriggerStay2D and OnTriggerExit2D with the other collider.
+        static HashSet<KeyValuePair<Collider2D, Collider2D>> touching = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
+        static void RunTriggers()
+        {
+            var colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToArray();
+            var now = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
+            for (int i = 0; i < colliders.Length; i++)
+                for (int j = 0; j < colliders.Length; j++)
+                    if (i != j && Overlap(colliders[i].bounds, colliders[j].bounds))
+                        now.Add(new KeyValuePair<Collider2D, Collider2D>(colliders[i], colliders[j]));
+            foreach (var pair in now)
+                if (pair.Key.gameObject.activeInHierarchy)
+                    Send(pair.Key.gameObject, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D", pair.Value);
+            foreach (var pair in touching)
+                if (!now.Contains(pair) && pair.Key && pair.Key.gameObject.activeInHierarchy)
+                    Send(pair.Key.gameObject, "OnTriggerExit2D", pair.Value);
+            touching = now;
+        }
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y;
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
@@ -373,6 +397,19 @@ namespace UnityEngine
                         f.SetValue(dst, Remap(f.GetValue(src), map, 0));
         }
 
+        // A new script's serialized fields read as Unity's serializer gives them: strings empty, arrays and
+        // lists empty, serializable objects made.
+        internal static void InitSerializedFields(Component c)
+        {
+            for (var t = c.GetType(); !IsEngineType(t); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (f.GetValue(c) == null && IsSerialized(f) && !typeof(Object).IsAssignableFrom(f.FieldType))
+                        f.SetValue(c, f.FieldType == typeof(string) ? string.Empty
+                            : f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0)
+                            : f.FieldType.IsAbstract || f.FieldType.GetConstructor(Type.EmptyTypes) == null ? null
+                            : Activator.CreateInstance(f.FieldType));
+        }
+
         static bool IsSerialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
@@ -384,7 +421,7 @@ namespace UnityEngine
         {
             if (t.IsArray) return IsSerializableType(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializableType(t.GetGenericArguments()[0]);
-            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || IsEngineType(t)
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || IsEngineType(t) || typeof(Delegate).IsAssignableFrom(t)
                 || (t.IsSerializable && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t));
         }
 
@@ -393,6 +430,8 @@ namespace UnityEngine
             if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum) return value;
             var obj = value as Object;
             if (obj != null) { object mapped; return map.TryGetValue(obj, out mapped) ? mapped : obj; }
+            var call = value as Delegate;
+            if (call != null) { object target; return call.Target != null && map.TryGetValue(call.Target, out target) ? Delegate.CreateDelegate(call.GetType(), target, call.Method) : call; }
             var array = value as Array;
             if (array != null)
             {
