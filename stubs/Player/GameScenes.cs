@@ -32,7 +32,8 @@ namespace UnityPlayer
                     Mode("ADVANCED", true, 60, 60),
                     Mode("HARD", false, 120, 120),
                 });
-            Add<GameCursor>(Object("GameCursor", root.transform));
+            var cursor = Object("GameCursor", root.transform);
+            Add<GameCursor>(cursor, "cursors", Menus.Cursors(cursor.transform));
             Add<Prefabs>(Object("Prefabs", root.transform));
             Add<InputDispatcher>(Object("InputDispatcher", root.transform));
             var fade = Object("Fade", root.transform);

@@ -87,7 +87,9 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public Text textComponent;
-        public string text { get; set; } = string.Empty;
+        string value = string.Empty;
+        // The field shows its text in its text component.
+        public string text { get { return value; } set { this.value = value ?? string.Empty; if (textComponent != null) textComponent.text = this.value; } }
         public void ActivateInputField() { }
     }
 }

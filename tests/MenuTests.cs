@@ -1,0 +1,171 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityPlayer;
+using Xunit;
+
+namespace Tests
+{
+    // The main menu and its dialogs, pressed with the simulated mouse as a player presses them.
+    public class MenuTests : GameTest
+    {
+        protected readonly System.Collections.Generic.List<string> exceptions = new System.Collections.Generic.List<string>();
+
+        public MenuTests()
+        {
+            Application.logMessageReceived += (message, trace, type) =>
+            {
+                if (type == LogType.Exception) { exceptions.Add(message); System.Console.WriteLine(trace); }
+            };
+        }
+
+        void BootMenu()
+        {
+            BootToLoadingScreen();
+            LoadMenu();
+        }
+
+        void BootToLoadingScreen()
+        {
+            BootGame();
+            // The mouse is made when the InputDispatcher first reads it, once the Game scene stands
+            // (the fresh start of the fixture made it before).
+            typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            exceptions.Clear();
+            Menus.Register();
+        }
+
+        static void LoadMenu()
+        {
+            SceneManager.LoadScene(Menus.MainMenu);
+            UnityHost.Run(0.6f);
+        }
+
+        // A menu with one profile, "Player", created through the first-run dialog.
+        void BootMenuWithProfile()
+        {
+            BootMenu();
+            Click(Part(Find<EnterPlayerNameDialog>(), "okButton"));
+        }
+
+        static T Find<T>() where T : Object
+        {
+            return Object.FindObjectOfType<T>();
+        }
+
+        static Button Part(Component dialog, string field)
+        {
+            return (Button)SceneFile.Get(dialog, field);
+        }
+
+        // Points at the object, presses and releases the left button, and lets a fade finish.
+        static void Click(Component target)
+        {
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(target.transform.position));
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Run(0.6f);
+        }
+
+        static void Type(EnterPlayerNameDialog dialog, string name)
+        {
+            ((InputField)SceneFile.Get(dialog, "inputField")).text = name;
+        }
+
+        [Fact]
+        public void FirstRunAsksForANameAndCreatesTheProfileThenASecondOne()
+        {
+            BootMenu();
+            var dialog = Find<EnterPlayerNameDialog>();
+            Assert.NotNull(dialog);
+            Click(Part(dialog, "okButton"));
+
+            Assert.Equal("Player", PlayerDB.Instance.CurrentPlayerName);
+            Assert.True(File.Exists(Path.Combine(PlayerDB.Instance.RootPath, "players_list.xml")));
+            Assert.True(Directory.Exists(PlayerDB.Instance.CurrentPlayer.DirectoryName));
+
+            Click(Find<ChangePlayerButton>());
+            Click(Part(Find<PlayerListDialog>(), "newButton"));
+            Type(Find<EnterPlayerNameDialog>(), "Anna");
+            Click(Part(Find<EnterPlayerNameDialog>(), "okButton"));
+
+            Assert.Equal(new[] { "Player", "Anna" }, PlayerDB.Instance.GetPlayerNames());
+            Assert.Equal("Anna", PlayerDB.Instance.CurrentPlayerName);
+            Assert.Equal("Anna", ((Text)SceneFile.Get(Find<ChangePlayerButton>(), "textField")).text);
+            Assert.Empty(exceptions);
+        }
+
+        [Fact]
+        public void AnExistingNameIsRefusedAndTheListComesBack()
+        {
+            BootMenuWithProfile();
+            Click(Find<ChangePlayerButton>());
+            Click(Part(Find<PlayerListDialog>(), "newButton"));
+            Type(Find<EnterPlayerNameDialog>(), "PLAYER");
+            Click(Part(Find<EnterPlayerNameDialog>(), "okButton"));
+
+            Assert.Null(Find<EnterPlayerNameDialog>());
+            Assert.Equal("A profile with this name already exists.", ((Text)SceneFile.Get(Find<OKDialog>(), "textField")).text);
+            Click(Find<OKDialog>().GetComponentInChildren<Button>());
+            Click(Part(Find<EnterPlayerNameDialog>(), "cancelButton"));
+
+            Assert.NotNull(Find<PlayerListDialog>());
+            Assert.Single(PlayerDB.Instance.GetPlayerNames());
+        }
+
+        [Fact]
+        public void AnEmptyNameIsNotTakenAndTheFirstDialogCannotBeCancelled()
+        {
+            BootMenu();
+            var dialog = Find<EnterPlayerNameDialog>();
+            Type(dialog, "");
+            Click(Part(dialog, "okButton"));
+            Click(Part(dialog, "cancelButton"));
+
+            Assert.Same(dialog, Find<EnterPlayerNameDialog>());
+            Assert.True(PlayerDB.Instance.IsEmpty);
+        }
+
+        [Fact]
+        public void TheProfileListSelectsAndDeletesWithConfirmation()
+        {
+            BootMenuWithProfile();
+            PlayerDB.Instance.AddPlayerByName("Anna");
+            Click(Find<ChangePlayerButton>());
+            var list = Find<PlayerListDialog>();
+            Click(System.Array.Find(list.GetComponentsInChildren<PlayerListDialogLine>(), l => ((Text)SceneFile.Get(l, "textField")).text == "Player"));
+            Click(Part(list, "okButton"));
+            Assert.Equal("Player", PlayerDB.Instance.CurrentPlayerName);
+
+            Click(Find<ChangePlayerButton>());
+            Click(Part(Find<PlayerListDialog>(), "deleteButton"));
+            Click(Part(Find<YesNoDialog>(), "noButton"));
+            Click(Part(Find<PlayerListDialog>(), "deleteButton"));
+            Click(Part(Find<YesNoDialog>(), "yesButton"));
+
+            Assert.Equal(new[] { "Anna" }, PlayerDB.Instance.GetPlayerNames());
+            Assert.Equal("Anna", PlayerDB.Instance.CurrentPlayerName);
+            Assert.False(Directory.Exists(Path.Combine(PlayerDB.Instance.RootPath, "Player")));
+            Assert.NotNull(Find<PlayerListDialog>());
+        }
+
+        [Fact]
+        public void ACorruptedPlayersListIsRecreatedAndToldOf()
+        {
+            BootToLoadingScreen();
+            var list = Path.Combine(DataStorage.Instance.GetSavePath(), "players_list.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(list));
+            File.WriteAllText(list, "<items><item>broken");
+            LoadMenu();
+
+            Assert.Equal("The profile is corrupted.", ((Text)SceneFile.Get(Find<OKDialog>(), "textField")).text);
+            Assert.True(PlayerDB.Instance.IsEmpty);
+            Click(Find<OKDialog>().GetComponentInChildren<Button>());
+            Click(Part(Find<EnterPlayerNameDialog>(), "okButton"));
+            Assert.Equal("Player", PlayerDB.Instance.CurrentPlayerName);
+        }
+    }
+}
