@@ -70,6 +70,11 @@ namespace Tests
             UnityHost.Run(0.6f);
         }
 
+        static Button Menu(string name)
+        {
+            return GameObject.Find(name).GetComponent<Button>();
+        }
+
         static void Type(EnterPlayerNameDialog dialog, string name)
         {
             ((InputField)SceneFile.Get(dialog, "inputField")).text = name;
@@ -166,6 +171,51 @@ namespace Tests
             Click(Find<OKDialog>().GetComponentInChildren<Button>());
             Click(Part(Find<EnterPlayerNameDialog>(), "okButton"));
             Assert.Equal("Player", PlayerDB.Instance.CurrentPlayerName);
+        }
+    
+        [Fact]
+        public void PlayWithNoSavedLevelAsksTheDifficultyThenStartsTheDefaultLevel()
+        {
+            BootMenuWithProfile();
+            Click(Menu("PlayButton"));
+            Click(Part(Find<DifficultySettingsDialog>(), "okButton"));
+
+            Assert.Equal(Menus.DefaultLevel, SceneManager.GetActiveScene().name);
+            Assert.Equal(Menus.DefaultLevel, Playfield.Current.ContainerID);
+            Assert.Equal(Menus.DefaultLevel, PlayerDB.Instance.CurrentPlayer.GetLastLoadedLevelName("SE"));
+            Assert.NotNull(PlayerDB.Data.GetIntArrayValue("GAME.DIFFICULTY", null));
+        }
+
+        [Fact]
+        public void PlayContinuesTheSavedLevel()
+        {
+            BootMenuWithProfile();
+            PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName(Menus.BonusLevel, "CE");
+            Click(Menu("PlayButton"));
+
+            Assert.Null(Find<DifficultySettingsDialog>());
+            Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void SectionSelectPlaysTheAnimationThenStartsTheChosenSection()
+        {
+            BootMenuWithProfile();
+            PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName(Menus.DefaultLevel, "SE");
+            var button = Menu("SelectSectionButton");
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(button.transform.position));
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Step();
+            Assert.False(Find<MainMenu>().GetComponent<InputBlocker>().IsRespondable);
+            UnityHost.Run(0.6f);
+
+            Assert.True(Find<MainMenu>().GetComponent<InputBlocker>().IsRespondable);
+            Click(Find<SelectSectionDialog>().transform.Find("CEButton"));
+            Click(Part(Find<DifficultySettingsDialog>(), "okButton"));
+            Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
         }
     }
 }

@@ -13,16 +13,19 @@ namespace UnityPlayer
         public const string MainMenu = "MainMenu";
         // The first main scene of ManualContainerDB: where a new game starts.
         public const string DefaultLevel = "01_princess_room";
+        // The first main scene of the bonus chapter (section "CE").
+        public const string BonusLevel = "ce_01_princess_room";
         public const string DialogLayer = "GameModals";
 
         public static void Register()
         {
             UnityHost.RegisterScene(MainMenu, BuildMainMenu);
             UnityHost.RegisterScene(DefaultLevel, BuildLevel);
+            UnityHost.RegisterScene(BonusLevel, BuildLevel);
             Dialog<OKDialog>("textField", "Text", "OKButton", "Button");
             Dialog<YesNoDialog>("textField", "Text", "yesButton", "Button", "noButton", "Button");
             Dialog<HelpDialog>("okButton", "Button");
-            Dialog<SelectSectionDialog>();
+            Dialog<SelectSectionDialog>("SEButton", "Button", "CEButton", "Button");
             Dialog<InGameMenu>("closeButton", "Button", "continueButton", "Button", "optionsButton", "Button",
                 "helpButton", "Button", "quitButton", "Button");
             Dialog<EnterPlayerNameDialog>("inputField", "InputField", "okButton", "Button", "cancelButton", "Button");
@@ -121,6 +124,12 @@ namespace UnityPlayer
                     fields.Add(part);
                 }
                 Add<T>(root, fields.ToArray());
+                if (root.GetComponent<SelectSectionDialog>() != null)
+                {
+                    // The sections to choose from: a play button each, continuing the section or starting it.
+                    Add<MMPlayButton>(root.transform.Find("SEButton").gameObject, "sectionID", "SE", "defaultLevel", DefaultLevel);
+                    Add<MMPlayButton>(root.transform.Find("CEButton").gameObject, "sectionID", "CE", "defaultLevel", BonusLevel);
+                }
             });
         }
 
