@@ -217,5 +217,71 @@ namespace Tests
             Click(Part(Find<DifficultySettingsDialog>(), "okButton"));
             Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
         }
+    
+        [Fact]
+        public void DifficultyPresetsAndCustomValuesAreAppliedAndSavedIntoThePlayer()
+        {
+            BootMenuWithProfile();
+            GlintManager glint = null;
+            RechargingControl hint = null;
+            ParticleSystem highlight = null;
+            UnityHost.Build(() =>
+            {
+                var artifacts = new GameObject("Artifacts");
+                glint = SceneFile.Add<GlintManager>(artifacts);
+                SceneFile.Add<DifficultyModeGlintController>(artifacts);
+                hint = SceneFile.Add<RechargingControl>(SceneFile.Object("Hint", artifacts.transform));
+                SceneFile.Add<DifficultyModeHintController>(hint.gameObject);
+                highlight = SceneFile.Object("Particles", artifacts.transform).AddComponent<ParticleSystem>();
+                SceneFile.Add<DifficultyModeHOHighlightController>(artifacts);
+            });
+            UnityHost.Step();
+            Click(Menu("PlayButton"));
+            var dialog = Find<DifficultySettingsDialog>();
+            Assert.Equal(Button.ButtonState.Pressed, Part(dialog, "casualButton").State);
+            Assert.Equal(30, hint.FillTime);
+
+            Click(Part(dialog, "hardButton"));
+            Assert.Equal("HARD", Game.Settings.DifficultyMode.Name);
+            Assert.False(((Toggle)SceneFile.Get(dialog, "glintToggle")).isOn);
+            Assert.False(glint.IsActive);
+            Assert.False(highlight.emission.enabled);
+            Assert.Equal(120, hint.FillTime);
+
+            // The slider and the toggle report a change as their value-changed events do.
+            ((Slider)SceneFile.Get(dialog, "hintSlider")).value = 90;
+            ((Toggle)SceneFile.Get(dialog, "glintToggle")).isOn = true;
+            dialog.SendMessage("UpdateRechargeLabels");
+            Assert.Null(Game.Settings.DifficultyMode.Name);
+            Assert.Equal(Button.ButtonState.Pressed, Part(dialog, "customButton").State);
+            Assert.Equal(Button.ButtonState.Idle, Part(dialog, "hardButton").State);
+            Assert.Equal("Hint recharge: 90 s", ((Text)SceneFile.Get(dialog, "hintSliderLabel")).text);
+            Assert.Equal(90, hint.FillTime);
+            Assert.True(glint.IsActive);
+
+            Click(Part(dialog, "okButton"));
+            var saved = new DictionaryFile();
+            saved.LoadFromFile(PlayerDB.Instance.CurrentPlayer.DataFileName);
+            Assert.Equal(new[] { 1, 1, 0, 1, 1, 90, 1, 120 }, saved.GetIntArrayValue("GAME.DIFFICULTY", null));
+            Assert.Equal(Menus.DefaultLevel, SceneManager.GetActiveScene().name);
+            Assert.Empty(exceptions);
+        }
+
+        [Fact]
+        public void CancelRestoresTheDifficultyAndReturnsToTheOptions()
+        {
+            BootMenuWithProfile();
+            Click(Menu("OptionsButton"));
+            var options = Find<OptionsDialog>();
+            Click(Part(options, "changeModeButton"));
+            Assert.False(options.gameObject.activeSelf);
+            Click(Part(Find<DifficultySettingsDialog>(), "hardButton"));
+            Click(Part(Find<DifficultySettingsDialog>(), "cancelButton"));
+
+            Assert.Equal("CASUAL", Game.Settings.DifficultyMode.Name);
+            Assert.Null(Find<DifficultySettingsDialog>());
+            Assert.True(options.gameObject.activeSelf);
+            Assert.False(PlayerDB.Data.HasKey("GAME.DIFFICULTY"));
+        }
     }
 }
