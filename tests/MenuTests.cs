@@ -283,5 +283,64 @@ namespace Tests
             Assert.True(options.gameObject.activeSelf);
             Assert.False(PlayerDB.Data.HasKey("GAME.DIFFICULTY"));
         }
+    
+        static DictionaryFile SettingsFile()
+        {
+            var file = new DictionaryFile();
+            file.LoadFromFile(DataStorage.Instance.GetSystemSettingsFile());
+            return file;
+        }
+
+        [Fact]
+        public void OptionsSetTheVolumesAndCursorAndOKWritesSettings()
+        {
+            BootMenuWithProfile();
+            Click(Menu("OptionsButton"));
+            var dialog = Find<OptionsDialog>();
+            Assert.Equal(0.5f, SettingsFile().GetValue("MusicVolume", 0f));
+
+            // The sliders and toggles report a change as their value-changed events do.
+            ((Slider)SceneFile.Get(dialog, "musicVolumeSlider")).value = 1;
+            dialog.OnMusicSliderChange();
+            ((Toggle)SceneFile.Get(dialog, "customCursorToggle")).isOn = false;
+            dialog.OnCustomCursorToggleChange();
+            ((Toggle)SceneFile.Get(dialog, "fullScreenToggle")).isOn = false;
+            float volume;
+            Game.Settings.MainAudioMixer.GetFloat("MusicVolume", out volume);
+            Assert.Equal(13, volume);
+            Assert.True(((AudioSource)SceneFile.Get(dialog, "testMusic")).isPlaying);
+            Assert.False(Game.Cursor.IsCustom);
+            try
+            {
+                Click(Part(dialog, "okButton"));
+                Assert.False(Screen.fullScreen);
+            }
+            finally
+            {
+                Screen.fullScreen = true;
+            }
+
+            Assert.Equal(1f, SettingsFile().GetValue("MusicVolume", 0f));
+            Assert.False(SettingsFile().GetValue("CustomCursor", true));
+            Assert.Null(Find<OptionsDialog>());
+        }
+
+        [Fact]
+        public void OptionsCancelReloadsTheSettings()
+        {
+            BootMenuWithProfile();
+            Click(Menu("OptionsButton"));
+            var dialog = Find<OptionsDialog>();
+            ((Slider)SceneFile.Get(dialog, "soundVolumeSlider")).value = 0;
+            dialog.OnSoundSliderChange();
+            float volume;
+            Game.Settings.MainAudioMixer.GetFloat("SoundVolume", out volume);
+            Assert.Equal(-80, volume);
+            Click(Part(dialog, "cancelButton"));
+
+            Assert.Equal(0.5f, Game.Settings.SystemSettings.SoundVolume);
+            Game.Settings.MainAudioMixer.GetFloat("SoundVolume", out volume);
+            Assert.NotEqual(-80, volume);
+        }
     }
 }

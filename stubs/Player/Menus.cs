@@ -141,7 +141,10 @@ namespace UnityPlayer
                 case "Text": return go.AddComponent<Text>();
                 case "Toggle": return go.AddComponent<Toggle>();
                 case "Slider": return Slider(go);
-                case "AudioSource": return go.AddComponent<AudioSource>();
+                case "AudioSource":
+                    var source = go.AddComponent<AudioSource>();
+                    source.clip = AudioClip.Create(go.name, 44100, 1, 44100, false);
+                    return source;
                 case "GameObject": return go;
                 case "InputField": return Add<InputField>(go, "textComponent", Label(go, "Text", null));
                 case "Line":
