@@ -342,5 +342,56 @@ namespace Tests
             Game.Settings.MainAudioMixer.GetFloat("SoundVolume", out volume);
             Assert.NotEqual(-80, volume);
         }
+    
+        // The part of the "Panel" scene the in-game menu needs: the panel with its menu button.
+        static void SmallPanel()
+        {
+            var root = SceneFile.Object("Panel");
+            SceneFile.Add<Panel>(root);
+            SceneFile.Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(7, -4), "Panel", 0));
+        }
+
+        void PlayLevel()
+        {
+            BootMenuWithProfile();
+            UnityHost.RegisterScene("Panel", SmallPanel);
+            Click(Menu("PlayButton"));
+            Click(Part(Find<DifficultySettingsDialog>(), "okButton"));
+        }
+
+        [Fact]
+        public void InGameMenuContinuesShowsOptionsAndHelpAndQuitsToTheMainMenu()
+        {
+            PlayLevel();
+            Assert.True(Playfield.Current.IsActive);
+            Click(Menu("MenuButton"));
+            Click(Part(Find<InGameMenu>(), "continueButton"));
+            Assert.Null(Find<InGameMenu>());
+
+            Click(Menu("MenuButton"));
+            Click(Part(Find<InGameMenu>(), "optionsButton"));
+            Click(Part(Find<OptionsDialog>(), "okButton"));
+            Click(Part(Find<InGameMenu>(), "helpButton"));
+            Click(Part(Find<HelpDialog>(), "okButton"));
+            Click(Part(Find<InGameMenu>(), "quitButton"));
+            Assert.Equal("Quit to the main menu?", ((Text)SceneFile.Get(Find<YesNoDialog>(), "textField")).text);
+            Click(Part(Find<YesNoDialog>(), "noButton"));
+            Click(Part(Find<InGameMenu>(), "quitButton"));
+            Click(Part(Find<YesNoDialog>(), "yesButton"));
+
+            Assert.Equal(Menus.MainMenu, SceneManager.GetActiveScene().name);
+            Assert.Null(Panel.Instance);
+            Assert.Null(Playfield.Current);
+            Assert.Empty(exceptions);
+        }
+
+        [Fact]
+        public void MenuButtonDoesNothingWhileThePlayfieldIsBlocked()
+        {
+            PlayLevel();
+            Playfield.Current.InputBlocker.AddBlock();
+            Click(Menu("MenuButton"));
+            Assert.Null(Find<InGameMenu>());
+        }
     }
 }
