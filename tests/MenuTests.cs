@@ -2,6 +2,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using ObjectsExtensionMethods;
 using UnityPlayer;
 using Xunit;
 
@@ -32,6 +33,7 @@ namespace Tests
             // The mouse is made when the InputDispatcher first reads it, once the Game scene stands
             // (the fresh start of the fixture made it before).
             typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            UnityHost.Step();
             exceptions.Clear();
             Menus.Register();
         }
@@ -392,6 +394,211 @@ namespace Tests
             Playfield.Current.InputBlocker.AddBlock();
             Click(Menu("MenuButton"));
             Assert.Null(Find<InGameMenu>());
+        }
+    
+        [Fact]
+        public void ExitAsksAndQuitsOnYes()
+        {
+            BootMenuWithProfile();
+            Click(Menu("ExitButton"));
+            Assert.Equal("Quit the game?", ((Text)SceneFile.Get(Find<YesNoDialog>(), "textField")).text);
+            Click(Part(Find<YesNoDialog>(), "noButton"));
+            Assert.False(UnityHost.QuitRequested);
+
+            Click(Menu("ExitButton"));
+            Click(Part(Find<YesNoDialog>(), "yesButton"));
+            Assert.True(UnityHost.QuitRequested);
+        }
+    
+        class FadeClickCounter : MonoBehaviour, IFadeClickListener
+        {
+            public int clicks;
+            public void OnFadeClick() { clicks++; }
+        }
+
+        static ModalWindow Window(string layer, int order)
+        {
+            var go = SceneFile.Object("Window " + layer + order);
+            var sprite = go.AddComponent<SpriteRenderer>();
+            sprite.sortingLayerName = layer;
+            sprite.sortingOrder = order;
+            go.AddComponent<FadeClickCounter>();
+            return SceneFile.Add<ModalWindow>(go);
+        }
+
+        [Fact]
+        public void TheFadeLiesUnderTheTopModalWindowTakesItsClicksAndGoesWithTheLast()
+        {
+            BootMenuWithProfile();
+            var fade = Find<Fade>();
+            var sprite = fade.GetComponent<SpriteRenderer>();
+            var ok = OKDialog.ShowMessage("REALLY_QUIT_GAME");
+            ModalWindow low = null, high = null;
+            UnityHost.Build(() => { low = Window("PlayfieldModals", 100); high = Window("GameModals", 10); });
+            UnityHost.Run(0.6f);
+            Assert.True(fade.IsActive);
+            Assert.Equal("GameModals", sprite.sortingLayerName);
+            Assert.Equal(5, sprite.sortingOrder);
+
+            Object.Destroy(high.gameObject);
+            UnityHost.Step();
+            Assert.Equal(-5, sprite.sortingOrder);
+            Click(fade);
+            Assert.Equal(0, low.GetComponent<FadeClickCounter>().clicks);
+
+            Click(ok.GetComponentInChildren<Button>());
+            Assert.Equal("PlayfieldModals", sprite.sortingLayerName);
+            Assert.Equal(95, sprite.sortingOrder);
+            UnityHost.SetMousePosition(new Vector3(1900, 1060));
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, false);
+            Assert.Equal(1, low.GetComponent<FadeClickCounter>().clicks);
+
+            Object.Destroy(low.gameObject);
+            UnityHost.Run(0.6f);
+            Assert.False(fade.IsActive);
+            Click(Menu("ExitButton"));
+            Assert.NotNull(Find<YesNoDialog>());
+        }
+
+        [Fact]
+        public void PanelModesBringTheirElementsInAndTakeTheOthersOut()
+        {
+            BootMenuWithProfile();
+            Panel panel = null;
+            GameObject ho = null, quest = null;
+            UnityHost.Build(() =>
+            {
+                var root = SceneFile.Object("Panel");
+                panel = SceneFile.Add<Panel>(root);
+                ho = SceneFile.Object("HOElement", root.transform);
+                var available = SceneFile.Object("Available", root.transform);
+                available.transform.localPosition = new Vector3(0, -4);
+                var unavailable = SceneFile.Object("Unavailable", root.transform);
+                unavailable.transform.localPosition = new Vector3(0, -6);
+                var momentum = SceneFile.Object("Momentum", root.transform);
+                momentum.transform.localPosition = new Vector3(0, -3.8f);
+                SceneFile.Add<PanelElementAvailabilityController>(ho, "availableInModeNames", new[] { "HO", "Minigame" });
+                SceneFile.Add<PanelElementMomentumMover>(ho, "availableAnchor", available.transform,
+                    "unavailableAnchor", unavailable.transform, "momentumAnchor", momentum.transform);
+                quest = SceneFile.Object("QuestElement", root.transform);
+                SceneFile.Add<PanelElementAvailabilityController>(quest, "availableInModeNames", new[] { "Quest" });
+                SceneFile.Add<PanelElementVisibilityChanger>(quest);
+            });
+            UnityHost.Step();
+            Assert.Equal(-6, ho.transform.localPosition.y);
+            Assert.False(ho.IsVisible());
+            Assert.False(quest.IsVisible());
+
+            panel.SetMode("HO");
+            Assert.Equal("HO", panel.CurrentMode.Name);
+            Assert.True(ho.IsVisible());
+            Assert.False(ho.IsRespondable());
+            UnityHost.Run(0.7f);
+            Assert.Equal(-4, ho.transform.localPosition.y, 3);
+            Assert.True(ho.IsRespondable());
+
+            panel.SetMode("Quest", instantly: true);
+            Assert.Equal(-6, ho.transform.localPosition.y);
+            Assert.False(ho.IsVisible());
+            Assert.True(quest.IsVisible());
+            Assert.True(quest.IsRespondable());
+
+            panel.SetMode("NoSuchMode");
+            Assert.Equal("Quest", panel.CurrentMode.Name);
+        }
+    
+        class Recorder : MonoBehaviour
+        {
+            public readonly System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
+            void OnFocusIn() { got.Add("OnFocusIn"); }
+            void OnFocusOut() { got.Add("OnFocusOut"); }
+            void OnClickBegin() { got.Add("OnClickBegin"); }
+            void OnClickEnd() { got.Add("OnClickEnd"); }
+            void OnDescendantClickBegin() { got.Add("OnDescendantClickBegin"); }
+        }
+
+        static Recorder Target(string name, string layer, int order, Transform parent = null)
+        {
+            var go = SceneFile.Object(name, parent);
+            go.transform.position = new Vector3(5, 2);
+            var sprite = go.AddComponent<SpriteRenderer>();
+            sprite.sortingLayerName = layer;
+            sprite.sortingOrder = order;
+            go.AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
+            return go.AddComponent<Recorder>();
+        }
+
+        static void MouseAt(float x, float y, bool pressed)
+        {
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(new Vector3(x, y)));
+            UnityHost.SetMouseButton(0, pressed);
+            UnityHost.Step();
+        }
+
+        [Fact]
+        public void TheMouseReachesTheTopmostObjectByLayerUnlessItIsBlocked()
+        {
+            BootToLoadingScreen();
+            Recorder below = null, above = null, dialog = null;
+            UnityHost.Build(() =>
+            {
+                below = Target("Below", "Panel", 100);
+                dialog = SceneFile.Object("Dialog").AddComponent<Recorder>();
+                above = Target("Above", "GameModals", 0, dialog.transform);
+            });
+            MouseAt(5.5f, 2, false);
+            MouseAt(5.5f, 2, true);
+            MouseAt(5.5f, 2, false);
+            MouseAt(0, 0, false);
+            Assert.Equal(new[] { "OnFocusIn", "OnClickBegin", "OnClickEnd", "OnFocusOut" }, above.got);
+            Assert.Equal(new[] { "OnDescendantClickBegin" }, dialog.got);
+            Assert.Empty(below.got);
+
+            dialog.gameObject.AddComponent<InputBlocker>().AddBlock();
+            MouseAt(5.5f, 2, false);
+            MouseAt(5.5f, 2, true);
+            Assert.Equal(new[] { "OnFocusIn", "OnClickBegin" }, below.got);
+            Assert.Equal(4, above.got.Count);
+        }
+
+        [Fact]
+        public void TheCursorAndTheTooltipFollowTheObjectUnderThePointer()
+        {
+            BootToLoadingScreen();
+            TextTooltip tooltip = null;
+            UnityHost.Build(() =>
+            {
+                var door = Target("Door", "Default", 0).gameObject;
+                SceneFile.Add<CustomCursor>(door, "cursorName", "CursorHelp");
+                SceneFile.Add<TooltipSource>(door, "stringKey", "REALLY_QUIT_GAME");
+                var box = SceneFile.Object("Box", SceneFile.Object("Tooltip").transform);
+                tooltip = SceneFile.Add<TextTooltip>(box.transform.parent.gameObject,
+                    "UIText", SceneFile.Object("Text", box.transform).AddComponent<Text>(), "minX", -8f, "maxX", 8f);
+            });
+            UnityHost.Step();
+            Assert.Equal("CursorDefault", Game.Cursor.CurrentCursorName);
+            Assert.False(tooltip.IsVisible);
+
+            MouseAt(5.5f, 2, false);
+            UnityHost.Step();
+            Assert.Equal("CursorHelp", Game.Cursor.CurrentCursorName);
+            Assert.True(Game.Cursor.FindCursor("CursorHelp").custom.activeSelf);
+            Assert.False(Game.Cursor.FindCursor("CursorDefault").custom.activeSelf);
+            Assert.True(tooltip.IsVisible);
+            Assert.Equal("Quit the game?", tooltip.Text);
+            Assert.Equal(5.5f, tooltip.transform.position.x, 3);
+
+            MouseAt(0, 0, false);
+            UnityHost.Step();
+            Assert.Equal("CursorDefault", Game.Cursor.CurrentCursorName);
+            Assert.False(tooltip.IsVisible);
+
+            Game.Cursor.IsCustom = false;
+            UnityHost.Step();
+            Assert.False(Game.Cursor.FindCursor("CursorDefault").custom.activeSelf);
+            Assert.Same(Game.Cursor.FindCursor("CursorDefault").osCursor, Cursor.current);
         }
     }
 }
