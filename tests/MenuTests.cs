@@ -23,17 +23,13 @@ namespace Tests
 
         void BootMenu()
         {
-            BootToLoadingScreen();
+            BootGameWithMenus();
             LoadMenu();
         }
 
-        void BootToLoadingScreen()
+        void BootGameWithMenus()
         {
             BootGame();
-            // The mouse is made when the InputDispatcher first reads it, once the Game scene stands
-            // (the fresh start of the fixture made it before).
-            typeof(MousePointer).TypeInitializer.Invoke(null, null);
-            UnityHost.Step();
             exceptions.Clear();
             Menus.Register();
         }
@@ -162,7 +158,7 @@ namespace Tests
         [Fact]
         public void ACorruptedPlayersListIsRecreatedAndToldOf()
         {
-            BootToLoadingScreen();
+            BootGameWithMenus();
             var list = Path.Combine(DataStorage.Instance.GetSavePath(), "players_list.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(list));
             File.WriteAllText(list, "<items><item>broken");
@@ -540,7 +536,7 @@ namespace Tests
         [Fact]
         public void TheMouseReachesTheTopmostObjectByLayerUnlessItIsBlocked()
         {
-            BootToLoadingScreen();
+            BootMenuWithProfile();
             Recorder below = null, above = null, dialog = null;
             UnityHost.Build(() =>
             {
@@ -566,7 +562,7 @@ namespace Tests
         [Fact]
         public void TheCursorAndTheTooltipFollowTheObjectUnderThePointer()
         {
-            BootToLoadingScreen();
+            BootMenuWithProfile();
             TextTooltip tooltip = null;
             UnityHost.Build(() =>
             {

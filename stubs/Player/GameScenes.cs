@@ -14,7 +14,11 @@ namespace UnityPlayer
         public static void Register()
         {
             UnityHost.RegisterScene(Game, BuildGame);
-            UnityHost.RegisterScene(LogoScreen, () => { });
+            Screens.Register();
+            PanelScene.Register();
+            Playfields.Register();
+            ExtraScreen.Register();
+            MinigameScenes.Register();
         }
 
         public static void BuildGame()
@@ -42,7 +46,7 @@ namespace UnityPlayer
             Add<Fade>(fade);
             Add<Sandbox>(Object("Sandbox", root.transform));
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
-            Add<MusicPlayer>(Object("MusicPlayer", root.transform));
+            Add<MusicPlayer>(Object("MusicPlayer", root.transform), "tracks", ExtraScreen.MusicTracks());
             Add<Game>(root,
                 "gameName", "Program",
                 "searchForWindowHandle", false,

@@ -13,15 +13,14 @@ namespace UnityPlayer
         public const string MainMenu = "MainMenu";
         // The first main scene of ManualContainerDB: where a new game starts.
         public const string DefaultLevel = "01_princess_room";
-        // The first main scene of the bonus chapter (section "CE").
-        public const string BonusLevel = "ce_01_princess_room";
+        // The first main scene of the bonus chapter (section "CE"), a scene of the panel's area.
+        public const string BonusLevel = PanelScene.Room;
         public const string DialogLayer = "GameModals";
 
         public static void Register()
         {
             UnityHost.RegisterScene(MainMenu, BuildMainMenu);
             UnityHost.RegisterScene(DefaultLevel, BuildLevel);
-            UnityHost.RegisterScene(BonusLevel, BuildLevel);
             Dialog<OKDialog>("textField", "Text", "OKButton", "Button");
             Dialog<YesNoDialog>("textField", "Text", "yesButton", "Button", "noButton", "Button");
             Dialog<HelpDialog>("okButton", "Button");

@@ -1,0 +1,223 @@
+// Part of the Unity player stand-in: the scene objects and prefabs of the scene features, written as
+// code (scenes and prefabs are engine assets): hidden-object scenes with their indicator builders,
+// zooms, comics frames, tutorial windows and dialogs, the spirits mirror. Art is a blank sprite.
+using GameLogic;
+using UnityEngine;
+using UnityEngine.UI;
+using static UnityPlayer.SceneFile;
+
+namespace UnityPlayer
+{
+    public static class SceneFeatures
+    {
+        /// <summary>An opaque white placeholder sprite.</summary>
+        public static Sprite Blank()
+        {
+            var texture = new Texture2D(4, 4);
+            texture.SetPixels(new[] { Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white, Color.white });
+            return Sprite.Create(texture, new Rect(0, 0, 4, 4), new Vector2(2, 2));
+        }
+
+        /// <summary>A clickable object: a sprite with a collider of the given size.</summary>
+        public static GameObject Clickable(string name, Transform parent, Vector2 position, float size = 1, string layer = "Default")
+        {
+            var go = Object(name, parent);
+            go.transform.localPosition = position;
+            go.AddComponent<SpriteRenderer>().sortingLayerName = layer;
+            go.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
+            return go;
+        }
+
+        public static T Watching<T>(GameObject go, string eventID, params object[] fields) where T : Component
+        {
+            Add<EventWatcher>(go, "eventID", eventID);
+            return Add<T>(go, fields);
+        }
+
+        /// <summary>The part of the Panel scene the features use: the panel, its HO panel and input blocker.</summary>
+        public static Panel Panel()
+        {
+            Panel panel = null;
+            UnityHost.Build(() =>
+            {
+                var go = Object("Panel");
+                go.AddComponent<InputBlocker>();
+                Add<HOPanel>(Object("HOPanel", go.transform));
+                ComicsPanel(go.transform);
+                panel = Add<Panel>(go);
+            });
+            return panel;
+        }
+
+        /// <summary>The root of a playfield scene, named after its container.</summary>
+        public static GameObject Playfield(string container)
+        {
+            var root = Object(container);
+            Add<Playfield>(root, "saveLastLoadedLevel", false);
+            return root;
+        }
+
+        public static HOObject HOObject(Transform parent, string eventID, Vector2 position, string group = null)
+        {
+            var go = Clickable(eventID, parent, position);
+            Add<EventWatcher>(go, "eventID", eventID);
+            Add<HOFlyCollectedItemAnimation>(go);
+            if (group == null) return Add<HOObject>(go);
+            return Add<HOGroupObject>(go, "groupID", group);
+        }
+
+        // ---- HO indicator prefabs ----
+
+        static SpriteAnimator Crossing(Transform parent)
+        {
+            var go = Object("Crossing", parent);
+            go.AddComponent<SpriteRenderer>();
+            var animator = Add<SpriteAnimator>(go, "frames", new[] { Blank(), Blank() }, "looped", false);
+            animator.enabled = false;
+            return animator;
+        }
+
+        public static HOIndicatorMatrix MatrixPrefab(string path, bool image = false, string group = null)
+        {
+            return UnityHost.RegisterPrefab(path, root =>
+            {
+                if (group != null) Add<HOGroupIndicator>(Object("Group", root.transform), "groupID", group);
+                if (image) Add<HOImageMatrix>(root); else Add<HOIndicatorMatrix>(root);
+            }).GetComponent<HOIndicatorMatrix>();
+        }
+
+        public static HOTextIndicator TextIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/TextIndicator", root =>
+            {
+                var text = Add<Text>(root);
+                Add<EventWatcher>(root);
+                Add<HOTextIndicator>(root, "text", text, "crossingAnimation", Crossing(root.transform), "interactiveColor", Color.blue);
+            }).GetComponent<HOTextIndicator>();
+        }
+
+        public static HOImageIndicator ImageIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/ImageIndicator", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                Add<EventWatcher>(root);
+                Add<HOImageIndicator>(root);
+            }).GetComponent<HOImageIndicator>();
+        }
+
+        public static HOTextCounterIndicator CounterIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/CounterIndicator", root =>
+            {
+                Add<HOTextCounterIndicator>(root, "text", Add<Text>(root), "crossingAnimation", Crossing(root.transform), "formatString", "{0}");
+            }).GetComponent<HOTextCounterIndicator>();
+        }
+
+        public static HOStoryHOTextIndicator StoryIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/StoryIndicator", root =>
+            {
+                Add<HOStoryHOTextIndicator>(root, "text", Add<Text>(root));
+            }).GetComponent<HOStoryHOTextIndicator>();
+        }
+
+        public static HOStaticImageIndicator StaticImageIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/StaticImageIndicator", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                Add<EventWatcher>(root);
+                Add<HOStaticImageIndicator>(root);
+            }).GetComponent<HOStaticImageIndicator>();
+        }
+
+        /// <summary>An image indicator that holds the draggable image of a drag-image HO.</summary>
+        public static HODraggableImageIndicator DraggableImageIndicatorPrefab()
+        {
+            return UnityHost.RegisterPrefab("HO/DraggableImageIndicator", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                Add<EventWatcher>(root);
+                var image = Clickable("Image", root.transform, Vector2.zero);
+                Add<EventWatcher>(image);
+                Add<DragObject>(image);
+                Add<HODraggableImageIndicator>(root, "draggableImage", Add<HODraggableImage>(image));
+            }).GetComponent<HODraggableImageIndicator>();
+        }
+
+        public static HODraggableImageTarget DraggableImageTarget(Transform parent, string eventID, Vector2 position)
+        {
+            return Add<HODraggableImageTarget>(Clickable("Target", parent, position), "eventID", eventID);
+        }
+
+        // ---- zooms ----
+
+        /// <summary>A zoom zone of a playfield, with the animation controller that flies its zooms in.</summary>
+        public static ZoomZone ZoomZone(Transform parent, string target, Vector2 position, Zoom prefab = null)
+        {
+            var go = Clickable("Zone " + target, parent, position);
+            Add<ZoomAnimationController>(go);
+            return Add<ZoomZone>(go, "targetContainerId", target, "zoomPrefab", prefab);
+        }
+
+        /// <summary>The frame of a zoom: a modal window that closes the zoom on a fade click.</summary>
+        public static ZoomFrame ZoomFramePrefab()
+        {
+            return UnityHost.RegisterPrefab("Zooms/Frame", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                root.AddComponent<BoxCollider2D>().size = new Vector2(6, 4);
+                Add<ModalWindow>(root);
+                Add<ZoomFrame>(root);
+            }).GetComponent<ZoomFrame>();
+        }
+
+        /// <summary>The zoom prefab "Zooms/{container}/{target}": a frame, a root object and a close button.</summary>
+        public static Zoom ZoomPrefab(string container, string target)
+        {
+            var frame = ZoomFramePrefab();
+            return UnityHost.RegisterPrefab("Zooms/" + container + "/" + target, root =>
+            {
+                var zoomRoot = Object("Root", root.transform);
+                Add<ZoomCloserOnClick>(Clickable("Close", root.transform, new Vector2(2.5f, 1.5f), 0.5f));
+                Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
+            }).GetComponent<Zoom>();
+        }
+
+        // ---- comics ----
+
+        /// <summary>The comics panel: its text, the continue text, and a click area.</summary>
+        public static ComicsPanel ComicsPanel(Transform parent)
+        {
+            var go = Clickable("ComicsPanel", parent, new Vector2(0, -4.5f), 1, "Panel");
+            go.GetComponent<BoxCollider2D>().size = new Vector2(16, 1);
+            var text = Add<Text>(Object("Text", go.transform));
+            var continueText = Add<Text>(Object("Continue", go.transform));
+            return Add<ComicsPanel>(go, "textField", text, "continueTextField", continueText);
+        }
+
+        /// <summary>A comics long action on the given event: a frame of text, a frame with a clip, a frame with a prefab.</summary>
+        public static Comics Comics(Transform parent, string eventID, GameObject framePrefab)
+        {
+            var go = Object("Comics " + eventID, parent);
+            Add<EventWatcher>(go, "eventID", eventID);
+            go.AddComponent<AudioSource>();
+            Add<LongActionController>(go);
+            var key = eventID.ToUpper() + "_";
+            Add<ComicsFrameProvider>(go, "frames", new[]
+            {
+                new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "1" },
+                new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "2", Clip = AudioClip.Create(key + "2", 44100, 1, 44100, false) },
+                new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "3", Prefab = framePrefab },
+            });
+            return Add<Comics>(go);
+        }
+
+        /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
+        public static HOGame HOGame(Transform parent)
+        {
+            return Add<HOGame>(Object("HOGame", parent), "when", global::HOGame.EventMode.OnStart);
+        }
+    }
+}

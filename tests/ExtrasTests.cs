@@ -1,0 +1,489 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using GameLogic;
+using Microsoft.Win32;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityPlayer;
+using Xunit;
+using static UnityPlayer.SceneFile;
+
+namespace Tests
+{
+    // The extras: the "ExtraScreen" scene of the player stand-in, entered from the main menu's button.
+    public class ExtrasTests : GameTest
+    {
+        public ExtrasTests()
+        {
+            ExtraScreen.Register();
+            // The scenes around the extras, reduced to what these jobs touch: the panel a playfield
+            // loads, the dialogs the buttons open, the level the sandbox replays.
+            UnityHost.RegisterScene("Panel", () => Add<Panel>(Object("Panel")));
+            UnityHost.RegisterScene(ExtraScreen.SandboxedScene, () => Add<Playfield>(Object(ExtraScreen.SandboxedScene)));
+            UnityHost.RegisterPrefab("NamedPrefabs/OKDialog", root =>
+                Add<OKDialog>(root, "textField", Object("Text", root.transform).AddComponent<Text>()));
+            UnityHost.RegisterPrefab("NamedPrefabs/YesNoDialog", root =>
+                Add<YesNoDialog>(root, "textField", Object("Text", root.transform).AddComponent<Text>(),
+                    "yesButton", Add<Button>(Object("Yes", root.transform)), "noButton", Add<Button>(Object("No", root.transform))));
+        }
+
+        static void EnterExtras(bool boot = true)
+        {
+            if (boot) BootWithPlayer();
+            GameObject button = null;
+            UnityHost.Build(() => Add<MMExtraScreenButton>(button = Object("ExtrasButton")));
+            button.SendMessage("OnPress");
+            UnityHost.Run(0.5f);
+        }
+
+        static T Current<T>(PageList list) where T : Component
+        {
+            return list.CurrentPage.GetComponentInChildren<T>();
+        }
+
+        static PageList Sections()
+        {
+            return GameObject.Find("Sections").GetComponent<PageList>();
+        }
+
+        static Transform OpenSection(int number)
+        {
+            GameObject.Find("Tab" + new[] { "ConceptArt", "Jukebox", "Bonus", "Texts", "Horoscope", "Quiz" }[number]).SendMessage("OnPress");
+            UnityHost.Step();
+            return Sections().CurrentPage.transform;
+        }
+
+        static PageList Pages(Transform section)
+        {
+            return section.Find("Pages").GetComponent<PageList>();
+        }
+
+        static void Press(Transform section, string button)
+        {
+            var go = section.Find(button).gameObject;
+            go.SendMessage("OnClickBegin");
+            go.SendMessage("OnClickEnd");
+            UnityHost.Step();
+        }
+
+        static string Counter(Transform section)
+        {
+            return section.Find("Counter").GetComponent<PageCounter>().textCounter.text;
+        }
+
+        [Fact]
+        public void ExtrasPagesTurnCountAndRememberTheSection()
+        {
+            EnterExtras();
+            Assert.Equal(ExtraScreen.Scene, SceneManager.GetActiveScene().name);
+
+            var art = OpenSection(0);
+            Assert.Equal("1/3", Counter(art));
+            Press(art, "Next");
+            Press(art, "Next");
+            Assert.Equal(2, Pages(art).CurrentPageNumber);
+            Assert.Equal("3/3", Counter(art));
+            Assert.False(art.Find("Next").gameObject.activeSelf);
+            Assert.Equal(4, Pages(art).CurrentPage.GetComponentInChildren<SpriteRenderer>().sprite.texture.width);
+
+            var bonus = Pages(OpenSection(2));
+            Assert.Equal("LockedPage(Clone)", bonus.CurrentPage.name);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_STORY_02"), Turn(Pages(OpenSection(3)), 1).GetComponentInChildren<Text>().text);
+            var horoscope = Pages(OpenSection(4));
+            Assert.Equal("LockedPage(Clone)", horoscope.CurrentPage.name);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_HOROSCOPE_05"), Turn(horoscope, 5).GetComponentInChildren<Text>().text);
+
+            EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
+            EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
+            UnityHost.Run(0.5f);
+            EnterExtras(false);
+            Assert.Equal(4, Sections().CurrentPageNumber);
+            Assert.Equal("IntroPage(Clone)", Turn(Pages(OpenSection(4)), 0).name);
+            Assert.Equal("BonusPage(Clone)", Pages(OpenSection(2)).CurrentPage.name);
+            Assert.Equal("3/3", Counter(OpenSection(0)));
+        }
+
+        static Page Turn(PageList list, int page)
+        {
+            list.CurrentPageNumber = page;
+            UnityHost.Step();
+            return list.CurrentPage;
+        }
+
+        static readonly string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+
+        static void SetBuildType(BuildSettings.BuildType type)
+        {
+            typeof(BuildSettings).GetProperty("Type").SetValue(BuildSettings.Instance, type);
+        }
+
+        static void Answer(string button)
+        {
+            var dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>();
+            dialog.transform.Find(button).SendMessage("OnClickBegin");
+            dialog.transform.Find(button).SendMessage("OnClickEnd");
+            UnityHost.Step();
+        }
+
+        [Fact]
+        public void SavingConceptArtAsksAndCopiesTheFileToDocumentsOrRefusesInOtherBuilds()
+        {
+            var saved = Path.Combine(documents, "concept_art_02.png");
+            EnterExtras();
+            var art = OpenSection(0);
+            Press(art, "Next");
+            try
+            {
+                SetBuildType(BuildSettings.BuildType.SE);
+                Press(art, "Save");
+                Assert.Equal(GameStrings.Instance.GetString("EXTRA_NOT_ALLOWED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+                Assert.Null(UnityEngine.Object.FindObjectOfType<YesNoDialog>());
+
+                SetBuildType(BuildSettings.BuildType.CE);
+                Press(art, "Save");
+                Answer("No");
+                Assert.False(File.Exists(saved));
+                Press(art, "Save");
+                Answer("Yes");
+                Assert.Equal(File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "ExtraScreen/ConceptArt/concept_art_02.png")), File.ReadAllBytes(saved));
+            }
+            finally
+            {
+                File.Delete(saved);
+            }
+        }
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        static extern int SystemParametersInfo(int action, int param, StringBuilder value, int winIni);
+
+        // Windows always has this key; Mono's registry lives under ~/.mono/registry, so the test
+        // puts back what it found.
+        sealed class DesktopKey : IDisposable
+        {
+            const string path = @"Control Panel\Desktop";
+            static readonly string[] names = { "WallpaperStyle", "TileWallpaper", "SCRNSAVE.EXE" };
+            readonly string created = Registry.CurrentUser.OpenSubKey("Control Panel") == null ? "Control Panel"
+                : Registry.CurrentUser.OpenSubKey(path) == null ? path : null;
+            readonly object[] before;
+
+            public DesktopKey()
+            {
+                var key = Registry.CurrentUser.CreateSubKey(path);
+                before = names.Select(n => key.GetValue(n)).ToArray();
+                key.Close();
+            }
+
+            public object this[string name] { get { return Registry.CurrentUser.OpenSubKey(path).GetValue(name); } }
+
+            public void Dispose()
+            {
+                if (created != null)
+                {
+                    Registry.CurrentUser.DeleteSubKeyTree(created);
+                    return;
+                }
+                var key = Registry.CurrentUser.OpenSubKey(path, true);
+                for (int i = 0; i < names.Length; i++)
+                    if (before[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], before[i]);
+                key.Close();
+            }
+        }
+
+        [Fact]
+        public void WallpaperTakesTheVariantNearestTheScreenRatioAsBmpAndSetsItStretched()
+        {
+            var bmp = Path.Combine(documents, "wallpaper_02_8x5.bmp");
+            EnterExtras();
+            var art = OpenSection(0);
+            Press(art, "Next");
+            using (var desktop = new DesktopKey())
+            {
+                try
+                {
+                    Press(art, "Wallpaper");
+                    Answer("Yes");
+                    using (var image = System.Drawing.Image.FromFile(bmp))
+                        Assert.Equal(new System.Drawing.Size(8, 5), image.Size);
+                    Assert.Equal("2", desktop["WallpaperStyle"]);
+                    Assert.Equal("0", desktop["TileWallpaper"]);
+                    var current = new StringBuilder(1024);
+                    SystemParametersInfo(0x73, current.Capacity, current, 0);
+                    Assert.Equal(bmp, current.ToString());
+                }
+                finally
+                {
+                    File.Delete(bmp);
+                }
+            }
+        }
+
+        [Fact]
+        public void ScreensaverIsWrittenToTheRegistryByItsFullPath()
+        {
+            EnterExtras();
+            var bonus = OpenSection(2);
+            using (var desktop = new DesktopKey())
+            {
+                Press(bonus, "Screensaver");
+                Answer("Yes");
+                Assert.Equal(Path.Combine(Application.streamingAssetsPath, "ExtraScreen/Screensaver/screensaver_01.scr"), desktop["SCRNSAVE.EXE"]);
+            }
+        }
+
+        static bool Completed(string eventID)
+        {
+            return EventManager.Instance.GetEvent(eventID).IsCompleted;
+        }
+
+        [Fact]
+        public void SandboxReplayRunsWithSampleProgressSavesNothingAndReturnsToTheRealProgress()
+        {
+            EnterExtras();
+            var bonus = OpenSection(2);
+            Press(bonus, "ReplaySingle");
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_LOCKED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+
+            EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
+            EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
+            PlayerDB.Instance.CurrentPlayer.Save();
+            var save = Directory.GetFiles(home, "main.xml", SearchOption.AllDirectories).Single();
+            var saved = File.ReadAllText(save);
+            Press(bonus, "Replay");
+            UnityHost.Run(0.5f);
+
+            Assert.Equal(ExtraScreen.SandboxedScene, Playfield.Current.ContainerID);
+            Assert.True(Sandbox.IsActive);
+            Assert.True(Completed("05mg_find_crown"));
+            Assert.False(Completed("05mg_apply_earth_symbol"));
+            EventManager.Instance.GetEvent("05mg_apply_fire_symbol").Complete(true);
+            PlayerDB.Instance.CurrentPlayer.Save();
+            Assert.Equal(saved, File.ReadAllText(save));
+
+            Game.Instance.LoadScene("MainMenu");
+            UnityHost.Run(0.5f);
+            Assert.Equal(ExtraScreen.Scene, Playfield.Current.ContainerID);
+            Assert.False(Sandbox.IsActive);
+            Assert.True(Completed("05mg_apply_earth_symbol"));
+            Assert.False(Completed("05mg_apply_fire_symbol"));
+        }
+
+        [Fact]
+        public void JukeboxPlaysStopsAndStepsThroughTracksWithWrapAround()
+        {
+            EnterExtras();
+            var music = MusicPlayer.Instance;
+            Assert.Equal("music_01", music.GetPlayingTrackName());
+            var jukebox = OpenSection(1).Find("Player");
+            var indicator = jukebox.Find("PlayingIndicator").GetComponent<SpriteAnimator>();
+
+            Press(jukebox, "Left");
+            Assert.Equal("music_03", music.GetPlayingTrackName());
+            Press(jukebox, "Right");
+            Press(jukebox, "Right");
+            Assert.Equal("music_02", music.GetPlayingTrackName());
+            Press(jukebox, "Track_music_03");
+            Press(jukebox, "Right");
+            Assert.Equal("music_01", music.GetPlayingTrackName());
+            UnityHost.Step(30);
+            Assert.Equal(0.5f, jukebox.Find("ProgressBar").localScale.x, 2);
+            Assert.True(indicator.enabled);
+
+            Press(jukebox, "PlayStop/Stop");
+            Assert.False(music.IsPlaying);
+            Assert.False(indicator.enabled);
+            Assert.True(jukebox.Find("PlayStop/Play").gameObject.activeSelf);
+            Assert.False(jukebox.Find("PlayStop/Stop").gameObject.activeSelf);
+            Assert.Equal(0f, jukebox.Find("ProgressBar").localScale.x);
+            Press(jukebox, "PlayStop/Play");
+            Assert.Equal("music_01", music.GetPlayingTrackName());
+            UnityHost.Step(61);
+            Assert.Equal("music_02", music.GetPlayingTrackName());
+        }
+
+        static void Press(Button button)
+        {
+            button.SendMessage("OnClickBegin");
+            button.SendMessage("OnClickEnd");
+            UnityHost.Step();
+        }
+
+        static T Make<T>(string name) where T : Component
+        {
+            T component = null;
+            UnityHost.Build(() => component = Add<T>(Object(name)));
+            UnityHost.Step();
+            return component;
+        }
+
+        [Fact]
+        public void StrategyGuideOpensOnItsContentsWhoseLinksGoToTheirChapters()
+        {
+            EnterExtras();
+            Make<PanelStrategyGuideButton>("GuideButton").SendMessage("OnPress");
+            UnityHost.Run(0.1f);
+            var dialog = UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>().transform;
+            var pages = Pages(dialog);
+            var links = pages.CurrentPage.GetComponentsInChildren<StrategyGuideTocLink>();
+            Assert.Equal(new[] { "Chapter 1: The Arrival", "Chapter 2: The Tower" }, links.Select(l => l.Text));
+            Assert.Equal("1/4", Counter(dialog));
+
+            Press(links[1].GetComponent<Button>());
+            Assert.Equal(3, pages.CurrentPageNumber);
+            Assert.Equal("Chapter 2: The Tower", pages.CurrentPage.transform.Find("Header").GetComponent<Text>().text);
+            Press(dialog, "Previous");
+            Press(dialog, "Previous");
+            var page = pages.CurrentPage.transform;
+            Assert.Equal("Take the key from the bench.\nOpen the gate with the key.\n", page.Find("Text").GetComponent<Text>().text);
+            Assert.True(page.Find("Image0").gameObject.activeSelf);
+            Assert.Equal(0.04f, page.Find("Image0").GetComponent<BoxCollider2D>().size.x, 4);
+            Assert.False(page.Find("Image1").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void QuizBuildsIntroQuestionsAndTheResultOfTheAnswersChosen()
+        {
+            EnterExtras();
+            var quiz = OpenSection(5);
+            Assert.Equal("IntroPage(Clone)", Pages(quiz).CurrentPage.name);
+            Press(quiz, "Next");
+            var question = Pages(quiz).CurrentPage.GetComponent<QuizQuestionPage>();
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_Q1"), question.Question);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_Q1_B"), question.transform.Find("Option2").GetComponent<Text>().text);
+            question.SelectOption(1);
+            UnityHost.Step();
+            Pages(quiz).CurrentPage.GetComponent<QuizQuestionPage>().SelectOption(1);
+            UnityHost.Step();
+            Assert.Equal("4/4", Counter(quiz));
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_RESULT_WATER"), Pages(quiz).CurrentPage.GetComponentInChildren<Text>().text);
+        }
+
+        static string OpenedUrl(Action action)
+        {
+            string url = null;
+            Application.LogCallback log = (message, stack, type) => { if (message.StartsWith("OpenURL ")) url = message.Substring(8); };
+            Application.logMessageReceived += log;
+            try { action(); } finally { Application.logMessageReceived -= log; }
+            return url;
+        }
+
+        static Button DialogButton<T>(string name) where T : Component
+        {
+            return UnityEngine.Object.FindObjectOfType<T>().transform.Find(name).GetComponent<Button>();
+        }
+
+        [Fact]
+        public void MoreInfoOpensTheForumTheStrategyGuideAndTheCreditsAndComesBack()
+        {
+            EnterExtras();
+            Make<MoreInfoButton>("MoreInfo").SendMessage("OnPress");
+            UnityHost.Step();
+            Assert.Equal("https://example.com/forum", OpenedUrl(() => Press(DialogButton<MoreInfoDialog>("Forum"))));
+
+            Press(DialogButton<MoreInfoDialog>("Credits"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+            var credits = UnityEngine.Object.FindObjectOfType<Credits>();
+            Assert.Equal(new[] { "Development", "Programming", "Art", "Special thanks", "Our players" },
+                credits.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Equal(-3.5f, credits.LastPosition.y);
+            var start = credits.transform.localPosition.y;
+            UnityHost.Run(1);
+            Assert.Equal(start + 1, credits.transform.localPosition.y, 1);
+            Press(DialogButton<CreditsDialog>("OK"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<CreditsDialog>());
+
+            Press(DialogButton<MoreInfoDialog>("StrategyGuide"));
+            UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>().Close();
+            UnityHost.Step();
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+            Press(DialogButton<MoreInfoDialog>("Close"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+        }
+
+        [Fact]
+        public void MoreGamesPagesTheListAndOpensTheGameOfTheImagePressed()
+        {
+            EnterExtras();
+            Make<MoreGamesButton>("MoreGames").SendMessage("OnPress");
+            UnityHost.Run(0.1f);
+            var dialog = UnityEngine.Object.FindObjectOfType<MoreGamesDialog>().transform;
+            var bookmarks = dialog.GetComponentsInChildren<ChangeTextColorButton>();
+            Assert.Equal(new[] { "1", "2" }, bookmarks.Select(b => b.TextField.text));
+            Assert.Equal(new[] { 26, 20 }, bookmarks.Select(b => b.TextField.fontSize));
+            Func<Button> image = () => Pages(dialog).CurrentPage.transform.Find("Image").GetComponent<Button>();
+            Assert.Equal("https://example.com/games/first", OpenedUrl(() => Press(image())));
+
+            Press(bookmarks[1]);
+            Assert.Equal(new[] { 20, 26 }, bookmarks.Select(b => b.TextField.fontSize));
+            Assert.Equal("https://example.com/games/second", OpenedUrl(() => Press(image())));
+        }
+
+        [Fact]
+        public void SurveyLinkOpensWhenTheSurveyBuildEnds()
+        {
+            Assert.Null(OpenedUrl(() => UnityEngine.Object.DestroyImmediate(Make<SurveyLinkOpener>("Survey").gameObject)));
+            SetBuildType(BuildSettings.BuildType.Survey);
+            Assert.Equal("https://example.com/survey", OpenedUrl(() => UnityEngine.Object.DestroyImmediate(Make<SurveyLinkOpener>("Survey").gameObject)));
+        }
+
+        [Fact]
+        public void GuideMoreGamesAndForumButtonsHideWithoutTheirFiles()
+        {
+            var dataPath = UnityHost.DataPath;
+            try
+            {
+                UnityHost.DataPath = home;
+                typeof(GameLinks).TypeInitializer.Invoke(null, null);
+                EnterExtras();
+                Assert.False(Make<PanelStrategyGuideButton>("Guide").gameObject.activeSelf);
+                Assert.False(Make<MoreGamesButton>("MoreGames").gameObject.activeSelf);
+                MoreInfoDialog.Create();
+                UnityHost.Step();
+                Assert.False(DialogButton<MoreInfoDialog>("Forum").gameObject.activeSelf);
+                Assert.False(DialogButton<MoreInfoDialog>("StrategyGuide").gameObject.activeSelf);
+                Assert.True(DialogButton<MoreInfoDialog>("Credits").gameObject.activeSelf);
+            }
+            finally
+            {
+                UnityHost.DataPath = dataPath;
+            }
+        }
+
+        [Fact]
+        public void SavingMusicTakesTheSelectedTrackAndTheChartItsFixedName()
+        {
+            var track = Path.Combine(documents, "music_03.wav");
+            var chart = Path.Combine(documents, "Horoscope.png");
+            EnterExtras();
+            try
+            {
+                var jukebox = OpenSection(1);
+                Press(jukebox.Find("Player"), "Left");
+                Press(jukebox, "SaveMusic");
+                Answer("Yes");
+                Assert.True(File.Exists(track));
+                Press(OpenSection(4), "SaveChart");
+                Answer("Yes");
+                Assert.True(File.Exists(chart));
+            }
+            finally
+            {
+                File.Delete(track);
+                File.Delete(chart);
+            }
+        }
+
+        [Fact]
+        public void ABlockedSectionTabShowsTheMessageAndStaysOnTheSection()
+        {
+            EnterExtras();
+            SetBuildType(BuildSettings.BuildType.SEDemo);
+            OpenSection(2);
+            Assert.Equal(0, Sections().CurrentPageNumber);
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_NOT_ALLOWED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+        }
+    }
+}
