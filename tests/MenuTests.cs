@@ -513,6 +513,8 @@ namespace Tests
             void OnClickBegin() { got.Add("OnClickBegin"); }
             void OnClickEnd() { got.Add("OnClickEnd"); }
             void OnDescendantClickBegin() { got.Add("OnDescendantClickBegin"); }
+            void OnPress() { got.Add("OnPress"); }
+            void OnPressSkipButton() { got.Add("OnPressSkipButton"); }
         }
 
         static Recorder Target(string name, string layer, int order, Transform parent = null)
@@ -595,6 +597,62 @@ namespace Tests
             UnityHost.Step();
             Assert.False(Game.Cursor.FindCursor("CursorDefault").custom.activeSelf);
             Assert.Same(Game.Cursor.FindCursor("CursorDefault").osCursor, Cursor.current);
+        }
+    
+        [Fact]
+        public void AButtonSendsItsPressMessageUpwardsAndKeepsAStateSetByCode()
+        {
+            BootMenuWithProfile();
+            Recorder window = null;
+            Button button = null;
+            UnityHost.Build(() =>
+            {
+                window = SceneFile.Object("Window").AddComponent<Recorder>();
+                button = Menus.ButtonObject(window.gameObject, "Skip", new Vector3(5, 2), "GameModals", 0).GetComponent<Button>();
+                SceneFile.Set(button, "pressMessage", "OnPressSkipButton");
+            });
+            MouseAt(5, 2, false);
+            Assert.Equal(Button.ButtonState.Focused, button.State);
+            MouseAt(5, 2, true);
+            Assert.Equal(Button.ButtonState.Pressed, button.State);
+            MouseAt(5, 2, false);
+            Assert.Equal(new[] { "OnDescendantClickBegin", "OnPress", "OnPressSkipButton" }, window.got);
+
+            button.State = Button.ButtonState.Selected;
+            MouseAt(5, 2, true);
+            MouseAt(5, 2, false);
+            MouseAt(0, 0, false);
+            Assert.Equal(Button.ButtonState.Selected, button.State);
+            Assert.Equal(4, window.got.Count);
+        }
+
+        [Fact]
+        public void ANewProfileIsRefusedPastTheMaximum()
+        {
+            BootMenuWithProfile();
+            for (int i = 2; i <= 7; i++)
+                PlayerDB.Instance.AddPlayerByName("Player" + i, false);
+            Click(Find<ChangePlayerButton>());
+            Click(Part(Find<PlayerListDialog>(), "newButton"));
+
+            Assert.Null(Find<EnterPlayerNameDialog>());
+            Assert.Equal("No more profiles can be created.", ((Text)SceneFile.Get(Find<OKDialog>(), "textField")).text);
+            Click(Find<OKDialog>().GetComponentInChildren<Button>());
+            Assert.NotNull(Find<PlayerListDialog>());
+        }
+
+        [Fact]
+        public void ACorruptedProfileIsRemovedWhenTheListOpens()
+        {
+            BootMenuWithProfile();
+            PlayerDB.Instance.AddPlayerByName("Anna", false);
+            File.WriteAllText(PlayerDB.Instance.GetPlayer("Anna").DataFileName, "broken");
+            Click(Find<ChangePlayerButton>());
+
+            Assert.Equal("Corrupted profiles were removed.", ((Text)SceneFile.Get(Find<OKDialog>(), "textField")).text);
+            Assert.Equal(new[] { "Player" }, PlayerDB.Instance.GetPlayerNames());
+            Click(Find<OKDialog>().GetComponentInChildren<Button>());
+            Assert.NotNull(Find<PlayerListDialog>());
         }
     }
 }
