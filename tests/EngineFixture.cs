@@ -39,6 +39,14 @@ namespace Tests
             return Game.Instance;
         }
 
+        /// <summary>Ends the program and starts it again on the same save folder.</summary>
+        protected static Game FreshStart()
+        {
+            UnityHost.Reset();
+            ResetGameStatics();
+            return BootGame();
+        }
+
         /// <summary>Boots the game with a new current player, the event graph built for it.</summary>
         protected static Game BootWithPlayer(string name = "Tester")
         {

@@ -97,13 +97,6 @@ namespace Tests
         }
 
         // The program starts again on the same save folder: an empty engine, the game's statics as at load.
-        static void FreshStart()
-        {
-            UnityHost.Reset();
-            typeof(GameTest).GetMethod("ResetGameStatics", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            BootGame();
-        }
-
         [Fact]
         public void ProgressIsSavedAndRestoredOnAFreshStart()
         {

@@ -17,20 +17,6 @@ namespace Tests
     // The extras: the "ExtraScreen" scene of the player stand-in, entered from the main menu's button.
     public class ExtrasTests : GameTest
     {
-        public ExtrasTests()
-        {
-            ExtraScreen.Register();
-            // The scenes around the extras, reduced to what these jobs touch: the panel a playfield
-            // loads, the dialogs the buttons open, the level the sandbox replays.
-            UnityHost.RegisterScene("Panel", () => Add<Panel>(Object("Panel")));
-            UnityHost.RegisterScene(ExtraScreen.SandboxedScene, () => Add<Playfield>(Object(ExtraScreen.SandboxedScene)));
-            UnityHost.RegisterPrefab("NamedPrefabs/OKDialog", root =>
-                Add<OKDialog>(root, "textField", Object("Text", root.transform).AddComponent<Text>()));
-            UnityHost.RegisterPrefab("NamedPrefabs/YesNoDialog", root =>
-                Add<YesNoDialog>(root, "textField", Object("Text", root.transform).AddComponent<Text>(),
-                    "yesButton", Add<Button>(Object("Yes", root.transform)), "noButton", Add<Button>(Object("No", root.transform))));
-        }
-
         static void EnterExtras(bool boot = true)
         {
             if (boot) BootWithPlayer();
@@ -124,8 +110,9 @@ namespace Tests
         static void Answer(string button)
         {
             var dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>();
-            dialog.transform.Find(button).SendMessage("OnClickBegin");
-            dialog.transform.Find(button).SendMessage("OnClickEnd");
+            var pressed = (Component)Get(dialog, button == "Yes" ? "yesButton" : "noButton");
+            pressed.SendMessage("OnClickBegin");
+            pressed.SendMessage("OnClickEnd");
             UnityHost.Step();
         }
 

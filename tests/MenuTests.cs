@@ -31,7 +31,6 @@ namespace Tests
         {
             BootGame();
             exceptions.Clear();
-            Menus.Register();
         }
 
         static void LoadMenu()
@@ -162,6 +161,7 @@ namespace Tests
             var list = Path.Combine(DataStorage.Instance.GetSavePath(), "players_list.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(list));
             File.WriteAllText(list, "<items><item>broken");
+            FreshStart();
             LoadMenu();
 
             Assert.Equal("The profile is corrupted.", ((Text)SceneFile.Get(Find<OKDialog>(), "textField")).text);

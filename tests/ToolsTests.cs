@@ -300,12 +300,9 @@ namespace Tests
         }
         public ToolsTests() { errors.Clear(); }
 
-        // The fixture runs MousePointer's initializer before any InputDispatcher stands, which Unity never
-        // does (the mouse is first touched by InputDispatcher.Update); make it again once the Game stands.
         static Game Boot(string player = "Tester")
         {
             var game = BootWithPlayer(player);
-            typeof(MousePointer).TypeInitializer.Invoke(null, null);
             errors.Clear();
             return game;
         }

@@ -19,6 +19,7 @@ namespace UnityPlayer
             Playfields.Register();
             ExtraScreen.Register();
             MinigameScenes.Register();
+            Menus.Register();
         }
 
         public static void BuildGame()

@@ -29,7 +29,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (var go in objects.ToList()) go.destroyed = true;
-            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); touching.Clear();
+            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); touching.Clear(); deferredComponents.Clear();
             deferDepth = 0;
         }
 
@@ -43,7 +43,12 @@ namespace UnityEngine
             if (deferDepth > 0) return;
             foreach (var go in objects.Where(g => !before.Contains(g) && g.transform.parent == null).ToList())
                 Activate(go);
+            var added = deferredComponents.ToList();
+            deferredComponents.Clear();
+            foreach (var c in added)
+                if (!c.destroyed && c.gameObject.activeInHierarchy) Awaken(c);
         }
+        static readonly List<Component> deferredComponents = new List<Component>();
 
         // ---- lifecycle ----
         static void Activate(GameObject go)
@@ -76,7 +81,8 @@ namespace UnityEngine
 
         internal static void ComponentAdded(Component c)
         {
-            if (deferDepth == 0 && c.gameObject.activeInHierarchy) Awaken(c);
+            if (deferDepth > 0) deferredComponents.Add(c);
+            else if (c.gameObject.activeInHierarchy) Awaken(c);
         }
 
         internal static void ActivationChanged(GameObject go, bool wasActive)
