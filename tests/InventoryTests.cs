@@ -14,9 +14,6 @@ namespace Tests
         protected static void LoadPlayfield(params object[] saved)
         {
             BootGame();
-            // The fixture ran MousePointer's initializer before any InputDispatcher stood; the player
-            // runs it at the first frame's use, once the Game scene is loaded.
-            typeof(MousePointer).TypeInitializer.Invoke(null, null);
             PlayerDB.Instance.AddPlayerByName("Tester");
             for (int i = 0; i < saved.Length; i += 2)
             {
@@ -65,6 +62,14 @@ namespace Tests
             Assert.Contains(BlackBarText(), keys.Select(GameStrings.Instance.GetString));
         }
 
+        protected static readonly object[] IceMelted =
+        {
+            "EVENT.ce_01_ice_1", 1, "EVENT.ce_01_ice_2", 2, "EVENT.ce_01_ice_3", 3, "EVENT.ce_01_ice_4", 4,
+            "EVENT.ce_01_ice_5", 5, "EVENT.ce_01_ice_6", 6, "EVENT.ce_01_ice_7", 7, "EVENT.ce_01_ice_8", 8,
+            "EVENT.ce_02_find_flame", 9, "EVENT.ce_01_find_corkscrew", 10,
+            "INVENTORY.TOOLS", new[] { "ce_01_corkscrew", "ce_02_flame" },
+        };
+
         protected static readonly string[] WrongTool =
             { "BBT_WRONG_TOOL_APPLY_1", "BBT_WRONG_TOOL_APPLY_2", "BBT_WRONG_TOOL_APPLY_3", "BBT_WRONG_TOOL_APPLY_4" };
     }
@@ -96,14 +101,6 @@ namespace Tests
             Assert.Null(Object.FindObjectOfType<ToolFoundWindow>());
         }
     
-        static readonly object[] IceMelted =
-        {
-            "EVENT.ce_01_ice_1", 1, "EVENT.ce_01_ice_2", 2, "EVENT.ce_01_ice_3", 3, "EVENT.ce_01_ice_4", 4,
-            "EVENT.ce_01_ice_5", 5, "EVENT.ce_01_ice_6", 6, "EVENT.ce_01_ice_7", 7, "EVENT.ce_01_ice_8", 8,
-            "EVENT.ce_02_find_flame", 9, "EVENT.ce_01_find_corkscrew", 10,
-            "INVENTORY.TOOLS", new[] { "ce_01_corkscrew", "ce_02_flame" },
-        };
-
         [Fact]
         public void RightToolCompletesTheApplyAndIsUsedUpWrongToolIsToldAndReturns()
         {

@@ -43,6 +43,7 @@ namespace UnityPlayer
             Add<Sandbox>(Object("Sandbox", root.transform));
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
             Add<MusicPlayer>(Object("MusicPlayer", root.transform));
+            Add<CollectionEventsCompleter>(Object("CollectionEventsCompleter", root.transform));
             Add<Game>(root,
                 "gameName", "Program",
                 "searchForWindowHandle", false,

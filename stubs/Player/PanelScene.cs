@@ -28,6 +28,7 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Playfield, BuildPlayfield);
             UnityHost.RegisterScene(Room, BuildRoom);
             UnityHost.RegisterScene(Map, BuildMap);
+            PanelScene2.Register();
             foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame", "ce_01_cup" })
                 UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
             defaultToolPrefab = UnityHost.RegisterPrefab("Tools/default/tool", go => Tool(go));
@@ -74,7 +75,7 @@ namespace UnityPlayer
         }
 
         /// <summary>Blank frames of an animation (no art).</summary>
-        static Sprite[] Frames(int count)
+        internal static Sprite[] Frames(int count)
         {
             var frames = new Sprite[count];
             for (int i = 0; i < count; i++)
@@ -82,7 +83,7 @@ namespace UnityPlayer
             return frames;
         }
 
-        static SpriteRenderer Sprite(GameObject go, string layer, int order = 0, float width = 1, float height = 1)
+        internal static SpriteRenderer Sprite(GameObject go, string layer, int order = 0, float width = 1, float height = 1)
         {
             var renderer = go.AddComponent<SpriteRenderer>();
             renderer.sortingLayerName = layer;
@@ -91,7 +92,7 @@ namespace UnityPlayer
             return renderer;
         }
 
-        static GameObject At(string name, Transform parent, float x, float y)
+        internal static GameObject At(string name, Transform parent, float x, float y)
         {
             var go = Object(name, parent);
             go.transform.localPosition = new Vector3(x, y, 0);
@@ -111,6 +112,7 @@ namespace UnityPlayer
             Add<global::Panel>(root);
             BuildInventory(root.transform);
             BuildBlackBar(root.transform);
+            PanelScene2.BuildPanelParts(root.transform);
             var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO");
             Add<NothingToHintMessage>(hint.gameObject, "textKey", "BBT_NOTHING_TO_HINT");
             Sprite(At("MapButton", root.transform, 6.2f, -3.2f), "Panel", 1).gameObject.AddComponent<MapPanelButton>();
@@ -142,7 +144,7 @@ namespace UnityPlayer
             return Add<TButton>(button);
         }
 
-        static T Element<T>(GameObject go, float x, float y, float hiddenY, params string[] modes) where T : PanelElementMover
+        internal static T Element<T>(GameObject go, float x, float y, float hiddenY, params string[] modes) where T : PanelElementMover
         {
             var available = At("Available", go.transform.parent, x, y).transform;
             var unavailable = At("Unavailable", go.transform.parent, x, hiddenY).transform;
@@ -213,6 +215,7 @@ namespace UnityPlayer
             var task = Object("CorkscrewTask", root.transform);
             Add<EventWatcher>(task, "eventID", "ce_01_find_corkscrew");
             Add<DisplayTaskMessage>(task);
+            PanelScene2.BuildPlayfieldParts(root.transform);
         }
 
         static T Bound<T>(GameObject go, string eventId, params object[] fields) where T : Controller
@@ -223,7 +226,7 @@ namespace UnityPlayer
         }
     
         /// <summary>The root of a playfield scene; glints run over its objects.</summary>
-        static GameObject PlayfieldRoot(bool saveLastLoadedLevel)
+        internal static GameObject PlayfieldRoot(bool saveLastLoadedLevel)
         {
             var root = Object("Playfield");
             Add<global::Playfield>(root, "saveLastLoadedLevel", saveLastLoadedLevel);
@@ -240,6 +243,7 @@ namespace UnityPlayer
             Sprite(link, "Default", 1);
             Add<CustomCursor>(link, "cursorName", "CursorUp");
             Add<SceneLink>(link, "targetContainerId", Playfield);
+            PanelScene2.BuildRoomParts(root.transform);
         }
 
         public static void BuildMap()

@@ -60,6 +60,10 @@ namespace UnityEngine.SceneManagement
             loadingScene = scene;
             try { Engine.Deferred(builders[sceneName]); }
             finally { loadingScene = mode == LoadSceneMode.Single ? scene : previous; }
+            // Unity tells every active object after a level (a single-mode load) has loaded.
+            if (mode == LoadSceneMode.Single)
+                foreach (var go in Engine.SceneObjects().Where(g => g.transform.parent == null))
+                    go.BroadcastMessage("OnLevelWasLoaded", SendMessageOptions.DontRequireReceiver);
             Debug.Log("Scene " + sceneName + " loaded");
         }
 
