@@ -165,6 +165,10 @@ namespace Tests
             UnityHost.Run(0.3f);
             Click(Pos("Tray"));
             Assert.True(Ev("ce_01_drag_cup").IsCompleted);
+            // The cup is then found by a long action after its delay; the playfield is held till then.
+            Assert.True(Playfield.Current.InputBlocker.HasBlock());
+            UnityHost.Run(0.6f);
+            Assert.Equal("ce_01_cup", Object.FindObjectOfType<ToolFoundWindow>().Tool.Name);
         }
     
         [Fact]

@@ -96,6 +96,10 @@ namespace Tests
             UnityHost.Run(4);
             Assert.Equal(Pos("HourglassOut"), hourglass.transform.position);
             Assert.True(hourglass.IsControlledByUser);
+
+            Ev("ce_01_apply_flame").Complete(true);
+            Hourglass.Instance.UpdateState();
+            Assert.Equal("2", hourglass.GetComponentInChildren<Text>().text);
         }
 
         [Fact]
@@ -110,6 +114,7 @@ namespace Tests
             UnityHost.Run(1);
             Assert.True(Ev("ce_01_find_cup").IsCompleted);
             Assert.True(Inventory.Instance.HasTool("ce_01_cup"));
+            Assert.False(Inventory.Instance.FindToolHolder("ce_01_cup").transform.Find("Counter").gameObject.activeSelf);
             Assert.Equal("Quest", global::Panel.Instance.CurrentMode.Name);
             Assert.False(Playfield.Current.InputBlocker.HasBlock());
         }
