@@ -16,6 +16,9 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Game, BuildGame);
             Screens.Register();
             PanelScene.Register();
+            Playfields.Register();
+            ExtraScreen.Register();
+            MinigameScenes.Register();
         }
 
         public static void BuildGame()
@@ -42,7 +45,7 @@ namespace UnityPlayer
             Add<Fade>(fade);
             Add<Sandbox>(Object("Sandbox", root.transform));
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
-            Add<MusicPlayer>(Object("MusicPlayer", root.transform));
+            Add<MusicPlayer>(Object("MusicPlayer", root.transform), "tracks", ExtraScreen.MusicTracks());
             Add<CollectionEventsCompleter>(Object("CollectionEventsCompleter", root.transform));
             Add<Game>(root,
                 "gameName", "Program",
