@@ -341,18 +341,9 @@ namespace Tests
             Assert.NotEqual(-80, volume);
         }
     
-        // The part of the "Panel" scene the in-game menu needs: the panel with its menu button.
-        static void SmallPanel()
-        {
-            var root = SceneFile.Object("Panel");
-            SceneFile.Add<Panel>(root);
-            SceneFile.Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(7, -4), "Panel", 0));
-        }
-
         void PlayLevel()
         {
             BootMenuWithProfile();
-            UnityHost.RegisterScene("Panel", SmallPanel);
             Click(Menu("PlayButton"));
             Click(Part(Find<DifficultySettingsDialog>(), "okButton"));
         }

@@ -127,6 +127,7 @@ namespace UnityPlayer
             Sprite(taskButton, "Panel", 1);
             Add<SingleTaskManagerButton>(taskButton, "animationPrefab", taskAnimationPrefab);
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
+            Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(8.5f, 4.5f), "Panel", 0));
         }
 
         /// <summary>A recharging panel element (hint, skip) with its button.</summary>
