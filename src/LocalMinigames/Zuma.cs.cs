@@ -32,7 +32,8 @@ namespace LocalMinigames {
 		protected override void OnSetActive()
 		{
 			base.OnSetActive();
-			zumaController.EnableZuma();
+			if (IsActive)
+				zumaController.EnableZuma();
 		}
 
 		public override void Skip()

@@ -32,6 +32,8 @@ namespace UnityPlayer
         public const string SwapperWithSpace = "ce_07_portrait_mg", SwapperWithSpaceEvent = "ce_07_portrait_mg_complete";
         public const string TypedSwapper = "21_treasury_mg", TypedSwapperEvent = "21_mg_treasury";
         public const string Scales = "13_lab_mg", ScalesEvent = "13_start_mg";
+        public const string Zuma = "06_fight_mg", ZumaEvent = "06_fight_mg_complete_1";
+        public const string Moonface = "17_moonface_mg", MoonfaceEvent = "17_moonface_mg";
 
         public static void Register()
         {
@@ -49,6 +51,9 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Mirror, BuildMirror);
             UnityHost.RegisterScene(Match, BuildMatch);
             UnityHost.RegisterScene(Timing, BuildTiming);
+            UnityHost.RegisterScene(Zuma, BuildZuma);
+            UnityHost.RegisterScene(Moonface, BuildMoonface);
+            ball = UnityHost.RegisterPrefab("Zuma/Ball", Ball);
         }
 
         static Transform Playfield()
@@ -403,6 +408,52 @@ namespace UnityPlayer
                 intervals[i] = new SequenceValueGeneratorBasedController.Interval
                     { minValue = 0.9f, maxValue = 1.1f, valueGenerator = generator, enabler = Object("Beat" + i + "On"), disabler = Object("Beat" + i + "Off") };
             Add<SequenceValueGeneratorBasedController>(drum, "intervals", intervals, "punishActions", Object("DrumMiss"));
+        }
+
+        static GameObject ball;
+
+        // A ball of the chain; all balls have one colour, so a ball shot into the chain matches it.
+        static void Ball(GameObject go)
+        {
+            go.AddComponent<SpriteRenderer>();
+            go.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+            Add<LocalMinigames.ZumaItem>(go, "spritesCollection", new Sprite[1]);
+        }
+
+        // A chain of balls rolls from the spawner along a straight path to the destroyer at its end;
+        // the shooter below fires a ball toward the pointer, and balls it joins vanish if three
+        // or more match; a miss flies off into the destroyer above. Two matches win.
+        public static void BuildZuma()
+        {
+            var zuma = Minigame<LocalMinigames.Zuma>(Playfield(), ZumaEvent, null, null);
+            Add<LocalMinigames.ZumaController>(zuma.gameObject, "counter", zuma.gameObject.AddComponent<ActionCounter>(), "requiredCounterValue", 2);
+            var field = Object("Field", zuma.transform);
+            var path = Add<LocalMinigames.ZumaPath>(field);
+            for (int i = 0; i <= 12; i++)
+                path.waypoints.Add(new Vector3(-1.5f + i * 0.5f, 2, 0));
+            Add<LocalMinigames.ZumaItemPool>(field, "itemPrefab", ball);
+            Add<LocalMinigames.ZumaItemsSpawner>(At("Spawner", field.transform, -1.5f, 2)).gameObject.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+            Add<LocalMinigames.ZumaItemsDestroyer>(Sprite("End", field.transform, 5, 2), "DestroyItemsInChain", true);
+            Add<LocalMinigames.ZumaItemsDestroyer>(At("Sky", field.transform, 0, 5), "DestroyProjectileItems", true).gameObject.AddComponent<BoxCollider2D>().size = new Vector2(20, 0.5f);
+            Add<LocalMinigames.ZumaShooter>(Sprite("Shooter", field.transform, 0, -3));
+        }
+
+        // The moon face is turned upright by dragging it round or by holding one of the arrow
+        // buttons beside it; once near upright it settles into place.
+        public static void BuildMoonface()
+        {
+            var moon = Sprite("Moon", Playfield());
+            moon.transform.rotation = Quaternion.Euler(0, 0, 90);
+            Add<EventWatcher>(moon, "eventID", MoonfaceEvent);
+            Add<LongActionController>(moon);
+            Add<SpriteRotator>(moon, "axisRadius", 0.5f, "targetAngle", 0f, "targetAngleAccuracy", 10f).enabled = false;
+            Add<SpriteRotatorInteractive>(moon);
+            foreach (var side in new[] { "Left", "Right" })
+            {
+                var button = Sprite(side, moon.transform.parent, side == "Left" ? -3 : 3);
+                Add<Button>(button);
+                Add<SpriteRotatorButton>(button, "spriteRotator", moon.GetComponent<SpriteRotator>(), "rotationSpeed", side == "Left" ? 90f : -90f);
+            }
         }
     }
 }
