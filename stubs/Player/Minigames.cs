@@ -443,6 +443,7 @@ namespace UnityPlayer
         public static void BuildMoonface()
         {
             var moon = Sprite("Moon", Playfield());
+            moon.GetComponent<BoxCollider2D>().size = new Vector2(3, 3);
             moon.transform.rotation = Quaternion.Euler(0, 0, 90);
             Add<EventWatcher>(moon, "eventID", MoonfaceEvent);
             Add<LongActionController>(moon);

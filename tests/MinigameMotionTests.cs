@@ -1,4 +1,3 @@
-using System.Linq;
 using GameLogic;
 using LocalMinigames;
 using UnityEngine;
@@ -9,6 +8,7 @@ namespace Tests
 {
     public class ZumaTests : MinigameTest
     {
+        // The mirror is full: the first round of the fight is ready.
         public ZumaTests()
         {
             Event("06_fight_mg_mirror_full_1").Complete(true);
@@ -54,6 +54,56 @@ namespace Tests
             var head = zuma.GetComponent<ZumaController>().Items[0].transform.position;
             UnityHost.Run(0.5f);
             Assert.Equal(head, zuma.GetComponent<ZumaController>().Items[0].transform.position);
+        }
+    }
+
+    public class SpriteRotatorTests : MinigameTest
+    {
+        public SpriteRotatorTests()
+        {
+            Event("17_apply_moon_puzzle_part").Complete(true);
+        }
+
+        static float Angle() { return Find("Moon").transform.rotation.eulerAngles.z; }
+
+        [Fact]
+        public void DraggingTheMoonUprightSolvesItAndItStaysUprightOnTheNextStart()
+        {
+            Start<SpriteRotator>(MinigameScenes.Moonface);
+            UnityHost.SetMousePosition(Screen(1.2f, 0));
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Run(0.1f);
+            UnityHost.SetMousePosition(Screen(0.2f, -1.2f));
+            UnityHost.Run(0.1f);
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Run(0.5f);
+            Assert.True(Event(MinigameScenes.MoonfaceEvent).IsCompleted);
+            Assert.Equal(0f, Angle(), 3);
+            Assert.False(Find("Moon").GetComponent<SpriteRotator>().enabled);
+
+            Start<SpriteRotator>(MinigameScenes.Moonface);
+            Assert.Equal(0f, Angle(), 3);
+        }
+
+        static void Hold(float x, float seconds)
+        {
+            UnityHost.SetMousePosition(Screen(x, 0));
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Run(seconds);
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Run(0.5f);
+        }
+
+        [Fact]
+        public void HoldingTheArrowsTurnsTheMoonAndItSettlesOnlyNearUpright()
+        {
+            Start<SpriteRotator>(MinigameScenes.Moonface);
+            Hold(-3, 0.2f);
+            Assert.InRange(Angle(), 100f, 115f);
+            Assert.False(Event(MinigameScenes.MoonfaceEvent).IsCompleted);
+            Hold(3, 1.1f);
+            Assert.True(Event(MinigameScenes.MoonfaceEvent).IsCompleted);
+            Assert.Equal(0f, Angle(), 3);
         }
     }
 }
