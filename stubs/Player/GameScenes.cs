@@ -27,7 +27,7 @@ namespace UnityPlayer
             var camera = Object("Main Camera", root.transform);
             camera.AddComponent<Camera>();
             camera.transform.position = new Vector3(0, 0, -10);
-            var cheats = Add<CheatsController>(Object("CheatsController", root.transform));
+            var cheats = DebugTools.Build(root.transform);
             Add<GameSettings>(Object("GameSettings", root.transform),
                 "mainAudioMixer", new AudioMixer(),
                 "DifficultyModes", new[]
@@ -36,7 +36,8 @@ namespace UnityPlayer
                     Mode("ADVANCED", true, 60, 60),
                     Mode("HARD", false, 120, 120),
                 });
-            Add<GameCursor>(Object("GameCursor", root.transform));
+            var cursor = Object("GameCursor", root.transform);
+            Add<GameCursor>(cursor, "cursors", Menus.Cursors(cursor.transform));
             Add<Prefabs>(Object("Prefabs", root.transform));
             Add<InputDispatcher>(Object("InputDispatcher", root.transform));
             var fade = Object("Fade", root.transform);
