@@ -10,24 +10,16 @@ using static UnityPlayer.SceneFile;
 
 namespace Tests
 {
-    public class SceneFeatureTests : GameTest
+    /// <summary>Opens playfield scenes built by the test under the Panel scene and clicks on them.</summary>
+    public abstract class SceneFeatureTest : GameTest
     {
-        const string HOScene = "21_treasures_ho_2";
-        static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
-        static readonly string[] Emeralds = { "21_ho_event_emerald_1", "21_ho_event_emerald_2", "21_ho_event_emerald_3", "21_ho_event_emerald_4", "21_ho_event_emerald_5" };
+        protected const string HOScene = "21_treasures_ho_2";
+        protected static readonly string[] Emeralds = { "21_ho_event_emerald_1", "21_ho_event_emerald_2", "21_ho_event_emerald_3", "21_ho_event_emerald_4", "21_ho_event_emerald_5" };
 
-        /// <summary>An indicator's crossing animation stands at its last frame.</summary>
-        static bool Crossed(Component indicator)
-        {
-            var animator = indicator.GetComponentInChildren<SpriteAnimator>();
-            var frames = (Sprite[])Get(animator, "frames");
-            return animator.GetComponent<SpriteRenderer>().sprite == frames[frames.Length - 1];
-        }
-
-        static Event Ev(string id) { return EventManager.Instance.GetEvent(id); }
+        protected static Event Ev(string id) { return EventManager.Instance.GetEvent(id); }
 
         /// <summary>A left click at a world point, through the mouse and the input dispatcher.</summary>
-        static void Click(Vector2 world)
+        protected static void Click(Vector2 world)
         {
             UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
             UnityHost.Step();
@@ -37,18 +29,29 @@ namespace Tests
             UnityHost.Step();
         }
 
-        /// <summary>Boots with a player and a panel, opens the given playfield scene built by the test.</summary>
-        static void OpenScene(string container, System.Action<Transform> build)
+        /// <summary>Boots with a player (beforePanel sets saved values) and a panel, opens the given playfield scene built by the test.</summary>
+        protected static void OpenScene(string container, System.Action<Transform> build, System.Action beforePanel = null)
         {
             BootWithPlayer();
-            // The fixture's reset of the statics made the connected mouse before any InputDispatcher
-            // stood; it is made again now, as at its first use in a running game.
-            typeof(MousePointer).TypeInitializer.Invoke(null, null);
+            if (beforePanel != null) beforePanel();
             SceneFeatures.Panel();
             UnityHost.RegisterScene(container, () => build(SceneFeatures.Playfield(container).transform));
             SceneManager.LoadScene(container);
             UnityHost.Step();
             UnityHost.Step();
+        }
+    }
+
+    public class SceneFeatureTests : SceneFeatureTest
+    {
+        static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
+
+        /// <summary>An indicator's crossing animation stands at its last frame.</summary>
+        static bool Crossed(Component indicator)
+        {
+            var animator = indicator.GetComponentInChildren<SpriteAnimator>();
+            var frames = (Sprite[])Get(animator, "frames");
+            return animator.GetComponent<SpriteRenderer>().sprite == frames[frames.Length - 1];
         }
 
         [Fact]

@@ -34,17 +34,16 @@ namespace UnityPlayer
             return Add<T>(go, fields);
         }
 
-        /// <summary>The part of the Panel scene the features use: the panel, its HO panel and input blocker.</summary>
+        /// <summary>The Panel scene with the HO panel and the comics panel of the features.</summary>
         public static Panel Panel()
         {
             Panel panel = null;
             UnityHost.Build(() =>
             {
-                var go = Object("Panel");
-                go.AddComponent<InputBlocker>();
-                Add<HOPanel>(Object("HOPanel", go.transform));
-                ComicsPanel(go.transform);
-                panel = Add<Panel>(go);
+                PanelScene.BuildPanel();
+                panel = UnityEngine.Object.FindObjectOfType<Panel>();
+                Add<HOPanel>(Object("HOPanel", panel.transform));
+                ComicsPanel(panel.transform);
             });
             return panel;
         }
@@ -212,6 +211,65 @@ namespace UnityPlayer
                 new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "3", Prefab = framePrefab },
             });
             return Add<Comics>(go);
+        }
+
+        // ---- tutorial ----
+
+        /// <summary>A dialog on the modal layer: a window with the given buttons, each sending its press message.</summary>
+        static GameObject DialogRoot(GameObject root, Vector2 size, params string[] buttons)
+        {
+            var back = root.AddComponent<SpriteRenderer>();
+            back.sortingLayerName = "GameModals";
+            back.sortingOrder = 10;
+            root.AddComponent<BoxCollider2D>().size = size;
+            Add<ModalWindow>(root);
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                var button = Clickable(buttons[i], root.transform, new Vector2((i - (buttons.Length - 1) / 2f) * 2, -size.y / 2 + 0.5f), 0.8f, "GameModals");
+                button.GetComponent<SpriteRenderer>().sortingOrder = 11;
+                Add<Button>(button, "pressMessage", buttons[i]);
+            }
+            return root;
+        }
+
+        /// <summary>The tutorial window: message, instruction, a skip button and a pointer to clone per target.</summary>
+        public static TutorialWindow TutorialWindowPrefab()
+        {
+            return UnityHost.RegisterPrefab("NamedPrefabs/TutorialWindow", root =>
+            {
+                DialogRoot(root, new Vector2(6, 2), "OnPressSkipButton");
+                var pointer = Object("Pointer", root.transform, false);
+                var arrow = Object("Arrow", pointer.transform);
+                arrow.AddComponent<SpriteRenderer>().sortingLayerName = "GameModals";
+                Add<PointerAnimation>(pointer, "pointer", arrow.transform);
+                Add<TutorialWindow>(root, "windowBackground", root.GetComponent<SpriteRenderer>(),
+                    "messageText", Add<Text>(Object("Message", root.transform)), "instructionText", Add<Text>(Object("Instruction", root.transform)),
+                    "pointer", Add<TutorialPointer>(pointer), "skipButton", root.transform.Find("OnPressSkipButton").GetComponent<Button>());
+            }).GetComponent<TutorialWindow>();
+        }
+
+        public static TutorialModeSelectDialog TutorialModeSelectDialogPrefab()
+        {
+            return UnityHost.RegisterPrefab("NamedPrefabs/TutorialModeSelectDialog", root =>
+            {
+                DialogRoot(root, new Vector2(8, 4), "OnPressNoneButton", "OnPressFeaturesOnlyButton", "OnPressShowAllButton");
+                Add<TutorialModeSelectDialog>(root);
+            }).GetComponent<TutorialModeSelectDialog>();
+        }
+
+        /// <summary>A tutorial on an event: its kind component (TutorialHint, TutorialSkip, ...) names the
+        /// target the window points at; the controller's fields are given as name/value pairs.</summary>
+        public static TKind Tutorial<TKind>(Transform parent, string eventID, params object[] controllerFields) where TKind : Component
+        {
+            var go = Object("Tutorial " + typeof(TKind).Name, parent);
+            Add<EventWatcher>(go, "eventID", eventID);
+            // The HO object tutorial points at the object and at its indicator.
+            var pointers = new TutorialWindowOpener.PointerParams[typeof(TKind) == typeof(TutorialHOObject) ? 2 : 1];
+            for (int i = 0; i < pointers.Length; i++) pointers[i] = new TutorialWindowOpener.PointerParams { position = new Vector2(0, 1) };
+            Add<TutorialWindowOpener>(go, "messageStringKey", "TUTORIAL_" + typeof(TKind).Name.Substring(8).ToUpper(), "instructionStringKey", "TUTORIAL_INSTRUCTION",
+                "tutorialWindowPosition", new Vector2(0, 3), "pointers", pointers);
+            Add<TutorialController>(go, controllerFields);
+            return Add<TKind>(go);
         }
 
         /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>

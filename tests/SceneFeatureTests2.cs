@@ -1,0 +1,181 @@
+using System.Linq;
+using GameLogic;
+using ObjectsExtensionMethods;
+using UnityEngine;
+using UnityPlayer;
+using Xunit;
+using static UnityPlayer.SceneFile;
+
+namespace Tests
+{
+    public class TutorialTests : SceneFeatureTest
+    {
+        static TutorialWindow Window() { return UnityEngine.Object.FindObjectOfType<TutorialWindow>(); }
+
+        // The start dialog asks for the mode; a tutorial on a plain event and a feature tutorial wait under the root.
+        [Theory]
+        [InlineData("OnPressNoneButton")]
+        [InlineData("OnPressFeaturesOnlyButton")]
+        [InlineData("OnPressShowAllButton")]
+        public void StartDialogSetsTheTutorialModeAndStartsTheTutorials(string button)
+        {
+            SceneFeatures.TutorialWindowPrefab();
+            SceneFeatures.TutorialModeSelectDialogPrefab();
+            GameObject tutorials = null;
+            OpenScene(Playfields.WeddingRoom, root =>
+            {
+                tutorials = Object("Tutorials", root, false);
+                Add<TargetForTutorial>(SceneFeatures.Clickable("Nanny", root, new Vector2(-3, 1)));
+                Set(SceneFeatures.Tutorial<TutorialNamedTarget>(tutorials.transform, "00_first_visit", "delayOnLoad", 0.5f, "completeEventIfNotShown", true), "targetName", "Nanny");
+                Set(SceneFeatures.Tutorial<TutorialNamedTarget>(tutorials.transform, "00_click_comics_nanny_1", "delayOnLoad", 0.5f, "featureTutorial", true), "targetName", "Nanny");
+                Add<TutorialStartDialog>(Object("TutorialStart", root), "tutorialRootObject", tutorials);
+            });
+            UnityHost.Run(1.2f);
+            var dialog = UnityEngine.Object.FindObjectOfType<TutorialModeSelectDialog>();
+            Assert.NotNull(dialog);
+            Assert.False(tutorials.activeSelf);
+
+            Click(dialog.transform.Find(button).position);
+            UnityHost.Run(1);
+            Assert.True(dialog == null);
+            Assert.True(tutorials.activeSelf);
+            Assert.True(PlayerDB.Data.GetValue("TUTORIAL.STARTED", false));
+            Assert.Equal(button != "OnPressShowAllButton", PlayerDB.Data.GetValue("TUTORIAL.SKIPPED", false));
+            Assert.Equal(button == "OnPressFeaturesOnlyButton", PlayerDB.Data.GetValue("TUTORIAL.ALWAYSFEATURES", false));
+            Assert.Equal(button != "OnPressShowAllButton", Ev("00_first_visit").IsCompleted);
+            Assert.Equal(button != "OnPressNoneButton", Window() != null);
+        }
+
+        // Each kind names the target its window points at; a click on the target closes the window.
+        [Theory]
+        [InlineData("ho")]
+        [InlineData("drag")]
+        [InlineData("hint")]
+        [InlineData("skip")]
+        [InlineData("tool")]
+        [InlineData("named")]
+        public void TutorialWindowPointsAtItsTargetAndClosesOnATargetClick(string kind)
+        {
+            SceneFeatures.TutorialWindowPrefab();
+            GameObject door = null, cake = null;
+            switch (kind)
+            {
+                case "ho":
+                    OpenScene(HOScene, root =>
+                    {
+                        for (int i = 0; i < Emeralds.Length; i++) SceneFeatures.HOObject(root, Emeralds[i], new Vector2(i * 2 - 4, 2));
+                        var game = SceneFeatures.HOGame(root).gameObject;
+                        Add<HOIndicatorBuildersController>(game, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"));
+                        var prefab = SceneFeatures.StaticImageIndicatorPrefab();
+                        foreach (var e in Emeralds) Set(game.AddComponent<HOTextEventIndicatorBuilder>(), "hoIndicator", prefab, "hoEventID", e);
+                        SceneFeatures.Tutorial<TutorialHOObject>(root, Emeralds[0], "actionDelay", 0.5f);
+                    });
+                    Ev("21_ho2_start").Complete(true);
+                    break;
+                case "drag":
+                    OpenScene("21_treasures_ho_1", root =>
+                    {
+                        SceneFeatures.DraggableImageTarget(root, "21_ho_drag_portrait_part", new Vector2(3, 2));
+                        Add<HODraggableImageMatrixBuilder>(SceneFeatures.HOGame(root).gameObject, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/ImageMatrix", image: true),
+                            "hoIndicator", SceneFeatures.DraggableImageIndicatorPrefab(),
+                            "hoImages", new[] { new HODraggableImageMatrixBuilder.HOImage { eventID = "", dragEventID = "21_ho_drag_portrait_part", image = SceneFeatures.Blank() } });
+                        SceneFeatures.Tutorial<TutorialHODrag>(root, "21_ho_drag_portrait_part", "delayOnLoad", 0.5f);
+                    });
+                    break;
+                case "tool":
+                    OpenScene(PanelScene.Playfield, root => SceneFeatures.Tutorial<TutorialToolApply>(root, "ce_01_apply_flame", "actionDelay", 0.5f),
+                        () => { PlayerDB.Data.SetValue("INVENTORY.TOOLS", new[] { "ce_02_flame" }); PlayerDB.Data.SetValue("INVENTORY.LOCKED", false); });
+                    Ev("ce_02_find_flame").Complete(true);
+                    Ev("ce_01_ice_interactive_complete").Complete(true);
+                    break;
+                default:
+                    OpenScene(Playfields.WeddingRoom, root =>
+                    {
+                        cake = SceneFeatures.Clickable("Cake", root, new Vector2(-3, 1));
+                        door = SceneFeatures.Clickable("Door", root, new Vector2(3, 1));
+                        Add<TargetForTutorial>(door, "visibleOnlyOnTutorial", true);
+                        if (kind == "hint") Set(SceneFeatures.Tutorial<TutorialHint>(root, "00_first_visit", "delayOnLoad", 0.5f), "objectToHint", cake);
+                        if (kind == "skip") SceneFeatures.Tutorial<TutorialSkip>(root, "00_first_visit", "delayOnLoad", 0.5f);
+                        if (kind == "named") Set(SceneFeatures.Tutorial<TutorialNamedTarget>(root, "00_first_visit", "delayOnLoad", 0.5f), "targetName", "Door");
+                    }, () => PlayerDB.Data.SetValue("SKIP.LEVEL", 1f));
+                    break;
+            }
+            if (kind == "named") Assert.False(door.IsVisible());
+            if (kind == "skip") Panel.Instance.SetMode("Minigame");  // as a minigame scene sets it
+            UnityHost.Run(1.2f);
+
+            var window = Window();
+            Assert.NotNull(window);
+            Assert.Equal(GameStrings.Instance.GetString("TUTORIAL_INSTRUCTION"), window.Instruction);
+            var target = UnityEngine.Object.FindObjectOfType<TutorialWindowOpener>().TargetArea;
+            var expected = new System.Collections.Generic.Dictionary<string, System.Func<GameObject>>
+            {
+                { "ho", () => GameObject.Find(Emeralds[0]) },
+                { "drag", () => UnityEngine.Object.FindObjectOfType<HODraggableImage>().gameObject },
+                { "hint", () => Panel.Instance.GetComponentInChildren<HintButton>().gameObject },
+                { "skip", () => Panel.Instance.GetComponentInChildren<SkipButton>().gameObject },
+                { "tool", () => Inventory.Instance.FindTool("ce_02_flame").gameObject },
+                { "named", () => door },
+            }[kind]();
+            Assert.Same(expected, target.gameObject);
+            Assert.Equal("GameModals", target.sortingLayerName);
+            Assert.Equal(6, target.sortingOrder);
+            Assert.Equal(kind == "ho" ? 2 : 1, window.GetComponentsInChildren<TutorialPointer>().Count(p => p.gameObject.activeSelf));
+            if (kind == "named") Assert.True(door.IsVisible());
+            if (kind == "tool") Assert.True(Inventory.Instance.GetComponentInChildren<InventoryLockButton>().IsLocked);
+
+            Click(target.transform.position);
+            Assert.True(window.IsClosedByTargetClick);
+            UnityHost.Run(0.5f);
+            Assert.Null(Window());
+            Assert.NotEqual(6, target.sortingOrder);
+            switch (kind)
+            {
+                case "ho":
+                    Assert.True(Ev(Emeralds[0]).IsCompleted);
+                    break;
+                case "drag":
+                case "tool":
+                    Assert.False(target.GetComponent<DragObject>().IsReady);
+                    if (kind == "tool") Assert.False(Inventory.Instance.GetComponentInChildren<InventoryLockButton>().IsLocked);
+                    break;
+                case "hint":  // the tutorial's hint: the charge is spent, the button works again
+                    Assert.False(target.GetComponentInParent<RechargingControl>().IsRecharged);
+                    Assert.True(target.GetComponent<HintButton>().enabled);
+                    break;
+                case "named":
+                    Assert.False(door.IsVisible());
+                    break;
+            }
+        }
+
+        // A click on the window misses the target: the event is marked skipped (and completed if the
+        // controller says so); the next tutorial waits for it, and its skip button skips the tutorial.
+        [Fact]
+        public void MissclickSkipsTheEventAndTheSkipButtonTheTutorial()
+        {
+            SceneFeatures.TutorialWindowPrefab();
+            OpenScene(Playfields.WeddingRoom, root =>
+            {
+                Add<TargetForTutorial>(SceneFeatures.Clickable("Nanny", root, new Vector2(-3, 1)));
+                Set(SceneFeatures.Tutorial<TutorialNamedTarget>(root, "00_first_visit", "delayOnLoad", 0.5f, "completeEventByMissclick", true), "targetName", "Nanny");
+                Set(SceneFeatures.Tutorial<TutorialNamedTarget>(root, "00_click_comics_nanny_1", "delayOnLoad", 0.5f), "targetName", "Nanny");
+            });
+            UnityHost.Run(1.2f);
+            var first = Window();
+            Click(first.Position);
+            Assert.True(first.IsClosedByMissclick);
+            Assert.True(Ev("00_first_visit").IsCompleted);
+            Assert.Equal("SKIPPED", PlayerDB.Data.GetValue("TUTORIAL.EVENT.00_first_visit"));
+
+            UnityHost.Run(1);
+            var second = Window();
+            Assert.NotSame(first, second);
+            Click(second.transform.Find("OnPressSkipButton").position);
+            Assert.True(PlayerDB.Data.GetValue("TUTORIAL.SKIPPED", false));
+            Assert.False(Ev("00_click_comics_nanny_1").IsCompleted);
+            UnityHost.Run(0.5f);
+            Assert.Null(Window());
+        }
+    }
+}
