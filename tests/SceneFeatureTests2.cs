@@ -178,4 +178,51 @@ namespace Tests
             Assert.Null(Window());
         }
     }
+
+    public class SpiritsMirrorTests : SceneFeatureTest
+    {
+        static readonly string[] Moons = Enumerable.Range(1, 7).Select(i => "ce_03_mirror_moon_" + i).ToArray();
+
+        [Fact]
+        public void MirrorIsFoundTakenAndDraggedItsMaskRevealsTheSpiritsAndAClickCompletesOne()
+        {
+            OpenScene("ce_03_nannys_room", root => SceneFeatures.SpiritsMirrorInteractive(root, "ce_03_mirror_interactive", Moons,
+                Moons.Select((m, i) => new Vector2(i * 2 - 6, 1)).ToArray()));
+            var mirror = SpiritsMirror.Instance;
+            var area = mirror.GetComponentInChildren<SpiritsMirrorControlArea>();
+            Assert.False(mirror.IsFound);
+            Assert.False(mirror.transform.Find("InPanel").gameObject.activeSelf);
+
+            Ev("ce_02_click_get_feature").Complete(true);
+            UnityHost.Step();
+            Assert.True(mirror.IsFound);
+            Assert.True(mirror.IsReadyForDragging);
+            Assert.True(mirror.transform.Find("InPanel").gameObject.activeSelf);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<SpiritsMirrorObject>());
+
+            Click(area.transform.position);
+            Assert.True(mirror.IsDragging);
+            var spirits = UnityEngine.Object.FindObjectsOfType<SpiritsMirrorObject>();
+            Assert.Equal(7, spirits.Length);
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(new Vector2(1.5f, 0.5f)));
+            UnityHost.Run(0.3f);
+            var mask = UnityEngine.Object.FindObjectOfType<SpiritsMirrorMask>();
+            Assert.Equal(new Vector3(1.5f, 0.5f, 0), mirror.Dragger.transform.position);
+            Assert.Equal(mirror.Dragger.transform.position, mask.transform.position);
+            var moon4 = spirits.Single(s => s.GetComponent<EventWatcher>().EventID == Moons[3]);
+            Assert.Equal(new Vector3(0, 1, 0), moon4.transform.position);
+
+            Click(moon4.transform.position);
+            Assert.True(Ev(Moons[3]).IsCompleted);
+            Assert.True(Ev(Moons[4]).IsReady);
+            Assert.True(mirror.IsDragging);
+
+            Click(area.transform.position);
+            UnityHost.Run(0.5f);
+            Assert.False(mirror.IsDragging);
+            Assert.False(mirror.Dragger.gameObject.activeSelf);
+            Assert.True(mirror.transform.Find("InPanel").gameObject.activeSelf);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<SpiritsMirrorObject>());
+        }
+    }
 }

@@ -34,7 +34,7 @@ namespace UnityPlayer
             return Add<T>(go, fields);
         }
 
-        /// <summary>The Panel scene with the HO panel and the comics panel of the features.</summary>
+        /// <summary>The Panel scene with the HO panel, the comics panel and the spirits mirror of the features.</summary>
         public static Panel Panel()
         {
             Panel panel = null;
@@ -44,6 +44,7 @@ namespace UnityPlayer
                 panel = UnityEngine.Object.FindObjectOfType<Panel>();
                 Add<HOPanel>(Object("HOPanel", panel.transform));
                 ComicsPanel(panel.transform);
+                SpiritsMirror(panel.transform, "ce_02_click_get_feature");
             });
             return panel;
         }
@@ -270,6 +271,58 @@ namespace UnityPlayer
                 "tutorialWindowPosition", new Vector2(0, 3), "pointers", pointers);
             Add<TutorialController>(go, controllerFields);
             return Add<TKind>(go);
+        }
+
+        // ---- spirits mirror ----
+
+        /// <summary>The spirits mirror of the panel: the area that takes and drops it, the mirror shown in the
+        /// panel with its counter, the dragger carried over the scene, and the finder on the event that gives it.</summary>
+        public static SpiritsMirror SpiritsMirror(Transform panel, string foundEventID)
+        {
+            var go = Object("SpiritsMirror", panel);
+            go.transform.localPosition = new Vector2(-7.5f, -2.8f);
+            Add<SpiritsMirrorControlArea>(Clickable("Area", go.transform, Vector2.zero, 1, "Panel"), "textKey", "SPIRITS_MIRROR_NOTHING");
+            var inPanel = Object("InPanel", go.transform);
+            inPanel.AddComponent<SpriteRenderer>().sortingLayerName = "Panel";
+            var counter = Object("Counter", go.transform);
+            var dragger = Object("Dragger", go.transform);
+            dragger.AddComponent<SpriteRenderer>();
+            Add<DragObject>(dragger);
+            Add<EventsCounter>(dragger, "eventId", new string[0]);
+            var mirror = Add<SpiritsMirror>(go, "dragger", Add<SpiritsMirrorDragger>(dragger),
+                "mirrorInPanel", Add<SpiritsMirrorInPanel>(inPanel, "eventsCounters", new[] { Add<EventsCounter>(counter, "eventId", new string[0]) }),
+                "digitalCounterInPanel", counter);
+            Watching<SpiritsMirrorFinder>(Object("Finder", go.transform), foundEventID, "spiritsMirror", mirror);
+            return mirror;
+        }
+
+        /// <summary>The mirror's place in a scene: while the mirror is carried, its mask follows it over the
+        /// scene's spirits (one per event, at the given places), which stay where they are.</summary>
+        public static SpiritsMirrorInteractive SpiritsMirrorInteractive(Transform parent, string interactiveEventID, string[] spiritEvents, Vector2[] places)
+        {
+            var spirit = UnityHost.RegisterPrefab("SpiritsMirror/Spirit", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                root.AddComponent<BoxCollider2D>();
+                Add<EventWatcher>(root);
+                Add<SpiritsMirrorObject>(root, "animator", root.AddComponent<Animator>());
+            }).GetComponent<SpiritsMirrorObject>();
+            var inHand = UnityHost.RegisterPrefab("SpiritsMirror/InHand", root =>
+            {
+                var symbols = Object("Symbols", root.transform);
+                root.AddComponent<SpriteMask>();
+                Add<SpiritsMirrorMask>(root, "symbolsPositionCorrector", symbols.transform);
+                for (int i = 0; i < spiritEvents.Length; i++)
+                {
+                    var loader = Object(spiritEvents[i], symbols.transform);
+                    loader.transform.localPosition = places[i];
+                    Watching<SpiritsMirrorObjectPrefabLoader>(loader, spiritEvents[i], "spiritsMirrorPrefab", spirit);
+                }
+            });
+            var go = Object("SpiritsMirrorInteractive", parent);
+            var interactive = Add<SpiritsMirrorInteractive>(go, "mirrorInHandPrefab", inHand, "eventId", spiritEvents);
+            Watching<SpiritsMirrorInteractiveController>(go, interactiveEventID, "spiritsMirrorInteractive", interactive, "mode", global::SpiritsMirrorInteractiveController.ControlMode.Enable);
+            return interactive;
         }
 
         /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
