@@ -226,3 +226,148 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    public class ZoomTests : SceneFeatureTest
+    {
+        const string Room = Playfields.WeddingRoom, Teatable = "00_zoom_teatable", Candles = "00_zoom_candles";
+
+        static Zoom[] Zooms() { return UnityEngine.Object.FindObjectsOfType<Zoom>(); }
+
+        /// <summary>The wedding room with the tea table's zoom zone, its zooms available.</summary>
+        static ZoomZone OpenRoom(System.Action<Zoom> content = null, System.Action beforePanel = null)
+        {
+            ZoomZone zone = null;
+            OpenScene(Room, root =>
+            {
+                SceneFeatures.ZoomPrefab(Room, Teatable, content);
+                zone = SceneFeatures.ZoomZone(root, Teatable, new Vector2(-3, -1));
+            }, beforePanel);
+            Ev("00_click_flynote").Complete(true);
+            UnityHost.Step();
+            return zone;
+        }
+
+        [Fact]
+        public void ZoomZoneOpensWhenATakenToolIsClickedOnIt()
+        {
+            var zone = OpenRoom(null, () => PlayerDB.Data.SetValue("INVENTORY.TOOLS", new[] { "ce_01_corkscrew" }));
+            var tool = Inventory.Instance.FindTool("ce_01_corkscrew");
+            Click(tool.transform.position);
+            UnityHost.Run(0.3f);
+            Click(zone.transform.position);
+            Assert.NotNull(zone.CurrentlyOpenedZoom);
+            Assert.True(tool.IsDragging);
+        }
+
+        [Fact]
+        public void ZoomCloserClosesTheZoomAfterItsDelayWhenItsEventCompletes()
+        {
+            var zone = OpenRoom(zoom => SceneFeatures.Watching<ZoomCloser>(Object("Closer", zoom.transform), "00_click_drink_tea", "delay", 0.5f));
+            Click(zone.transform.position);
+            UnityHost.Run(0.5f);
+            Ev("00_click_drink_tea").Complete(false);
+            UnityHost.Run(0.3f);
+            Assert.NotNull(zone.CurrentlyOpenedZoom);
+            UnityHost.Run(1);
+            Assert.True(zone.CurrentlyOpenedZoom == null);
+            Assert.True(zone.IsAvailable);
+        }
+
+        [Fact]
+        public void ZoomChangeButtonSwapsTheZoomForItsTarget()
+        {
+            SceneFeatures.ZoomPrefab(Room, Candles);
+            var zone = OpenRoom(zoom => Add<ZoomChangeButton>(SceneFeatures.ZoomButton("ToCandles", zoom.transform, new Vector2(-2.5f, 1.5f)),
+                "currentZoom", zoom, "targetContainerId", Candles, "explicitParentContainerId", Room));
+            Click(zone.transform.position);
+            UnityHost.Run(0.5f);
+            Click(new Vector2(-2.5f, 1.5f));
+            UnityHost.Run(1);
+            var zoom = Assert.Single(Zooms());
+            Assert.Equal(Candles, zoom.ContainerID);
+            Assert.Equal(Vector3.one, zoom.transform.localScale);
+            Assert.True(zone.CurrentlyOpenedZoom == null);
+        }
+
+        [Fact]
+        public void ZoomScrollerAreaScrollsTheZoomToItsPosition()
+        {
+            var zone = OpenRoom(zoom =>
+            {
+                var scroller = Object("Scroller", zoom.transform);
+                var positions = new[] { Object("Left", scroller.transform).transform, Object("Right", scroller.transform).transform };
+                positions[1].localPosition = new Vector2(-3, 0);
+                Add<ZoomScroller>(scroller, "positions", positions, "scrollSpeed", 3f);
+                Add<ZoomScrollerArea>(SceneFeatures.ZoomButton("ToRight", scroller.transform, new Vector2(2.5f, -1.5f)),
+                    "zoomScroller", scroller.GetComponent<ZoomScroller>(), "positionIndex", 1, "actionMode", ZoomScrollerArea.ActionMode.OnClick);
+            });
+            Click(zone.transform.position);
+            UnityHost.Run(0.5f);
+            var scrollerOpened = zone.CurrentlyOpenedZoom.GetComponentInChildren<ZoomScroller>();
+            var area = scrollerOpened.GetComponentInChildren<ZoomScrollerArea>();
+            Assert.True(scrollerOpened.IsInPosition(0));
+            scrollerOpened.IsActive = true;  // as the zoom's own animation switches it on
+            Assert.True(area.IsRespondable());
+
+            Click(area.transform.position);
+            Assert.True(scrollerOpened.IsScrolling);
+            UnityHost.Run(1.2f);
+            Assert.True(scrollerOpened.IsInPosition(1));
+            Assert.False(scrollerOpened.IsScrolling);
+            Assert.False(area.IsRespondable());
+        }
+
+        [Fact]
+        public void SpriteZoomerZoomsInOnAClickAndItsSiblingOut()
+        {
+            SpriteZoomer[] photos = null;
+            OpenScene(Room, root =>
+            {
+                var parent = Object("Photos", root).transform;
+                photos = new[] { -2, 2 }.Select(x => Add<SpriteZoomer>(SceneFeatures.Clickable("Photo" + x, parent, new Vector2(x, 2)),
+                    "zoomedScale", new Vector2(3, 3), "zoomedPosition", new Vector2(0, -1))).ToArray();
+            });
+            Click(photos[0].transform.position);
+            UnityHost.Run(0.3f);
+            Assert.Equal(new Vector3(3, 3, 1), photos[0].transform.localScale);
+            Assert.Equal(new Vector3(0, -1, 0), photos[0].transform.localPosition);
+            Assert.Equal(10, photos[0].GetComponent<SpriteRenderer>().sortingOrder);
+
+            Click(photos[1].transform.position);
+            UnityHost.Run(0.3f);
+            Assert.Equal(new Vector3(3, 3, 1), photos[1].transform.localScale);
+            Assert.Equal(Vector3.one, photos[0].transform.localScale);
+            Assert.Equal(new Vector3(-2, 2, 0), photos[0].transform.localPosition);
+            Assert.Equal(0, photos[0].GetComponent<SpriteRenderer>().sortingOrder);
+        }
+
+        [Fact]
+        public void AcquiredItemZoomsAreOpenedOneAfterAnotherInTheOrderOfTheirEvents()
+        {
+            SceneFeatures.ZoomPrefab(Room, Teatable);
+            SceneFeatures.ZoomPrefab(Room, Candles);
+            OpenScene(Room, root =>
+            {
+                var teatable = SceneFeatures.ZoomZone<AcquiredItemZoomZone>(root, Teatable, new Vector2(-3, -1));
+                var candles = SceneFeatures.ZoomZone<AcquiredItemZoomZone>(root, Candles, new Vector2(3, -1));
+                Add<AcquiredItemZoomsDemonstrator>(Object("Demonstrator", root), "zooms", new[]
+                {
+                    new AcquiredItemZoomsDemonstrator.ZoomInfo { completedEventID = "00_click_flynote", zoomZone = teatable },
+                    new AcquiredItemZoomsDemonstrator.ZoomInfo { completedEventID = "00_click_comics_nanny_1", zoomZone = candles },
+                });
+            }, () =>
+            {
+                Ev("00_click_comics_nanny_1").Complete(true);
+                Ev("00_click_flynote").Complete(true);
+            });
+            UnityHost.Run(0.5f);
+            Assert.Equal(Candles, Assert.Single(Zooms()).ContainerID);
+
+            Click(new Vector2(2.5f, 1.5f));  // its close button
+            UnityHost.Run(1);
+            Assert.Equal(Teatable, Assert.Single(Zooms()).ContainerID);
+        }
+    }
+}

@@ -156,9 +156,14 @@ namespace UnityPlayer
         /// <summary>A zoom zone of a playfield, with the animation controller that flies its zooms in.</summary>
         public static ZoomZone ZoomZone(Transform parent, string target, Vector2 position, Zoom prefab = null)
         {
+            return ZoomZone<ZoomZone>(parent, target, position, prefab);
+        }
+
+        public static T ZoomZone<T>(Transform parent, string target, Vector2 position, Zoom prefab = null) where T : ZoomZone
+        {
             var go = Clickable("Zone " + target, parent, position);
             Add<ZoomAnimationController>(go);
-            return Add<ZoomZone>(go, "targetContainerId", target, "zoomPrefab", prefab);
+            return Add<T>(go, "targetContainerId", target, "zoomPrefab", prefab);
         }
 
         /// <summary>The frame of a zoom: a modal window that closes the zoom on a fade click.</summary>
@@ -173,16 +178,26 @@ namespace UnityPlayer
             }).GetComponent<ZoomFrame>();
         }
 
-        /// <summary>The zoom prefab "Zooms/{container}/{target}": a frame, a root object and a close button.</summary>
-        public static Zoom ZoomPrefab(string container, string target)
+        /// <summary>The zoom prefab "Zooms/{container}/{target}": a frame, a root object and a close button,
+        /// and the content the caller adds under the zoom.</summary>
+        public static Zoom ZoomPrefab(string container, string target, System.Action<Zoom> content = null)
         {
             var frame = ZoomFramePrefab();
             return UnityHost.RegisterPrefab("Zooms/" + container + "/" + target, root =>
             {
                 var zoomRoot = Object("Root", root.transform);
                 Add<ZoomCloserOnClick>(Clickable("Close", root.transform, new Vector2(2.5f, 1.5f), 0.5f));
-                Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
+                var zoom = Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
+                if (content != null) content(zoom);
             }).GetComponent<Zoom>();
+        }
+
+        /// <summary>A clickable object in a zoom, above the zoom's frame.</summary>
+        public static GameObject ZoomButton(string name, Transform parent, Vector2 position)
+        {
+            var go = Clickable(name, parent, position, 0.5f);
+            go.GetComponent<SpriteRenderer>().sortingOrder = 1;
+            return go;
         }
 
         // ---- comics ----
