@@ -224,6 +224,19 @@ namespace Tests
             Assert.True(mirror.transform.Find("InPanel").gameObject.activeSelf);
             Assert.Null(UnityEngine.Object.FindObjectOfType<SpiritsMirrorObject>());
         }
+
+        // Found but in a scene without spirits: the mirror is not taken, the black bar tells so.
+        [Fact]
+        public void FoundMirrorIsNotTakenWhereThereAreNoSpirits()
+        {
+            OpenScene(Playfields.WeddingRoom, root => { });
+            Ev("ce_02_click_get_feature").Complete(true);
+            UnityHost.Step();
+            Click(SpiritsMirror.Instance.GetComponentInChildren<SpiritsMirrorControlArea>().transform.position);
+            UnityHost.Run(0.5f);
+            Assert.False(SpiritsMirror.Instance.IsDragging);
+            Assert.Equal("The mirror shows nothing here.", GameObject.Find("BlackBar").GetComponentInChildren<UnityEngine.UI.Text>().text);
+        }
     }
 }
 
