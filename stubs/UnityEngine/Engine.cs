@@ -29,7 +29,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (var go in objects.ToList()) go.destroyed = true;
-            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
+            objects.Clear(); assets.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); touching.Clear(); deferredComponents.Clear();
             deferDepth = 0;
         }
 
@@ -43,7 +43,12 @@ namespace UnityEngine
             if (deferDepth > 0) return;
             foreach (var go in objects.Where(g => !before.Contains(g) && g.transform.parent == null).ToList())
                 Activate(go);
+            var added = deferredComponents.ToList();
+            deferredComponents.Clear();
+            foreach (var c in added)
+                if (!c.destroyed && c.gameObject.activeInHierarchy) Awaken(c);
         }
+        static readonly List<Component> deferredComponents = new List<Component>();
 
         // ---- lifecycle ----
         static void Activate(GameObject go)
@@ -76,7 +81,8 @@ namespace UnityEngine
 
         internal static void ComponentAdded(Component c)
         {
-            if (deferDepth == 0 && c.gameObject.activeInHierarchy) Awaken(c);
+            if (deferDepth > 0) deferredComponents.Add(c);
+            else if (c.gameObject.activeInHierarchy) Awaken(c);
         }
 
         internal static void ActivationChanged(GameObject go, bool wasActive)
@@ -104,6 +110,7 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
+            RunTriggers();
             RunInvokes();
             RunCoroutines(false);
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "LateUpdate");
@@ -111,6 +118,29 @@ namespace UnityEngine
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "OnGUI");
             RunCoroutines(true);
             ProcessDestroy();
+        }
+
+        // Overlapping 2D colliders get OnTriggerEnter2D, OnTriggerStay2D and OnTriggerExit2D with the other collider.
+        static HashSet<KeyValuePair<Collider2D, Collider2D>> touching = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
+        static void RunTriggers()
+        {
+            var colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToArray();
+            var now = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
+            for (int i = 0; i < colliders.Length; i++)
+                for (int j = 0; j < colliders.Length; j++)
+                    if (i != j && Overlap(colliders[i].bounds, colliders[j].bounds))
+                        now.Add(new KeyValuePair<Collider2D, Collider2D>(colliders[i], colliders[j]));
+            foreach (var pair in now)
+                if (pair.Key.gameObject.activeInHierarchy)
+                    Send(pair.Key.gameObject, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D", pair.Value);
+            foreach (var pair in touching)
+                if (!now.Contains(pair) && pair.Key && pair.Key.gameObject.activeInHierarchy)
+                    Send(pair.Key.gameObject, "OnTriggerExit2D", pair.Value);
+            touching = now;
+        }
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y;
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
