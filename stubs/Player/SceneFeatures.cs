@@ -34,17 +34,17 @@ namespace UnityPlayer
             return Add<T>(go, fields);
         }
 
-        /// <summary>The part of the Panel scene the features use: the panel, its HO panel and input blocker.</summary>
+        /// <summary>The Panel scene with the HO panel, the comics panel and the spirits mirror of the features.</summary>
         public static Panel Panel()
         {
             Panel panel = null;
             UnityHost.Build(() =>
             {
-                var go = Object("Panel");
-                go.AddComponent<InputBlocker>();
-                Add<HOPanel>(Object("HOPanel", go.transform));
-                ComicsPanel(go.transform);
-                panel = Add<Panel>(go);
+                PanelScene.BuildPanel();
+                panel = UnityEngine.Object.FindObjectOfType<Panel>();
+                Add<HOPanel>(Object("HOPanel", panel.transform));
+                ComicsPanel(panel.transform);
+                SpiritsMirror(panel.transform, "ce_02_click_get_feature");
             });
             return panel;
         }
@@ -156,9 +156,14 @@ namespace UnityPlayer
         /// <summary>A zoom zone of a playfield, with the animation controller that flies its zooms in.</summary>
         public static ZoomZone ZoomZone(Transform parent, string target, Vector2 position, Zoom prefab = null)
         {
+            return ZoomZone<ZoomZone>(parent, target, position, prefab);
+        }
+
+        public static T ZoomZone<T>(Transform parent, string target, Vector2 position, Zoom prefab = null) where T : ZoomZone
+        {
             var go = Clickable("Zone " + target, parent, position);
             Add<ZoomAnimationController>(go);
-            return Add<ZoomZone>(go, "targetContainerId", target, "zoomPrefab", prefab);
+            return Add<T>(go, "targetContainerId", target, "zoomPrefab", prefab);
         }
 
         /// <summary>The frame of a zoom: a modal window that closes the zoom on a fade click.</summary>
@@ -173,16 +178,26 @@ namespace UnityPlayer
             }).GetComponent<ZoomFrame>();
         }
 
-        /// <summary>The zoom prefab "Zooms/{container}/{target}": a frame, a root object and a close button.</summary>
-        public static Zoom ZoomPrefab(string container, string target)
+        /// <summary>The zoom prefab "Zooms/{container}/{target}": a frame, a root object and a close button,
+        /// and the content the caller adds under the zoom.</summary>
+        public static Zoom ZoomPrefab(string container, string target, System.Action<Zoom> content = null)
         {
             var frame = ZoomFramePrefab();
             return UnityHost.RegisterPrefab("Zooms/" + container + "/" + target, root =>
             {
                 var zoomRoot = Object("Root", root.transform);
                 Add<ZoomCloserOnClick>(Clickable("Close", root.transform, new Vector2(2.5f, 1.5f), 0.5f));
-                Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
+                var zoom = Add<Zoom>(root, "zoomFramePrefab", frame, "rootZoomObject", zoomRoot);
+                if (content != null) content(zoom);
             }).GetComponent<Zoom>();
+        }
+
+        /// <summary>A clickable object in a zoom, above the zoom's frame.</summary>
+        public static GameObject ZoomButton(string name, Transform parent, Vector2 position)
+        {
+            var go = Clickable(name, parent, position, 0.5f);
+            go.GetComponent<SpriteRenderer>().sortingOrder = 1;
+            return go;
         }
 
         // ---- comics ----
@@ -212,6 +227,117 @@ namespace UnityPlayer
                 new ComicsFrameProvider.ComicsFrameInfo { TextKey = key + "3", Prefab = framePrefab },
             });
             return Add<Comics>(go);
+        }
+
+        // ---- tutorial ----
+
+        /// <summary>A dialog on the modal layer: a window with the given buttons, each sending its press message.</summary>
+        static GameObject DialogRoot(GameObject root, Vector2 size, params string[] buttons)
+        {
+            var back = root.AddComponent<SpriteRenderer>();
+            back.sortingLayerName = "GameModals";
+            back.sortingOrder = 10;
+            root.AddComponent<BoxCollider2D>().size = size;
+            Add<ModalWindow>(root);
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                var button = Clickable(buttons[i], root.transform, new Vector2((i - (buttons.Length - 1) / 2f) * 2, -size.y / 2 + 0.5f), 0.8f, "GameModals");
+                button.GetComponent<SpriteRenderer>().sortingOrder = 11;
+                Add<Button>(button, "pressMessage", buttons[i]);
+            }
+            return root;
+        }
+
+        /// <summary>The tutorial window: message, instruction, a skip button and a pointer to clone per target.</summary>
+        public static TutorialWindow TutorialWindowPrefab()
+        {
+            return UnityHost.RegisterPrefab("NamedPrefabs/TutorialWindow", root =>
+            {
+                DialogRoot(root, new Vector2(6, 2), "OnPressSkipButton");
+                var pointer = Object("Pointer", root.transform, false);
+                var arrow = Object("Arrow", pointer.transform);
+                arrow.AddComponent<SpriteRenderer>().sortingLayerName = "GameModals";
+                Add<PointerAnimation>(pointer, "pointer", arrow.transform);
+                Add<TutorialWindow>(root, "windowBackground", root.GetComponent<SpriteRenderer>(),
+                    "messageText", Add<Text>(Object("Message", root.transform)), "instructionText", Add<Text>(Object("Instruction", root.transform)),
+                    "pointer", Add<TutorialPointer>(pointer), "skipButton", root.transform.Find("OnPressSkipButton").GetComponent<Button>());
+            }).GetComponent<TutorialWindow>();
+        }
+
+        public static TutorialModeSelectDialog TutorialModeSelectDialogPrefab()
+        {
+            return UnityHost.RegisterPrefab("NamedPrefabs/TutorialModeSelectDialog", root =>
+            {
+                DialogRoot(root, new Vector2(8, 4), "OnPressNoneButton", "OnPressFeaturesOnlyButton", "OnPressShowAllButton");
+                Add<TutorialModeSelectDialog>(root);
+            }).GetComponent<TutorialModeSelectDialog>();
+        }
+
+        /// <summary>A tutorial on an event: its kind component (TutorialHint, TutorialSkip, ...) names the
+        /// target the window points at; the controller's fields are given as name/value pairs.</summary>
+        public static TKind Tutorial<TKind>(Transform parent, string eventID, params object[] controllerFields) where TKind : Component
+        {
+            var go = Object("Tutorial " + typeof(TKind).Name, parent);
+            Add<EventWatcher>(go, "eventID", eventID);
+            // The HO object tutorial points at the object and at its indicator.
+            var pointers = new TutorialWindowOpener.PointerParams[typeof(TKind) == typeof(TutorialHOObject) ? 2 : 1];
+            for (int i = 0; i < pointers.Length; i++) pointers[i] = new TutorialWindowOpener.PointerParams { position = new Vector2(0, 1) };
+            Add<TutorialWindowOpener>(go, "messageStringKey", "TUTORIAL_" + typeof(TKind).Name.Substring(8).ToUpper(), "instructionStringKey", "TUTORIAL_INSTRUCTION",
+                "tutorialWindowPosition", new Vector2(0, 3), "pointers", pointers);
+            Add<TutorialController>(go, controllerFields);
+            return Add<TKind>(go);
+        }
+
+        // ---- spirits mirror ----
+
+        /// <summary>The spirits mirror of the panel: the area that takes and drops it, the mirror shown in the
+        /// panel with its counter, the dragger carried over the scene, and the finder on the event that gives it.</summary>
+        public static SpiritsMirror SpiritsMirror(Transform panel, string foundEventID)
+        {
+            var go = Object("SpiritsMirror", panel);
+            go.transform.localPosition = new Vector2(-7.5f, -2.8f);
+            Add<SpiritsMirrorControlArea>(Clickable("Area", go.transform, Vector2.zero, 1, "Panel"), "textKey", "SPIRITS_MIRROR_NOTHING");
+            var inPanel = Object("InPanel", go.transform);
+            inPanel.AddComponent<SpriteRenderer>().sortingLayerName = "Panel";
+            var counter = Object("Counter", go.transform);
+            var dragger = Object("Dragger", go.transform);
+            dragger.AddComponent<SpriteRenderer>();
+            Add<DragObject>(dragger);
+            Add<EventsCounter>(dragger, "eventId", new string[0]);
+            var mirror = Add<SpiritsMirror>(go, "dragger", Add<SpiritsMirrorDragger>(dragger),
+                "mirrorInPanel", Add<SpiritsMirrorInPanel>(inPanel, "eventsCounters", new[] { Add<EventsCounter>(counter, "eventId", new string[0]) }),
+                "digitalCounterInPanel", counter);
+            Watching<SpiritsMirrorFinder>(Object("Finder", go.transform), foundEventID, "spiritsMirror", mirror);
+            return mirror;
+        }
+
+        /// <summary>The mirror's place in a scene: while the mirror is carried, its mask follows it over the
+        /// scene's spirits (one per event, at the given places), which stay where they are.</summary>
+        public static SpiritsMirrorInteractive SpiritsMirrorInteractive(Transform parent, string interactiveEventID, string[] spiritEvents, Vector2[] places)
+        {
+            var spirit = UnityHost.RegisterPrefab("SpiritsMirror/Spirit", root =>
+            {
+                root.AddComponent<SpriteRenderer>();
+                root.AddComponent<BoxCollider2D>();
+                Add<EventWatcher>(root);
+                Add<SpiritsMirrorObject>(root, "animator", root.AddComponent<Animator>());
+            }).GetComponent<SpiritsMirrorObject>();
+            var inHand = UnityHost.RegisterPrefab("SpiritsMirror/InHand", root =>
+            {
+                var symbols = Object("Symbols", root.transform);
+                root.AddComponent<SpriteMask>();
+                Add<SpiritsMirrorMask>(root, "symbolsPositionCorrector", symbols.transform);
+                for (int i = 0; i < spiritEvents.Length; i++)
+                {
+                    var loader = Object(spiritEvents[i], symbols.transform);
+                    loader.transform.localPosition = places[i];
+                    Watching<SpiritsMirrorObjectPrefabLoader>(loader, spiritEvents[i], "spiritsMirrorPrefab", spirit);
+                }
+            });
+            var go = Object("SpiritsMirrorInteractive", parent);
+            var interactive = Add<SpiritsMirrorInteractive>(go, "mirrorInHandPrefab", inHand, "eventId", spiritEvents);
+            Watching<SpiritsMirrorInteractiveController>(go, interactiveEventID, "spiritsMirrorInteractive", interactive, "mode", global::SpiritsMirrorInteractiveController.ControlMode.Enable);
+            return interactive;
         }
 
         /// <summary>The HO game object of a scene: starts the HO panel mode with the given builder's matrix.</summary>
