@@ -36,15 +36,6 @@ namespace Tests
             return GameObject.Find(name).transform.position;
         }
 
-        protected static void Click(Vector3 world)
-        {
-            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
-            UnityHost.Step();
-        }
 
         protected static Event Ev(string id)
         {

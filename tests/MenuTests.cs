@@ -59,11 +59,7 @@ namespace Tests
         // Points at the object, presses and releases the left button, and lets a fade finish.
         static void Click(Component target)
         {
-            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(target.transform.position));
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
+            Click(target.transform.position);
             UnityHost.Run(0.6f);
         }
 

@@ -18,16 +18,6 @@ namespace Tests
 
         protected static Event Ev(string id) { return EventManager.Instance.GetEvent(id); }
 
-        /// <summary>A left click at a world point, through the mouse and the input dispatcher.</summary>
-        protected static void Click(Vector2 world)
-        {
-            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
-            UnityHost.Step();
-        }
 
         /// <summary>Boots with a player (beforePanel sets saved values) and a panel, opens the given playfield scene built by the test.</summary>
         protected static void OpenScene(string container, System.Action<Transform> build, System.Action beforePanel = null)
