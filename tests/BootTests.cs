@@ -20,6 +20,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TheStartingSceneChainReachesTheMainMenuWhichAsksForAFirstName()
+        {
+            BootGame();
+            UnityHost.Run(3.5f);
+            Assert.Equal("LoadingScreen", SceneManager.GetActiveScene().name);
+            UnityHost.Run(1.5f);
+            Click(Vector3.zero);
+            UnityHost.Run(1f);
+
+            Assert.Equal(UnityPlayer.Menus.MainMenu, SceneManager.GetActiveScene().name);
+            Assert.NotNull(Object.FindObjectOfType<EnterPlayerNameDialog>());
+        }
+
+        [Fact]
         public void BuildTargetIsReadFromTheResource()
         {
             Assert.True(BuildSettings.Instance.IsInternalBuild);
