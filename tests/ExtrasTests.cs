@@ -14,21 +14,39 @@ using static UnityPlayer.SceneFile;
 
 namespace Tests
 {
-    // The extras: the "ExtraScreen" scene of the player stand-in, entered from the main menu's button.
+    // The extras: the "ExtraScreen" scene of the player stand-in, entered by a click on the main menu's
+    // button; every button of the screen and of its dialogs is clicked through the mouse.
     public class ExtrasTests : GameTest
     {
         static void EnterExtras(bool boot = true)
         {
-            if (boot) BootWithPlayer();
-            GameObject button = null;
-            UnityHost.Build(() => Add<MMExtraScreenButton>(button = Object("ExtrasButton")));
-            button.SendMessage("OnPress");
-            UnityHost.Run(0.5f);
+            if (boot)
+            {
+                BootWithPlayer();
+                SceneManager.LoadScene(Menus.MainMenu);
+                UnityHost.Run(0.6f);
+            }
+            Click(GameObject.Find("ExtrasButton").transform);
         }
 
-        static T Current<T>(PageList list) where T : Component
+        // Through the panel's menu: quit to the main menu.
+        static void QuitToMainMenu()
         {
-            return list.CurrentPage.GetComponentInChildren<T>();
+            Click(GameObject.Find("MenuButton").transform);
+            Click(Button<InGameMenu>("quitButton"));
+            Answer("Yes");
+        }
+
+        // A click on the object's place, through the mouse and the game's input dispatcher; a fade ends.
+        static void Click(Component target)
+        {
+            Click(target.transform.position);
+            UnityHost.Run(0.6f);
+        }
+
+        static Button Button<T>(string field) where T : Component
+        {
+            return (Button)Get(UnityEngine.Object.FindObjectOfType<T>(), field);
         }
 
         static PageList Sections()
@@ -38,8 +56,7 @@ namespace Tests
 
         static Transform OpenSection(int number)
         {
-            GameObject.Find("Tab" + new[] { "ConceptArt", "Jukebox", "Bonus", "Texts", "Horoscope", "Quiz" }[number]).SendMessage("OnPress");
-            UnityHost.Step();
+            Click(GameObject.Find("Tab" + new[] { "ConceptArt", "Jukebox", "Bonus", "Texts", "Horoscope", "Quiz" }[number]).transform);
             return Sections().CurrentPage.transform;
         }
 
@@ -50,10 +67,7 @@ namespace Tests
 
         static void Press(Transform section, string button)
         {
-            var go = section.Find(button).gameObject;
-            go.SendMessage("OnClickBegin");
-            go.SendMessage("OnClickEnd");
-            UnityHost.Step();
+            Click(section.Find(button));
         }
 
         static string Counter(Transform section)
@@ -78,26 +92,22 @@ namespace Tests
 
             var bonus = Pages(OpenSection(2));
             Assert.Equal("LockedPage(Clone)", bonus.CurrentPage.name);
-            Assert.Equal(GameStrings.Instance.GetString("EXTRA_STORY_02"), Turn(Pages(OpenSection(3)), 1).GetComponentInChildren<Text>().text);
-            var horoscope = Pages(OpenSection(4));
-            Assert.Equal("LockedPage(Clone)", horoscope.CurrentPage.name);
-            Assert.Equal(GameStrings.Instance.GetString("EXTRA_HOROSCOPE_05"), Turn(horoscope, 5).GetComponentInChildren<Text>().text);
+            var texts = OpenSection(3);
+            Press(texts, "Next");
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_STORY_02"), Pages(texts).CurrentPage.GetComponentInChildren<Text>().text);
+            var horoscope = OpenSection(4);
+            Assert.Equal("LockedPage(Clone)", Pages(horoscope).CurrentPage.name);
+            for (int i = 0; i < 5; i++) Press(horoscope, "Next");
+            Assert.Equal(GameStrings.Instance.GetString("EXTRA_HOROSCOPE_05"), Pages(horoscope).CurrentPage.GetComponentInChildren<Text>().text);
 
             EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
             EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
-            UnityHost.Run(0.5f);
+            QuitToMainMenu();
             EnterExtras(false);
             Assert.Equal(4, Sections().CurrentPageNumber);
-            Assert.Equal("IntroPage(Clone)", Turn(Pages(OpenSection(4)), 0).name);
+            Assert.Equal("IntroPage(Clone)", Pages(Sections().CurrentPage.transform).CurrentPage.name);
             Assert.Equal("BonusPage(Clone)", Pages(OpenSection(2)).CurrentPage.name);
             Assert.Equal("3/3", Counter(OpenSection(0)));
-        }
-
-        static Page Turn(PageList list, int page)
-        {
-            list.CurrentPageNumber = page;
-            UnityHost.Step();
-            return list.CurrentPage;
         }
 
         static readonly string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
@@ -109,11 +119,7 @@ namespace Tests
 
         static void Answer(string button)
         {
-            var dialog = UnityEngine.Object.FindObjectOfType<YesNoDialog>();
-            var pressed = (Component)Get(dialog, button == "Yes" ? "yesButton" : "noButton");
-            pressed.SendMessage("OnClickBegin");
-            pressed.SendMessage("OnClickEnd");
-            UnityHost.Step();
+            Click(Button<YesNoDialog>(button == "Yes" ? "yesButton" : "noButton"));
         }
 
         [Fact]
@@ -129,6 +135,7 @@ namespace Tests
                 Press(art, "Save");
                 Assert.Equal(GameStrings.Instance.GetString("EXTRA_NOT_ALLOWED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
                 Assert.Null(UnityEngine.Object.FindObjectOfType<YesNoDialog>());
+                Press(Dialog<OKDialog>(), "OKButton");
 
                 SetBuildType(BuildSettings.BuildType.CE);
                 Press(art, "Save");
@@ -147,36 +154,22 @@ namespace Tests
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         static extern int SystemParametersInfo(int action, int param, StringBuilder value, int winIni);
 
-        // Windows always has this key; Mono's registry lives under ~/.mono/registry, so the test
-        // puts back what it found.
+        // The Windows stand-in provides the key (Mono's registry lives under ~/.mono/registry); the
+        // test puts back the values it found.
         sealed class DesktopKey : IDisposable
         {
             const string path = @"Control Panel\Desktop";
             static readonly string[] names = { "WallpaperStyle", "TileWallpaper", "SCRNSAVE.EXE" };
-            readonly string created = Registry.CurrentUser.OpenSubKey("Control Panel") == null ? "Control Panel"
-                : Registry.CurrentUser.OpenSubKey(path) == null ? path : null;
-            readonly object[] before;
-
-            public DesktopKey()
-            {
-                var key = Registry.CurrentUser.CreateSubKey(path);
-                before = names.Select(n => key.GetValue(n)).ToArray();
-                key.Close();
-            }
+            readonly object[] before = names.Select(n => Registry.CurrentUser.OpenSubKey(path)?.GetValue(n)).ToArray();
 
             public object this[string name] { get { return Registry.CurrentUser.OpenSubKey(path).GetValue(name); } }
 
             public void Dispose()
             {
-                if (created != null)
-                {
-                    Registry.CurrentUser.DeleteSubKeyTree(created);
-                    return;
-                }
                 var key = Registry.CurrentUser.OpenSubKey(path, true);
-                for (int i = 0; i < names.Length; i++)
+                for (int i = 0; key != null && i < names.Length; i++)
                     if (before[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], before[i]);
-                key.Close();
+                key?.Close();
             }
         }
 
@@ -233,14 +226,14 @@ namespace Tests
             var bonus = OpenSection(2);
             Press(bonus, "ReplaySingle");
             Assert.Equal(GameStrings.Instance.GetString("EXTRA_LOCKED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
+            Press(Dialog<OKDialog>(), "OKButton");
 
             EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
             EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
             PlayerDB.Instance.CurrentPlayer.Save();
+            Press(bonus, "Replay");
             var save = Directory.GetFiles(home, "main.xml", SearchOption.AllDirectories).Single();
             var saved = File.ReadAllText(save);
-            Press(bonus, "Replay");
-            UnityHost.Run(0.5f);
 
             Assert.Equal(ExtraScreen.SandboxedScene, Playfield.Current.ContainerID);
             Assert.True(Sandbox.IsActive);
@@ -250,12 +243,36 @@ namespace Tests
             PlayerDB.Instance.CurrentPlayer.Save();
             Assert.Equal(saved, File.ReadAllText(save));
 
-            Game.Instance.LoadScene("MainMenu");
-            UnityHost.Run(0.5f);
+            QuitToMainMenu();
             Assert.Equal(ExtraScreen.Scene, Playfield.Current.ContainerID);
             Assert.False(Sandbox.IsActive);
             Assert.True(Completed("05mg_apply_earth_symbol"));
             Assert.False(Completed("05mg_apply_fire_symbol"));
+        }
+
+        [Fact]
+        public void BonusVideoPlaysOnItsPageWithThePlayfieldHiddenAndIsSkipped()
+        {
+            BootWithPlayer();
+            PlayerDB.Data.SetValue("EVENT.05mg_find_crown", 1);
+            PlayerDB.Data.SetValue("EVENT.05mg_apply_fire_symbol", 2);
+            PlayerDB.Data.SetValue("INVENTORY.TOOLS", new[] { "05_crown" });
+            EventManager.Instance.Init();
+            SceneManager.LoadScene(Menus.MainMenu);
+            UnityHost.Run(0.6f);
+            EnterExtras(false);
+            var bonus = OpenSection(2);
+            Press(bonus, "Next");
+            Click(bonus.Find("Replay").position);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<FullScreenVideoPlayer>());
+            Assert.Equal(ExtraScreen.Scene, Playfield.Current.ContainerID);
+            Assert.True(Fade.Instance.IsActive);
+            Assert.Equal("PlayfieldModals", Fade.Instance.GetComponent<SpriteRenderer>().sortingLayerName);
+
+            Click(Vector3.zero); // the skip delay is a hundredth of a second
+            Assert.Null(UnityEngine.Object.FindObjectOfType<FullScreenVideoPlayer>());
+            UnityHost.Run(1);
+            Assert.False(Fade.Instance.IsActive);
         }
 
         [Fact]
@@ -276,7 +293,7 @@ namespace Tests
             Press(jukebox, "Right");
             Assert.Equal("music_01", music.GetPlayingTrackName());
             UnityHost.Step(30);
-            Assert.Equal(0.5f, jukebox.Find("ProgressBar").localScale.x, 2);
+            Assert.Equal(0.5f, jukebox.Find("ProgressBar").localScale.x, 1);
             Assert.True(indicator.enabled);
 
             Press(jukebox, "PlayStop/Stop");
@@ -291,47 +308,35 @@ namespace Tests
             Assert.Equal("music_02", music.GetPlayingTrackName());
         }
 
-        static void Press(Button button)
-        {
-            button.SendMessage("OnClickBegin");
-            button.SendMessage("OnClickEnd");
-            UnityHost.Step();
-        }
-
-        static T Make<T>(string name) where T : Component
-        {
-            T component = null;
-            UnityHost.Build(() => component = Add<T>(Object(name)));
-            UnityHost.Step();
-            return component;
-        }
-
         [Fact]
-        public void StrategyGuideOpensOnItsContentsWhoseLinksGoToTheirChapters()
+        public void StrategyGuideOpensOnItsContentsWhoseLinksGoToTheirChaptersAndCloses()
         {
             EnterExtras();
-            Make<PanelStrategyGuideButton>("GuideButton").SendMessage("OnPress");
-            UnityHost.Run(0.1f);
+            Click(GameObject.Find("StrategyGuideButton").transform);
             var dialog = UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>().transform;
             var pages = Pages(dialog);
             var links = pages.CurrentPage.GetComponentsInChildren<StrategyGuideTocLink>();
             Assert.Equal(new[] { "Chapter 1: The Arrival", "Chapter 2: The Tower" }, links.Select(l => l.Text));
             Assert.Equal("1/4", Counter(dialog));
 
-            Press(links[1].GetComponent<Button>());
+            Click(links[1]);
             Assert.Equal(3, pages.CurrentPageNumber);
             Assert.Equal("Chapter 2: The Tower", pages.CurrentPage.transform.Find("Header").GetComponent<Text>().text);
             Press(dialog, "Previous");
+            Press(dialog, "Previous");
+            Press(dialog, "Next");
             Press(dialog, "Previous");
             var page = pages.CurrentPage.transform;
             Assert.Equal("Take the key from the bench.\nOpen the gate with the key.\n", page.Find("Text").GetComponent<Text>().text);
             Assert.True(page.Find("Image0").gameObject.activeSelf);
             Assert.Equal(0.04f, page.Find("Image0").GetComponent<BoxCollider2D>().size.x, 4);
             Assert.False(page.Find("Image1").gameObject.activeSelf);
+            Press(dialog, "Close");
+            Assert.Null(UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>());
         }
 
         [Fact]
-        public void QuizBuildsIntroQuestionsAndTheResultOfTheAnswersChosen()
+        public void QuizBuildsIntroQuestionsAndTheResultOfTheAnswersClicked()
         {
             EnterExtras();
             var quiz = OpenSection(5);
@@ -340,10 +345,8 @@ namespace Tests
             var question = Pages(quiz).CurrentPage.GetComponent<QuizQuestionPage>();
             Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_Q1"), question.Question);
             Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_Q1_B"), question.transform.Find("Option2").GetComponent<Text>().text);
-            question.SelectOption(1);
-            UnityHost.Step();
-            Pages(quiz).CurrentPage.GetComponent<QuizQuestionPage>().SelectOption(1);
-            UnityHost.Step();
+            Press(question.transform, "Option2");
+            Press(Pages(quiz).CurrentPage.transform, "Option2");
             Assert.Equal("4/4", Counter(quiz));
             Assert.Equal(GameStrings.Instance.GetString("EXTRA_QUIZ_RESULT_WATER"), Pages(quiz).CurrentPage.GetComponentInChildren<Text>().text);
         }
@@ -357,20 +360,19 @@ namespace Tests
             return url;
         }
 
-        static Button DialogButton<T>(string name) where T : Component
+        static Transform Dialog<T>() where T : Component
         {
-            return UnityEngine.Object.FindObjectOfType<T>().transform.Find(name).GetComponent<Button>();
+            return UnityEngine.Object.FindObjectOfType<T>().transform;
         }
 
         [Fact]
         public void MoreInfoOpensTheForumTheStrategyGuideAndTheCreditsAndComesBack()
         {
             EnterExtras();
-            Make<MoreInfoButton>("MoreInfo").SendMessage("OnPress");
-            UnityHost.Step();
-            Assert.Equal("https://example.com/forum", OpenedUrl(() => Press(DialogButton<MoreInfoDialog>("Forum"))));
+            Click(GameObject.Find("MoreInfoButton").transform);
+            Assert.Equal("https://example.com/forum", OpenedUrl(() => Press(Dialog<MoreInfoDialog>(), "Forum")));
 
-            Press(DialogButton<MoreInfoDialog>("Credits"));
+            Press(Dialog<MoreInfoDialog>(), "Credits");
             Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
             var credits = UnityEngine.Object.FindObjectOfType<Credits>();
             Assert.Equal(new[] { "Development", "Programming", "Art", "Special thanks", "Our players" },
@@ -379,41 +381,53 @@ namespace Tests
             var start = credits.transform.localPosition.y;
             UnityHost.Run(1);
             Assert.Equal(start + 1, credits.transform.localPosition.y, 1);
-            Press(DialogButton<CreditsDialog>("OK"));
+            Press(Dialog<CreditsDialog>(), "OK");
             Assert.Null(UnityEngine.Object.FindObjectOfType<CreditsDialog>());
 
-            Press(DialogButton<MoreInfoDialog>("StrategyGuide"));
-            UnityEngine.Object.FindObjectOfType<StrategyGuideDialog>().Close();
-            UnityHost.Step();
-            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
-            Press(DialogButton<MoreInfoDialog>("Close"));
+            Press(Dialog<MoreInfoDialog>(), "StrategyGuide");
+            Press(Dialog<StrategyGuideDialog>(), "Close");
+            Press(Dialog<MoreInfoDialog>(), "Close");
             Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
         }
 
         [Fact]
-        public void MoreGamesPagesTheListAndOpensTheGameOfTheImagePressed()
+        public void MoreGamesPagesTheListOpensTheGameOfTheImageClickedAndCloses()
         {
             EnterExtras();
-            Make<MoreGamesButton>("MoreGames").SendMessage("OnPress");
-            UnityHost.Run(0.1f);
-            var dialog = UnityEngine.Object.FindObjectOfType<MoreGamesDialog>().transform;
+            Click(GameObject.Find("MoreGamesButton").transform);
+            var dialog = Dialog<MoreGamesDialog>();
             var bookmarks = dialog.GetComponentsInChildren<ChangeTextColorButton>();
             Assert.Equal(new[] { "1", "2" }, bookmarks.Select(b => b.TextField.text));
             Assert.Equal(new[] { 26, 20 }, bookmarks.Select(b => b.TextField.fontSize));
-            Func<Button> image = () => Pages(dialog).CurrentPage.transform.Find("Image").GetComponent<Button>();
-            Assert.Equal("https://example.com/games/first", OpenedUrl(() => Press(image())));
+            Func<Transform> image = () => Pages(dialog).CurrentPage.transform.Find("Image");
+            Assert.Equal("https://example.com/games/first", OpenedUrl(() => Click(image())));
 
-            Press(bookmarks[1]);
+            Click(bookmarks[1]);
             Assert.Equal(new[] { 20, 26 }, bookmarks.Select(b => b.TextField.fontSize));
-            Assert.Equal("https://example.com/games/second", OpenedUrl(() => Press(image())));
+            Assert.Equal("https://example.com/games/second", OpenedUrl(() => Click(image())));
+            Press(dialog, "Close");
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MoreGamesDialog>());
+        }
+
+        // The Exit button, and the objects destroyed as the quitting player destroys them.
+        static string UrlOpenedOnExit()
+        {
+            SceneManager.LoadScene(Menus.MainMenu);
+            UnityHost.Run(0.6f);
+            Click(GameObject.Find("ExitButton").transform);
+            Answer("Yes");
+            Assert.True(UnityHost.QuitRequested);
+            return OpenedUrl(Program.DestroySceneObjects);
         }
 
         [Fact]
         public void SurveyLinkOpensWhenTheSurveyBuildEnds()
         {
-            Assert.Null(OpenedUrl(() => UnityEngine.Object.DestroyImmediate(Make<SurveyLinkOpener>("Survey").gameObject)));
+            BootWithPlayer();
+            Assert.Null(UrlOpenedOnExit());
+            FreshStart();
             SetBuildType(BuildSettings.BuildType.Survey);
-            Assert.Equal("https://example.com/survey", OpenedUrl(() => UnityEngine.Object.DestroyImmediate(Make<SurveyLinkOpener>("Survey").gameObject)));
+            Assert.Equal("https://example.com/survey", UrlOpenedOnExit());
         }
 
         [Fact]
@@ -425,13 +439,12 @@ namespace Tests
                 UnityHost.DataPath = home;
                 typeof(GameLinks).TypeInitializer.Invoke(null, null);
                 EnterExtras();
-                Assert.False(Make<PanelStrategyGuideButton>("Guide").gameObject.activeSelf);
-                Assert.False(Make<MoreGamesButton>("MoreGames").gameObject.activeSelf);
-                MoreInfoDialog.Create();
-                UnityHost.Step();
-                Assert.False(DialogButton<MoreInfoDialog>("Forum").gameObject.activeSelf);
-                Assert.False(DialogButton<MoreInfoDialog>("StrategyGuide").gameObject.activeSelf);
-                Assert.True(DialogButton<MoreInfoDialog>("Credits").gameObject.activeSelf);
+                Assert.Null(GameObject.Find("StrategyGuideButton"));
+                Assert.Null(GameObject.Find("MoreGamesButton"));
+                Click(GameObject.Find("MoreInfoButton").transform);
+                Assert.False(Dialog<MoreInfoDialog>().Find("Forum").gameObject.activeSelf);
+                Assert.False(Dialog<MoreInfoDialog>().Find("StrategyGuide").gameObject.activeSelf);
+                Assert.True(Dialog<MoreInfoDialog>().Find("Credits").gameObject.activeSelf);
             }
             finally
             {

@@ -63,21 +63,23 @@ namespace Tests
             Assert.Equal(Screens.MainMenu, SceneManager.GetActiveScene().name);
         }
 
-        [Fact]
-        public void CutscenePlaysOnItsLongActionCanBeSkippedAfterTheDelayAndCompletesTheEvent()
+        // A player, and the level of the video cutscenes loaded as travel loads it; the cutscene waits
+        // for the fade that brings the level in.
+        static void EnterBridge()
         {
             Boot(true);
-            UnityHost.Build(() =>
-            {
-                var go = SceneFile.Object("Cutscene");
-                SceneFile.Add<EventWatcher>(go, "eventID", "03_cutscene_carriage");
-                SceneFile.Add<LongActionController>(go);
-                SceneFile.Add<VideoCutscene>(go, "m_path", Screens.IntroVideo, "skipDelay", 0.5f);
-            });
-            UnityHost.Step();
+            Game.Instance.LoadScene(Screens.BridgeLevel);
+            UnityHost.Run(0.4f);
+        }
+
+        [Fact]
+        public void CutscenePlaysAsTheLevelOpensWithSubtitlesIsSkippedAfterTheDelayAndCompletesTheEvent()
+        {
+            EnterBridge();
             var player = Object.FindObjectOfType<FullScreenVideoPlayer>();
             Assert.True(player.HidePlayfield);
             Assert.True(Fade.Instance.IsActive);
+            Assert.Equal(GameStrings.Instance.GetString("INTRO_SUBTITLE_1"), player.GetComponentInChildren<Subtitles>().GetComponent<Text>().text);
 
             Click(); // before the skip delay
             Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
@@ -86,38 +88,6 @@ namespace Tests
             Click();
 
             Assert.True(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
-            Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
-            UnityHost.Run(1);
-            Assert.False(Fade.Instance.IsActive);
-        }
-
-        [Fact]
-        public void BonusVideoButtonPlaysTheVideoOfItsPageWithThePlayfieldHidden()
-        {
-            Boot();
-            UnityHost.Build(() =>
-            {
-                var holder = SceneFile.Object("VideoHolder");
-                SceneFile.Add<ExtraScreenPlayVideoHolderElement>(holder, "requiredPageID", 1, "videoPath", Screens.IntroVideo);
-                var pages = SceneFile.Object("Pages");
-                var page = SceneFile.Add<Page>(SceneFile.Object("Page", pages.transform, false));
-                SceneFile.Add<PrefabsPageBuilder>(pages, "pages", new[] { page });
-                var button = SceneFile.Object("PlayVideo");
-                button.AddComponent<SpriteRenderer>().sortingOrder = 1;
-                button.AddComponent<BoxCollider2D>().size = Vector2.one;
-                SceneFile.Add<Button>(button);
-                SceneFile.Add<ExtraScreenExecuteHolderButton>(button, "extraScreenStartHolder", holder, "pageList", SceneFile.Add<PageList>(pages));
-            });
-            UnityHost.Step();
-
-            Click();
-            var player = Object.FindObjectOfType<FullScreenVideoPlayer>();
-            Assert.NotNull(player);
-            Assert.True(Fade.Instance.IsActive);
-            Assert.Equal("PlayfieldModals", Fade.Instance.GetComponent<SpriteRenderer>().sortingLayerName);
-
-            UnityHost.Step();
-            Click(); // the skip delay is a hundredth of a second
             Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
             UnityHost.Run(1);
             Assert.False(Fade.Instance.IsActive);
@@ -144,32 +114,32 @@ namespace Tests
         }
 
         [Fact]
-        public void InSceneVideoShowsTheFramesOfTheFileAndChainsTheNextDecoder()
+        public void ClickedBridgeFallsInAVideoOnTheSceneThatHoldsThePlayfieldUntilItsLastFrame()
         {
-            Boot(true);
-            VideoDecoder video = null, next = null;
-            UnityHost.Build(() =>
-            {
-                next = InSceneVideo("Next", null);
-                video = InSceneVideo("Video", "03_cutscene_carriage", next);
-            });
-            UnityHost.Step();
+            EnterBridge();
+            UnityHost.Run(0.5f);
+            Click(); // the cutscene skipped
+            UnityHost.Run(1);
+            var bridge = GameObject.Find("bridge").transform.position;
+            var video = GameObject.Find("falling_bridge").GetComponent<VideoDecoder>();
             Assert.Equal(50, ShownFrameY(video));
             Assert.True(video.gameObject.IsVisible());
             Assert.Equal(0.16f, video.transform.localScale.x, 3);
 
-            EventManager.Instance.GetEvent("03_cutscene_carriage").Complete();
+            Click(bridge);
+            Assert.True(EventManager.Instance.GetEvent("03_start_cutscene_falling_bridge").IsCompleted);
             UnityHost.Run(0.3f);
             Assert.True(video.IsPlaying);
             Assert.Equal(100, ShownFrameY(video));
+            Assert.True(Playfield.IsBlocked);
             UnityHost.Run(0.8f);
             Assert.False(video.IsPlaying);
             Assert.Equal(200, ShownFrameY(video));
-            Assert.True(next.IsPlaying);
+            Assert.False(Playfield.IsBlocked);
 
-            UnityHost.Build(() => video = InSceneVideo("Reloaded", "03_cutscene_carriage"));
-            UnityHost.Step();
-            Assert.Equal(200, ShownFrameY(video));
+            Game.Instance.LoadScene(Screens.BridgeLevel);
+            UnityHost.Run(0.1f);
+            Assert.Equal(200, ShownFrameY(GameObject.Find("falling_bridge").GetComponent<VideoDecoder>()));
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 // Part of the Unity player stand-in: the "ExtraScreen" scene and the extras' dialog prefabs, written
 // as code (scenes and prefabs are engine assets). The screen turns between sections (concept art,
 // jukebox, bonus, story texts, horoscope, quiz); each section is a page with its own page list.
+// Each button has a sprite, a BoxCollider2D and its own place, so that the pointer can hit it; the
+// dialogs' buttons lie on the GameModals layer, above the screen.
 // Art is blank; the files the buttons save or install are under StreamingAssets/ExtraScreen.
 using System.Linq;
 using UnityEngine;
@@ -46,16 +48,27 @@ namespace UnityPlayer
             var list = Add<PageList>(sections, "saveKey", "ExtraScreen.Section");
             Add<PrefabsPageBuilder>(sections, "pages", sectionPages);
             for (int i = 0; i < sectionPages.Length; i++)
-                Add<ExtraScreenPageButton>(ButtonObject("Tab" + sectionPages[i].name, root.transform),
+                Add<ExtraScreenPageButton>(ButtonObject("Tab" + sectionPages[i].name, root.transform, -7.5f + 2.5f * i, 4.5f),
                     "pageList", list, "pageNumber", i, "obeyContentSaveBlock", i == 2, "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED");
+            Add<MoreInfoButton>(ButtonObject("MoreInfoButton", root.transform, 8, 3));
+            Add<MoreGamesButton>(ButtonObject("MoreGamesButton", root.transform, 6.5f, 3));
         }
 
-        static GameObject ButtonObject(string name, Transform parent, string pressMessage = "")
+        // A button on the screen (layer Default) or on a dialog above it (layer GameModals).
+        static GameObject ButtonObject(string name, Transform parent, float x, float y, string pressMessage = "", string layer = "Default")
         {
-            var go = Object(name, parent);
-            go.AddComponent<BoxCollider2D>();
-            Add<Button>(go, "pressMessage", pressMessage);
+            var go = Menus.ButtonObject(parent.gameObject, name, new Vector3(x, y), layer, layer == Menus.DialogLayer ? 1 : 0);
+            Set(go.GetComponent<Button>(), "pressMessage", pressMessage);
             return go;
+        }
+
+        // A line of world-space UI text: a hundredth of a unit a point, 40 points high.
+        static Text TextLink(GameObject link)
+        {
+            var text = TextObject("Text", link.transform);
+            text.transform.localScale = new Vector3(0.01f, 0.01f, 1);
+            text.rectTransform.sizeDelta = new Vector2(400, 40);
+            return text;
         }
 
         static Text TextObject(string name, Transform parent)
@@ -70,12 +83,12 @@ namespace UnityPlayer
 
         /// <summary>A page list on its own object with previous/next buttons and an "n/N" counter
         /// wired to its OnChangePage, as the scene file wires them.</summary>
-        static PageList Pager(Transform parent, string saveKey)
+        static PageList Pager(Transform parent, string saveKey, string layer = "Default")
         {
             var list = Add<PageList>(Object("Pages", parent), "saveKey", saveKey);
-            list.OnChangePage.AddListener(Add<ExtraScreenPageButton>(ButtonObject("Previous", parent),
+            list.OnChangePage.AddListener(Add<ExtraScreenPageButton>(ButtonObject("Previous", parent, -3, -2.5f, "", layer),
                 "pageList", list, "pageNumber", -1, "isRelative", true).UpdateState);
-            list.OnChangePage.AddListener(Add<ExtraScreenPageButton>(ButtonObject("Next", parent),
+            list.OnChangePage.AddListener(Add<ExtraScreenPageButton>(ButtonObject("Next", parent, 3, -2.5f, "", layer),
                 "pageList", list, "pageNumber", 1, "isRelative", true).UpdateState);
             list.OnChangePage.AddListener(Add<PageCounter>(Object("Counter", parent),
                 "textCounter", TextObject("Text", parent)).UpdateState);
@@ -91,11 +104,11 @@ namespace UnityPlayer
             image.AddComponent<SpriteRenderer>();
             Add<TemplatePageImage>(image, "streamingImageTemplate", "ExtraScreen/ConceptArt/concept_art_{0:00}.png");
             Add<TemplatePageBuilder>(list.gameObject, "pageTemplate", art, "pageNumber", 3);
-            Add<ExtraScreenSaveFileButton>(ButtonObject("Save", section.transform),
+            Add<ExtraScreenSaveFileButton>(ButtonObject("Save", section.transform, -7, 0),
                 "pageList", list, "confirmMessageKey", "EXTRA_SAVE_CONCEPT_ART", "obeyContentSaveBlock", true,
                 "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED",
                 "streamingAssetPathTemplate", "ExtraScreen/ConceptArt/concept_art_{0:00}.png", "saveFileTemplate", "concept_art_{0:00}.png");
-            Add<ExtraScreenSetWallpaperButton>(ButtonObject("Wallpaper", section.transform),
+            Add<ExtraScreenSetWallpaperButton>(ButtonObject("Wallpaper", section.transform, -7, -1),
                 "pageList", list, "confirmMessageKey", "EXTRA_SET_WALLPAPER", "obeyContentSaveBlock", true,
                 "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED",
                 "streamingAssetPath1Template", "ExtraScreen/Wallpapers/wallpaper_{0:00}_4x3.png",
@@ -111,18 +124,18 @@ namespace UnityPlayer
             indicator.AddComponent<SpriteRenderer>();
             Add<SpriteAnimator>(indicator, "frames", new[] { Blank(), Blank() });
             var playing = Add<MusicTrackPlayingIndicator>(indicator);
-            var trackButtons = Tracks.Select(track => Add<ExtraScreenMusicTrackButton>(ButtonObject("Track_" + track, jukebox.transform),
+            var trackButtons = Tracks.Select((track, i) => Add<ExtraScreenMusicTrackButton>(ButtonObject("Track_" + track, jukebox.transform, -2 + 2 * i, 1),
                 "trackName", track)).ToArray();
             var player = Add<ExtraScreenMusicPlayer>(jukebox, "playingIndicator", playing, "musicTrackButtons", trackButtons);
             foreach (var button in trackButtons) Set(button, "extraScreenMusicPlayer", player);
-            ButtonObject("Left", jukebox.transform, "OnPressButtonLeft");
-            ButtonObject("Right", jukebox.transform, "OnPressButtonRight");
+            ButtonObject("Left", jukebox.transform, -5, -1, "OnPressButtonLeft");
+            ButtonObject("Right", jukebox.transform, 5, -1, "OnPressButtonRight");
             var playStop = Object("PlayStop", jukebox.transform);
             Add<MusicTrackPlayStopControl>(playStop, "player", player,
-                "playButton", ButtonObject("Play", playStop.transform, "OnPlayButtonPress").GetComponent<Button>(),
-                "stopButton", ButtonObject("Stop", playStop.transform, "OnStopButtonPress").GetComponent<Button>());
+                "playButton", ButtonObject("Play", playStop.transform, 0, -1, "OnPlayButtonPress").GetComponent<Button>(),
+                "stopButton", ButtonObject("Stop", playStop.transform, 0, -1, "OnStopButtonPress").GetComponent<Button>());
             Add<ExtraScreenMusicProgressBar>(Object("ProgressBar", jukebox.transform));
-            Add<ExtraScreenSaveMusicButton>(ButtonObject("SaveMusic", section.transform),
+            Add<ExtraScreenSaveMusicButton>(ButtonObject("SaveMusic", section.transform, -7, 0),
                 "extraScreenMusicPlayer", player, "confirmMessageKey", "EXTRA_SAVE_MUSIC", "obeyContentSaveBlock", true,
                 "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED",
                 "streamingAssetPathTemplate", "ExtraScreen/Music/music_{0:00}.wav", "saveFileTemplate", "music_{0:00}.wav");
@@ -134,7 +147,8 @@ namespace UnityPlayer
             return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
         }
 
-        // Bonus: a screensaver and replays of a minigame, the replay page locked until its event.
+        // Bonus: a screensaver, replays of a minigame and a bonus video, each page locked until its event;
+        // the holder button runs the holder element of the page shown.
         static Page Bonus(Transform templates)
         {
             var section = PageObject("Bonus", templates);
@@ -143,15 +157,16 @@ namespace UnityPlayer
             var builder = Add<TemplateCompletedEventPageBuilder>(list.gameObject,
                 "pageTemplate", PageObject("BonusPage", pageTemplates), "blockedPageTemplate", PageObject("LockedPage", pageTemplates),
                 "pageNumber", 2, "eventIDs", new[] { "05mg_find_crown", "05mg_apply_fire_symbol" });
-            Add<ExtraScreenSetScreensaverButton>(ButtonObject("Screensaver", section.transform),
+            Add<ExtraScreenSetScreensaverButton>(ButtonObject("Screensaver", section.transform, -7, 0),
                 "pageList", list, "confirmMessageKey", "EXTRA_SET_SCREENSAVER", "obeyContentSaveBlock", true,
                 "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED", "streamingAssetPathTemplate", "ExtraScreen/Screensaver/screensaver_{0:00}.scr");
             var holder = Object("ReplayHolder", section.transform);
             Add<ExtraScreenStartSandboxedSceneHolderElement>(holder,
                 "requiredPageID", 1, "levelName", SandboxedScene, "completedEvents", new[] { "05mg_find_crown" });
-            Add<ExtraScreenExecuteHolderButton>(ButtonObject("Replay", section.transform),
+            Add<ExtraScreenPlayVideoHolderElement>(holder, "requiredPageID", 2, "videoPath", Screens.IntroVideo);
+            Add<ExtraScreenExecuteHolderButton>(ButtonObject("Replay", section.transform, -7, -1),
                 "extraScreenStartHolder", holder, "pageList", list, "eventPageBuilder", builder);
-            Add<ExtraScreenStartSingleSandboxedSceneButton>(ButtonObject("ReplaySingle", section.transform),
+            Add<ExtraScreenStartSingleSandboxedSceneButton>(ButtonObject("ReplaySingle", section.transform, -7, 1),
                 "unblockerEventID", "05mg_find_crown", "blockedMessageStringKey", "EXTRA_LOCKED",
                 "extraScreenStartSandboxedSceneHolder", holder);
             return section;
@@ -177,7 +192,7 @@ namespace UnityPlayer
             Add<ExtraScreenHoroscopePageBuilder>(list.gameObject, "unblockerEventID", "05mg_apply_earth_symbol",
                 "introPageTemplate", PageObject("IntroPage", pageTemplates), "blockedPageTemplate", PageObject("LockedPage", pageTemplates),
                 "resultPageTemplate", result);
-            Add<ExtraScreenSaveFixedFileButton>(ButtonObject("SaveChart", section.transform),
+            Add<ExtraScreenSaveFixedFileButton>(ButtonObject("SaveChart", section.transform, -7, 0),
                 "confirmMessageKey", "EXTRA_SAVE_CHART", "obeyContentSaveBlock", true, "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED",
                 "streamingAssetPath", "ExtraScreen/Horoscope.png", "saveFileName", "Horoscope.png");
             return section;
@@ -190,7 +205,7 @@ namespace UnityPlayer
             var pageTemplates = Object("Templates", section.transform, false).transform;
             var questionPage = PageObject("QuestionPage", pageTemplates);
             Add<QuizQuestionPage>(questionPage.gameObject, "quizQuestion", TextObject("Question", questionPage.transform),
-                "quizOptions", new[] { TextObject("Option1", questionPage.transform), TextObject("Option2", questionPage.transform) });
+                "quizOptions", new[] { QuizOption(questionPage.transform, 0), QuizOption(questionPage.transform, 1) });
             var questions = Object("Questions", list.transform);
             for (int i = 1; i <= 2; i++)
                 Set(questions.AddComponent<QuizQuestion>(), "pageTemplate", questionPage, "questionStringKey", "EXTRA_QUIZ_Q" + i,
@@ -202,6 +217,14 @@ namespace UnityPlayer
             return section;
         }
 
+        // An answer: a button whose press calls the page's SelectOption with its index.
+        static Text QuizOption(Transform page, int index)
+        {
+            var option = ButtonObject("Option" + (index + 1), page, -2 + 4 * index, 0);
+            Add<QuizOptionCall>(option, "index", index);
+            return option.AddComponent<Text>();
+        }
+
         static void BuildStrategyGuideDialog(GameObject root)
         {
             var pageTemplates = Object("Templates", root.transform, false).transform;
@@ -209,8 +232,10 @@ namespace UnityPlayer
             var links = Enumerable.Range(1, 4).Select(i =>
             {
                 var link = Object("Link" + i, toc.transform);
+                link.transform.localPosition = new Vector3(0, 3 - i);
+                link.AddComponent<SpriteRenderer>().sortingLayerName = Menus.DialogLayer;
                 link.AddComponent<BoxCollider2D>();
-                var text = TextObject("Text", link.transform);
+                var text = TextLink(link);
                 Add<ChangeTextColorButton>(link, "textField", text);
                 Add<PageButton>(link);
                 return Add<StrategyGuideTocLink>(link, "linkText", text);
@@ -226,36 +251,39 @@ namespace UnityPlayer
             }).ToArray();
             Add<StrategyGuidePage>(page.gameObject, "UIHeader", TextObject("Header", page.transform), "UIText", TextObject("Text", page.transform),
                 "images", images, "imagesAnchorList", Enumerable.Range(0, 3).Select(i => Add<AnchorList>(Object("Anchors" + i, page.transform))).ToArray());
-            var list = Pager(root.transform, string.Empty);
+            var list = Pager(root.transform, string.Empty, Menus.DialogLayer);
             Add<StrategyGuidePageBuilder>(list.gameObject, "tocPageTemplate", toc, "pageTemplate", page);
+            ButtonObject("Close", root.transform, 6, 4, "Close", Menus.DialogLayer);
             Add<StrategyGuideDialog>(root);
         }
 
         static void BuildMoreInfoDialog(GameObject root)
         {
             Add<MoreInfoDialog>(root,
-                "forumButton", ButtonObject("Forum", root.transform).GetComponent<Button>(),
-                "strategyGuideButton", ButtonObject("StrategyGuide", root.transform).GetComponent<Button>(),
-                "creditsButton", ButtonObject("Credits", root.transform).GetComponent<Button>(),
-                "closeButton", ButtonObject("Close", root.transform).GetComponent<Button>());
+                "forumButton", ButtonObject("Forum", root.transform, -3, 0, "", Menus.DialogLayer).GetComponent<Button>(),
+                "strategyGuideButton", ButtonObject("StrategyGuide", root.transform, -1, 0, "", Menus.DialogLayer).GetComponent<Button>(),
+                "creditsButton", ButtonObject("Credits", root.transform, 1, 0, "", Menus.DialogLayer).GetComponent<Button>(),
+                "closeButton", ButtonObject("Close", root.transform, 3, 0, "", Menus.DialogLayer).GetComponent<Button>());
         }
 
         static void BuildMoreGamesDialog(GameObject root)
         {
             var page = PageObject("Page", Object("Templates", root.transform, false).transform);
-            var image = ButtonObject("Image", page.transform);
-            image.AddComponent<SpriteRenderer>();
+            var image = ButtonObject("Image", page.transform, 0, 1, "", Menus.DialogLayer);
             Add<MoreGamesPage>(page.gameObject, "images", new[] { Add<MoreGamesImage>(image) });
             var list = Add<PageList>(Object("Pages", root.transform));
             Add<MoreGamesPageBuilder>(list.gameObject, "pageTemplate", page);
             for (int i = 0; i < 2; i++)
             {
                 var bookmark = Object("Bookmark" + (i + 1), root.transform);
+                bookmark.transform.localPosition = new Vector3(-1 + 2 * i, -3);
+                bookmark.AddComponent<SpriteRenderer>().sortingLayerName = Menus.DialogLayer;
                 bookmark.AddComponent<BoxCollider2D>();
-                Add<ChangeTextColorButton>(bookmark, "textField", TextObject("Text", bookmark.transform));
+                Add<ChangeTextColorButton>(bookmark, "textField", TextLink(bookmark));
                 list.OnChangePage.AddListener(Add<MoreGamesBookmarkButton>(bookmark, "pageList", list, "pageNumber", i,
                     "idleFontSize", 20, "currentPageFontSize", 26).UpdateState);
             }
+            ButtonObject("Close", root.transform, 6, 4, "Close", Menus.DialogLayer);
             Add<MoreGamesDialog>(root);
         }
 
@@ -272,12 +300,24 @@ namespace UnityPlayer
                 "defaultSectionHeaderTemplate", header.GetComponent<CreditsLine>(), "defaultPersonNameTemplate", person.GetComponent<CreditsLine>());
             Add<CreditsScroller>(root, "creditsBuilder", credits, "startPosition", new Vector3(0, -5, 0),
                 "restartPosition", new Vector3(0, -5, 0), "restartAdditionalLength", 10f, "speed", new Vector3(0, 1, 0));
-            Add<CreditsDialog>(root, "okButton", ButtonObject("OK", root.transform).GetComponent<Button>());
+            Add<CreditsDialog>(root, "okButton", ButtonObject("OK", root.transform, 0, -4, "", Menus.DialogLayer).GetComponent<Button>());
         }
 
         static Credits.CreditsLineInfo Line(string text, int sectionID)
         {
             return new Credits.CreditsLineInfo { text = text, sectionID = sectionID };
+        }
+    }
+
+    /// <summary>The persistent call that a quiz answer's control holds in the prefab (the page's
+    /// SelectOption with the answer's index), made when the answer's Button is pressed.</summary>
+    public class QuizOptionCall : MonoBehaviour
+    {
+        [SerializeField] int index;
+
+        void OnPress()
+        {
+            GetComponentInParent<QuizQuestionPage>().SelectOption(index);
         }
     }
 }

@@ -49,6 +49,7 @@ namespace UnityPlayer
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
             Add<MusicPlayer>(Object("MusicPlayer", root.transform), "tracks", ExtraScreen.MusicTracks());
             Add<CollectionEventsCompleter>(Object("CollectionEventsCompleter", root.transform));
+            Add<SurveyLinkOpener>(Object("SurveyLinkOpener", root.transform));
             Add<Game>(root,
                 "gameName", "Program",
                 "searchForWindowHandle", false,

@@ -17,14 +17,16 @@ namespace UnityPlayer
             SceneManager.LoadScene(GameScenes.Game);
             for (int i = 0; i < frames && !UnityHost.QuitRequested; i++)
                 UnityHost.Step();
-            if (UnityHost.QuitRequested)
-            {
-                // A quitting player destroys the scene objects, so their OnDestroy runs.
-                foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>())
-                    if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            }
+            if (UnityHost.QuitRequested) DestroySceneObjects();
             Console.WriteLine(UnityHost.QuitRequested ? "Quit." : "Frame limit reached.");
             return 0;
+        }
+
+        /// <summary>A quitting player destroys the scene objects, so their OnDestroy runs.</summary>
+        public static void DestroySceneObjects()
+        {
+            foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
         }
     }
 }

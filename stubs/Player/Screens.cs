@@ -1,5 +1,7 @@
-// Part of the Unity player stand-in: the boot chain's screens ("LogoScreen", "LoadingScreen") and the
-// "FullScreenVideoPlayer" prefab, written as code (scenes and prefabs are engine assets).
+// Part of the Unity player stand-in: the boot chain's screens ("LogoScreen", "LoadingScreen"), the
+// "FullScreenVideoPlayer" prefab and a level whose cutscenes are videos ("03_bridge"), written as code
+// (scenes and prefabs are engine assets).
+using GameLogic;
 using UnityEngine;
 using UnityEngine.UI;
 using static UnityPlayer.SceneFile;
@@ -12,12 +14,14 @@ namespace UnityPlayer
         public const string LoadingScreen = "LoadingScreen";
         public const string MainMenu = "MainMenu";
         public const string IntroVideo = "Video/Intro.y4m";
+        public const string BridgeLevel = "03_bridge";
 
         public static void Register()
         {
             UnityHost.RegisterScene(LogoScreen, BuildLogoScreen);
             UnityHost.RegisterScene(LoadingScreen, BuildLoadingScreen);
             UnityHost.RegisterPrefab("NamedPrefabs/FullScreenVideoPlayer", BuildFullScreenVideoPlayer);
+            UnityHost.RegisterScene(BridgeLevel, BuildBridge);
         }
 
         public static void BuildLogoScreen()
@@ -57,6 +61,31 @@ namespace UnityPlayer
                 "videoDecoder", decoder,
                 "subtitles", Add<Subtitles>(subtitles),
                 "blackStripes", stripes);
+        }
+
+        // The carriage arrives in a full-screen cutscene, the long action of its event, as the level
+        // opens; then the bridge, once clicked, falls in a video on the scene, the playfield blocked
+        // while it plays.
+        public static void BuildBridge()
+        {
+            var root = Object("Playfield");
+            Add<Playfield>(root);
+            var cutscene = Object("cutscene_carriage", root.transform);
+            Add<EventWatcher>(cutscene, "eventID", "03_cutscene_carriage");
+            Add<LongActionController>(cutscene);
+            Add<VideoCutscene>(cutscene, "m_path", IntroVideo, "skipDelay", 0.5f,
+                "subtitiles", new[] { Subtitle(0, 0.5f, "INTRO_SUBTITLE_1"), Subtitle(0.5f, 1, "INTRO_SUBTITLE_2") });
+            var bridge = Object("bridge", root.transform);
+            bridge.transform.localPosition = new Vector3(-3, 0);
+            bridge.AddComponent<SpriteRenderer>();
+            bridge.AddComponent<BoxCollider2D>();
+            Add<EventWatcher>(bridge, "eventID", "03_start_cutscene_falling_bridge");
+            Add<ActiveObjectController>(bridge);
+            var video = Object("falling_bridge", root.transform);
+            Add<VideoDecoder>(video, "videoPath", IntroVideo);
+            Add<VideoScreen>(video);
+            Add<EventWatcher>(video, "eventID", "03_start_cutscene_falling_bridge");
+            Add<VideoDecoderController>(video, "blockMouse", true);
         }
 
         static GameObject Clickable(GameObject go, string sortingLayer)

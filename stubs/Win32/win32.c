@@ -6,12 +6,17 @@
  * There is no window: FindWindow finds none, SetWindowText fails, the cursor/window queries give
  * zeros and NULL. The screen is 1920x1080. SystemParametersInfo keeps the wallpaper path it is
  * given (SPI_SETDESKWALLPAPER) and hands it back for SPI_GETDESKWALLPAPER, so a test can read it.
- * GetShortPathName returns the long path unchanged.
+ * GetShortPathName returns the long path unchanged. Windows always has the registry key
+ * HKEY_CURRENT_USER\Control Panel\Desktop, which the wallpaper and screensaver write to; Mono keeps
+ * HKEY_CURRENT_USER as folders with lower-case names under ~/.mono/registry/CurrentUser, so the
+ * library makes the key's folder there when it loads (a fresh HOME has none).
  *
  * Strings: CharSet.Unicode arrives as UTF-16 (unsigned short), CharSet.Auto as UTF-8 under Mono.
  */
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 
 #define SPI_SETDESKWALLPAPER 20
 #define SPI_GETDESKWALLPAPER 0x73
@@ -20,6 +25,21 @@ typedef struct { int x, y; } POINT;
 typedef struct { int left, top, right, bottom; } RECT;
 
 static char wallpaper[4096];
+
+__attribute__((constructor)) static void MakeDesktopKey(void)
+{
+    static const char *parts[] = { "/.mono", "/registry", "/CurrentUser", "/control panel", "/desktop" };
+    const char *home = getenv("HOME");
+    char path[4096];
+    if (home == NULL)
+        return;
+    snprintf(path, sizeof(path), "%s", home);
+    for (int i = 0; i < 5; i++)
+    {
+        strncat(path, parts[i], sizeof(path) - strlen(path) - 1);
+        mkdir(path, 0755);
+    }
+}
 
 void *FindWindow(const unsigned short *className, const unsigned short *windowName)
 {
