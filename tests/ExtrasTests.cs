@@ -439,8 +439,8 @@ namespace Tests
                 UnityHost.DataPath = home;
                 typeof(GameLinks).TypeInitializer.Invoke(null, null);
                 EnterExtras();
-                Assert.Null(GameObject.Find("StrategyGuideButton"));
-                Assert.Null(GameObject.Find("MoreGamesButton"));
+                Assert.False(Panel.Instance.transform.Find("StrategyGuideButton").gameObject.activeSelf);
+                Assert.False(GameObject.Find(ExtraScreen.Scene).transform.Find("MoreGamesButton").gameObject.activeSelf);
                 Click(GameObject.Find("MoreInfoButton").transform);
                 Assert.False(Dialog<MoreInfoDialog>().Find("Forum").gameObject.activeSelf);
                 Assert.False(Dialog<MoreInfoDialog>().Find("StrategyGuide").gameObject.activeSelf);
