@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using UnityPlayer;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -38,6 +40,49 @@ namespace Tests
         {
             Assert.True(BuildSettings.Instance.IsInternalBuild);
             Assert.True(BuildSettings.Instance.IsCEBuild);
+        }
+
+        [Fact]
+        public void ThePlayersCommandsMakeAProfileAndPlayTheFirstLevel()
+        {
+            BootGame();
+            foreach (var line in new[] { "wait 6", "click LoadingScreen", "wait 1", "type Alice", "click okButton", "wait 1",
+                "click PlayButton", "wait 1", "click advancedButton", "click okButton", "wait 2" })
+                PlayerInput.Run(line);
+
+            Assert.Equal("Alice", PlayerDB.Instance.CurrentPlayer.Name);
+            Assert.Equal(Menus.DefaultLevel, SceneManager.GetActiveScene().name);
+            Assert.Contains("Panel: ", PlayerInput.Screen());
+        }
+
+        [Fact]
+        public void EachRunLogsToItsOwnFileAndOlderRunsArePruned()
+        {
+            BootGame();
+            string logs = DataStorage.Instance.GetLogsPath();
+            for (int i = 0; i < 12; i++)
+            {
+                string old = Path.Combine(logs, "log_old" + i + ".txt");
+                File.WriteAllText(old, "");
+                File.SetLastWriteTime(old, System.DateTime.Now.AddDays(-1 - i));
+            }
+            FreshStart();
+
+            var kept = Directory.GetFiles(logs, "log_*.txt");
+            Assert.Equal(10, kept.Length);
+            Assert.DoesNotContain(Path.Combine(logs, "log_old11.txt"), kept);
+            Assert.Contains(kept, f => File.ReadAllText(f).Contains("Scene LogoScreen loaded"));
+        }
+
+        [Fact]
+        public void ThePauseScreenStandsWhileTheWindowHasNoFocus()
+        {
+            BootGame();
+            PlayerInput.Run("focus off");
+            Assert.NotNull(GameObject.Find("PausedScreen(Clone)"));
+            PlayerInput.Run("focus on");
+            UnityHost.Run(0.2f);
+            Assert.Null(GameObject.Find("PausedScreen(Clone)"));
         }
     }
 }

@@ -42,12 +42,7 @@ namespace Tests
         /// <summary>A left click at a world point, through the mouse and the game's input dispatcher.</summary>
         protected static void Click(Vector3 world)
         {
-            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
-            UnityHost.Step();
+            UnityPlayer.PlayerInput.Click(world);
         }
 
         /// <summary>Ends the program and starts it again on the same save folder.</summary>

@@ -10,10 +10,17 @@ namespace UnityPlayer
     {
         public const string Game = "Game";
         public const string LogoScreen = "LogoScreen";
+        static GameObject pausedPrefab;
 
         public static void Register()
         {
             UnityHost.RegisterScene(Game, BuildGame);
+            // Shown over everything while the window has no focus.
+            pausedPrefab = UnityHost.RegisterPrefab("PausedScreen", go =>
+            {
+                go.AddComponent<SpriteRenderer>().sortingLayerName = Menus.DialogLayer;
+                go.AddComponent<BoxCollider2D>().size = new Vector2(100, 100);
+            });
             Screens.Register();
             PanelScene.Register();
             Playfields.Register();
@@ -49,6 +56,8 @@ namespace UnityPlayer
             Add<VideoDecodersManager>(Object("VideoDecodersManager", root.transform));
             Add<MusicPlayer>(Object("MusicPlayer", root.transform), "tracks", ExtraScreen.MusicTracks());
             Add<CollectionEventsCompleter>(Object("CollectionEventsCompleter", root.transform));
+            Add<Logger>(Object("Logger", root.transform));
+            Add<PausedScreenController>(Object("PausedScreenController", root.transform), "pausedPrefab", pausedPrefab);
             Add<Game>(root,
                 "gameName", "Program",
                 "searchForWindowHandle", false,

@@ -51,6 +51,13 @@ namespace UnityEngine
         {
             if (logMessageReceived != null) logMessageReceived(condition, stackTrace, type);
         }
+        // A run's objects end with it, and so do their subscriptions.
+        internal static void RemoveObjectListeners()
+        {
+            if (logMessageReceived == null) return;
+            foreach (var d in logMessageReceived.GetInvocationList())
+                if (d.Target is Object) logMessageReceived -= (LogCallback)d;
+        }
 
         public static string dataPath { get { return UnityHost.DataPath; } }
         public static string streamingAssetsPath { get { return Path.Combine(UnityHost.DataPath, "StreamingAssets"); } }

@@ -51,6 +51,13 @@ namespace UnityEngine
             for (float t = 0; t < seconds && !QuitRequested; t += step) Step(step);
         }
 
+        /// <summary>The window gains or loses focus: every active object gets OnApplicationFocus.</summary>
+        public static void SetApplicationFocus(bool focused)
+        {
+            foreach (var go in Object.FindObjectsOfType<GameObject>())
+                go.SendMessage("OnApplicationFocus", focused, SendMessageOptions.DontRequireReceiver);
+        }
+
         public static void SetMousePosition(Vector3 screenPosition) { Input.mousePosition = screenPosition; }
         public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
         public static void SetKey(KeyCode key, bool pressed)
@@ -63,6 +70,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Engine.Reset();
+            Application.RemoveObjectListeners();
             SceneManager.Reset();
             SceneManager.builders.Clear();
             prefabs.Clear();

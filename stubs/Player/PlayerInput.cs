@@ -1,0 +1,86 @@
+// Part of the Unity player stand-in: the player's mouse and keyboard. The start program reads its
+// commands from standard input; the tests' fixture clicks through the same code. Input goes through
+// Input as a device's would, so it reaches the game's own InputDispatcher.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace UnityPlayer
+{
+    public static class PlayerInput
+    {
+        /// <summary>Points at a world point, then presses and releases the left button, a frame each.</summary>
+        public static void Click(Vector3 world)
+        {
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, true);
+            UnityHost.Step();
+            UnityHost.SetMouseButton(0, false);
+            UnityHost.Step();
+        }
+
+        public static void Key(KeyCode key)
+        {
+            UnityHost.SetKey(key, true);
+            UnityHost.Step();
+            UnityHost.SetKey(key, false);
+            UnityHost.Step();
+        }
+
+        /// <summary>Runs one command line: wait S, click NAME, key KEY, type TEXT, screen, focus on|off.</summary>
+        public static void Run(string line)
+        {
+            var parts = line.Trim().Split(new[] { ' ' }, 2);
+            string arg = parts.Length > 1 ? parts[1] : string.Empty;
+            switch (parts[0])
+            {
+                case "wait": UnityHost.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+                case "click": ClickNamed(arg); break;
+                case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); break;
+                case "type": Type(arg); break;
+                case "screen": Console.Write(Screen()); break;
+                case "focus": UnityHost.SetApplicationFocus(arg == "on"); UnityHost.Step(); break;
+                case "": break;
+                default: Console.WriteLine("Unknown command: " + line); break;
+            }
+        }
+
+        // An object by name or path; else a button of a GUI window by its text.
+        static void ClickNamed(string name)
+        {
+            var target = GameObject.Find(name);
+            if (target != null) Click(target.transform.position);
+            else if (UnityHost.GUIShown.Contains(name)) { UnityHost.PressGUIButton(name); UnityHost.Step(); }
+            else Console.WriteLine("Nothing to click named " + name);
+        }
+
+        // Into the input field that is shown; else into a GUI window's text field.
+        static void Type(string text)
+        {
+            var field = UnityEngine.Object.FindObjectOfType<InputField>();
+            if (field != null) field.text = text;
+            else UnityHost.TypeGUIText(text);
+            UnityHost.Step();
+        }
+
+        /// <summary>Each active root object with its active children that can be clicked, then the texts shown.</summary>
+        public static string Screen()
+        {
+            var shown = new StringBuilder("Screen:\n");
+            foreach (var root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
+            {
+                var clickable = root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
+                    .Where(g => g != root && g.GetComponent<Renderer>() != null).Select(g => g.name).Distinct();
+                shown.AppendLine("  " + root.name + ": " + string.Join(", ", clickable));
+            }
+            var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.text).Concat(UnityHost.GUIShown)
+                .Where(t => t.Length > 0);
+            shown.AppendLine("  Texts: " + string.Join(" | ", texts));
+            return shown.ToString();
+        }
+    }
+}
