@@ -1,6 +1,8 @@
-// Stand-in for the Unity engine: UnityEngine.UI widgets and UnityEngine.Events, as plain state.
+// Stand-in for the Unity engine: UnityEngine.UI widgets and UnityEngine.Events, as plain state, and the
+// editor's UnityEventTools that gives an event the persistent calls a scene or prefab file holds.
 using System;
 using System.Collections.Generic;
+using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -74,15 +76,27 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable
     {
-        public bool isOn { get; set; }
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        bool on;
+        // A new value is reported to the listeners.
+        public bool isOn { get { return on; } set { if (on == value) return; on = value; onValueChanged.Invoke(on); } }
     }
 
     public class Slider : Selectable
     {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
         float current;
         public float minValue { get; set; }
         public float maxValue { get; set; } = 1;
-        public float value { get { return current; } set { current = Mathf.Clamp(value, minValue, maxValue); } }
+        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        // A new value, clamped to the range, is reported to the listeners.
+        public float value
+        {
+            get { return current; }
+            set { var clamped = Mathf.Clamp(value, minValue, maxValue); if (current == clamped) return; current = clamped; m_OnValueChanged.Invoke(current); }
+        }
     }
 
     public class InputField : Selectable
@@ -97,9 +111,14 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Events
 {
+    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase { }
+    public abstract class UnityEventBase
+    {
+        // The persistent calls that take no argument, as the editor adds them.
+        [SerializeField] internal List<UnityAction> voidCalls = new List<UnityAction>();
+    }
 
     [Serializable]
     public class UnityEvent<T0> : UnityEventBase
@@ -109,7 +128,20 @@ namespace UnityEngine.Events
         [SerializeField] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-        public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
+        public void Invoke(T0 arg0)
+        {
+            foreach (var c in voidCalls.ToArray()) c();
+            foreach (var l in listeners.ToArray()) l(arg0);
+        }
+    }
+}
+
+namespace UnityEditor.Events
+{
+    // The editor's way to give an event a persistent call, as a scene or prefab file holds it.
+    public static class UnityEventTools
+    {
+        public static void AddVoidPersistentListener(UnityEventBase unityEvent, UnityAction call) { unityEvent.voidCalls.Add(call); }
     }
 }
 
