@@ -191,73 +191,72 @@ namespace Tests
             Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
         }
 
+        // The section dialog after the main menu's animation, and the section chosen in it.
+        static void SelectSection(string button)
+        {
+            Click(Menu("SelectSectionButton"));
+            Click(Find<SelectSectionDialog>().transform.Find(button));
+        }
+
+        static Toggle Toggle(Component dialog, string field)
+        {
+            return (Toggle)SceneFile.Get(dialog, field);
+        }
+
+        static Slider Slider(Component dialog, string field)
+        {
+            return (Slider)SceneFile.Get(dialog, field);
+        }
+
         [Fact]
-        public void SectionSelectPlaysTheAnimationThenStartsTheChosenSection()
+        public void SectionSelectPlaysTheAnimationThenStartsTheChosenSectionOnTheChosenDifficulty()
         {
             BootMenuWithProfile();
             PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName(Menus.DefaultLevel, "SE");
-            var button = Menu("SelectSectionButton");
-            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(button.transform.position));
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
-            UnityHost.Step();
+            Click(Menu("SelectSectionButton").transform.position);
             Assert.False(Find<MainMenu>().GetComponent<InputBlocker>().IsRespondable);
             UnityHost.Run(0.6f);
 
             Assert.True(Find<MainMenu>().GetComponent<InputBlocker>().IsRespondable);
             Click(Find<SelectSectionDialog>().transform.Find("CEButton"));
+            // The difficulty dialog stands over the section dialog and takes the click.
+            Click(Part(Find<DifficultySettingsDialog>(), "advancedButton"));
+            Assert.Single(Object.FindObjectsOfType<DifficultySettingsDialog>());
             Click(Part(Find<DifficultySettingsDialog>(), "okButton"));
             Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
+            Assert.Equal("ADVANCED", Game.Settings.DifficultyMode.Name);
+            Assert.Equal(60, GameObject.Find("Hint").GetComponent<RechargingControl>().FillTime);
         }
-    
+
         [Fact]
         public void DifficultyPresetsAndCustomValuesAreAppliedAndSavedIntoThePlayer()
         {
             BootMenuWithProfile();
-            GlintManager glint = null;
-            RechargingControl hint = null;
-            ParticleSystem highlight = null;
-            UnityHost.Build(() =>
-            {
-                var artifacts = new GameObject("Artifacts");
-                glint = SceneFile.Add<GlintManager>(artifacts);
-                SceneFile.Add<DifficultyModeGlintController>(artifacts);
-                hint = SceneFile.Add<RechargingControl>(SceneFile.Object("Hint", artifacts.transform));
-                SceneFile.Add<DifficultyModeHintController>(hint.gameObject);
-                highlight = SceneFile.Object("Particles", artifacts.transform).AddComponent<ParticleSystem>();
-                SceneFile.Add<DifficultyModeHOHighlightController>(artifacts);
-            });
-            UnityHost.Step();
-            Click(Menu("PlayButton"));
+            SelectSection("CEButton");
             var dialog = Find<DifficultySettingsDialog>();
             Assert.Equal(Button.ButtonState.Pressed, Part(dialog, "casualButton").State);
-            Assert.Equal(30, hint.FillTime);
+            Assert.Equal("Hint recharge: 30 s", ((Text)SceneFile.Get(dialog, "hintSliderLabel")).text);
 
             Click(Part(dialog, "hardButton"));
             Assert.Equal("HARD", Game.Settings.DifficultyMode.Name);
-            Assert.False(((Toggle)SceneFile.Get(dialog, "glintToggle")).isOn);
-            Assert.False(glint.IsActive);
-            Assert.False(highlight.emission.enabled);
-            Assert.Equal(120, hint.FillTime);
+            Assert.False(Toggle(dialog, "glintToggle").isOn);
+            Assert.Equal("Hint recharge: 120 s", ((Text)SceneFile.Get(dialog, "hintSliderLabel")).text);
 
-            // The slider and the toggle report a change as their value-changed events do.
-            ((Slider)SceneFile.Get(dialog, "hintSlider")).value = 90;
-            ((Toggle)SceneFile.Get(dialog, "glintToggle")).isOn = true;
-            dialog.SendMessage("UpdateRechargeLabels");
+            Slider(dialog, "hintSlider").value = 90;
+            Toggle(dialog, "glintToggle").isOn = true;
             Assert.Null(Game.Settings.DifficultyMode.Name);
             Assert.Equal(Button.ButtonState.Pressed, Part(dialog, "customButton").State);
             Assert.Equal(Button.ButtonState.Idle, Part(dialog, "hardButton").State);
             Assert.Equal("Hint recharge: 90 s", ((Text)SceneFile.Get(dialog, "hintSliderLabel")).text);
-            Assert.Equal(90, hint.FillTime);
-            Assert.True(glint.IsActive);
 
             Click(Part(dialog, "okButton"));
             var saved = new DictionaryFile();
             saved.LoadFromFile(PlayerDB.Instance.CurrentPlayer.DataFileName);
             Assert.Equal(new[] { 1, 1, 0, 1, 1, 90, 1, 120 }, saved.GetIntArrayValue("GAME.DIFFICULTY", null));
-            Assert.Equal(Menus.DefaultLevel, SceneManager.GetActiveScene().name);
+            Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
+            Assert.Equal(90, GameObject.Find("Hint").GetComponent<RechargingControl>().FillTime);
+            Assert.Equal(120, GameObject.Find("Skip").GetComponent<RechargingControl>().FillTime);
+            Assert.True(Find<GlintManager>().IsActive);
             Assert.Empty(exceptions);
         }
 
@@ -286,19 +285,16 @@ namespace Tests
         }
 
         [Fact]
-        public void OptionsSetTheVolumesAndCursorAndOKWritesSettings()
+        public void OptionsSetTheVolumesAndCursorAndOKWritesSettingsThatARestartReads()
         {
             BootMenuWithProfile();
             Click(Menu("OptionsButton"));
             var dialog = Find<OptionsDialog>();
             Assert.Equal(0.5f, SettingsFile().GetValue("MusicVolume", 0f));
 
-            // The sliders and toggles report a change as their value-changed events do.
-            ((Slider)SceneFile.Get(dialog, "musicVolumeSlider")).value = 1;
-            dialog.OnMusicSliderChange();
-            ((Toggle)SceneFile.Get(dialog, "customCursorToggle")).isOn = false;
-            dialog.OnCustomCursorToggleChange();
-            ((Toggle)SceneFile.Get(dialog, "fullScreenToggle")).isOn = false;
+            Slider(dialog, "musicVolumeSlider").value = 1;
+            Toggle(dialog, "customCursorToggle").isOn = false;
+            Toggle(dialog, "fullScreenToggle").isOn = false;
             float volume;
             Game.Settings.MainAudioMixer.GetFloat("MusicVolume", out volume);
             Assert.Equal(13, volume);
@@ -317,6 +313,9 @@ namespace Tests
             Assert.Equal(1f, SettingsFile().GetValue("MusicVolume", 0f));
             Assert.False(SettingsFile().GetValue("CustomCursor", true));
             Assert.Null(Find<OptionsDialog>());
+            FreshStart();
+            Assert.Equal(1f, Game.Settings.SystemSettings.MusicVolume);
+            Assert.False(Game.Cursor.IsCustom);
         }
 
         [Fact]
@@ -325,11 +324,11 @@ namespace Tests
             BootMenuWithProfile();
             Click(Menu("OptionsButton"));
             var dialog = Find<OptionsDialog>();
-            ((Slider)SceneFile.Get(dialog, "soundVolumeSlider")).value = 0;
-            dialog.OnSoundSliderChange();
+            Slider(dialog, "soundVolumeSlider").value = 0;
             float volume;
             Game.Settings.MainAudioMixer.GetFloat("SoundVolume", out volume);
             Assert.Equal(-80, volume);
+            Assert.True(((AudioSource)SceneFile.Get(dialog, "testSound")).isPlaying);
             Click(Part(dialog, "cancelButton"));
 
             Assert.Equal(0.5f, Game.Settings.SystemSettings.SoundVolume);
@@ -417,15 +416,15 @@ namespace Tests
             var sprite = fade.GetComponent<SpriteRenderer>();
             var ok = OKDialog.ShowMessage("REALLY_QUIT_GAME");
             ModalWindow low = null, high = null;
-            UnityHost.Build(() => { low = Window("PlayfieldModals", 100); high = Window("GameModals", 10); });
+            UnityHost.Build(() => { low = Window("PlayfieldModals", 100); high = Window("GameModals", 110); });
             UnityHost.Run(0.6f);
             Assert.True(fade.IsActive);
             Assert.Equal("GameModals", sprite.sortingLayerName);
-            Assert.Equal(5, sprite.sortingOrder);
+            Assert.Equal(105, sprite.sortingOrder);
 
             Object.Destroy(high.gameObject);
             UnityHost.Step();
-            Assert.Equal(-5, sprite.sortingOrder);
+            Assert.Equal(95, sprite.sortingOrder);
             Click(fade);
             Assert.Equal(0, low.GetComponent<FadeClickCounter>().clicks);
 

@@ -2,7 +2,9 @@
 // ("NamedPrefabs/<Type>") the menus open, written as code (scenes and prefabs are engine assets). Each
 // button sits on its own child object with a sprite and a BoxCollider2D, so that the pointer can hit it.
 using System.Collections.Generic;
+using UnityEditor.Events;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using static UnityPlayer.SceneFile;
 
@@ -21,21 +23,22 @@ namespace UnityPlayer
         {
             UnityHost.RegisterScene(MainMenu, BuildMainMenu);
             UnityHost.RegisterScene(DefaultLevel, BuildLevel);
-            Dialog<OKDialog>("textField", "Text", "OKButton", "Button");
-            Dialog<YesNoDialog>("textField", "Text", "yesButton", "Button", "noButton", "Button");
-            Dialog<HelpDialog>("okButton", "Button");
-            Dialog<SelectSectionDialog>("SEButton", "Button", "CEButton", "Button");
-            Dialog<InGameMenu>("closeButton", "Button", "continueButton", "Button", "optionsButton", "Button",
+            // Each dialog stands above those it can be opened over.
+            Dialog<OKDialog>(100, "textField", "Text", "OKButton", "Button");
+            Dialog<YesNoDialog>(90, "textField", "Text", "yesButton", "Button", "noButton", "Button");
+            Dialog<HelpDialog>(80, "okButton", "Button");
+            Dialog<SelectSectionDialog>(30, "SEButton", "Button", "CEButton", "Button");
+            Dialog<InGameMenu>(20, "closeButton", "Button", "continueButton", "Button", "optionsButton", "Button",
                 "helpButton", "Button", "quitButton", "Button");
-            Dialog<EnterPlayerNameDialog>("inputField", "InputField", "okButton", "Button", "cancelButton", "Button");
-            Dialog<PlayerListDialog>("dialogLineTemplate", "Line", "selection", "GameObject",
+            Dialog<EnterPlayerNameDialog>(70, "inputField", "InputField", "okButton", "Button", "cancelButton", "Button");
+            Dialog<PlayerListDialog>(40, "dialogLineTemplate", "Line", "selection", "GameObject",
                 "newButton", "Button", "okButton", "Button", "deleteButton", "Button");
-            Dialog<DifficultySettingsDialog>("tutorialToggle", "Toggle", "glintToggle", "Toggle", "hoHightlightToggle", "Toggle",
+            Dialog<DifficultySettingsDialog>(60, "tutorialToggle", "Toggle", "glintToggle", "Toggle", "hoHightlightToggle", "Toggle",
                 "blackBarToggle", "Toggle", "hintToggle", "Toggle", "skipToggle", "Toggle",
                 "hintSlider", "Slider", "skipSlider", "Slider", "hintSliderLabel", "HINT_RECHARGE_LABEL", "skipSliderLabel", "SKIP_RECHARGE_LABEL",
                 "casualButton", "Button", "advancedButton", "Button", "hardButton", "Button", "customButton", "Button",
                 "okButton", "Button", "cancelButton", "Button");
-            Dialog<OptionsDialog>("musicVolumeSlider", "Slider", "soundVolumeSlider", "Slider", "voiceVolumeSlider", "Slider",
+            Dialog<OptionsDialog>(50, "musicVolumeSlider", "Slider", "soundVolumeSlider", "Slider", "voiceVolumeSlider", "Slider",
                 "fullScreenToggle", "Toggle", "customCursorToggle", "Toggle",
                 "okButton", "Button", "cancelButton", "Button", "changeModeButton", "Button",
                 "testMusic", "AudioSource", "testSound", "AudioSource", "testVoice", "AudioSource");
@@ -101,23 +104,25 @@ namespace UnityPlayer
             return text;
         }
 
-        /// <summary>Registers the prefab "NamedPrefabs/T": a modal window holding the parts its fields name
-        /// (field, kind pairs; a kind other than the known ones is a label's string key; a capitalized name
-        /// is a part that no field names).</summary>
-        static void Dialog<T>(params string[] parts) where T : Component
+        /// <summary>Registers the prefab "NamedPrefabs/T": a modal window at the given sorting order holding the
+        /// parts its fields name (field, kind pairs; a kind other than the known ones is a label's string key;
+        /// a capitalized name is a part that no field names).</summary>
+        static void Dialog<T>(int order, params string[] parts) where T : Component
         {
             UnityHost.RegisterPrefab("NamedPrefabs/" + typeof(T).Name, root =>
             {
-                root.AddComponent<SpriteRenderer>().sortingLayerName = DialogLayer;
+                var sprite = root.AddComponent<SpriteRenderer>();
+                sprite.sortingLayerName = DialogLayer;
+                sprite.sortingOrder = order;
                 Add<ModalWindow>(root);
                 var fields = new List<object>();
                 int buttons = 0;
                 for (int i = 0; i < parts.Length; i += 2)
                 {
                     var go = parts[i + 1] == "Button"
-                        ? ButtonObject(root, parts[i], new Vector3(-6 + 1.5f * buttons++, -3), DialogLayer, 1)
+                        ? ButtonObject(root, parts[i], new Vector3(-6 + 1.5f * buttons++, -3), DialogLayer, order + 1)
                         : Object(parts[i], root.transform);
-                    var part = Part(go, parts[i + 1]);
+                    var part = Part(go, parts[i + 1], order + 1);
                     if (char.IsUpper(parts[i][0])) continue;
                     fields.Add(parts[i]);
                     fields.Add(part);
@@ -129,10 +134,29 @@ namespace UnityPlayer
                     Add<MMPlayButton>(root.transform.Find("SEButton").gameObject, "sectionID", "SE", "defaultLevel", DefaultLevel);
                     Add<MMPlayButton>(root.transform.Find("CEButton").gameObject, "sectionID", "CE", "defaultLevel", BonusLevel);
                 }
+                OnValueChanged(root.GetComponent<OptionsDialog>(), "musicVolumeSlider", "OnMusicSliderChange",
+                    "soundVolumeSlider", "OnSoundSliderChange", "voiceVolumeSlider", "OnVoiceSliderChange",
+                    "customCursorToggle", "OnCustomCursorToggleChange");
+                OnValueChanged(root.GetComponent<DifficultySettingsDialog>(), "tutorialToggle", "UpdateRechargeLabels",
+                    "glintToggle", "UpdateRechargeLabels", "hoHightlightToggle", "UpdateRechargeLabels",
+                    "blackBarToggle", "UpdateRechargeLabels", "hintToggle", "UpdateRechargeLabels", "skipToggle", "UpdateRechargeLabels",
+                    "hintSlider", "UpdateRechargeLabels", "skipSlider", "UpdateRechargeLabels");
             });
         }
 
-        static object Part(GameObject go, string kind)
+        /// <summary>The dialog's persistent calls on its widgets' value-changed events (widget field, method pairs).</summary>
+        static void OnValueChanged(Component dialog, params string[] calls)
+        {
+            if (dialog == null) return;
+            for (int i = 0; i < calls.Length; i += 2)
+            {
+                var widget = Get(dialog, calls[i]);
+                var call = (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), dialog, calls[i + 1]);
+                UnityEventTools.AddVoidPersistentListener(widget is Toggle ? ((Toggle)widget).onValueChanged : (UnityEventBase)((Slider)widget).onValueChanged, call);
+            }
+        }
+
+        static object Part(GameObject go, string kind, int order)
         {
             switch (kind)
             {
@@ -151,7 +175,7 @@ namespace UnityPlayer
                     go.transform.localPosition = new Vector3(0, 3);
                     var sprite = go.AddComponent<SpriteRenderer>();
                     sprite.sortingLayerName = DialogLayer;
-                    sprite.sortingOrder = 1;
+                    sprite.sortingOrder = order;
                     go.AddComponent<BoxCollider2D>().size = new Vector2(4, 0.4f);
                     return Add<PlayerListDialogLine>(go, "textField", go.AddComponent<Text>());
                 default:

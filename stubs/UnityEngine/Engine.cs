@@ -452,7 +452,8 @@ namespace UnityEngine
                 foreach (var item in (IList)value) list.Add(Remap(item, map, depth));
                 return list;
             }
-            if (depth > 7 || IsEngineType(type) || !type.IsSerializable) return value;
+            // The engine's own objects are shared, but an event is copied with its calls.
+            if (depth > 7 || (IsEngineType(type) && !(value is UnityEngine.Events.UnityEventBase)) || !type.IsSerializable) return value;
             var clone = Activator.CreateInstance(type, true);
             for (var t = type; t != null && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
