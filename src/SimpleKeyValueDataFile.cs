@@ -45,7 +45,7 @@ public class SimpleKeyValueDataFile
             if (separator < 0) continue;
             string key = line.Substring(0, separator).Trim();
             if (!values.ContainsKey(key)) keysInReadingOrder.Add(key);
-            values[key] = line.Substring(separator + 1).Trim().Replace("\\n", "\n");
+            values[key] = line.Substring(separator + 1).Trim();
         }
     }
 

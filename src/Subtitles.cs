@@ -21,8 +21,7 @@ public class Subtitles : MonoBehaviour
 
     public void ShowAt(float time)
     {
-        // A caller's unset serialized array arrives as null: no subtitles then.
-        var record = subtitileRecords != null ? Array.Find(subtitileRecords, r => r.startTime <= time && time < r.endTime) : null;
+        var record = Array.Find(subtitileRecords, r => r.startTime <= time && time < r.endTime);
         GetComponent<Text>().text = record != null ? GameStrings.Instance.GetString(record.textKey) : string.Empty;
     }
 }

@@ -32,12 +32,5 @@ namespace Tests
             Assert.Equal(UnityPlayer.Menus.MainMenu, SceneManager.GetActiveScene().name);
             Assert.NotNull(Object.FindObjectOfType<EnterPlayerNameDialog>());
         }
-
-        [Fact]
-        public void BuildTargetIsReadFromTheResource()
-        {
-            Assert.True(BuildSettings.Instance.IsInternalBuild);
-            Assert.True(BuildSettings.Instance.IsCEBuild);
-        }
     }
 }

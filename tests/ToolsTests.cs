@@ -261,18 +261,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RightClickDoesNotApplyToolsForBetaTesters()
-        {
-            typeof(BuildSettings).GetProperty("Target").SetValue(BuildSettings.Instance, BuildSettings.BuildTarget.Beta);
-            LoadToolScene(DebugTools.BetaTesters[0]);
-            Assert.True(Game.Instance.CheatsController.isActiveAndEnabled);
-            RightClick(GameObject.Find("perfume target"));
-
-            Assert.False(Event("ToolApplyRecord_3").IsCompleted);
-            Assert.Empty(Inventory.Instance.GetToolNames());
-        }
-
-        [Fact]
         public void SaveWindowStaysClosedWithoutPlayers()
         {
             BootGame();

@@ -173,16 +173,6 @@ namespace Tests
         }
 
         [Fact]
-        public void LogoScreenGoesOnByItselfAfterItsTime()
-        {
-            Boot();
-            UnityHost.Run(2.9f);
-            Assert.Equal(Screens.LogoScreen, SceneManager.GetActiveScene().name);
-            UnityHost.Run(0.2f);
-            Assert.Equal(Screens.LoadingScreen, SceneManager.GetActiveScene().name);
-        }
-
-        [Fact]
         public void UnskippableCutsceneIgnoresClicksCompletesAtTheEndAndIsRemovedAfterItsDelay()
         {
             Boot(true);

@@ -10,12 +10,17 @@ using System;
 
 namespace GameLogic
 {
+	public interface ISingleAction
+	{
+		void Execute();
+	}
+	
 	/// <summary>
 	/// Calling ISingleAction.Execute on a View runs Play.
 	/// </summary>
 	public class View : MonoBehaviour, IPlayer
 	{
-		void ISingleAction.Execute()
+		void global::ISingleAction.Execute()
 		{ Play(); }
 		
 		//-----------------------------------

@@ -16,7 +16,7 @@ namespace UnityEngine
         public void Play(string stateName) { state = stateName; stateStart = Time.time; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { name = state, normalizedTime = Time.time - stateStart, length = 1 };
+            return new AnimatorStateInfo { name = state, normalizedTime = Time.time - stateStart };
         }
     }
 
@@ -24,7 +24,6 @@ namespace UnityEngine
     {
         internal string name;
         public float normalizedTime { get; internal set; }
-        public float length { get; internal set; }
         public bool IsName(string name) { return this.name == name; }
     }
 

@@ -59,28 +59,14 @@ void *GetRenderEventFunc(void)
     return (void *)OnRenderEvent;
 }
 
-int MyGetDeviceType(void)
-{
-    return 4; /* no graphics device (Unity's "null" renderer) */
-}
-
 void ResetVideoPluginSettings(void)
 {
     lastError = NoError;
 }
 
-void SetPlatformObject(void *resourceProvider, void *textureProvider)
-{
-}
-
 int GetLastPluginError(void)
 {
     return lastError;
-}
-
-void ClearPluginError(void)
-{
-    lastError = NoError;
 }
 
 void *CreateVideoContext(const char *path, int isAlphaChannel, long long offset, long long length)
@@ -171,11 +157,6 @@ static int ReadFrame(Context *c, int frame)
     return 1;
 }
 
-int DecodeFrame(Context *c)
-{
-    return ReadFrame(c, c->frame + 1);
-}
-
 int DecodeFrameAtTime(Context *c, float time)
 {
     return ReadFrame(c, (int)(time * c->fps));
@@ -199,26 +180,6 @@ int GetVideoFrameWidth(Context *c)
 int GetVideoFrameHeight(Context *c)
 {
     return c->height;
-}
-
-void *GetYTexture(Context *c)
-{
-    return c->textures[0];
-}
-
-void *GetUTexture(Context *c)
-{
-    return c->textures[1];
-}
-
-void *GetVTexture(Context *c)
-{
-    return c->textures[2];
-}
-
-void *GetATexture(Context *c)
-{
-    return c->textures[3];
 }
 
 void SetYTexture(Context *c, void *texture)
