@@ -191,13 +191,6 @@ namespace Tests
             Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
         }
 
-        // The section dialog after the main menu's animation, and the section chosen in it.
-        static void SelectSection(string button)
-        {
-            Click(Menu("SelectSectionButton"));
-            Click(Find<SelectSectionDialog>().transform.Find(button));
-        }
-
         static Toggle Toggle(Component dialog, string field)
         {
             return (Toggle)SceneFile.Get(dialog, field);
@@ -232,7 +225,8 @@ namespace Tests
         public void DifficultyPresetsAndCustomValuesAreAppliedAndSavedIntoThePlayer()
         {
             BootMenuWithProfile();
-            SelectSection("CEButton");
+            Click(Menu("SelectSectionButton"));
+            Click(Find<SelectSectionDialog>().transform.Find("CEButton"));
             var dialog = Find<DifficultySettingsDialog>();
             Assert.Equal(Button.ButtonState.Pressed, Part(dialog, "casualButton").State);
             Assert.Equal("Hint recharge: 30 s", ((Text)SceneFile.Get(dialog, "hintSliderLabel")).text);
