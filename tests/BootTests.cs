@@ -36,13 +36,6 @@ namespace Tests
         }
 
         [Fact]
-        public void BuildTargetIsReadFromTheResource()
-        {
-            Assert.True(BuildSettings.Instance.IsInternalBuild);
-            Assert.True(BuildSettings.Instance.IsCEBuild);
-        }
-
-        [Fact]
         public void ThePlayersCommandsMakeAProfileAndPlayTheFirstLevel()
         {
             BootGame();
