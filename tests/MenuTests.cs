@@ -286,13 +286,16 @@ namespace Tests
             var dialog = Find<OptionsDialog>();
             Assert.Equal(0.5f, SettingsFile().GetValue("MusicVolume", 0f));
 
-            Slider(dialog, "musicVolumeSlider").value = 1;
-            Toggle(dialog, "customCursorToggle").isOn = false;
-            Toggle(dialog, "fullScreenToggle").isOn = false;
+            // Pressed as a player presses them: the slider at three quarters of its width, the toggles once each.
+            Click(Slider(dialog, "musicVolumeSlider").transform.position + new Vector3(0.45f, 0));
+            float chosen = Slider(dialog, "musicVolumeSlider").value;
+            Assert.Equal(0.75f, chosen, 3);
+            Assert.True(((AudioSource)SceneFile.Get(dialog, "testMusic")).isPlaying);
+            Click(Toggle(dialog, "customCursorToggle"));
+            Click(Toggle(dialog, "fullScreenToggle"));
             float volume;
             Game.Settings.MainAudioMixer.GetFloat("MusicVolume", out volume);
-            Assert.Equal(13, volume);
-            Assert.True(((AudioSource)SceneFile.Get(dialog, "testMusic")).isPlaying);
+            Assert.Equal(9.69f, volume, 2);
             Assert.False(Game.Cursor.IsCustom);
             try
             {
@@ -304,11 +307,11 @@ namespace Tests
                 Screen.fullScreen = true;
             }
 
-            Assert.Equal(1f, SettingsFile().GetValue("MusicVolume", 0f));
+            Assert.Equal(chosen, SettingsFile().GetValue("MusicVolume", 0f));
             Assert.False(SettingsFile().GetValue("CustomCursor", true));
             Assert.Null(Find<OptionsDialog>());
             FreshStart();
-            Assert.Equal(1f, Game.Settings.SystemSettings.MusicVolume);
+            Assert.Equal(chosen, Game.Settings.SystemSettings.MusicVolume);
             Assert.False(Game.Cursor.IsCustom);
         }
 

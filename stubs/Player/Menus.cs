@@ -116,12 +116,18 @@ namespace UnityPlayer
                 sprite.sortingOrder = order;
                 Add<ModalWindow>(root);
                 var fields = new List<object>();
-                int buttons = 0;
+                int buttons = 0, widgets = 0;
                 for (int i = 0; i < parts.Length; i += 2)
                 {
                     var go = parts[i + 1] == "Button"
                         ? ButtonObject(root, parts[i], new Vector3(-6 + 1.5f * buttons++, -3), DialogLayer, order + 1)
                         : Object(parts[i], root.transform);
+                    if (parts[i + 1] == "Toggle" || parts[i + 1] == "Slider")
+                    {
+                        // A widget row above the buttons, each with the rect the pointer presses.
+                        go.transform.localPosition = new Vector3(-6 + 2 * widgets++, 0);
+                        go.AddComponent<RectTransform>().sizeDelta = new Vector2(1.8f, 0.5f);
+                    }
                     var part = Part(go, parts[i + 1], order + 1);
                     if (char.IsUpper(parts[i][0])) continue;
                     fields.Add(parts[i]);

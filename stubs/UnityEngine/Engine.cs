@@ -109,6 +109,7 @@ namespace UnityEngine
                 b.started = true;
                 Call(b, "Start");
             }
+            UnityEngine.EventSystems.EventSystem.ProcessPointer();
             foreach (var b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
             RunTriggers();
             RunInvokes();
@@ -395,6 +396,7 @@ namespace UnityEngine
 
         static void CopyFields(Component src, Component dst, Dictionary<object, object> map)
         {
+            if (src is RectTransform) ((RectTransform)dst).sizeDelta = ((RectTransform)src).sizeDelta;
             if (src is Transform) return;
             if (src is Behaviour) ((Behaviour)dst).SetEnabledRaw(((Behaviour)src).enabled);
             for (var t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)

@@ -2,7 +2,9 @@
 // editor's UnityEventTools that gives an event the persistent calls a scene or prefab file holds.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
@@ -72,6 +74,14 @@ namespace UnityEngine.UI
     public class Selectable : MonoBehaviour
     {
         public void Select() { }
+        // The pointer is over the widget: within its RectTransform's size around its position.
+        internal bool IsUnder(Vector3 point)
+        {
+            var rect = GetComponent<RectTransform>();
+            return rect != null && Mathf.Abs(point.x - transform.position.x) <= rect.sizeDelta.x / 2
+                && Mathf.Abs(point.y - transform.position.y) <= rect.sizeDelta.y / 2;
+        }
+        internal virtual void OnPointerPress(Vector3 point) { }
     }
 
     public class Toggle : Selectable
@@ -81,6 +91,7 @@ namespace UnityEngine.UI
         bool on;
         // A new value is reported to the listeners.
         public bool isOn { get { return on; } set { if (on == value) return; on = value; onValueChanged.Invoke(on); } }
+        internal override void OnPointerPress(Vector3 point) { isOn = !isOn; }
     }
 
     public class Slider : Selectable
@@ -96,6 +107,12 @@ namespace UnityEngine.UI
         {
             get { return current; }
             set { var clamped = Mathf.Clamp(value, minValue, maxValue); if (current == clamped) return; current = clamped; m_OnValueChanged.Invoke(current); }
+        }
+        // The handle goes where the pointer is along the slider's width.
+        internal override void OnPointerPress(Vector3 point)
+        {
+            float width = GetComponent<RectTransform>().sizeDelta.x;
+            value = Mathf.Lerp(minValue, maxValue, (point.x - transform.position.x + width / 2) / width);
         }
     }
 
@@ -147,7 +164,18 @@ namespace UnityEditor.Events
 
 namespace UnityEngine.EventSystems
 {
+    // Stands for the scene's EventSystem with its raycaster: a left press over UI widgets reaches the
+    // topmost one, that of the highest sorting order among the sprites of its parents.
     public class EventSystem : MonoBehaviour
     {
+        internal static void ProcessPointer()
+        {
+            if (!Input.GetKeyDown(KeyCode.Mouse0) || Camera.main == null) return;
+            var point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            var hit = Object.FindObjectsOfType<UI.Selectable>().Where(s => s.isActiveAndEnabled && s.IsUnder(point))
+                .OrderByDescending(s => { var sprite = s.GetComponentInParent<SpriteRenderer>(); return sprite != null ? sprite.sortingOrder : 0; })
+                .FirstOrDefault();
+            if (hit != null) hit.OnPointerPress(point);
+        }
     }
 }
