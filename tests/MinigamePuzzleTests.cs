@@ -24,6 +24,8 @@ namespace Tests
             Click("Dial2");
             Assert.True(Event(MinigameScenes.BirdsEvent).IsCompleted);
             Assert.True(Object.FindObjectsOfType<LocalMinigames.Birds.DependencyValueChangerController>().Single(m => m.saveKey == "10_BIRDS_2").IsActive);
+            Click(new Vector3(0, -2, 0));
+            Assert.True(Event(MinigameScenes.BirdsSecondEvent).IsCompleted);
         }
 
         [Fact]
@@ -72,10 +74,13 @@ namespace Tests
         }
 
         [Fact]
-        public void TheElementsInAnyOrderOpenTheSetKeyboard()
+        public void TheElementsInAnyOrderOpenTheSetKeyboardAndAWrongOneResetsIt()
         {
             Event("05mg_apply_all").Complete(true);
-            Start<SetKeyboard>(MinigameScenes.SetKeyboard);
+            var keyboard = Start<SetKeyboard>(MinigameScenes.SetKeyboard);
+            Click("KeyW");
+            Click("KeyA", 2);
+            Assert.Equal("", keyboard.CurrentCode);
             Click("KeyW");
             Click("KeyE");
             Assert.False(Event(MinigameScenes.SetKeyboardEvent).IsCompleted);
@@ -129,10 +134,11 @@ namespace Tests
         public void DraggingATileOntoAnotherTradesCellsAndTheCheckOpensTheLock()
         {
             Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
-            Click("CasualTile0");
+            Click(Find("CasualTile0").transform.position);
             Assert.True(Find("CasualTile0").GetComponent<MouseStalker>().enabled);
-            Find("CasualTile1").SendMessage("OnFocusIn", null, SendMessageOptions.DontRequireReceiver);
-            Click("Casual");
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(Find("CasualTile1").transform.position));
+            UnityHost.Run(0.5f);
+            Click(new Vector3(1.5f, -1, 0));
             Assert.False(Find("CasualTile0").GetComponent<MouseStalker>().enabled);
             Assert.Equal("0;0;1;1;2;2", Saved("14_LOCK_CASUAL"));
 
@@ -159,7 +165,7 @@ namespace Tests
         public void TheHardBoardIsKeptOnTheNextStartAndSkipOpensIt()
         {
             Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
-            Object.FindObjectOfType<LocalMinigames.DifficultyChanger>().SetDifficultyHard(true);
+            Find("HardToggle").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
             UnityHost.Run(0.1f);
             Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
             Assert.Null(Find("Casual"));
@@ -230,10 +236,10 @@ namespace Tests
             Event("ce_05_owl_mg_first_visit").Complete();
             Start<Minigames.SimpleMatch2>(MinigameScenes.Match);
             var hoot = Find("Hoot").AddComponent<CountedAction>();
-            Click(Find("Owl1A").GetComponentInChildren<Highlighter>());
-            Click(Find("Owl2A").GetComponentInChildren<Highlighter>());
+            foreach (var owl in new[] { "Owl1A", "Owl2A" })
+                Click(Find(owl).transform.position);
             Assert.Equal(1, hoot.Runs);
-            Click(Find("Owl2B").GetComponentInChildren<Highlighter>());
+            Click(Find("Owl2B").transform.position);
             Assert.True(Event("ce_05_owl_pair_2").IsCompleted);
             Assert.False(Event("ce_05_owl_pair_1").IsCompleted);
         }
@@ -243,6 +249,7 @@ namespace Tests
         {
             Start<BouncingChangingValueGenerator>(MinigameScenes.Timing);
             var generator = Object.FindObjectOfType<BouncingChangingValueGenerator>();
+            var cursor = Find("Cursor").transform;
             var miss = Find("Miss").AddComponent<CountedAction>();
             var drumMiss = Find("DrumMiss").AddComponent<CountedAction>();
             while (generator.Value > 0.5f) UnityHost.Step();
@@ -251,6 +258,8 @@ namespace Tests
             Assert.Equal(1, miss.Runs);
             Assert.Equal(1, drumMiss.Runs);
             while (generator.Value < 0.95f) UnityHost.Step();
+            Assert.Equal(generator.Value, Find("Pointer").GetComponent<Animator>().GetFloat("Position"));
+            Assert.Equal((Vector3)Vector2.Lerp(new Vector2(-1, 2), new Vector2(1, 2), generator.Value), cursor.localPosition);
             Click("Net", 0);
             Click("Drum", 0);
             Click("Drum", 0);

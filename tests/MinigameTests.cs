@@ -133,10 +133,21 @@ namespace Tests
         }
 
         [Fact]
-        public void SkipPutsEveryPictureInItsCell()
+        public void ThePanelShowsTheHelpInAMinigameAndTheChargedSkipPutsEveryPictureInItsCell()
         {
             var swapper = Start<Swapper>(MinigameScenes.Swapper);
-            Skip();
+            Assert.Equal("Minigame", global::Panel.Instance.CurrentMode.Name);
+            Assert.Equal(GameStrings.Instance.GetString("MG_HELP_02_MINIGAME_SWAPPER"), Object.FindObjectOfType<MinigamePanel>().GetComponentInChildren<UnityEngine.UI.Text>().text);
+            var button = Object.FindObjectOfType<SkipButton>();
+            var charge = button.GetComponentInParent<RechargingControl>();
+            UnityHost.Run(Game.Settings.DifficultyMode.SkipRechargeTime - 1);
+            Assert.False(charge.IsRecharged);
+            UnityHost.Run(1.5f);
+            Assert.True(charge.IsRecharged);
+
+            Click(button.transform.position);
+            Assert.Equal("Quest", global::Panel.Instance.CurrentMode.Name);
+            UnityHost.Run(1.5f);
             Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
             Assert.All(swapper.GetComponentsInChildren<SwapperItem>(), i => Assert.True(i.IsInPlace));
             Assert.Equal("0;0;1;1;2;2", Saved("02_MG_SWAPPER"));
@@ -163,6 +174,35 @@ namespace Tests
             Click(Highlight(1));
             Click(Highlight(2));
             Assert.True(Event(MinigameScenes.TypedSwapperEvent).IsCompleted);
+        }
+
+        static void Hint()
+        {
+            var button = Object.FindObjectOfType<HintButton>();
+            button.GetComponentInParent<RechargingControl>().Recharge();
+            Click(button.transform.position);
+        }
+
+        static Vector3[] Sparkles() { return Object.FindObjectsOfType<HintAnimation>().Select(h => h.transform.position).Distinct().ToArray(); }
+
+        [Fact]
+        public void AHintInAMinigameShowsTheBoardTheNextKeyOfTheCodeOrThePairOfThePickedOwl()
+        {
+            var swapper = Start<Swapper>(MinigameScenes.Swapper);
+            Hint();
+            Assert.Equal(new[] { swapper.transform.position }, Sparkles());
+
+            Event("ce_11_apply_arrow").Complete(true);
+            Start<Keyboard>(MinigameScenes.Keyboard);
+            Click("Key3");
+            Hint();
+            Assert.Equal(new[] { Find("Key1").transform.position }, Sparkles());
+
+            Event("ce_05_owl_mg_first_visit").Complete();
+            Start<SimpleMatch2>(MinigameScenes.Match);
+            Click(Find("Owl2B").transform.position);
+            Hint();
+            Assert.Equal(new[] { Find("Owl2A").transform.position }, Sparkles());
         }
     }
 }

@@ -224,6 +224,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SSolvesAMinigameForATesterAndTheAutoPlayerChargesAndPressesTheSkipOfTheNext()
+        {
+            Boot();
+            Event("ce_11_apply_arrow").Complete(true);
+            SceneManager.LoadScene(MinigameScenes.Keyboard);
+            UnityHost.Run(0.1f);
+            Press(KeyCode.S);
+            UnityHost.Run(1.5f);
+            Assert.True(Event(MinigameScenes.KeyboardEvent).IsCompleted);
+
+            SceneManager.LoadScene(MinigameScenes.Swapper);
+            UnityHost.Run(0.1f);
+            Press(DebugTools.AutoPlayerKey);
+            UnityHost.Run(2f);
+            Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
+            Assert.Equal("Quest", Panel.Instance.CurrentMode.Name);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
         public void AutoPlayerDragsTheObjectOfADragStarterOntoItsTargetThroughASoftwarePointer()
         {
             Boot();

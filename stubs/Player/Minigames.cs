@@ -79,12 +79,14 @@ namespace UnityPlayer
             return go;
         }
 
-        /// <summary>The minigame object: its event watcher, long action and the minigame with its save.</summary>
+        /// <summary>The minigame object: its event watcher, long action, the panel's Minigame mode with the
+        /// minigame's help text while it is played, and the minigame with its save.</summary>
         static T Minigame<T>(Transform parent, string eventId, string saveKey, string startingSaveValue, params object[] fields) where T : Minigame
         {
             var go = Object(typeof(T).Name, parent);
             Add<EventWatcher>(go, "eventID", eventId);
             Add<LongActionController>(go);
+            Add<MinigamePanelController>(go, "minigameHelpKey", "MG_HELP_" + eventId.ToUpperInvariant());
             var minigame = Add<T>(go, fields);
             Set(minigame, "saveKey", saveKey, "startingSaveValue", startingSaveValue);
             return minigame;
@@ -109,10 +111,24 @@ namespace UnityPlayer
             return item;
         }
 
-        // Three pictures in a row, any two swap places.
+        /// <summary>The Panel's part of the minigames: the help text shown in Minigame mode, and the skip
+        /// button's target for the auto player.</summary>
+        public static void BuildPanelParts(Transform panel)
+        {
+            var help = Object("MinigamePanel", panel);
+            PanelScene.Element<PanelElementMover>(help, 0, -4.3f, -6, "Minigame");
+            Add<MinigamePanel>(help, "textField", Object("Text", help.transform).AddComponent<Text>());
+            var skip = panel.Find("Skip");
+            Add<AutoPlayerMinigameSkipper>(skip.Find("SkipButton").gameObject,
+                "availabilityController", skip.GetComponent<PanelElementAvailabilityController>(), "rechargingControl", skip.GetComponent<RechargingControl>());
+        }
+
+        // Three pictures in a row, any two swap places; a hint shows the board while it is played.
         public static void BuildSwapper()
         {
             var swapper = Minigame<Swapper>(Playfield(), SwapperEvent, "02_MG_SWAPPER", "0;1;1;2;2;0");
+            swapper.gameObject.AddComponent<SpriteRenderer>();
+            Add<HintedMinigame>(swapper.gameObject);
             var cells = Cells<SwapperCell>(swapper.transform, 3);
             for (int i = 0; i < 3; i++)
                 Item<SwapperItem>(cells[i], i);
@@ -187,6 +203,7 @@ namespace UnityPlayer
             Add<DependencyValueChangerElementActionsExecutor>(Sprite("Dial2", first.transform, 3), "ID", 2, "correctValue", 1, "step", 1, "maxValue", 2,
                 "actionHolders", new[] { Object("Look0", looks.transform), Object("Look1", looks.transform), Object("Look2", looks.transform) });
             var second = Minigame<DependencyValueChangerController>(field, BirdsSecondEvent, "10_BIRDS_2", "0;0");
+            second.transform.localPosition = new Vector3(0, -2, 0);
             Dial(second.transform, 0, 1, 1);
             Add<MinigameSequenceSkipper>(Object("SequenceSkipper", field), "firstEventID", "10_apply_feather", "secondEventID", "10_finish_mg",
                 "minigames", new Minigame[] { first, second }, "skippedSaveKey", "10_BIRDS_SKIPPED", "nextSkipDelay", 0.5f);
@@ -206,6 +223,7 @@ namespace UnityPlayer
 
         // A keyboard of three keys of each kind the game has: a sprite key, a button key and an
         // animated key; the code shows on a text display and on lamps, and a wrong key resets it.
+        // A hint points at the next key of the code.
         public static void BuildKeyboard()
         {
             var keyboard = Minigame<Minigames.Keyboard>(Playfield(), KeyboardEvent, "CE_11_KEY_CODE", "",
@@ -223,12 +241,15 @@ namespace UnityPlayer
             Add<ShowSpriteDisplay>(Sprite("Lamp3", display.transform), "keyValue", "3");
             Add<ShowSpriteWithIndexKeyDisplay>(Sprite("FirstIs3", display.transform), "keyValue", "3", "keyIndex", 0);
             Add<ExecuteOnResetKeyboard>(Object("Wrong", display.transform), "keyValue", "1");
+            foreach (var key in keyboard.GetComponentsInChildren<KeyboardKey>())
+                Add<HintedKeyboardButton>(key.gameObject);
         }
 
-        // Four element symbols; any order of the three right ones opens it.
+        // Four element symbols; any order of the three right ones opens it, a wrong one resets it.
         public static void BuildSetKeyboard()
         {
-            var keyboard = Minigame<Minigames.SetKeyboard>(Playfield(), SetKeyboardEvent, "05_ELEMENTS", "", "requiredCode", "EFW");
+            var keyboard = Minigame<Minigames.SetKeyboard>(Playfield(), SetKeyboardEvent, "05_ELEMENTS", "", "requiredCode", "EFW",
+                "autoReset", true, "resetOnFirstError", true, "autoResetDelay", 0.5f);
             int x = 0;
             foreach (var value in new[] { "E", "F", "W", "A" })
                 Add<SpriteOpacityKey>(Sprite("Key" + value, keyboard.transform, x++), "value", value, "stayPressed", true);
@@ -290,12 +311,17 @@ namespace UnityPlayer
             }
         }
 
-        // A board of the lock: three tiles dragged onto each other to trade cells; a lamp under
-        // each tile shows, after a check, whether it sits right.
+        // A board of the lock: three tiles dragged onto each other to trade cells, or put down back
+        // in their cell; a lamp under each tile shows, after a check, whether it sits right.
         static SwapperWithDrag LockBoard(Transform parent, string name, string saveKey, string start)
         {
             var board = Minigame<SwapperWithDrag>(parent, LockEvent, saveKey, start);
             board.name = name;
+            // The board's hit area lies beside the tiles, where a held tile is put down.
+            board.gameObject.AddComponent<SpriteRenderer>();
+            var area = board.gameObject.AddComponent<BoxCollider2D>();
+            area.offset = new Vector2(1.5f, -1);
+            area.size = new Vector2(4.5f, 0.8f);
             var cells = Cells<SwapperCell>(board.transform, 3);
             for (int i = 0; i < 3; i++)
             {
@@ -309,14 +335,16 @@ namespace UnityPlayer
             return board;
         }
 
-        // The lock: a casual and a hard board, one shown as the difficulty says; a check button;
+        // The lock: a casual and a hard board, one shown as the difficulty says (a toggle picks it); a check button;
         // a lockpick that follows the pointer and drops into the keyhole.
         public static void BuildLock()
         {
             var root = Object("Lock", Playfield());
             var casual = LockBoard(root.transform, "Casual", "14_LOCK_CASUAL", "0;1;1;0;2;2");
             var hard = LockBoard(root.transform, "Hard", "14_LOCK_HARD", "0;2;1;1;2;0");
-            Add<DifficultyChanger>(root, "casualMinigameScript", casual, "hardMinigameScript", hard, "saveDifficultyKey", "14_LOCK_DIFFICULTY");
+            var changer = Add<DifficultyChanger>(root, "casualMinigameScript", casual, "hardMinigameScript", hard, "saveDifficultyKey", "14_LOCK_DIFFICULTY");
+            var hardToggle = Add<Toggle>(Sprite("HardToggle", root.transform, 5, -2));
+            hardToggle.onValueChanged.AddListener(changer.SetDifficultyHard);
             var check = Sprite("CheckButton", root.transform, 0, -2);
             Add<Button>(check, "pressMessage", "CheckComplete");
             Add<Check>(check, "casualSwapper", casual, "hardSwapper", hard, "correctActions", Object("Opened", check.transform), "incorrectActions", Object("Jammed", check.transform));
@@ -378,27 +406,34 @@ namespace UnityPlayer
             }
         }
 
-        // Owls in pairs: a click on one owl and then on its pair completes the pair's event.
+        // Owls in pairs on a branch: a click on one owl and then on its pair completes the pair's
+        // event. A hint shows an owl of a pair left, or the pair of the owl picked.
         public static void BuildMatch()
         {
             var match = Add<SimpleMatch2>(Object("Owls", Playfield()), "wrongPairActions", Object("Hoot"));
+            int x = -2;
             for (int pair = 1; pair <= 2; pair++)
                 foreach (var side in new[] { "A", "B" })
                 {
-                    var owl = Object("Owl" + pair + side, match.transform);
+                    var owl = Sprite("Owl" + pair + side, match.transform, x++ * 1.5f);
                     Add<EventWatcher>(owl, "eventID", "ce_05_owl_pair_" + pair);
-                    Add<Highlighter>(Sprite("Highlight", owl.transform));
+                    Add<Highlighter>(owl);
                     Add<SimpleMatch2Item>(owl);
+                    Add<HintedSimpleMatch2Item>(owl, "priority", (int)HintPriority.Minigame);
                 }
         }
 
-        // Timed clicks on a swinging pointer: a click while the pointer is high finds the snake;
-        // the drum beside it takes two such clicks in a row.
+        // Timed clicks on a swinging pointer, shown by an animated pointer and a cursor sliding along
+        // a scale: a click while the pointer is high finds the snake; the drum beside it takes two
+        // such clicks in a row.
         public static void BuildTiming()
         {
             var field = Playfield();
             var swing = Object("Swing", field);
             var generator = Add<BouncingChangingValueGenerator>(swing);
+            var pointer = Object("Pointer", swing.transform);
+            Add<AnimatorFloatLinearPositionDisplay>(swing, "animator", pointer.AddComponent<Animator>(), "parameterName", "Position");
+            Add<LinearPositionLerpValueDisplay>(swing, "movingCursor", Object("Cursor", swing.transform).transform, "point1", new Vector2(-1, 2), "point2", new Vector2(1, 2));
             Add<ValueGeneratorBasedController>(Sprite("Net", field), "valueGenerator", generator, "punishActions", Object("Miss"),
                 "intervals", new[] { new ValueGeneratorBasedController.Interval { minValue = 0.9f, maxValue = 1.1f, eventID = "ce_06_snake_find" } });
             var drum = Sprite("Drum", field, 2);

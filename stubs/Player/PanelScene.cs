@@ -113,7 +113,7 @@ namespace UnityPlayer
             BuildInventory(root.transform);
             BuildBlackBar(root.transform);
             PanelScene2.BuildPanelParts(root.transform);
-            var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO");
+            var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO", "Minigame");
             Add<NothingToHintMessage>(hint.gameObject, "textKey", "BBT_NOTHING_TO_HINT");
             Sprite(At("MapButton", root.transform, 6.2f, -3.2f), "Panel", 1).gameObject.AddComponent<MapPanelButton>();
             var tasks = Object("Tasks", root.transform);
@@ -128,6 +128,7 @@ namespace UnityPlayer
             Add<SingleTaskManagerButton>(taskButton, "animationPrefab", taskAnimationPrefab);
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
             Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(8.5f, 4.5f), "Panel", 0));
+            MinigameScenes.BuildPanelParts(root.transform);
         }
 
         /// <summary>A recharging panel element (hint, skip) with its button.</summary>
