@@ -343,7 +343,7 @@ namespace UnityPlayer
             var casual = LockBoard(root.transform, "Casual", "14_LOCK_CASUAL", "0;1;1;0;2;2");
             var hard = LockBoard(root.transform, "Hard", "14_LOCK_HARD", "0;2;1;1;2;0");
             var changer = Add<DifficultyChanger>(root, "casualMinigameScript", casual, "hardMinigameScript", hard, "saveDifficultyKey", "14_LOCK_DIFFICULTY");
-            var hardToggle = Add<Toggle>(Sprite("HardToggle", root.transform, 5, -2));
+            var hardToggle = Add<Toggle>(Object("HardToggle", root.transform));
             hardToggle.onValueChanged.AddListener(changer.SetDifficultyHard);
             var check = Sprite("CheckButton", root.transform, 0, -2);
             Add<Button>(check, "pressMessage", "CheckComplete");
