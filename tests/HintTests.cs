@@ -2,6 +2,7 @@ using System.Linq;
 using GameLogic;
 using ObjectsExtensionMethods;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
 
@@ -15,10 +16,18 @@ namespace Tests
             LoadPlayfield();
             var button = Object.FindObjectOfType<HintButton>();
             var charge = button.GetComponentInParent<RechargingControl>();
+            // The charge is shown by a sequence of frames and by a sign that lights up once full.
+            var frames = charge.transform.Find("Charge").GetComponent<SpriteRenderer>();
+            var ready = charge.transform.Find("Ready").gameObject;
             Assert.False(button.gameObject.IsRespondable());
-            UnityHost.Run(Game.Settings.DifficultyMode.HintRechargeTime + 1, 0.5f);
+            Assert.Equal(0, ready.GetBranchOpacity());
+            UnityHost.Run(Game.Settings.DifficultyMode.HintRechargeTime / 2, 0.5f);
+            Assert.Same(Frame(frames, 4), frames.sprite);
+            UnityHost.Run(Game.Settings.DifficultyMode.HintRechargeTime / 2 + 1, 0.5f);
             Assert.True(charge.IsRecharged);
             Assert.True(button.gameObject.IsRespondable());
+            Assert.Same(Frame(frames, 9), frames.sprite);
+            Assert.Equal(1, ready.GetBranchOpacity());
 
             Click(button.transform.position);
             var sparkle = Object.FindObjectOfType<HintAnimation>();
@@ -28,6 +37,8 @@ namespace Tests
             UnityHost.Run(1);
             Assert.Null(Object.FindObjectOfType<HintAnimation>());
             Assert.InRange(PlayerDB.Data.GetValue("HINT.LEVEL", 0f), 0.01f, 0.1f);
+            Assert.Same(Frame(frames, 0), frames.sprite);
+            Assert.Equal(0, ready.GetBranchOpacity());
 
             Click(Pos("Corkscrew"));
             UnityHost.Run(0.2f);
@@ -39,6 +50,11 @@ namespace Tests
             Assert.True(charge.IsRecharged);
         }
     
+        static Sprite Frame(SpriteRenderer renderer, int index)
+        {
+            return ((Sprite[])SceneFile.Get(renderer.GetComponent<SequenceRecharge>(), "frames"))[index];
+        }
+
         class SkipListener : MonoBehaviour
         {
             public int presses;
@@ -53,8 +69,12 @@ namespace Tests
             var button = Object.FindObjectOfType<SkipButton>();
             var charge = button.GetComponentInParent<RechargingControl>();
             global::Panel.Instance.SetMode("Minigame");
-            UnityHost.Run(Game.Settings.DifficultyMode.SkipRechargeTime + 1, 0.5f);
+            var mask = charge.GetComponentInChildren<SpriteMask>();
+            UnityHost.Run(Game.Settings.DifficultyMode.SkipRechargeTime / 2, 0.5f);
+            Assert.InRange(mask.size.y, 0.6f, 0.65f);
+            UnityHost.Run(Game.Settings.DifficultyMode.SkipRechargeTime / 2 + 1, 0.5f);
             Assert.True(charge.IsRecharged);
+            Assert.Equal(1.25f, mask.size.y, 3);
 
             Click(button.transform.position);
             Assert.Equal(1, listener.presses);
@@ -64,16 +84,31 @@ namespace Tests
         }
 
         [Fact]
-        public void MapShowsTheCurrentSceneAndTravelsBackThenALinkIsHintedWithAnArrow()
+        public void MapOpensFromTheTableMarksItsLinksAndTravelsBackThenALinkIsHintedWithAnArrow()
         {
             LoadPlayfield("EVENT.ce_01_click_mirror", 1, "EVENT.ce_01_comics_husband_1", 2);
             Travel(PanelScene.Room);
+            // The table's link, and a sign by it, tell its name under the pointer.
+            var tooltip = Object.FindObjectOfType<TextTooltip>();
+            foreach (var name in new[] { "ToTable", "TableSign" })
+            {
+                UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(Pos(name)));
+                UnityHost.Run(0.1f);
+                Assert.True(tooltip.IsVisible);
+                Assert.Equal(GameStrings.Instance.GetString("LINK_TOOLTIP_CE_01_ZOOM_TABLE"), tooltip.Text);
+            }
+            Click(Pos("ToTable"));
+            UnityHost.Run(0.5f);
             Click(Pos("MapButton"));
             UnityHost.Run(0.5f);
             Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
             var room = GameObject.Find(PanelScene.Room).GetComponent<MapLink>();
             Assert.True(room.IsCurrent);
             Assert.True(room.transform.Find("IsCurrent").gameObject.activeSelf);
+            Assert.Equal(0.55f, room.transform.localScale.x, 3);
+            Assert.Equal(GameStrings.Instance.GetString("LINK_TOOLTIP_CE_01_PRINCESS_ROOM"), room.GetComponentInChildren<Text>().text);
+            Assert.False(room.transform.Find("Completed").gameObject.activeSelf);
+            Assert.True(room.transform.Find("HasCollectionTasks").gameObject.activeSelf);
 
             Click(room.transform.position);
             UnityHost.Run(0.5f);
@@ -87,6 +122,16 @@ namespace Tests
             Click(Pos("ToTable"));
             UnityHost.Run(0.5f);
             Assert.Equal(PanelScene.Playfield, Playfield.Current.ContainerID);
+
+            // With all of its scenes done, the room is marked so.
+            var group = (MainSceneContainer)EventManager.Instance.Containers.GetContainer(PanelScene.Room);
+            foreach (var container in EventManager.Instance.Containers.containers.Values.Where(group.ContainsContainer))
+                foreach (var e in container.FindEvents<Event>(e => true))
+                    e.Complete(true);
+            Travel(PanelScene.Map);
+            room = GameObject.Find(PanelScene.Room).GetComponent<MapLink>();
+            Assert.True(room.transform.Find("Completed").gameObject.activeSelf);
+            Assert.False(room.transform.Find("HasTasks").gameObject.activeSelf);
         }
     
         [Fact]

@@ -1,5 +1,6 @@
 using System.Linq;
 using GameLogic;
+using ObjectsExtensionMethods;
 using UnityEngine;
 using UnityPlayer;
 using Xunit;
@@ -74,7 +75,9 @@ namespace Tests
             Click(Pos("Corkscrew"));
 
             Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
-            UnityHost.Run(0.2f);
+            UnityHost.Run(0.5f);
+            // The bar is shown off on a find.
+            Assert.Equal(Pos("InventoryDemonstration"), Inventory.Instance.transform.position);
             var window = Object.FindObjectOfType<ToolFoundWindow>();
             Assert.Equal("ce_01_corkscrew", window.Tool.Name);
             Assert.Equal("Corkscrew", window.GetComponentInChildren<UnityEngine.UI.Text>().text);
@@ -84,6 +87,7 @@ namespace Tests
             Assert.Null(Object.FindObjectOfType<ToolFoundWindow>());
             Assert.True(Inventory.Instance.FindTool("ce_01_corkscrew").IsInInventory);
             Assert.Equal(new[] { "ce_01_corkscrew" }, PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
+            Assert.Equal(Pos("FocusIn"), Inventory.Instance.transform.position);
 
             global::Panel.Instance.Destroy();
             Game.Instance.LoadScene(PanelScene.Playfield);
@@ -142,15 +146,23 @@ namespace Tests
             LoadPlayfield(IceMelted.Concat(new object[] { "EVENT.ce_01_apply_flame", 11 }).ToArray());
             var cup = GameObject.Find("Cup").GetComponent<DragObject>();
             var home = cup.transform.position;
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(Pos("Tray")));
+            UnityHost.Step();
+            Assert.Equal("CursorGlass", Game.Cursor.CurrentCursorName);
 
+            // Taken, the cup is lifted off its shadow; back home it sits on it again.
             Click(home);
             Assert.True(cup.IsTaking);
             UnityHost.Run(0.3f);
+            Assert.Equal(1.2f, cup.transform.localScale.x, 3);
+            Assert.Equal(0, GameObject.Find("CupShadow").GetBranchOpacity());
             Click(Pos("Corkscrew") + new Vector3(0, -2, 0));
             AssertBlackBar(WrongTool);
             UnityHost.Run(0.5f);
             Assert.True(cup.IsReady);
             Assert.Equal(home, cup.transform.position);
+            Assert.Equal(1, cup.transform.localScale.x, 3);
+            Assert.Equal(1, GameObject.Find("CupShadow").GetBranchOpacity());
 
             Click(home);
             UnityHost.Run(0.3f);

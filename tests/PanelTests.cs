@@ -56,6 +56,14 @@ namespace Tests
             LoadPlayfield();
             Click(Pos("Note"));
             AssertBlackBar("BBT_NOTE");
+            Assert.Equal("CursorHelp", Game.Cursor.CurrentCursorName);
+            // A press elsewhere sends the bar away.
+            var bar = GameObject.Find("BlackBar").transform;
+            UnityHost.Run(1);
+            Assert.Equal(4, bar.localPosition.y, 3);
+            Click(Pos("Note") + new Vector3(0, -2, 0));
+            UnityHost.Run(1);
+            Assert.Equal(6, bar.localPosition.y, 3);
             Click(Pos("Window"));
             AssertBlackBar("BBT_WINDOW_FROZEN");
 
@@ -80,7 +88,7 @@ namespace Tests
         }
 
         [Fact]
-        public void HourglassShowsTheCountOfItsLastCompletedRecordAndPlaysItsZoom()
+        public void HourglassShowsTheCountOfItsLastCompletedRecordAndPlaysItsZoomThenShowsItselfOnEachCount()
         {
             LoadPlayfield();
             var hourglass = Object.FindObjectOfType<HourglassPanel>();
@@ -98,8 +106,12 @@ namespace Tests
             Assert.True(hourglass.IsControlledByUser);
 
             Ev("ce_01_apply_flame").Complete(true);
-            Hourglass.Instance.UpdateState();
             Assert.Equal("2", hourglass.GetComponentInChildren<Text>().text);
+            UnityHost.Run(0.5f);
+            Assert.Equal(Pos("HourglassIn"), hourglass.transform.position);
+            Click(Pos("Note"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(Pos("HourglassOut"), hourglass.transform.position);
         }
 
         [Fact]
@@ -108,6 +120,8 @@ namespace Tests
             LoadPlayfield(IceMelted.Concat(new object[] { "EVENT.ce_01_apply_flame", 11, "EVENT.ce_01_drag_cup", 12 }).ToArray());
             var window = Object.FindObjectOfType<ToolFoundWindow>();
             Assert.Equal("ce_01_cup", window.Tool.Name);
+            Assert.Equal("Cup", window.GetComponentInChildren<Text>().text);
+            Assert.True(window.Tool.transform.Find("Wnd").gameObject.activeSelf);
             Assert.False(Ev("ce_01_find_cup").IsCompleted);
 
             Click(window.transform.position + new Vector3(2, -1, 0));
@@ -117,6 +131,21 @@ namespace Tests
             Assert.False(Inventory.Instance.FindToolHolder("ce_01_cup").transform.Find("Counter").gameObject.activeSelf);
             Assert.Equal("Quest", global::Panel.Instance.CurrentMode.Name);
             Assert.False(Playfield.Current.InputBlocker.HasBlock());
+
+            // In the bar the cup has its small masked look; it grows under the pointer and when taken.
+            var cup = Inventory.Instance.FindTool("ce_01_cup");
+            Assert.False(cup.transform.Find("Wnd").gameObject.activeSelf);
+            Assert.True(cup.transform.Find("Inv").gameObject.activeSelf);
+            Assert.Equal(0.5f, cup.transform.localScale.x, 3);
+            Assert.True(cup.GetComponent<ToolMaskController>().IsMaskedNow);
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(cup.transform.position));
+            UnityHost.Run(0.3f);
+            Assert.Equal(0.8f, cup.transform.localScale.x, 3);
+            Assert.False(cup.GetComponent<ToolMaskController>().IsMaskedNow);
+            Click(cup.transform.position);
+            UnityHost.Run(0.3f);
+            Assert.True(cup.IsDragging);
+            Assert.Equal(1, cup.transform.localScale.x, 3);
         }
 
         [Fact]

@@ -29,8 +29,9 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Room, BuildRoom);
             UnityHost.RegisterScene(Map, BuildMap);
             PanelScene2.Register();
-            foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame", "ce_01_cup" })
+            foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame" })
                 UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
+            PanelScene3.RegisterTools();
             defaultToolPrefab = UnityHost.RegisterPrefab("Tools/default/tool", go => Tool(go));
             holderPrefab = UnityHost.RegisterPrefab("ToolHolder", go =>
             {
@@ -128,6 +129,7 @@ namespace UnityPlayer
             Add<SingleTaskManagerButton>(taskButton, "animationPrefab", taskAnimationPrefab);
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
             Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(8.5f, 4.5f), "Panel", 0));
+            PanelScene3.BuildPanelParts(root.transform);
         }
 
         /// <summary>A recharging panel element (hint, skip) with its button.</summary>
@@ -217,6 +219,7 @@ namespace UnityPlayer
             Add<EventWatcher>(task, "eventID", "ce_01_find_corkscrew");
             Add<DisplayTaskMessage>(task);
             PanelScene2.BuildPlayfieldParts(root.transform);
+            PanelScene3.BuildPlayfieldParts(root.transform);
         }
 
         static T Bound<T>(GameObject go, string eventId, params object[] fields) where T : Controller
@@ -245,6 +248,7 @@ namespace UnityPlayer
             Add<CustomCursor>(link, "cursorName", "CursorUp");
             Add<SceneLink>(link, "targetContainerId", Playfield);
             PanelScene2.BuildRoomParts(root.transform);
+            PanelScene3.BuildRoomParts(root.transform);
         }
 
         public static void BuildMap()
@@ -258,6 +262,7 @@ namespace UnityPlayer
                 Add<MapLink>(link, "containerID", scene);
                 Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
                 Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
+                PanelScene3.BuildMapLink(link);
             }
         }
     }
