@@ -165,7 +165,7 @@ namespace Tests
         public void TheHardBoardIsKeptOnTheNextStartAndSkipOpensIt()
         {
             Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
-            Find("HardToggle").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+            Click(Find("HardToggle").transform.position);
             UnityHost.Run(0.1f);
             Start<LocalMinigames.Lock.SwapperWithDrag>(MinigameScenes.Lock);
             Assert.Null(Find("Casual"));

@@ -344,6 +344,8 @@ namespace UnityPlayer
             var hard = LockBoard(root.transform, "Hard", "14_LOCK_HARD", "0;2;1;1;2;0");
             var changer = Add<DifficultyChanger>(root, "casualMinigameScript", casual, "hardMinigameScript", hard, "saveDifficultyKey", "14_LOCK_DIFFICULTY");
             var hardToggle = Add<Toggle>(Object("HardToggle", root.transform));
+            hardToggle.transform.localPosition = new Vector3(5, 3);
+            hardToggle.gameObject.AddComponent<RectTransform>().sizeDelta = new Vector2(1, 0.5f);
             hardToggle.onValueChanged.AddListener(changer.SetDifficultyHard);
             var check = Sprite("CheckButton", root.transform, 0, -2);
             Add<Button>(check, "pressMessage", "CheckComplete");
