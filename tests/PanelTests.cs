@@ -144,5 +144,107 @@ namespace Tests
             UnityHost.Run(5);
             Assert.True(scroller.IsInPosition(1));
         }
+
+        [Fact]
+        public void AConfirmedLinkAsksFirstAndTheMapLeadsBackToTheSceneItWasOpenedFrom()
+        {
+            LoadPlayfield("EVENT.ce_01_open_link_02", 1);
+            Travel(PanelScene.Room);
+            Assert.True(Ev("ce_01_first_visit").IsCompleted);
+            Click(Pos("ToCorridor"));
+            var dialog = Object.FindObjectOfType<YesNoDialog>();
+            Assert.Equal(GameStrings.Instance.GetString("CONFIRM_LEAVE_ROOM"), ((Text)SceneFile.Get(dialog, "textField")).text);
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Room, Playfield.Current.ContainerID);
+            Click(((Button)SceneFile.Get(dialog, "yesButton")).transform.position);
+            UnityHost.Run(0.5f);
+            Assert.Equal(LevelObjects.Corridor, Playfield.Current.ContainerID);
+
+            Click(Pos("MapButton"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
+            Click(Pos("Back"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(LevelObjects.Corridor, Playfield.Current.ContainerID);
+        }
+
+        // Hover, presses, a crack and the count melt the ice; the frost, the puddle, a drop, the steam
+        // and the hourglass follow.
+        [Fact]
+        public void TheIceMeltsByItsControllersAndItsCountAndTheSceneFollows()
+        {
+            LoadPlayfield();
+            var water = GameObject.Find("Puddle").transform.Find("Water").gameObject;
+            Assert.True(GameObject.Find("Frost").IsVisible());
+            Assert.False(water.activeSelf);
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(Pos("Ice1")));
+            UnityHost.Run(0.3f);
+            Assert.False(Ev("ce_01_ice_1").IsCompleted);
+            UnityHost.Run(0.3f);
+            Assert.True(Ev("ce_01_ice_1").IsCompleted);
+            Assert.True(water.activeSelf);
+
+            Click(Pos("Ice2"));
+            Assert.True(Ev("ce_01_ice_3").IsCompleted);
+            Click(Pos("Ice4"));
+            UnityHost.Run(0.6f);
+            Assert.Equal(Pos("DropFallen"), Pos("Drop"));
+            for (int i = 5; i <= 7; i++) Click(Pos("Ice" + i));
+            UnityHost.Run(0.1f);
+            Assert.True(Ev("ce_01_ice_8").IsCompleted);
+            Assert.True(Ev("ce_01_ice_interactive_complete").IsCompleted);
+            Assert.True(GameObject.Find("Steam").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Rising"));
+            Assert.False(GameObject.Find("Frost").IsVisible());
+            Assert.True(Hourglass.Instance.HourglassPanel.IsControlledByUser);
+        }
+
+        [Fact]
+        public void TheDoorMechanismOpensOnlyOnceBothItsPuzzlesAreSolved()
+        {
+            LoadPlayfield("EVENT.ce_02_comics_isa_1", 1, "EVENT.ce_02_apply_code", 2);
+            Travel(LevelObjects.Corridor);
+            Click(Pos("ToMechanism"));
+            UnityHost.Run(0.5f);
+            Click(Pos("Key1"));
+            Click(Pos("Key2"));
+            UnityHost.Run(0.2f);
+            Assert.False(Ev("ce_02_code_interactive").IsCompleted);
+            Click(Pos("Dial0"));
+            UnityHost.Run(0.2f);
+            Assert.True(Ev("ce_02_code_interactive_complete").IsCompleted);
+        }
+
+        [Fact]
+        public void TheLastToolOfTheHOIsTakenOnItsOwnAndTheSceneLeft()
+        {
+            LoadPlayfield("EVENT.ce_03_ho_event_complete_1", 1);
+            Travel(PanelScene2.MoonRoom);
+            UnityHost.Run(0.5f);
+            Assert.True(Ev("ce_03_find_medical_dust").IsCompleted);
+            Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
+            Assert.Equal("ce_03_medical_dust", Object.FindObjectOfType<ToolFoundWindow>().Tool.Name);
+            Assert.False(Playfield.IsBlocked);
+        }
+
+        [Fact]
+        public void ClicksAndPressesPlayAndRunTheirActions()
+        {
+            LoadPlayfield();
+            Travel(PanelScene.Room);
+            Click(Pos("Curtain"));
+            UnityHost.Run(0.6f);
+            Assert.Equal(Pos("CurtainAside"), Pos("Curtain"));
+            Click(Pos("Bell"));
+            UnityHost.Run(0.6f);
+            Assert.Equal(20f, GameObject.Find("Bell").transform.rotation.eulerAngles.z, 1);
+            Click(Pos("Lamp"));
+            Assert.True(Playfield.IsBlocked);
+            UnityHost.Run(1.1f);
+            Assert.False(Playfield.IsBlocked);
+            Click(Pos("Carpet") + new Vector3(0.3f, 0.2f, 0));
+            Assert.InRange((Pos("Carpet") + new Vector3(0.3f, 0.2f, 0) - Pos("Dust(Clone)")).magnitude, 0, 0.01f);
+            UnityHost.Run(1.1f);
+            Assert.Null(GameObject.Find("Dust(Clone)"));
+        }
     }
 }

@@ -259,6 +259,7 @@ namespace UnityPlayer
                 Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
                 Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
             }
+            LevelObjects.BuildMapParts(root.transform);
         }
     }
 }

@@ -23,6 +23,7 @@ namespace UnityPlayer
         public static void Register()
         {
             UnityHost.RegisterScene(MoonRoom, BuildMoonRoom);
+            LevelObjects.Register();
             bubblePrefab = UnityHost.RegisterPrefab("DialogBubble", go => Add<DialogBubble>(go, "bubbleText", go.AddComponent<Text>()));
             moonAnimationPrefab = UnityHost.RegisterPrefab("MoonAnimation", go =>
             {
@@ -101,6 +102,7 @@ namespace UnityPlayer
             var hourglass = Object("HourglassUpdate", root);
             Add<EventWatcher>(hourglass, "eventID", "ce_01_find_corkscrew");
             Add<UpdateHourglassState>(hourglass, "playHourglassAnimation", true);
+            LevelObjects.BuildTableParts(root);
         }
 
         /// <summary>The zone of the room that opens the scrolling zoom.</summary>
@@ -109,6 +111,7 @@ namespace UnityPlayer
             var zone = At("ToFlynote", root, -2, 2);
             Sprite(zone, "Default", 1);
             Add<ZoomZone>(zone, "targetContainerId", Flynote, "closeWhenCompleted", false);
+            LevelObjects.BuildRoomParts(root);
         }
 
         public static void BuildMoonRoom()
@@ -118,6 +121,7 @@ namespace UnityPlayer
             Add<EventWatcher>(moon, "eventID", "ce_03_ho_collect_moon_1");
             Add<HOFlyCollectedItemAnimation>(moon);
             Add<MoonCollectionObject>(moon);
+            LevelObjects.BuildMoonRoomParts(moon.transform.parent);
         }
     }
 }

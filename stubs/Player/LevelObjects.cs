@@ -1,0 +1,154 @@
+// Part of the Unity player stand-in: more objects of the level scenes (see PanelScene.cs and
+// PanelScene2.cs), written as code since scenes and prefabs are engine assets: the links that ask
+// first or lead back from a special room, the event controllers and counter triggers of the ice on
+// the zoom table, click actions in the room, the corridor with its door mechanism of two puzzles,
+// and the last tool of the cupboard HO taken on its own. No art.
+using GameLogic;
+using Minigames;
+using UnityEngine;
+using static UnityPlayer.PanelScene;
+using static UnityPlayer.SceneFile;
+
+namespace UnityPlayer
+{
+    public static class LevelObjects
+    {
+        /// <summary>The next main scene after the room, its zoom of the door mechanism, and the room the
+        /// cupboard HO leads out to.</summary>
+        public const string Corridor = "ce_02_corridor", DoorMechanism = "ce_02_zoom_door_mechanism", NannysRoom = "ce_03_nannys_room";
+
+        static GameObject dustPrefab;
+
+        public static void Register()
+        {
+            UnityHost.RegisterScene(Corridor, BuildCorridor);
+            UnityHost.RegisterScene(DoorMechanism, BuildDoorMechanism);
+            UnityHost.RegisterScene(NannysRoom, () => PlayfieldRoot(true));
+            dustPrefab = UnityHost.RegisterPrefab("Dust", go => go.AddComponent<SpriteRenderer>());
+        }
+
+        static GameObject Piece(string name, Transform parent, float x, float y, string eventID = null)
+        {
+            var go = At(name, parent, x, y);
+            Sprite(go, "Default", 1);
+            if (eventID != null) Add<EventWatcher>(go, "eventID", eventID);
+            return go;
+        }
+
+        /// <summary>An anchor that moves, turns or scales its object to its own place when played.</summary>
+        static GameObject Anchor(string name, Transform target, float x, float y, float angle = 0)
+        {
+            var go = At(name, target.parent, x, y);
+            go.transform.rotation = Quaternion.Euler(0, 0, angle);
+            Add<SpriteTransformationAnchor>(go, "changingObject", target, "time", 0.5f, "changeScale", false);
+            return go;
+        }
+
+        /// <summary>The ice on the zoom table: the first piece melts under the pointer, the others by a
+        /// press (the second cracks the third), the last on its own once seven are gone. The frost shows
+        /// while any can melt, the puddle from the first melted piece until the flame is applied, the
+        /// steam and a drop follow the count, and the hourglass is the player's again once all is gone.</summary>
+        public static void BuildTableParts(Transform root)
+        {
+            Add<FocusInEventController>(Piece("Ice1", root, -4.5f, -2.2f, "ce_01_ice_1"), "delay", 0.5f);
+            var pieces = new ButtonEventController[8];
+            for (int i = 2; i <= 7; i++)
+            {
+                var piece = Piece("Ice" + i, root, -5.6f + i * 1.1f, -2.2f, "ce_01_ice_" + i);
+                Add<Button>(piece);
+                pieces[i] = Add<ButtonEventController>(piece);
+            }
+            var crack = Object("Crack", root);
+            Add<EventWatcher>(crack, "eventID", "ce_01_ice_2");
+            Add<EventControllerCompleter>(crack, "controller", pieces[3]);
+            var ice = new string[8];
+            for (int i = 0; i < 8; i++) ice[i] = "ce_01_ice_" + (i + 1);
+            var counter = Object("IceCounter", root);
+            Add<EventsCounter>(counter, "eventId", ice, "broadcastMessage", true);
+            Add<EventCompleterOnCounterValueController>(Piece("Ice8", counter.transform, 3.2f, -2.2f, "ce_01_ice_8"), "counterValue", 7);
+            var drop = At("Drop", root, 0, -3);
+            drop.AddComponent<SpriteRenderer>();
+            Add<ExecuteOnCounterValueContoller>(Object("Dripping", counter.transform), "counterValue", 4, "executeIfLess", false, "executeIfMore", false,
+                "playersObject", Anchor("DropFallen", drop.transform, 0, -3.5f));
+            var steam = Object("Steam", counter.transform);
+            Add<PlayAnimationOnCounterValueContoller>(steam, "animator", steam.AddComponent<Animator>(), "parameterName", "Rising", "counterValue", 8);
+            var frost = At("Frost", root, 0, -2.2f);
+            frost.AddComponent<SpriteRenderer>();
+            Add<MultiEventsAvailabilityController>(frost, "eventsID", ice, "allowedIfCanBeCompleted", MultiEventsAvailabilityController.ActionMode.Any);
+            var puddle = Object("Puddle", root);
+            var water = At("Water", puddle.transform, 0, -3);
+            water.AddComponent<SpriteRenderer>();
+            Add<EventListBasedAvailabilityController>(puddle, "controlRecords", new[]
+            {
+                new EventListBasedAvailabilityController.ControlRecord { eventID = "ce_01_ice_1", isAvailable = true },
+                new EventListBasedAvailabilityController.ControlRecord { eventID = "ce_01_apply_flame", isAvailable = false },
+            });
+            Add<EventGroupWatcher>(puddle);
+            Add<EventListBasedEnabler>(puddle, "objectToEnable", water);
+            var thaw = Object("Thaw", root);
+            Add<EventWatcher>(thaw, "eventID", "ce_01_close_counter_panel");
+            Add<HourglassPanelSimpleController>(thaw, "setIsContolledByUser", true, "isContolledByUser", true, "movePanel", true, "outPosition", true);
+        }
+
+        /// <summary>In the room: the first visit completed as it starts, the door to the corridor that
+        /// asks first, a curtain drawn aside by a click, a bell swung by a press, a lamp whose click
+        /// holds the input a moment, and a carpet that raises dust where it is clicked.</summary>
+        public static void BuildRoomParts(Transform root)
+        {
+            var firstVisit = Object("FirstVisit", root);
+            Add<EventWatcher>(firstVisit, "eventID", "ce_01_first_visit");
+            Add<CompleteOnStartController>(firstVisit);
+            Add<SceneLinkWithConfirmation>(Piece("ToCorridor", root, 6, 0), "targetContainerId", Corridor, "confirmMessageKey", "CONFIRM_LEAVE_ROOM");
+            var curtain = Piece("Curtain", root, -5, 2);
+            Add<PlayOnClick>(curtain, "playersObject", Anchor("CurtainAside", curtain.transform, -6.5f, 2));
+            var bell = Piece("Bell", root, -5, -1);
+            Add<Button>(bell);
+            Add<PlayOnPress>(bell, "playersObject", Anchor("BellSwung", bell.transform, -5, -1, 20));
+            var lamp = Piece("Lamp", root, 5, 2.5f);
+            var hold = Object("LampHold", lamp.transform);
+            Add<InputBlockerController>(hold, "when", InputBlockerController.EventMode.OnCompleteEvent, "blockTime", 1f);
+            Add<ExecuteOnClick>(lamp, "playersObject", hold);
+            Add<InstantiateOnClick>(Piece("Carpet", root, 0, -2), "prefab", dustPrefab, "parent", root, "destroyTime", 1f);
+        }
+
+        /// <summary>The special room's way back to the scene it was opened from.</summary>
+        public static void BuildMapParts(Transform root)
+        {
+            Add<SpecialRoomBackLink>(Piece("Back", root, 0, -2.5f), "targetContainerId", "SpecialRooms_Container", "onClickBegin", true);
+        }
+
+        /// <summary>The cupboard HO's last tool, taken on its own, and the way out it leaves by.</summary>
+        public static void BuildMoonRoomParts(Transform root)
+        {
+            var exit = Piece("Exit", root, -7, -2);
+            Add<FinalToolTaker>(Piece("MedicalDust", root, -2, 1, "ce_03_find_medical_dust"), "delay", 0.5f, "exitZone", Add<SceneLink>(exit, "targetContainerId", NannysRoom));
+        }
+
+        public static void BuildCorridor()
+        {
+            var root = PlayfieldRoot(true).transform;
+            Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
+            Add<SceneLink>(Piece("ToRoom", root, -6, 0), "targetContainerId", PanelScene.Room);
+            Add<SceneLink>(Piece("ToMechanism", root, 2, 1), "targetContainerId", DoorMechanism);
+        }
+
+        /// <summary>The door mechanism: two dials and a keypad on one object, open once both are right.</summary>
+        public static void BuildDoorMechanism()
+        {
+            var root = PlayfieldRoot(false).transform;
+            Add<SceneLink>(Piece("Back", root, 0, -3), "targetContainerId", Corridor);
+            var go = Object("Mechanism", root);
+            Add<EventWatcher>(go, "eventID", "ce_02_code_interactive");
+            Add<MultiMinigameLongActionController>(go);
+            Set(Add<CodePanel>(go), "saveKey", "CE_02_DOOR_DIALS", "startingSaveValue", "0;0;1;0");
+            Set(Add<SetKeyboard>(go, "requiredCode", "12"), "saveKey", "CE_02_DOOR_KEYS", "startingSaveValue", "");
+            for (int id = 0; id < 2; id++)
+            {
+                var dial = Piece("Dial" + id, go.transform, id * 1.5f - 3, 1);
+                Add<CodePanelControl>(dial, "ID", id, "CorrectValue", 1 - id, "valueViews", new[] { Object("Mark0", dial.transform), Object("Mark1", dial.transform) });
+            }
+            for (int key = 1; key <= 3; key++)
+                Add<SpriteOpacityKey>(Piece("Key" + key, go.transform, key * 1.5f, 1), "value", key.ToString(), "stayPressed", true);
+        }
+    }
+}
