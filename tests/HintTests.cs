@@ -12,7 +12,8 @@ namespace Tests
         [Fact]
         public void HintShowsTheBestCandidateDischargesRechargesAndTellsWhenNothingIsLeft()
         {
-            LoadPlayfield();
+            // The ice is gone: once the corkscrew is found, nothing is left to hint.
+            LoadPlayfield(IceMelted.Take(16).ToArray());
             var button = Object.FindObjectOfType<HintButton>();
             var charge = button.GetComponentInParent<RechargingControl>();
             Assert.False(button.gameObject.IsRespondable());
