@@ -13,7 +13,8 @@ namespace Tests
         [Fact]
         public void HintShowsTheBestCandidateDischargesRechargesAndTellsWhenNothingIsLeft()
         {
-            LoadPlayfield();
+            // The ice is gone: once the corkscrew is found, nothing is left to hint.
+            LoadPlayfield(IceMelted.Take(16).ToArray());
             var button = Object.FindObjectOfType<HintButton>();
             var charge = button.GetComponentInParent<RechargingControl>();
             // The charge is shown by a sequence of frames and by a sign that lights up once full.

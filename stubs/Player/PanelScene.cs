@@ -265,6 +265,7 @@ namespace UnityPlayer
                 Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
                 PanelScene3.BuildMapLink(link);
             }
+            LevelObjects.BuildMapParts(root.transform);
         }
     }
 }
