@@ -1,6 +1,10 @@
-// Stand-in for the Unity engine: UnityEngine.UI widgets and UnityEngine.Events, as plain state.
+// Stand-in for the Unity engine: UnityEngine.UI widgets and UnityEngine.Events, as plain state, and the
+// editor's UnityEventTools that gives an event the persistent calls a scene or prefab file holds.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
@@ -70,19 +74,46 @@ namespace UnityEngine.UI
     public class Selectable : MonoBehaviour
     {
         public void Select() { }
+        // The pointer is over the widget: within its RectTransform's size around its position.
+        internal bool IsUnder(Vector3 point)
+        {
+            var rect = GetComponent<RectTransform>();
+            return rect != null && Mathf.Abs(point.x - transform.position.x) <= rect.sizeDelta.x / 2
+                && Mathf.Abs(point.y - transform.position.y) <= rect.sizeDelta.y / 2;
+        }
+        internal virtual void OnPointerPress(Vector3 point) { }
     }
 
     public class Toggle : Selectable
     {
-        public bool isOn { get; set; }
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        bool on;
+        // A new value is reported to the listeners.
+        public bool isOn { get { return on; } set { if (on == value) return; on = value; onValueChanged.Invoke(on); } }
+        internal override void OnPointerPress(Vector3 point) { isOn = !isOn; }
     }
 
     public class Slider : Selectable
     {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
         float current;
         public float minValue { get; set; }
         public float maxValue { get; set; } = 1;
-        public float value { get { return current; } set { current = Mathf.Clamp(value, minValue, maxValue); } }
+        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        // A new value, clamped to the range, is reported to the listeners.
+        public float value
+        {
+            get { return current; }
+            set { var clamped = Mathf.Clamp(value, minValue, maxValue); if (current == clamped) return; current = clamped; m_OnValueChanged.Invoke(current); }
+        }
+        // The handle goes where the pointer is along the slider's width.
+        internal override void OnPointerPress(Vector3 point)
+        {
+            float width = GetComponent<RectTransform>().sizeDelta.x;
+            value = Mathf.Lerp(minValue, maxValue, (point.x - transform.position.x + width / 2) / width);
+        }
     }
 
     public class InputField : Selectable
@@ -97,9 +128,14 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Events
 {
+    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase { }
+    public abstract class UnityEventBase
+    {
+        // The persistent calls that take no argument, as the editor adds them.
+        [SerializeField] internal List<UnityAction> voidCalls = new List<UnityAction>();
+    }
 
     [Serializable]
     public class UnityEvent<T0> : UnityEventBase
@@ -109,13 +145,37 @@ namespace UnityEngine.Events
         [SerializeField] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-        public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
+        public void Invoke(T0 arg0)
+        {
+            foreach (var c in voidCalls.ToArray()) c();
+            foreach (var l in listeners.ToArray()) l(arg0);
+        }
+    }
+}
+
+namespace UnityEditor.Events
+{
+    // The editor's way to give an event a persistent call, as a scene or prefab file holds it.
+    public static class UnityEventTools
+    {
+        public static void AddVoidPersistentListener(UnityEventBase unityEvent, UnityAction call) { unityEvent.voidCalls.Add(call); }
     }
 }
 
 namespace UnityEngine.EventSystems
 {
+    // Stands for the scene's EventSystem with its raycaster: a left press over UI widgets reaches the
+    // topmost one, that of the highest sorting order among the sprites of its parents.
     public class EventSystem : MonoBehaviour
     {
+        internal static void ProcessPointer()
+        {
+            if (!Input.GetKeyDown(KeyCode.Mouse0) || Camera.main == null) return;
+            var point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            var hit = Object.FindObjectsOfType<UI.Selectable>().Where(s => s.isActiveAndEnabled && s.IsUnder(point))
+                .OrderByDescending(s => { var sprite = s.GetComponentInParent<SpriteRenderer>(); return sprite != null ? sprite.sortingOrder : 0; })
+                .FirstOrDefault();
+            if (hit != null) hit.OnPointerPress(point);
+        }
     }
 }
