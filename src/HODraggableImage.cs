@@ -20,6 +20,10 @@ public class HODraggableImage : MonoBehaviour, ITooltipSource {
 		SetAvailable(true);
 	}
 
+	void ChangeToReadyState() {
+		SetAvailable(true);
+	}
+
 	void ChangeToCompletedState() {
 		GetComponentInParent<HOImageIndicator>().Replace();
 		FadeOut();

@@ -11,6 +11,11 @@ public class SpiritsMirrorInteractiveController : GameLogic.SingleEventAction
     [SerializeField]
     private ControlMode mode;
 
+    private void SetCompletedState()
+    {
+        DoAction();
+    }
+
     protected override void DoAction()
     {
         spiritsMirrorInteractive.IsActive = (mode == ControlMode.Enable);

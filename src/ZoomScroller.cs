@@ -33,6 +33,16 @@ public class ZoomScroller : MonoBehaviour
         }
     }
 
+    private void OnZoomOpened()
+    {
+        IsActive = true;
+    }
+
+    private void OnZoomClosing()
+    {
+        IsActive = false;
+    }
+
     private void Start()
     {
         movingObject = GetComponentInParent<Zoom>().RootZoomObject.transform;

@@ -126,9 +126,7 @@ namespace Tests
             Travel(PanelScene.Room);
             Click(Pos("ToFlynote"));
             var scroller = Object.FindObjectOfType<ZoomScroller>();
-            // The zoom's opening animation switches its scroller on.
-            scroller.IsActive = true;
-            UnityHost.Run(0.1f);
+            UnityHost.Run(0.5f);
 
             Click(Inventory.Instance.FindTool("ce_01_corkscrew").transform.position);
             UnityHost.Run(0.3f);

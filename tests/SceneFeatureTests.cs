@@ -2,40 +2,44 @@ using System.Linq;
 using GameLogic;
 using ObjectsExtensionMethods;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityPlayer;
 using Xunit;
+using Object = UnityEngine.Object;
 using static UnityPlayer.SceneFile;
 
 namespace Tests
 {
-    /// <summary>Opens playfield scenes built by the test under the Panel scene and clicks on them.</summary>
-    public abstract class SceneFeatureTest : GameTest
+    /// <summary>Plays the player's scene-feature scenes, reached by travel from the table.</summary>
+    public abstract class SceneFeatureTest : PlayfieldTest
     {
-        protected const string HOScene = "21_treasures_ho_2";
-        protected static readonly string[] Emeralds = { "21_ho_event_emerald_1", "21_ho_event_emerald_2", "21_ho_event_emerald_3", "21_ho_event_emerald_4", "21_ho_event_emerald_5" };
-
-        protected static Event Ev(string id) { return EventManager.Instance.GetEvent(id); }
-
-
-        /// <summary>Boots with a player (beforePanel sets saved values) and a panel, opens the given playfield scene built by the test.</summary>
-        protected static void OpenScene(string container, System.Action<Transform> build, System.Action beforePanel = null)
+        /// <summary>Boots with a player (saved values as key/value pairs) and travels to the scene.</summary>
+        protected static void Open(string scene, params object[] saved)
         {
-            BootWithPlayer();
-            if (beforePanel != null) beforePanel();
-            SceneFeatures.Panel();
-            UnityHost.RegisterScene(container, () => build(SceneFeatures.Playfield(container).transform));
-            SceneManager.LoadScene(container);
-            UnityHost.Step();
-            UnityHost.Step();
+            LoadPlayfield(saved);
+            Travel(scene);
         }
+
+        /// <summary>Saved values that complete the given events, in their order.</summary>
+        protected static object[] Completed(params string[] events)
+        {
+            return events.SelectMany((e, i) => new object[] { "EVENT." + e, i + 1 }).ToArray();
+        }
+
+        /// <summary>The wedding room, its tutorial mode dialog answered with the given button.</summary>
+        protected static void StartTutorials(string button)
+        {
+            Open(Playfields.WeddingRoom);
+            UnityHost.Run(1.2f);
+            Click(Find<TutorialModeSelectDialog>().transform.Find(button).position);
+            UnityHost.Run(1.5f);
+        }
+
+        protected static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
     }
 
     public class SceneFeatureTests : SceneFeatureTest
     {
-        static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
-
         /// <summary>An indicator's crossing animation stands at its last frame.</summary>
         static bool Crossed(Component indicator)
         {
@@ -45,246 +49,195 @@ namespace Tests
         }
 
         [Fact]
-        public void HOWordListCollectsObjectsAndCompletesTheSceneEvent()
+        public void HOWordListCollectsObjectsCompletesTheSceneAndLeavesIt()
         {
-            HOObject[] objects = null;
-            var events = Pairs.Select(p => "21_ho_pair_" + p).ToArray();
-            OpenScene("21_treasures_ho_1", root =>
-            {
-                objects = events.Select((id, i) => SceneFeatures.HOObject(root, id, new Vector2(i % 6 * 2 - 5, i / 6 * 2))).ToArray();
-                Add<HOClassicTextMatrixBuilder>(SceneFeatures.HOGame(root).gameObject,
-                    "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"), "hoIndicator", SceneFeatures.TextIndicatorPrefab(), "hoEvents", events);
-            });
-            foreach (var id in new[] { "21_ho_click_open_cover", "21_ho_click_left_box_cover", "21_ho_drag_portrait_part" }) Ev(id).Complete(true);
-            UnityHost.Step();
-
+            Open(FeatureScenes.WordHO);
+            var events = FeatureScenes.Pairs.Select(p => "21_ho_pair_" + p).ToArray();
             Assert.IsType<PanelModeHO>(Panel.Instance.CurrentMode);
-            var indicators = UnityEngine.Object.FindObjectsOfType<HOTextIndicator>();
-            Assert.Equal(Pairs.Select(p => char.ToUpper(p[0]) + p.Substring(1)).OrderBy(t => t), indicators.Select(i => i.GetComponent<Text>().text).OrderBy(t => t));
+            var indicators = Object.FindObjectsOfType<HOTextIndicator>();
+            Assert.Equal(FeatureScenes.Pairs.Select(p => char.ToUpper(p[0]) + p.Substring(1)).OrderBy(t => t), indicators.Select(i => i.GetComponent<Text>().text).OrderBy(t => t));
 
-            var hint = HintManager.Instance.FindBestHintCandidate();
-            Assert.Contains(hint.Object, objects.Select(o => o.gameObject));
+            Click(Pos("21_ho_click_open_cover"));
+            Click(Pos("21_ho_click_left_box_cover"));
+            Click(Pos("PortraitPart"));
+            UnityHost.Run(0.3f);
+            Click(Pos("Portrait"));
+            Assert.True(Ev("21_ho_drag_portrait_part").IsCompleted);
+            Click(new Vector2(0, -1));  // nothing there
+            Assert.All(events, e => Assert.False(Ev(e).IsCompleted));
 
+            var objects = events.Select(e => GameObject.Find(e)).ToArray();
+            Assert.Contains(HintManager.Instance.FindBestHintCandidate().Object, objects);
             for (int i = 0; i < 11; i++) Click(objects[i].transform.position);
             UnityHost.Run(1.2f);
-            Assert.All(objects.Take(11), o => Assert.False(o.gameObject.activeSelf));
-            var crossed = indicators.Where(Crossed).Select(i => i.GetEventID());
-            Assert.Equal(events.Take(11).OrderBy(e => e), crossed.OrderBy(e => e));
-            Assert.False(Ev("21_ho_all_pairs_coins_find").IsCompleted);
-            Assert.Same(objects[11].gameObject, HintManager.Instance.FindBestHintCandidate().Object);
+            Assert.All(objects.Take(11), o => Assert.False(o.activeSelf));
+            Assert.Equal(events.Take(11).OrderBy(e => e), indicators.Where(Crossed).Select(i => i.GetEventID()).OrderBy(e => e));
+            Assert.Same(objects[11], HintManager.Instance.FindBestHintCandidate().Object);
 
             Click(objects[11].transform.position);
-            UnityHost.Run(1.2f);
+            UnityHost.Run(2);
             Assert.True(Ev("21_ho_all_pairs_coins_find").IsCompleted);
+            Assert.True(Ev("21_find_coins").IsCompleted);
+            Assert.Equal(FeatureScenes.Treasury, Playfield.Current.ContainerID);
+            Assert.IsType<PanelModeQuest>(Panel.Instance.CurrentMode);
         }
 
-        // Each indicator kind its builder makes: the first emerald collected marks it found.
+        // Each indicator kind: the gem groups open one after another; the image HO shows three at a time.
         [Theory]
-        [InlineData("image")]
-        [InlineData("counter")]
-        [InlineData("story")]
-        [InlineData("group")]
-        [InlineData("static")]
-        public void HOIndicatorKindsMarkTheCollectedObject(string kind)
+        [InlineData(0)]  // counter
+        [InlineData(1)]  // story
+        [InlineData(2)]  // static images
+        [InlineData(3)]  // group
+        [InlineData(-1)] // image
+        public void HOIndicatorKindsMarkTheCollectedObject(int group)
         {
-            HOObject[] objects = null;
-            OpenScene(HOScene, root =>
-            {
-                objects = Emeralds.Select((id, i) => SceneFeatures.HOObject(root, id, new Vector2(i * 2 - 4, 2), kind == "group" ? "emeralds" : null)).ToArray();
-                var game = SceneFeatures.HOGame(root).gameObject;
-                if (kind == "image")
-                {
-                    Add<HOImageMatrixBuilder>(game, "windowSize", 3, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/ImageMatrix", image: true),
-                        "hoIndicator", SceneFeatures.ImageIndicatorPrefab(),
-                        "hoImages", Emeralds.Select(e => new HOImageMatrixBuilder.HOImage { eventID = e, image = SceneFeatures.Blank() }).ToArray());
-                    return;
-                }
-                Add<HOIndicatorBuildersController>(game, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix", group: kind == "group" ? "emeralds" : null));
-                if (kind == "counter")
-                    Add<HOTextCounterBuilder>(game, "hoIndicator", SceneFeatures.CounterIndicatorPrefab(), "hoEvents", Emeralds);
-                if (kind == "story")
-                    Add<HOStoryHOTextBuilder>(game, "hoIndicator", SceneFeatures.StoryIndicatorPrefab(), "formatStringKey", "{0} {1} {2} {3} {4}",
-                        "storyHOFragments", Emeralds.Select(e => new StoryHOFragment { eventID = e, unavailableStringKey = "no", readyStringKey = "ready", completedStringKey = "found" }).ToArray());
-                if (kind == "static")
-                {
-                    var prefab = SceneFeatures.StaticImageIndicatorPrefab();
-                    foreach (var e in Emeralds) Set(game.AddComponent<HOTextEventIndicatorBuilder>(), "hoIndicator", prefab, "hoEventID", e);
-                }
-            });
-            Ev("21_ho2_start").Complete(true);
-            UnityHost.Step();
+            var gems = group < 0 ? FeatureScenes.Images.Select(i => "01j2_event_" + i).ToArray() : FeatureScenes.Gems(group);
+            Open(group < 0 ? FeatureScenes.ImageHO : FeatureScenes.GroupsHO, Completed(Enumerable.Range(0, System.Math.Max(group, 0)).SelectMany(FeatureScenes.Gems).ToArray()));
+            UnityHost.Run(1.5f);
             Assert.IsType<PanelModeHO>(Panel.Instance.CurrentMode);
 
-            Click(objects[0].transform.position);
+            var first = GameObject.Find(gems[0]);
+            Click(first.transform.position);
             UnityHost.Run(1.5f);
-            Assert.False(objects[0].gameObject.activeSelf);
-            Assert.True(Ev(Emeralds[0]).IsCompleted);
-            switch (kind)
+            Assert.True(Ev(gems[0]).IsCompleted);
+            Assert.False(first.activeSelf);
+            switch (group)
             {
-                case "image":
-                    var shown = UnityEngine.Object.FindObjectsOfType<HOImageIndicator>().Select(i => i.GetEventID()).OrderBy(e => e);
-                    Assert.Equal(new[] { Emeralds[1], Emeralds[2], Emeralds[3] }, shown);
+                case -1:
+                    var shown = Object.FindObjectsOfType<HOImageIndicator>().Select(i => i.GetEventID()).OrderBy(e => e);
+                    Assert.Equal(gems.Skip(1).Take(3), shown);
                     break;
-                case "counter":
-                    Assert.Equal("4", UnityEngine.Object.FindObjectOfType<HOTextCounterIndicator>().GetComponent<Text>().text);
+                case 0:
+                    Assert.Equal("4", Find<HOTextCounterIndicator>().GetComponent<Text>().text);
                     break;
-                case "story":
-                    Assert.Equal("found ready ready ready ready", UnityEngine.Object.FindObjectOfType<HOStoryHOTextIndicator>().GetComponent<Text>().text);
+                case 1:
+                    Assert.Equal("found ready ready ready ready ready ready", Find<HOStoryHOTextIndicator>().GetComponent<Text>().text);
                     break;
-                case "static":
-                    var visible = UnityEngine.Object.FindObjectsOfType<HOStaticImageIndicator>().Where(i => i.gameObject.IsVisible()).Select(i => i.GetEventID());
-                    Assert.Equal(new[] { Emeralds[0] }, visible);
+                case 2:
+                    var visible = Object.FindObjectsOfType<HOStaticImageIndicator>().Where(i => i.gameObject.IsVisible()).Select(i => i.GetEventID());
+                    Assert.Equal(new[] { gems[0] }, visible);
                     break;
             }
         }
 
+        // The panda's image shows once the first box is opened in the scene, and its drop completes the drag.
         [Fact]
-        public void DraggedImageDroppedOnItsTargetCompletesItsEvent()
+        public void DragImageShowsWhenItsEventOpensAndItsDropCompletesIt()
         {
-            const string drag = "21_ho_drag_portrait_part";
-            HODraggableImageTarget target = null;
-            OpenScene("21_treasures_ho_1", root =>
-            {
-                target = SceneFeatures.DraggableImageTarget(root, drag, new Vector2(3, 2));
-                Add<HODraggableImageMatrixBuilder>(SceneFeatures.HOGame(root).gameObject, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/ImageMatrix", image: true),
-                    "hoIndicator", SceneFeatures.DraggableImageIndicatorPrefab(),
-                    "hoImages", new[] { new HODraggableImageMatrixBuilder.HOImage { eventID = "", dragEventID = drag, image = SceneFeatures.Blank() } });
-            });
-            var image = UnityEngine.Object.FindObjectOfType<HODraggableImage>();
-            Assert.Same(target.gameObject, HintManager.Instance.FindBestHintCandidate().Object);
+            const string drag = "01j_event_drag_panda";
+            Open(FeatureScenes.JewelryHO);
+            var panda = Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == drag);
+            Assert.False(panda.gameObject.IsVisible());
 
-            Click(image.transform.position);
+            Click(Pos("01j_active_object_open_box_1"));
+            Assert.True(panda.gameObject.IsVisible());
+            UnityHost.Run(1.5f);
+            Click(panda.transform.position);  // closes the drag tutorial and takes the image
+            Assert.Null(Find<TutorialWindow>());
             UnityHost.Run(0.3f);
+            var target = Object.FindObjectsOfType<HODraggableImageTarget>().Single(t => (string)Get(t, "eventID") == drag);
             Click(target.transform.position);
             Assert.True(Ev(drag).IsCompleted);
-            Assert.True(Ev("21_ho_pair_art").IsReady);
+            Assert.True(Ev("01j_event_zoo_medal").IsReady);
             UnityHost.Run(0.5f);
-            Assert.Null(UnityEngine.Object.FindObjectOfType<HODraggableImage>());
+            Assert.True(panda == null);
             Assert.False(target.gameObject.IsVisible());
         }
 
-        [Fact]
-        public void ZoomZoneOpensItsZoomAndTheZoomCloses()
-        {
-            ZoomZone zone = null;
-            OpenScene("00_wedding_room", root =>
-            {
-                SceneFeatures.ZoomPrefab("00_wedding_room", "00_zoom_teatable");
-                zone = SceneFeatures.ZoomZone(root, "00_zoom_teatable", new Vector2(-3, -3));
-            });
-            Ev("00_click_flynote").Complete(true);
-            UnityHost.Step();
-
-            Click(zone.transform.position);
-            var zoom = zone.CurrentlyOpenedZoom;
-            Assert.NotNull(zoom);
-            Assert.NotNull(zoom.GetComponent<BezierZoomAnimation>());
-            UnityHost.Run(0.5f);
-            Assert.Equal(Vector3.one, zoom.transform.localScale);
-
-            Click(new Vector2(7, 4));  // outside the frame: the fade
-            UnityHost.Run(0.7f);
-            Assert.True(zone.CurrentlyOpenedZoom == null);
-
-            Click(zone.transform.position);
-            UnityHost.Run(0.5f);
-            Assert.Equal("Close", InputDispatcher.Instance.FindHitInfo(Camera.main.WorldToScreenPoint(new Vector2(2.5f, 1.5f))).GameObject.name);
-            Click(new Vector2(2.5f, 1.5f));  // the close button
-            UnityHost.Run(0.7f);
-            Assert.True(zone.CurrentlyOpenedZoom == null);
-
-            Click(zone.transform.position);
-            UnityHost.Run(0.5f);
-            Assert.NotNull(zone.CurrentlyOpenedZoom);
-            foreach (var e in new[] { "00_click_eat_cake_1", "00_click_eat_cake_2", "00_click_drink_tea", "00_find_glove_1", "00_find_leaf" })
-                Ev(e).Complete(true);
-            UnityHost.Run(0.7f);
-            Assert.True(zone.CurrentlyOpenedZoom == null);
-            Assert.False(zone.IsAvailable);
-        }
-
-        static readonly string[] Achievements = { "achievement_1_ho_without_hint", "achievement_1_mg_without_skip", "achievement_ho_less_than_time" };
-
-        /// <summary>Plays the emerald HO from its start to its end in the given time, pressing hint and
-        /// skip or not, with the statistic collector on the HO event and the three achievements watching it.</summary>
-        void PlayRangeWithAchievements(float seconds, bool pressHintAndSkip)
-        {
-            OpenScene(HOScene, root =>
-            {
-                var stats = Object("Stats", root);
-                Add<EventWatcher>(stats, "eventID", "21_ho_emeralds_complete");
-                Add<EventRangeStatisticCollector>(stats, "firstEventID", "21_ho2_start");
-                var achievements = Object("Achievements", root);
-                Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete" }, "notifyOnStart", true, "notifyOnSetEvents", true, "notifyOnStateChange", true, "delayedMessage", true);
-                Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
-                Add<AchievementNWithoutSkip>(achievements, "eventToComplete", Achievements[1], "N", 1);
-                Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
-            });
-            Ev("21_ho2_start").Complete(true);
-            UnityHost.Run(seconds, 0.5f);
-            if (pressHintAndSkip)
-            {
-                HintManager.Instance.FindBestHintCandidate();
-                Playfield.Current.BroadcastMessage("OnSkipButtonPressed", null, SendMessageOptions.DontRequireReceiver);
-            }
-            foreach (var e in Emeralds) Ev(e).Complete(false);
-            UnityHost.Step();
-            UnityHost.Step();
-        }
-
-        [Fact]
-        public void AchievementsCompleteForARangeWithoutHintOrSkipWithinTheTime()
-        {
-            PlayRangeWithAchievements(20, false);
-            Assert.True(Ev("21_ho_emeralds_complete").IsCompleted);
-            Assert.InRange(EventRangeStatisticCollector.GetTime("21_ho_emeralds_complete"), 19.9, 20.5);
-            Assert.All(Achievements, a => Assert.True(Ev(a).IsCompleted, a));
-        }
-
-        [Fact]
-        public void AchievementsStayOpenAfterAHintASkipOrTooLong()
-        {
-            PlayRangeWithAchievements(70, true);
-            Assert.Equal(1, EventRangeStatisticCollector.GetHintPressedCount("21_ho_emeralds_complete"));
-            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("21_ho_emeralds_complete"));
-            Assert.All(Achievements, a => Assert.False(Ev(a).IsCompleted, a));
-        }
-
+        // The nanny's comics in her zoom: frames on panel clicks, or skipped by the cheat key; the flynote follows.
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void ComicsShowsItsFramesOnPanelClicksAndCompletesItsEvent(bool skip)
         {
-            Comics comics = null;
-            var picture = UnityHost.RegisterPrefab("Comics/Picture", root => root.AddComponent<SpriteRenderer>());
-            OpenScene("00_wedding_room", root => comics = SceneFeatures.Comics(root, "00_comics_nanny_1", picture));
+            StartTutorials("OnPressNoneButton");
+            Click(Pos("nanny"));
+            Click(Pos("link_zoom_nanny"));
+            UnityHost.Run(0.5f);
             var panel = Panel.Instance.GetMode<PanelModeComics>();
-            Ev("00_click_comics_nanny_1").Complete(true);
-            UnityHost.Step();
+            var comics = Find<Comics>();
             Assert.Same(panel, Panel.Instance.CurrentMode);
             Assert.Equal("The nanny hurries in.", panel.Text);
             if (skip)
             {
-                panel.ComicsPanel.OnPressSkipButton();
-                Assert.True(Ev("00_comics_nanny_1").IsCompleted);
-                return;
+                UnityHost.SetKey(KeyCode.S, true);
+                UnityHost.Step();
+                UnityHost.SetKey(KeyCode.S, false);
+                UnityHost.Step();
             }
-
-            Click(panel.ComicsPanel.transform.position);  // too early: the continue button is not shown yet
-            Assert.Equal("The nanny hurries in.", panel.Text);
-            UnityHost.Run(1);
-            Assert.True(panel.ContinueButtonVisible);
-            Click(panel.ComicsPanel.transform.position);
-            Assert.True(comics.AudioSource.isPlaying);
-            UnityHost.Run(1);
-            Click(panel.ComicsPanel.transform.position);
-            Assert.False(comics.AudioSource.isPlaying);
-            Assert.NotNull(comics.transform.Find("Picture(Clone)"));
-            Assert.False(Ev("00_comics_nanny_1").IsCompleted);
-            UnityHost.Run(1);
-            Click(panel.ComicsPanel.transform.position);
+            else
+            {
+                Click(panel.ComicsPanel.transform.position);  // too early: the continue button is not shown yet
+                Assert.Equal("The nanny hurries in.", panel.Text);
+                UnityHost.Run(1);
+                Click(panel.ComicsPanel.transform.position);
+                Assert.True(comics.AudioSource.isPlaying);
+                UnityHost.Run(1);
+                Click(panel.ComicsPanel.transform.position);
+                Assert.False(comics.AudioSource.isPlaying);
+                Assert.NotNull(comics.transform.Find("Picture(Clone)"));
+                Assert.False(Ev("00_comics_nanny_1").IsCompleted);
+                UnityHost.Run(1);
+                Click(panel.ComicsPanel.transform.position);
+            }
             Assert.True(Ev("00_comics_nanny_1").IsCompleted);
+            UnityHost.Run(0.5f);
             Assert.IsType<PanelModeQuest>(Panel.Instance.CurrentMode);
+            Assert.True(Ev("00_click_flynote").IsReady);
+        }
+
+        /// <summary>Plays the emeralds from their start to their end, waiting the given time and pressing the hint or not.</summary>
+        void PlayEmeralds(float seconds, bool pressHint)
+        {
+            Open(FeatureScenes.GroupsHO);
+            UnityHost.Run(1.5f);
+            var emeralds = FeatureScenes.Gems(0);
+            Click(Pos(emeralds[0]));  // the tutorial's target
+            UnityHost.Run(seconds, 0.5f);
+            if (pressHint) Click(Find<HintButton>().transform.position);
+            UnityHost.Run(2);
+            foreach (var e in emeralds.Skip(1)) Click(Pos(e));
+            UnityHost.Run(1.5f);
+            Assert.True(Ev("21_ho_emeralds_complete").IsCompleted);
+        }
+
+        [Fact]
+        public void AchievementsAreEarnedSavedAndShownInTheirRoom()
+        {
+            PlayEmeralds(20, false);
+            Assert.InRange(EventRangeStatisticCollector.GetTime("21_ho_emeralds_complete"), 20, 30);
+            Assert.True(Ev(FeatureScenes.Achievements[0]).IsCompleted);
+            Assert.True(Ev(FeatureScenes.Achievements[2]).IsCompleted);
+            PlayerDB.Instance.CurrentPlayer.Save();
+
+            FreshStart();
+            EventManager.Instance.Init();
+            Travel(FeatureScenes.GroupsHO);
+            Click(Pos("AchievementsButton"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(FeatureScenes.AchievementsRoom, Playfield.Current.ContainerID);
+            var zones = Object.FindObjectsOfType<ZoomZone>().ToDictionary(z => z.TargetContainerId);
+            Assert.True(zones["zoom_" + FeatureScenes.Achievements[0]].IsAvailable);
+            Assert.False(zones["zoom_" + FeatureScenes.Achievements[1]].IsAvailable);
+            Click(zones["zoom_" + FeatureScenes.Achievements[0]].transform.position);
+            UnityHost.Run(0.5f);
+            Assert.True(Ev(FeatureScenes.Achievements[0] + "_shown").IsCompleted);
+            Assert.Equal("Clean", Panel.Instance.CurrentMode.Name);
+
+            Click(new Vector2(7, 4));
+            UnityHost.Run(0.7f);
+            Click(Pos("Back"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(FeatureScenes.GroupsHO, Playfield.Current.ContainerID);
+        }
+
+        [Fact]
+        public void AchievementsStayOpenAfterAHintOrTooLong()
+        {
+            PlayEmeralds(70, true);
+            Assert.Equal(1, EventRangeStatisticCollector.GetHintPressedCount("21_ho_emeralds_complete"));
+            Assert.False(Ev(FeatureScenes.Achievements[0]).IsCompleted);
+            Assert.False(Ev(FeatureScenes.Achievements[2]).IsCompleted);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace UnityPlayer
             ExtraScreen.Register();
             MinigameScenes.Register();
             Menus.Register();
+            FeatureScenes.Register();
         }
 
         public static void BuildGame()

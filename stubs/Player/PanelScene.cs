@@ -128,6 +128,7 @@ namespace UnityPlayer
             Add<SingleTaskManagerButton>(taskButton, "animationPrefab", taskAnimationPrefab);
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
             Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(8.5f, 4.5f), "Panel", 0));
+            FeatureScenes.BuildPanelParts(root.transform);
         }
 
         /// <summary>A recharging panel element (hint, skip) with its button.</summary>

@@ -41,7 +41,8 @@ namespace UnityPlayer
                     Sprite(area, "Zooms", 5, 1, 6);
                     Add<ZoomScrollerArea>(area, "zoomScroller", scroller, "positionIndex", i);
                 }
-                Add<Zoom>(go, "rootZoomObject", root);
+                Add<ZoomCloserOnClick>(SceneFeatures.Clickable("Close", go.transform, new Vector2(2.5f, 1.5f), 0.5f));
+                Add<Zoom>(go, "rootZoomObject", root, "zoomFramePrefab", SceneFeatures.ZoomFramePrefab());
             });
         }
 
@@ -108,7 +109,9 @@ namespace UnityPlayer
         {
             var zone = At("ToFlynote", root, -2, 2);
             Sprite(zone, "Default", 1);
+            Add<ZoomAnimationController>(zone);
             Add<ZoomZone>(zone, "targetContainerId", Flynote, "closeWhenCompleted", false);
+            FeatureScenes.BuildRoomParts(root);
         }
 
         public static void BuildMoonRoom()

@@ -27,6 +27,7 @@ namespace UnityPlayer
             Add<SpriteVisibilityChanger>(note, "action", SpriteVisibilityChanger.Mode.Show);
             Link("link_zoom_nanny", root, ZoomNanny);
             Link("link_zoom_teatable", root, "00_zoom_teatable");
+            FeatureScenes.BuildWeddingRoomParts(root);
         }
 
         public static void BuildZoomNanny()
@@ -34,6 +35,7 @@ namespace UnityPlayer
             var root = Playfield();
             ActiveObject("flynote", root, "00_click_flynote");
             Link("link_back", root, WeddingRoom);
+            FeatureScenes.BuildZoomNannyParts(root);
         }
 
         static Transform Playfield()

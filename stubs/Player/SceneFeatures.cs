@@ -34,21 +34,6 @@ namespace UnityPlayer
             return Add<T>(go, fields);
         }
 
-        /// <summary>The Panel scene with the HO panel, the comics panel and the spirits mirror of the features.</summary>
-        public static Panel Panel()
-        {
-            Panel panel = null;
-            UnityHost.Build(() =>
-            {
-                PanelScene.BuildPanel();
-                panel = UnityEngine.Object.FindObjectOfType<Panel>();
-                Add<HOPanel>(Object("HOPanel", panel.transform));
-                ComicsPanel(panel.transform);
-                SpiritsMirror(panel.transform, "ce_02_click_get_feature");
-            });
-            return panel;
-        }
-
         /// <summary>The root of a playfield scene, named after its container.</summary>
         public static GameObject Playfield(string container)
         {
@@ -299,6 +284,7 @@ namespace UnityPlayer
             Add<SpiritsMirrorControlArea>(Clickable("Area", go.transform, Vector2.zero, 1, "Panel"), "textKey", "SPIRITS_MIRROR_NOTHING");
             var inPanel = Object("InPanel", go.transform);
             inPanel.AddComponent<SpriteRenderer>().sortingLayerName = "Panel";
+            Add<SpiritsMirrorInPanelActiveAnimation>(inPanel, "animator", inPanel.AddComponent<Animator>(), "parameterName", "IsActive");
             var counter = Object("Counter", go.transform);
             var dragger = Object("Dragger", go.transform);
             dragger.AddComponent<SpriteRenderer>();
@@ -307,13 +293,19 @@ namespace UnityPlayer
             var mirror = Add<SpiritsMirror>(go, "dragger", Add<SpiritsMirrorDragger>(dragger),
                 "mirrorInPanel", Add<SpiritsMirrorInPanel>(inPanel, "eventsCounters", new[] { Add<EventsCounter>(counter, "eventId", new string[0]) }),
                 "digitalCounterInPanel", counter);
-            Watching<SpiritsMirrorFinder>(Object("Finder", go.transform), foundEventID, "spiritsMirror", mirror);
+            // Found when its event completes, and again on each load from the restored state.
+            var finder = Object("Finder", go.transform);
+            Watching<SpiritsMirrorFinder>(finder, foundEventID, "spiritsMirror", mirror, "onEventGroupMessage", true);
+            Add<EventGroupWatcher>(finder, "eventIds", new string[0]);
+            Add<EventListBasedAvailabilityController>(finder, "controlRecords", new[] { new EventListBasedAvailabilityController.ControlRecord { eventID = foundEventID, isAvailable = true } });
             return mirror;
         }
 
         /// <summary>The mirror's place in a scene: while the mirror is carried, its mask follows it over the
-        /// scene's spirits (one per event, at the given places), which stay where they are.</summary>
-        public static SpiritsMirrorInteractive SpiritsMirrorInteractive(Transform parent, string interactiveEventID, string[] spiritEvents, Vector2[] places)
+        /// scene's spirits (one per event, at the given places), which stay where they are; a click on a
+        /// spirit burns it a moment; the hint button still works under the carried mirror. The mirror is
+        /// enabled by the interactive event and disabled, and its dragger, by the completion event.</summary>
+        public static SpiritsMirrorInteractive SpiritsMirrorInteractive(Transform parent, string interactiveEventID, string completeEventID, string[] spiritEvents, Vector2[] places)
         {
             var spirit = UnityHost.RegisterPrefab("SpiritsMirror/Spirit", root =>
             {
@@ -321,12 +313,16 @@ namespace UnityPlayer
                 root.AddComponent<BoxCollider2D>();
                 Add<EventWatcher>(root);
                 Add<SpiritsMirrorObject>(root, "animator", root.AddComponent<Animator>());
+                Add<SpiritsMirrorBurnAnimation>(root, "animationTime", 1f);
             }).GetComponent<SpiritsMirrorObject>();
             var inHand = UnityHost.RegisterPrefab("SpiritsMirror/InHand", root =>
             {
                 var symbols = Object("Symbols", root.transform);
                 root.AddComponent<SpriteMask>();
                 Add<SpiritsMirrorMask>(root, "symbolsPositionCorrector", symbols.transform);
+                var hint = Clickable("HintArea", root.transform, new Vector2(7.5f, -4.3f), 1, "Panel");
+                hint.GetComponent<SpriteRenderer>().sortingOrder = 2;
+                Add<SpiritsMirrorHintArea>(hint);
                 for (int i = 0; i < spiritEvents.Length; i++)
                 {
                     var loader = Object(spiritEvents[i], symbols.transform);
@@ -336,7 +332,9 @@ namespace UnityPlayer
             });
             var go = Object("SpiritsMirrorInteractive", parent);
             var interactive = Add<SpiritsMirrorInteractive>(go, "mirrorInHandPrefab", inHand, "eventId", spiritEvents);
-            Watching<SpiritsMirrorInteractiveController>(go, interactiveEventID, "spiritsMirrorInteractive", interactive, "mode", global::SpiritsMirrorInteractiveController.ControlMode.Enable);
+            Watching<SpiritsMirrorInteractiveController>(Object("Enabler", go.transform), interactiveEventID, "spiritsMirrorInteractive", interactive, "mode", global::SpiritsMirrorInteractiveController.ControlMode.Enable);
+            Watching<SpiritsMirrorAvailabilityController>(go, completeEventID, "mode", global::SpiritsMirrorAvailabilityController.ControlMode.Disable);
+            Watching<SpiritsMirrorDraggerController>(Object("Dragger", go.transform), completeEventID, "mode", global::SpiritsMirrorDraggerController.ControlMode.Disable);
             return interactive;
         }
 

@@ -1,0 +1,275 @@
+// Part of the Unity player stand-in: the scenes and prefabs of the scene features, written as code
+// (scenes and prefabs are engine assets) from the parts in SceneFeatures.cs: the treasury and its
+// hidden-object rooms, the jewelry HO rooms (images, drag images), the zooms and comics of the CE
+// room and the wedding room's tutorials, the corridor and the nanny's room of the spirits mirror,
+// the achievements room. Art is a blank sprite.
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using static UnityPlayer.SceneFile;
+using static UnityPlayer.SceneFeatures;
+
+namespace UnityPlayer
+{
+    public static class FeatureScenes
+    {
+        public const string Treasury = "21_treasury", WordHO = "21_treasures_ho_1", GroupsHO = "21_treasures_ho_2",
+            JewelryHO = "01_jewelry_ho", ImageHO = "01_jewelry_ho_2", Corridor = "ce_02_corridor", NannysRoom = "ce_03_nannys_room",
+            AchievementsRoom = "AchievementsRoom", SpecialRooms = "SpecialRooms_Container";
+        public const string MirrorZoom = "ce_01_zoom_mirror", DoorZoom = "ce_01_zoom_door", CageZoom = "ce_01_zoom_cage", NannyZoom = "ce_02_zoom_nanny";
+
+        public static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
+        public static readonly string[] Images = { "cloud", "crow", "dandelion", "dragonfly", "keyhole", "note", "scarab", "shell" };
+        public static readonly string[] Moons = Enumerable.Range(1, 7).Select(i => "ce_03_mirror_moon_" + i).ToArray();
+        public static readonly string[] Achievements = { "achievement_1_ho_without_hint", "achievement_1_mg_without_skip", "achievement_ho_less_than_time" };
+
+        /// <summary>The gem groups of the second treasures HO, in the order they open, and their indicator kinds.</summary>
+        public static readonly string[] Groups = { "emerald", "ruby", "sapphire", "diamond", "blade" };
+        static readonly int[] GroupSizes = { 5, 7, 8, 6, 9 };
+
+        static GameObject picture;
+
+        public static string[] Gems(int group)
+        {
+            return Enumerable.Range(1, GroupSizes[group]).Select(i => "21_ho_event_" + Groups[group] + "_" + i).ToArray();
+        }
+
+        public static void Register()
+        {
+            TutorialWindowPrefab();
+            TutorialModeSelectDialogPrefab();
+            picture = UnityHost.RegisterPrefab("Comics/Picture", root => root.AddComponent<SpriteRenderer>());
+            UnityHost.RegisterScene(Treasury, BuildTreasury);
+            UnityHost.RegisterScene(WordHO, BuildWordHO);
+            UnityHost.RegisterScene(GroupsHO, BuildGroupsHO);
+            UnityHost.RegisterScene(JewelryHO, BuildJewelryHO);
+            UnityHost.RegisterScene(ImageHO, BuildImageHO);
+            UnityHost.RegisterScene(Corridor, BuildCorridor);
+            UnityHost.RegisterScene(NannysRoom, BuildNannysRoom);
+            UnityHost.RegisterScene(AchievementsRoom, BuildAchievementsRoom);
+            // The zoom's fade stands while it is open: its comics starts without waiting for the fade to go.
+            ZoomPrefab(PanelScene.Room, MirrorZoom, zoom => Set(Comics(zoom.RootZoomObject.transform, "ce_01_comics_husband_1", picture).GetComponent<LongActionController>(), "waitUntilFadeInactive", false));
+            ZoomPrefab(PanelScene.Room, DoorZoom, BuildDoorZoom);
+            ZoomPrefab(PanelScene.Room, CageZoom, zoom => Watching<ToolFindController>(ZoomButton("Gloves", zoom.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_gloves"));
+            ZoomPrefab(Corridor, NannyZoom, zoom => Watching<ActiveObjectController>(ZoomButton("GetFeature", zoom.RootZoomObject.transform, new Vector2(0, 0)), "ce_02_click_get_feature"));
+            foreach (var achievement in Achievements)
+                ZoomPrefab(AchievementsRoom, "zoom_" + achievement, zoom =>
+                {
+                    Watching<CompleteOnStartController>(Object("Shown", zoom.RootZoomObject.transform), achievement + "_shown");
+                    Add<ZoomPanelMode>(Object("PanelMode", zoom.transform));
+                });
+        }
+
+        /// <summary>The player's panel parts of the features: the HO panel, the comics panel, the spirits
+        /// mirror, the achievements and the button to their room.</summary>
+        public static void BuildPanelParts(Transform panel)
+        {
+            Add<HOPanel>(Object("HOPanel", panel));
+            var comics = ComicsPanel(panel).gameObject;
+            Add<PanelElementAvailabilityController>(comics, "availableInModeNames", new[] { "Comics" });
+            Add<PanelElementVisibilityChanger>(comics);
+            SpiritsMirror(panel, "ce_02_click_get_feature");
+            var achievements = Object("Achievements", panel);
+            Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete", "21_ho_all_pairs_coins_find" });
+            Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
+            Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
+            var minigames = Object("MinigameAchievements", panel);
+            Add<EventGroupWatcher>(minigames, "eventIds", new[] { MinigameScenes.SwapperEvent });
+            Add<AchievementNWithoutSkip>(minigames, "eventToComplete", Achievements[1], "N", 1);
+            var button = Clickable("AchievementsButton", panel, new Vector2(-6.2f, -3.2f), 1, "Panel");
+            Add<SceneLink>(button, "targetContainerId", AchievementsRoom, "explicitParentContainerId", SpecialRooms);
+        }
+
+        static Transform Root(string container, bool main = false)
+        {
+            var root = PanelScene.PlayfieldRoot(main);
+            root.name = container;
+            return root.transform;
+        }
+
+        static GameObject Link(Transform root, string target, Vector2 position)
+        {
+            var go = Clickable("To " + target, root, position);
+            Add<SceneLink>(go, "targetContainerId", target);
+            return go;
+        }
+
+        static GameObject AO(Transform root, string eventID, Vector2 position)
+        {
+            var go = Clickable(eventID, root, position);
+            Watching<ActiveObjectController>(go, eventID);
+            return go;
+        }
+
+        /// <summary>Sets where a scene object stands.</summary>
+        static void Place(Transform root, string name, float x, float y)
+        {
+            root.Find(name).localPosition = new Vector2(x, y);
+        }
+
+        static Vector2 Grid(int i)
+        {
+            return new Vector2(i % 8 * 2 - 7, 3 - i / 8 * 1.5f);
+        }
+
+        public static void BuildTreasury()
+        {
+            var root = Root(Treasury, true);
+            Link(root, WordHO, new Vector2(-3, 0));
+            Link(root, GroupsHO, new Vector2(3, 0));
+        }
+
+        /// <summary>The word-list HO: twelve pairs, two covers and a portrait part hiding some of them;
+        /// when all are found the coins are taken and the player goes back to the treasury.</summary>
+        public static void BuildWordHO()
+        {
+            var root = Root(WordHO);
+            var events = Pairs.Select(p => "21_ho_pair_" + p).ToArray();
+            for (int i = 0; i < events.Length; i++) HOObject(root, events[i], Grid(i));
+            AO(root, "21_ho_click_open_cover", new Vector2(-7, -2));
+            AO(root, "21_ho_click_left_box_cover", new Vector2(-5, -2));
+            var part = Clickable("PortraitPart", root, new Vector2(-3, -2));
+            Set(Watching<DragObjectStarter>(part, "21_ho_drag_portrait_part"), "dragObject", Add<DragObject>(part));
+            Watching<DragObjectTarget>(Clickable("Portrait", root, new Vector2(7, -2)), "21_ho_drag_portrait_part");
+            Add<HOClassicTextMatrixBuilder>(HOGame(root).gameObject,
+                "indicatorsRoot", MatrixPrefab("HO/Matrix"), "hoIndicator", TextIndicatorPrefab(), "hoEvents", events);
+            Watching<FinalToolTaker>(Object("Coins", root), "21_find_coins", "delay", 0.5f, "exitZone", Link(root, Treasury, new Vector2(0, -3.5f)).GetComponent<SceneLink>());
+        }
+
+        /// <summary>The gem HO: the groups open one after another, each shown by another indicator kind
+        /// (counter, story, static images, group, counter); its statistics feed the achievements.</summary>
+        public static void BuildGroupsHO()
+        {
+            var root = Root(GroupsHO);
+            for (int g = 0, n = 0; g < Groups.Length; g++)
+                foreach (var gem in Gems(g)) HOObject(root, gem, Grid(n++) + new Vector2(0, -1), g == 3 ? "diamonds" : null);
+            var game = HOGame(root);
+            game.when = global::HOGame.EventMode.OnEvent;
+            game.gameObject.AddComponent<EventWatcher>().EventID = "21_ho2_start";
+            Add<HOIndicatorBuildersController>(game.gameObject, "indicatorsRoot", MatrixPrefab("HO/GroupMatrix", group: "diamonds"));
+            Add<HOTextCounterBuilder>(game.gameObject, "hoIndicator", CounterIndicatorPrefab(), "hoEvents", Gems(0));
+            Add<HOStoryHOTextBuilder>(game.gameObject, "hoIndicator", StoryIndicatorPrefab(), "formatStringKey", "{0} {1} {2} {3} {4} {5} {6}",
+                "storyHOFragments", Gems(1).Select(e => new StoryHOFragment { eventID = e, unavailableStringKey = "no", readyStringKey = "ready", completedStringKey = "found" }).ToArray());
+            var statics = StaticImageIndicatorPrefab();
+            foreach (var e in Gems(2)) Set(game.gameObject.AddComponent<HOTextEventIndicatorBuilder>(), "hoIndicator", statics, "hoEventID", e);
+            Set(game.gameObject.AddComponent<HOTextCounterBuilder>(), "hoIndicator", CounterIndicatorPrefab(), "hoEvents", Gems(4));
+            Watching<CompleteOnStartController>(Object("Start", root), "21_ho2_start", "delay", 0.5f);
+            var stats = Object("Stats", root);
+            Watching<EventRangeStatisticCollector>(stats, "21_ho_emeralds_complete", "firstEventID", "21_ho2_start");
+            Tutorial<TutorialHOObject>(root, Gems(0)[0], "delayOnLoad", 1f, "actionDelay", 0.5f);
+        }
+
+        /// <summary>The drag-image HO: the panda image can be dragged once the first box is open, the rag at once.</summary>
+        public static void BuildJewelryHO()
+        {
+            var root = Root(JewelryHO);
+            AO(root, "01j_active_object_open_box_1", new Vector2(-3, 2));
+            DraggableImageTarget(root, "01j_event_drag_panda", new Vector2(3, 2));
+            DraggableImageTarget(root, "01j_event_drag_rag", new Vector2(5, 2));
+            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true),
+                "hoIndicator", DraggableImageIndicatorPrefab(), "hoImages", new[] { "01j_event_drag_panda", "01j_event_drag_rag" }
+                    .Select(e => new HODraggableImageMatrixBuilder.HOImage { eventID = "", dragEventID = e, image = Blank() }).ToArray());
+            Tutorial<TutorialHODrag>(root, "01j_event_drag_panda", "actionDelay", 0.5f, "delayOnLoad", 0.5f);
+            Link(root, "01_princess_room", new Vector2(0, -3.5f));
+        }
+
+        /// <summary>The image HO: eight pictures, three shown at a time.</summary>
+        public static void BuildImageHO()
+        {
+            var root = Root(ImageHO);
+            var events = Images.Select(i => "01j2_event_" + i).ToArray();
+            for (int i = 0; i < events.Length; i++) HOObject(root, events[i], Grid(i));
+            Add<HOImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", 3, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true),
+                "hoIndicator", ImageIndicatorPrefab(), "hoImages", events.Select(e => new HOImageMatrixBuilder.HOImage { eventID = e, image = Blank() }).ToArray());
+            Link(root, Playfields.WeddingRoom, new Vector2(0, -3.5f));
+        }
+
+        /// <summary>The CE room's mirror, whose comics opens the room's zooms, and the door and cage zooms.</summary>
+        public static void BuildRoomParts(Transform root)
+        {
+            var mirror = AO(root, "ce_01_click_mirror", new Vector2(-5, 2));
+            var reflection = Object("Reflection", mirror.transform);
+            reflection.AddComponent<SpriteRenderer>();
+            var zone = ZoomZone(root, MirrorZoom, new Vector2(-5, 0));
+            Add<ZoomZoneObjectHideIfZoomOpened>(zone.gameObject, "objectToHide", reflection);
+            ZoomZone(root, DoorZoom, new Vector2(5, 2));
+            ZoomZone(root, CageZoom, new Vector2(5, 0));
+        }
+
+        /// <summary>The door zoom scrolls to the branch, which a hint scrolls to; it changes to the cage
+        /// zoom, blocks the playfield a moment once open and fades its sign in.</summary>
+        static void BuildDoorZoom(Zoom zoom)
+        {
+            var root = zoom.RootZoomObject.transform;
+            var scroller = Add<ZoomScroller>(Object("Scroller", zoom.transform), "scrollSpeed", 4f, "positions",
+                new[] { Object("Left", zoom.transform).transform, PanelScene.At("Right", zoom.transform, -4, 0).transform });
+            Add<ZoomScrollerArea>(ZoomButton("ToRight", scroller.transform, new Vector2(2.5f, -1.5f)), "zoomScroller", scroller, "positionIndex", 1, "actionMode", ZoomScrollerArea.ActionMode.OnClick);
+            Add<ZoomScrollerArea>(ZoomButton("ToLeft", scroller.transform, new Vector2(-2.5f, -1.5f)), "zoomScroller", scroller, "positionIndex", 0, "actionMode", ZoomScrollerArea.ActionMode.OnClick);
+            Add<ZoomScrollerSupportedHintedObject>(Watching<ToolFindController>(ZoomButton("Branch", root, new Vector2(5, 0)), "ce_01_find_branch").gameObject, "positionIndex", 1);
+            Add<ZoomChangeButton>(ZoomButton("ToCage", zoom.transform, new Vector2(-2.5f, 1.5f)), "currentZoom", zoom, "targetContainerId", CageZoom, "explicitParentContainerId", PanelScene.Room);
+            var sign = Object("Sign", root);
+            sign.AddComponent<SpriteRenderer>();
+            Add<ZoomElementVisibleOnOpened>(sign);
+            Add<ZoomOpenedAnimatorEnabler>(sign, "animator", sign.AddComponent<Animator>());
+            var opened = Object("OpenedActions", zoom.transform);
+            Add<InputBlockerController>(opened, "when", InputBlockerController.EventMode.OnCompleteEvent, "blockTime", 0.5f);
+            Add<ZoomActionHolders>(zoom.gameObject, "openedActions", opened);
+        }
+
+        /// <summary>The wedding room's tutorials, started by the mode dialog: the first points at the door;
+        /// the photos zoom in on a click.</summary>
+        public static void BuildWeddingRoomParts(Transform root)
+        {
+            Place(root, "nanny", -3, 1);
+            Place(root, "nanny_note", -3, 0);
+            Place(root, "link_zoom_nanny", -5, 1);
+            Place(root, "link_zoom_teatable", 3, -1);
+            var door = Clickable("door", root, new Vector2(5, 1));
+            Add<TargetForTutorial>(door, "visibleOnlyOnTutorial", true);
+            var tutorials = Object("Tutorials", root, false);
+            Set(Tutorial<TutorialNamedTarget>(tutorials.transform, "00_first_visit", "delayOnLoad", 0.5f, "completeEventIfNotShown", true, "completeEventByMissclick", true), "targetName", "door");
+            Add<TutorialStartDialog>(Object("TutorialStart", root), "tutorialRootObject", tutorials);
+            var photos = Object("Photos", root).transform;
+            foreach (var x in new[] { -2, 2 })
+                Add<SpriteZoomer>(Clickable("Photo" + x, photos, new Vector2(x, -2)), "zoomedScale", new Vector2(3, 3), "zoomedPosition", new Vector2(0, -1));
+        }
+
+        /// <summary>The nanny's zoom: her comics, which makes the flynote available, and the feature tutorial
+        /// that points at the hint button then.</summary>
+        public static void BuildZoomNannyParts(Transform root)
+        {
+            Place(root, "link_back", 0, -3.5f);
+            Comics(root, "00_comics_nanny_1", picture);
+            Set(Tutorial<TutorialHint>(root, "00_click_flynote", "actionDelay", 0.5f, "delayOnLoad", 0.5f, "featureTutorial", true), "objectToHint", root.Find("flynote").gameObject);
+        }
+
+        /// <summary>The corridor: the nanny's zoom where the mirror is got, the painkiller applied with its tutorial, the links.</summary>
+        public static void BuildCorridor()
+        {
+            var root = Root(Corridor, true);
+            Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
+            ZoomZone(root, NannyZoom, new Vector2(-3, 1));
+            Watching<ToolApplyController>(Clickable("Nanny", root, new Vector2(0, 1)), "ce_02_apply_painkiller");
+            Tutorial<TutorialToolApply>(root, "ce_02_apply_painkiller", "actionDelay", 0.5f, "delayOnLoad", 0.5f);
+            Link(root, NannysRoom, new Vector2(5, 0));
+            Link(root, PanelScene.Room, new Vector2(-6, -2));
+        }
+
+        /// <summary>The nanny's room: seven spirits shown by the mirror, enabled by its event and disabled once all are seen.</summary>
+        public static void BuildNannysRoom()
+        {
+            var root = Root(NannysRoom, true);
+            SpiritsMirrorInteractive(root, "ce_03_mirror_interactive", "ce_03_mirror_complete", Moons, Moons.Select((m, i) => new Vector2(i * 2 - 6, 1)).ToArray());
+            Link(root, Corridor, new Vector2(-6, -2));
+        }
+
+        /// <summary>The achievements room: a zoom for each achievement earned, which shows it on a clean panel.</summary>
+        public static void BuildAchievementsRoom()
+        {
+            var root = Root(AchievementsRoom);
+            for (int i = 0; i < Achievements.Length; i++) ZoomZone(root, "zoom_" + Achievements[i], new Vector2(i * 3 - 3, 1));
+            var back = Clickable("Back", root, new Vector2(0, -3));
+            Add<SpecialRoomBackLink>(back, "targetContainerId", SpecialRooms, "onClickBegin", true);
+        }
+    }
+}
