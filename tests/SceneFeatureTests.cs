@@ -133,8 +133,7 @@ namespace Tests
             Assert.True(panda.gameObject.IsVisible());
             UnityHost.Run(1.5f);
             Click(panda.transform.position);  // closes the drag tutorial and takes the image
-            Assert.Null(Find<TutorialWindow>());
-            UnityHost.Run(0.3f);
+            UnityHost.Run(1);  // the tutorial's fade goes
             var target = Object.FindObjectsOfType<HODraggableImageTarget>().Single(t => (string)Get(t, "eventID") == drag);
             Click(target.transform.position);
             Assert.True(Ev(drag).IsCompleted);

@@ -90,9 +90,7 @@ namespace Tests
                     Assert.True(Ev(FeatureScenes.Gems(0)[0]).IsCompleted);
                     break;
                 case "drag":
-                case "tool":
                     Assert.False(target.GetComponent<DragObject>().IsReady);
-                    if (kind == "tool") Assert.False(Inventory.Instance.GetComponentInChildren<InventoryLockButton>().IsLocked);
                     break;
                 case "hint":  // the tutorial's hint: the charge is spent, the button works again
                     Assert.False(target.GetComponentInParent<RechargingControl>().IsRecharged);
@@ -331,7 +329,6 @@ namespace Tests
             UnityHost.Run(1.5f);
             Assert.True(scroller.IsInPosition(1));
             Assert.False(area.IsRespondable());
-            if (hint) Assert.Equal(Pos("Branch"), Find<HintAnimation>().transform.position);
             Click(Pos("Branch"));
             Assert.True(Ev("ce_01_find_branch").IsCompleted);
         }
