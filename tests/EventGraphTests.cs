@@ -124,6 +124,8 @@ namespace Tests
         public void SceneLinksFollowTheirStateRecordsAndLoadTheTargetScene()
         {
             BootWithPlayer();
+            PlayerDB.Data.SetValue("TUTORIAL.STARTED", true);  // a player who skipped the tutorials
+            PlayerDB.Data.SetValue("TUTORIAL.SKIPPED", true);
             Application.logMessageReceived += OnLog;
             LoadPlayfield(Playfields.WeddingRoom);
             var toNanny = GameObject.Find("link_zoom_nanny").GetComponent<SceneLink>();

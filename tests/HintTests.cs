@@ -64,7 +64,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MapShowsTheCurrentSceneAndTravelsBackThenALinkIsHintedWithAnArrow()
+        public void MapShowsTheCurrentSceneAndTravelsBackThenAZoomZoneIsHinted()
         {
             LoadPlayfield("EVENT.ce_01_click_mirror", 1, "EVENT.ce_01_comics_husband_1", 2);
             Travel(PanelScene.Room);
@@ -81,7 +81,7 @@ namespace Tests
             var charge = Object.FindObjectOfType<HintButton>().GetComponentInParent<RechargingControl>();
             charge.Recharge();
             Click(Object.FindObjectOfType<HintButton>().transform.position);
-            Assert.Equal(Pos("ToTable"), Object.FindObjectOfType<HintArrowAnimation>().transform.position);
+            Assert.Contains(Object.FindObjectOfType<HintAnimation>().transform.position, new[] { Pos("Zone ce_01_zoom_door"), Pos("Zone ce_01_zoom_cage") });
             Assert.True(charge.IsRecharged);
 
             Click(Pos("ToTable"));

@@ -211,8 +211,10 @@ namespace Tests
 
             FreshStart();
             EventManager.Instance.Init();
-            Travel(FeatureScenes.GroupsHO);
-            Click(Pos("AchievementsButton"));
+            Travel(PanelScene.Room);
+            Click(Pos("MapButton"));
+            UnityHost.Run(0.5f);
+            Click(Pos("ToAchievements"));
             UnityHost.Run(0.5f);
             Assert.Equal(FeatureScenes.AchievementsRoom, Playfield.Current.ContainerID);
             var zones = Object.FindObjectsOfType<ZoomZone>().ToDictionary(z => z.TargetContainerId);
@@ -227,7 +229,7 @@ namespace Tests
             UnityHost.Run(0.7f);
             Click(Pos("Back"));
             UnityHost.Run(0.5f);
-            Assert.Equal(FeatureScenes.GroupsHO, Playfield.Current.ContainerID);
+            Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
         }
 
         [Fact]

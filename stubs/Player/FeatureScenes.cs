@@ -61,7 +61,7 @@ namespace UnityPlayer
         }
 
         /// <summary>The player's panel parts of the features: the HO panel, the comics panel, the spirits
-        /// mirror, the achievements and the button to their room.</summary>
+        /// mirror, the achievements.</summary>
         public static void BuildPanelParts(Transform panel)
         {
             Add<HOPanel>(Object("HOPanel", panel));
@@ -76,8 +76,12 @@ namespace UnityPlayer
             var minigames = Object("MinigameAchievements", panel);
             Add<EventGroupWatcher>(minigames, "eventIds", new[] { MinigameScenes.SwapperEvent });
             Add<AchievementNWithoutSkip>(minigames, "eventToComplete", Achievements[1], "N", 1);
-            var button = Clickable("AchievementsButton", panel, new Vector2(-6.2f, -3.2f), 1, "Panel");
-            Add<SceneLink>(button, "targetContainerId", AchievementsRoom, "explicitParentContainerId", SpecialRooms);
+        }
+
+        /// <summary>The map's link to the achievements room.</summary>
+        public static void BuildMapParts(Transform map)
+        {
+            Add<SceneLink>(Clickable("ToAchievements", map, new Vector2(0, -3)), "targetContainerId", AchievementsRoom, "explicitParentContainerId", SpecialRooms);
         }
 
         static Transform Root(string container, bool main = false)

@@ -260,6 +260,7 @@ namespace UnityPlayer
                 Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
                 Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
             }
+            FeatureScenes.BuildMapParts(root.transform);
         }
     }
 }
