@@ -51,7 +51,11 @@ namespace Tests
         [Fact]
         public void HOWordListCollectsObjectsCompletesTheSceneAndLeavesIt()
         {
-            Open(FeatureScenes.WordHO);
+            Open(FeatureScenes.Treasury, "EVENT.21_symbols_interactive_complete", 1);
+            var sparkles = GameObject.Find("To " + FeatureScenes.WordHO).GetComponentInChildren<ParticleSystem>();
+            Assert.True(sparkles.isPlaying);
+            Click(sparkles.transform.position);
+            UnityHost.Run(0.5f);
             var events = FeatureScenes.Pairs.Select(p => "21_ho_pair_" + p).ToArray();
             Assert.IsType<PanelModeHO>(Panel.Instance.CurrentMode);
             var indicators = Object.FindObjectsOfType<HOTextIndicator>();
@@ -68,18 +72,24 @@ namespace Tests
 
             var objects = events.Select(e => GameObject.Find(e)).ToArray();
             Assert.Contains(HintManager.Instance.FindBestHintCandidate().Object, objects);
-            for (int i = 0; i < 11; i++) Click(objects[i].transform.position);
-            UnityHost.Run(1.2f);
+            Click(objects[0].transform.position);
+            Assert.True(objects[0].GetComponent<AudioSource>().isPlaying);
+            UnityHost.Run(1);
+            Assert.NotNull(objects[0].transform.Find("Particles(Clone)"));
+            for (int i = 1; i < 11; i++) Click(objects[i].transform.position);
+            UnityHost.Run(2.5f);
+            Assert.Null(objects[0].transform.Find("Particles(Clone)"));
             Assert.All(objects.Take(11), o => Assert.False(o.activeSelf));
             Assert.Equal(events.Take(11).OrderBy(e => e), indicators.Where(Crossed).Select(i => i.GetEventID()).OrderBy(e => e));
             Assert.Same(objects[11], HintManager.Instance.FindBestHintCandidate().Object);
 
             Click(objects[11].transform.position);
-            UnityHost.Run(2);
+            UnityHost.Run(3);
             Assert.True(Ev("21_ho_all_pairs_coins_find").IsCompleted);
             Assert.True(Ev("21_find_coins").IsCompleted);
             Assert.Equal(FeatureScenes.Treasury, Playfield.Current.ContainerID);
             Assert.IsType<PanelModeQuest>(Panel.Instance.CurrentMode);
+            Assert.False(GameObject.Find("To " + FeatureScenes.WordHO).GetComponentInChildren<ParticleSystem>().isPlaying);
         }
 
         // Each indicator kind: the gem groups open one after another; the image HO shows three at a time.
@@ -88,6 +98,7 @@ namespace Tests
         [InlineData(1)]  // story
         [InlineData(2)]  // static images
         [InlineData(3)]  // group
+        [InlineData(4)]  // marks lit on arrival, the last to the hourglass
         [InlineData(-1)] // image
         public void HOIndicatorKindsMarkTheCollectedObject(int group)
         {
@@ -98,7 +109,7 @@ namespace Tests
 
             var first = GameObject.Find(gems[0]);
             Click(first.transform.position);
-            UnityHost.Run(1.5f);
+            UnityHost.Run(2.5f);
             Assert.True(Ev(gems[0]).IsCompleted);
             Assert.False(first.activeSelf);
             switch (group)
@@ -116,6 +127,16 @@ namespace Tests
                 case 2:
                     var visible = Object.FindObjectsOfType<HOStaticImageIndicator>().Where(i => i.gameObject.IsVisible()).Select(i => i.GetEventID());
                     Assert.Equal(new[] { gems[0] }, visible);
+                    break;
+                case 4:  // flown into the chest
+                    Assert.Equal(Pos("Chest"), first.transform.position);
+                    Assert.Equal(new[] { gems[0] }, Object.FindObjectsOfType<HOFlyTargetObjectEnabler>().Where(i => i.transform.Find("Mark").gameObject.activeSelf).Select(i => i.GetEventID()));
+                    var hourglass = Find<HourglassPanel>();
+                    Click(Pos(gems[8]));
+                    Assert.False(hourglass.IsHourglassPictureVisible);
+                    UnityHost.Run(2.5f);
+                    Assert.True(hourglass.IsHourglassPictureVisible);
+                    Assert.True(Ev(gems[8]).IsCompleted);
                     break;
             }
         }
@@ -155,8 +176,11 @@ namespace Tests
             UnityHost.Run(0.5f);
             var panel = Panel.Instance.GetMode<PanelModeComics>();
             var comics = Find<Comics>();
+            var curtain = comics.transform.Find("Curtain").gameObject;
             Assert.Same(panel, Panel.Instance.CurrentMode);
             Assert.Equal("The nanny hurries in.", panel.Text);
+            Assert.True(curtain.IsVisible());
+            Assert.False(GameObject.Find("Note").IsVisible());
             if (skip)
             {
                 UnityHost.SetKey(KeyCode.S, true);
@@ -181,6 +205,8 @@ namespace Tests
             }
             Assert.True(Ev("00_comics_nanny_1").IsCompleted);
             UnityHost.Run(0.5f);
+            Assert.False(curtain.IsVisible());
+            Assert.True(GameObject.Find("Note").IsVisible());
             Assert.IsType<PanelModeQuest>(Panel.Instance.CurrentMode);
             Assert.True(Ev("00_click_flynote").IsReady);
         }

@@ -164,6 +164,8 @@ namespace Tests
             Assert.Equal(FeatureScenes.NannysRoom, Playfield.Current.ContainerID);
             Assert.True(mirror.IsReadyForDragging);
             Assert.True(mirror.CanBeTaken());
+            UnityHost.Step();
+            Assert.Equal(true, ((System.Collections.IDictionary)SceneFile.Get(mirror.transform.Find("InPanel").GetComponent<Animator>(), "parameters"))["IsActive"]);
             Assert.Null(Find<SpiritsMirrorObject>());
 
             var area = mirror.GetComponentInChildren<SpiritsMirrorControlArea>();
@@ -184,6 +186,11 @@ namespace Tests
             UnityHost.Run(1.2f);
             Assert.True(mirror.Dragger.GetComponent<DragObject>().enabled);
             Assert.True(mirror.IsDragging);
+            var charge = Find<HintButton>().GetComponentInParent<RechargingControl>();
+            charge.Recharge();
+            Click(Find<HintButton>().transform.position);  // the hint button works under the carried mirror
+            Assert.NotNull(Find<HintAnimation>());
+            Assert.True(mirror.IsDragging);
 
             Click(area.transform.position);
             UnityHost.Run(0.5f);
@@ -200,6 +207,7 @@ namespace Tests
             foreach (var moon in FeatureScenes.Moons.Where(m => m != FeatureScenes.Moons[3])) Ev(moon).Complete();
             UnityHost.Step();
             Assert.False(SpiritsMirror.Instance.IsReadyForDragging);
+            Assert.False(SpiritsMirror.Instance.Dragger.GetComponent<DragObject>().enabled);
         }
 
         // Found but in a scene without spirits: the mirror is not taken, the black bar tells so.

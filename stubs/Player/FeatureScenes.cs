@@ -61,7 +61,7 @@ namespace UnityPlayer
         }
 
         /// <summary>The player's panel parts of the features: the HO panel, the comics panel, the spirits
-        /// mirror, the achievements.</summary>
+        /// mirror, the hourglass as the target of the last blade (shown on its arrival), the achievements.</summary>
         public static void BuildPanelParts(Transform panel)
         {
             Add<HOPanel>(Object("HOPanel", panel));
@@ -69,6 +69,11 @@ namespace UnityPlayer
             Add<PanelElementAvailabilityController>(comics, "availableInModeNames", new[] { "Comics" });
             Add<PanelElementVisibilityChanger>(comics);
             SpiritsMirror(panel, "ce_02_click_get_feature");
+            var hourglass = panel.Find("Hourglass");
+            var target = Object("FlyTarget", hourglass);
+            Add<EventWatcher>(target, "eventID", FeatureScenes.Gems(4)[8]);
+            Add<HourglassFlyTarget>(target, "hourglassPanel", hourglass.GetComponent<HourglassPanel>());
+            Add<FocusOnHOObjectFlyFinished>(target, "objectToSendMessage", hourglass.gameObject);
             var achievements = Object("Achievements", panel);
             Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete", "21_ho_all_pairs_coins_find" });
             Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
@@ -116,20 +121,33 @@ namespace UnityPlayer
             return new Vector2(i % 8 * 2 - 7, 3 - i / 8 * 1.5f);
         }
 
+        /// <summary>The treasury: links to its HO rooms, which sparkle while the room can be played.</summary>
         public static void BuildTreasury()
         {
             var root = Root(Treasury, true);
-            Link(root, WordHO, new Vector2(-3, 0));
-            Link(root, GroupsHO, new Vector2(3, 0));
+            foreach (var link in new[] { Link(root, WordHO, new Vector2(-3, 0)), Link(root, GroupsHO, new Vector2(3, 0)) })
+            {
+                var particles = Object("Particles", link.transform);
+                particles.AddComponent<ParticleSystem>();
+                Add<ContainerZoneHOParticles>(particles, "waitWhileInputBlocked", false);
+            }
         }
 
-        /// <summary>The word-list HO: twelve pairs, two covers and a portrait part hiding some of them;
-        /// when all are found the coins are taken and the player goes back to the treasury.</summary>
+        /// <summary>The word-list HO: twelve pairs (each flies with a sound and sparkles), two covers and a
+        /// portrait part hiding some of them; when all are found the coins are taken and the player goes
+        /// back to the treasury.</summary>
         public static void BuildWordHO()
         {
             var root = Root(WordHO);
             var events = Pairs.Select(p => "21_ho_pair_" + p).ToArray();
-            for (int i = 0; i < events.Length; i++) HOObject(root, events[i], Grid(i));
+            var particles = UnityHost.RegisterPrefab("HO/Particles", go => go.AddComponent<ParticleSystem>());
+            for (int i = 0; i < events.Length; i++)
+            {
+                var ho = HOObject(root, events[i], Grid(i), fly: typeof(HOFlyClassicHOHPAnimation)).gameObject;
+                ho.AddComponent<AudioSource>().clip = AudioClip.Create("fly", 44100, 1, 44100, false);
+                Add<HOFlyAnimationSound>(ho, "audioSourcePlayer", Add<AudioSourcePlayer>(ho));
+                Add<HOObjectParticles>(ho, "particlesPrefab", particles, "emissionDelay", 0.5f);
+            }
             AO(root, "21_ho_click_open_cover", new Vector2(-7, -2));
             AO(root, "21_ho_click_left_box_cover", new Vector2(-5, -2));
             var part = Clickable("PortraitPart", root, new Vector2(-3, -2));
@@ -141,12 +159,18 @@ namespace UnityPlayer
         }
 
         /// <summary>The gem HO: the groups open one after another, each shown by another indicator kind
-        /// (counter, story, static images, group, counter); its statistics feed the achievements.</summary>
+        /// (counter, story, static images, group, marks lit on arrival; the last blade goes to the panel's
+        /// hourglass); the blades fly into the chest; its statistics feed the achievements.</summary>
         public static void BuildGroupsHO()
         {
             var root = Root(GroupsHO);
+            var chest = Clickable("Chest", root, new Vector2(7, -3.5f)).transform;
             for (int g = 0, n = 0; g < Groups.Length; g++)
-                foreach (var gem in Gems(g)) HOObject(root, gem, Grid(n++) + new Vector2(0, -1), g == 3 ? "diamonds" : null);
+                foreach (var gem in Gems(g))
+                {
+                    var ho = HOObject(root, gem, Grid(n++) + new Vector2(0, -1), g == 3 ? "diamonds" : null, g == 4 ? typeof(HOFlyToTargetAnimation) : null);
+                    if (g == 4) Set(ho.GetComponent<HOFlyToTargetAnimation>(), "flyTarget", chest, "flyUp3Times", false);
+                }
             var game = HOGame(root);
             game.when = global::HOGame.EventMode.OnEvent;
             game.gameObject.AddComponent<EventWatcher>().EventID = "21_ho2_start";
@@ -156,7 +180,12 @@ namespace UnityPlayer
                 "storyHOFragments", Gems(1).Select(e => new StoryHOFragment { eventID = e, unavailableStringKey = "no", readyStringKey = "ready", completedStringKey = "found" }).ToArray());
             var statics = StaticImageIndicatorPrefab();
             foreach (var e in Gems(2)) Set(game.gameObject.AddComponent<HOTextEventIndicatorBuilder>(), "hoIndicator", statics, "hoEventID", e);
-            Set(game.gameObject.AddComponent<HOTextCounterBuilder>(), "hoIndicator", CounterIndicatorPrefab(), "hoEvents", Gems(4));
+            var marks = UnityHost.RegisterPrefab("HO/MarkIndicator", go =>
+            {
+                Add<EventWatcher>(go);
+                Add<HOFlyTargetObjectEnabler>(go, "objectToEnable", Object("Mark", go.transform, false), "disableOnObjectFlyStart", true);
+            }).GetComponent<HOFlyTargetObjectEnabler>();
+            foreach (var e in Gems(4).Take(8)) Set(game.gameObject.AddComponent<HOTextEventIndicatorBuilder>(), "hoIndicator", marks, "hoEventID", e);
             Watching<CompleteOnStartController>(Object("Start", root), "21_ho2_start", "delay", 0.5f);
             var stats = Object("Stats", root);
             Watching<EventRangeStatisticCollector>(stats, "21_ho_emeralds_complete", "firstEventID", "21_ho2_start");
@@ -182,7 +211,8 @@ namespace UnityPlayer
         {
             var root = Root(ImageHO);
             var events = Images.Select(i => "01j2_event_" + i).ToArray();
-            for (int i = 0; i < events.Length; i++) HOObject(root, events[i], Grid(i));
+            for (int i = 0; i < events.Length; i++)
+                Set(HOObject(root, events[i], Grid(i), fly: typeof(HOFlyToImageAnimationNoScale)).GetComponent<HOFlyToImageAnimationNoScale>(), "useWorldSpace", true);
             Add<HOImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", 3, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true),
                 "hoIndicator", ImageIndicatorPrefab(), "hoImages", events.Select(e => new HOImageMatrixBuilder.HOImage { eventID = e, image = Blank() }).ToArray());
             Link(root, Playfields.WeddingRoom, new Vector2(0, -3.5f));
@@ -238,12 +268,23 @@ namespace UnityPlayer
                 Add<SpriteZoomer>(Clickable("Photo" + x, photos, new Vector2(x, -2)), "zoomedScale", new Vector2(3, 3), "zoomedPosition", new Vector2(0, -1));
         }
 
-        /// <summary>The nanny's zoom: her comics, which makes the flynote available, and the feature tutorial
-        /// that points at the hint button then.</summary>
+        /// <summary>The nanny's zoom: her comics, which makes the flynote available (a curtain fades in with
+        /// its frames and goes with it, a note shows when it ends), and the feature tutorial that points
+        /// at the hint button then.</summary>
         public static void BuildZoomNannyParts(Transform root)
         {
             Place(root, "link_back", 0, -3.5f);
-            Comics(root, "00_comics_nanny_1", picture);
+            var comics = Comics(root, "00_comics_nanny_1", picture).gameObject;
+            var curtain = Object("Curtain", comics.transform);
+            curtain.AddComponent<SpriteRenderer>();
+            Add<ComicsElementVisibilityChanger>(curtain, "when", ComicsElementVisibilityChanger.EventMode.OnComicsFrameShow, "what", ComicsElementVisibilityChanger.EventAction.FadeShow, "setInitialOpacity", true);
+            Set(curtain.AddComponent<ComicsElementVisibilityChanger>(), "when", ComicsElementVisibilityChanger.EventMode.OnComicsHide, "what", ComicsElementVisibilityChanger.EventAction.Hide);
+            var shown = Object("ShownActions", comics.transform);
+            var note = Object("Note", root);
+            note.AddComponent<SpriteRenderer>();
+            Add<EventWatcher>(shown, "eventID", "00_comics_nanny_1");
+            Add<SpriteVisibilityChanger>(shown, "action", SpriteVisibilityChanger.Mode.Show, "changingObject", note.GetComponent<SpriteRenderer>());
+            Add<ComicsActionHolders>(comics, "hideActions", shown);
             Set(Tutorial<TutorialHint>(root, "00_click_flynote", "actionDelay", 0.5f, "delayOnLoad", 0.5f, "featureTutorial", true), "objectToHint", root.Find("flynote").gameObject);
         }
 

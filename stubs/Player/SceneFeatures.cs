@@ -42,11 +42,12 @@ namespace UnityPlayer
             return root;
         }
 
-        public static HOObject HOObject(Transform parent, string eventID, Vector2 position, string group = null)
+        /// <summary>An HO object that flies by the given animation (the collected-item flight by default).</summary>
+        public static HOObject HOObject(Transform parent, string eventID, Vector2 position, string group = null, System.Type fly = null)
         {
             var go = Clickable(eventID, parent, position);
             Add<EventWatcher>(go, "eventID", eventID);
-            Add<HOFlyCollectedItemAnimation>(go);
+            go.AddComponent(fly ?? typeof(HOFlyCollectedItemAnimation));
             if (group == null) return Add<HOObject>(go);
             return Add<HOGroupObject>(go, "groupID", group);
         }
