@@ -204,8 +204,13 @@ namespace Tests
             Travel(FeatureScenes.NannysRoom);
             Assert.True(SpiritsMirror.Instance.IsFound);
             Assert.True(SpiritsMirror.Instance.CanBeTaken());
-            foreach (var moon in FeatureScenes.Moons.Where(m => m != FeatureScenes.Moons[3])) Ev(moon).Complete();
-            UnityHost.Step();
+            Click(SpiritsMirror.Instance.GetComponentInChildren<SpiritsMirrorControlArea>().transform.position);
+            foreach (var spirit in Object.FindObjectsOfType<SpiritsMirrorObject>().Where(o => o.GetComponent<EventWatcher>().EventID != FeatureScenes.Moons[3]))
+            {
+                Click(spirit.transform.position);
+                UnityHost.Run(1.2f);
+            }
+            Assert.True(Ev("ce_03_mirror_complete").IsCompleted);
             Assert.False(SpiritsMirror.Instance.IsReadyForDragging);
             Assert.False(SpiritsMirror.Instance.Dragger.GetComponent<DragObject>().enabled);
         }

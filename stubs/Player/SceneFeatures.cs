@@ -1,6 +1,7 @@
 // Part of the Unity player stand-in: the scene objects and prefabs of the scene features, written as
 // code (scenes and prefabs are engine assets): hidden-object scenes with their indicator builders,
-// zooms, comics frames, tutorial windows and dialogs, the spirits mirror. Art is a blank sprite.
+// zooms, comics frames, tutorial windows and dialogs, the spirits mirror. FeatureScenes.cs puts them
+// in the player's scenes. Art is a blank sprite.
 using GameLogic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -32,14 +33,6 @@ namespace UnityPlayer
         {
             Add<EventWatcher>(go, "eventID", eventID);
             return Add<T>(go, fields);
-        }
-
-        /// <summary>The root of a playfield scene, named after its container.</summary>
-        public static GameObject Playfield(string container)
-        {
-            var root = Object(container);
-            Add<Playfield>(root, "saveLastLoadedLevel", false);
-            return root;
         }
 
         /// <summary>An HO object that flies by the given animation (the collected-item flight by default).</summary>
@@ -145,7 +138,7 @@ namespace UnityPlayer
             return ZoomZone<ZoomZone>(parent, target, position, prefab);
         }
 
-        public static T ZoomZone<T>(Transform parent, string target, Vector2 position, Zoom prefab = null) where T : ZoomZone
+        static T ZoomZone<T>(Transform parent, string target, Vector2 position, Zoom prefab = null) where T : ZoomZone
         {
             var go = Clickable("Zone " + target, parent, position);
             Add<ZoomAnimationController>(go);
