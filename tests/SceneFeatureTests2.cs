@@ -347,6 +347,30 @@ namespace Tests
         }
 
         [Fact]
+        public void ZoomToolShowsItHasSomethingToDoIsHintedAndOpensItsZoomFromTheInventory()
+        {
+            Open(FeatureScenes.NannysRoom, "EVENT.ce_01_find_bird_zt", 1, "INVENTORY.TOOLS", new[] { FeatureScenes.BirdTool });
+            var indicator = Find<ZoomToolIndicator>().transform;
+            var zone = indicator.GetComponentInChildren<ZoomZone>();
+            Assert.True(indicator.Find("Active").gameObject.IsVisible());
+            Assert.False(indicator.Find("Inactive").gameObject.IsVisible());
+
+            Find<HintButton>().GetComponentInParent<RechargingControl>().Recharge();
+            Click(Find<HintButton>().transform.position);
+            for (int i = 0; i < 60 && Find<HintAnimation>() == null; i++) UnityHost.Step();  // once the inventory is up
+            Assert.Equal(zone.transform.position, Find<HintAnimation>().transform.position);
+
+            UnityHost.Run(1);
+            Click(zone.transform.position);
+            UnityHost.Run(0.6f);
+            Assert.Equal(FeatureScenes.BirdZoom, Find<Zoom>().ContainerID);
+            Assert.False(Inventory.Instance.FindTool(FeatureScenes.BirdTool).IsDragging);
+            Click(Pos("Key"));
+            UnityHost.Run(0.3f);
+            Assert.Equal("ce_01_key", Find<ToolFoundWindow>().Tool.Name);
+        }
+
+        [Fact]
         public void SpriteZoomerZoomsInOnAClickAndItsSiblingOut()
         {
             StartTutorials("OnPressNoneButton");

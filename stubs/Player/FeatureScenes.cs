@@ -15,8 +15,9 @@ namespace UnityPlayer
     {
         public const string Treasury = "21_treasury", WordHO = "21_treasures_ho_1", GroupsHO = "21_treasures_ho_2",
             JewelryHO = "01_jewelry_ho", ImageHO = "01_jewelry_ho_2", Corridor = "ce_02_corridor", NannysRoom = "ce_03_nannys_room",
-            AchievementsRoom = "AchievementsRoom", SpecialRooms = "SpecialRooms_Container";
-        public const string MirrorZoom = "ce_01_zoom_mirror", DoorZoom = "ce_01_zoom_door", CageZoom = "ce_01_zoom_cage", NannyZoom = "ce_02_zoom_nanny";
+            AchievementsRoom = "AchievementsRoom", SpecialRooms = "SpecialRooms_Container", ZoomTools = "Zoom_Tools_Container";
+        public const string MirrorZoom = "ce_01_zoom_mirror", DoorZoom = "ce_01_zoom_door", CageZoom = "ce_01_zoom_cage", NannyZoom = "ce_02_zoom_nanny",
+            BirdZoom = "tool_ce_01_bird", BirdTool = "ce_01_bird_zt";
 
         public static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
         public static readonly string[] Images = { "cloud", "crow", "dandelion", "dragonfly", "keyhole", "note", "scarab", "shell" };
@@ -52,12 +53,34 @@ namespace UnityPlayer
             ZoomPrefab(PanelScene.Room, DoorZoom, BuildDoorZoom);
             ZoomPrefab(PanelScene.Room, CageZoom, zoom => Watching<ToolFindController>(ZoomButton("Gloves", zoom.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_gloves"));
             ZoomPrefab(Corridor, NannyZoom, zoom => Watching<ActiveObjectController>(ZoomButton("GetFeature", zoom.RootZoomObject.transform, new Vector2(0, 0)), "ce_02_click_get_feature"));
+            RegisterBirdTool();
             foreach (var achievement in Achievements)
                 ZoomPrefab(AchievementsRoom, "zoom_" + achievement, zoom =>
                 {
                     Watching<CompleteOnStartController>(Object("Shown", zoom.RootZoomObject.transform), achievement + "_shown");
                     Add<ZoomPanelMode>(Object("PanelMode", zoom.transform));
                 });
+        }
+
+        /// <summary>The bird found in the cage is a zoom tool: a click on it in the inventory opens its own
+        /// zoom, where the key is found; its indicator tells whether that zoom has something to do, and a
+        /// hint slides the inventory up to point at it.</summary>
+        static void RegisterBirdTool()
+        {
+            var zoom = ZoomPrefab(ZoomTools, BirdZoom, z => Watching<ToolFindController>(ZoomButton("Key", z.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_key"));
+            UnityHost.RegisterPrefab("Tools/" + BirdTool + "/tool", go =>
+            {
+                PanelScene.Sprite(go, "Panel", 5);
+                var tool = Add<DefaultTool>(go);
+                // The indicator moves to the tool's holder, with the zone that takes the clicks over the tool.
+                var indicator = Object("Indicator", go.transform);
+                var zone = Object("Zone", indicator.transform);
+                PanelScene.Sprite(zone, "Panel", 6);
+                Add<HintedZoomToolZone>(zone, "priority", (int)HintPriority.ZoomZone);
+                Add<ZoomToolIndicator>(indicator, "tool", tool, "activeIndicator", Object("Active", indicator.transform), "inactiveIndicator", Object("Inactive", indicator.transform),
+                    "containerZone", Add<ZoomZone>(zone, "targetContainerId", BirdZoom, "explicitParentContainerId", ZoomTools, "zoomPrefab", zoom));
+                foreach (var mark in new[] { "Active", "Inactive" }) indicator.transform.Find(mark).gameObject.AddComponent<SpriteRenderer>().sortingLayerName = "Panel";
+            });
         }
 
         /// <summary>The player's panel parts of the features: the HO panel, the comics panel, the spirits
