@@ -76,9 +76,10 @@ namespace Tests
             Assert.True(objects[0].GetComponent<AudioSource>().isPlaying);
             UnityHost.Run(1);
             Assert.NotNull(objects[0].transform.Find("Particles(Clone)"));
+            UnityHost.Run(1.5f);  // its flight ends, the sparkles are left to fade
+            Assert.Null(objects[0].transform.Find("Particles(Clone)"));
             for (int i = 1; i < 11; i++) Click(objects[i].transform.position);
             UnityHost.Run(2.5f);
-            Assert.Null(objects[0].transform.Find("Particles(Clone)"));
             Assert.All(objects.Take(11), o => Assert.False(o.activeSelf));
             Assert.Equal(events.Take(11).OrderBy(e => e), indicators.Where(Crossed).Select(i => i.GetEventID()).OrderBy(e => e));
             Assert.Same(objects[11], HintManager.Instance.FindBestHintCandidate().Object);

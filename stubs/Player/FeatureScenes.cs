@@ -101,9 +101,6 @@ namespace UnityPlayer
             Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete", "21_ho_all_pairs_coins_find" });
             Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
             Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
-            var minigames = Object("MinigameAchievements", panel);
-            Add<EventGroupWatcher>(minigames, "eventIds", new[] { MinigameScenes.SwapperEvent });
-            Add<AchievementNWithoutSkip>(minigames, "eventToComplete", Achievements[1], "N", 1);
         }
 
         /// <summary>The map's link to the achievements room.</summary>
