@@ -24,7 +24,7 @@ namespace UnityPlayer
         public static readonly string[] Moons = Enumerable.Range(1, 7).Select(i => "ce_03_mirror_moon_" + i).ToArray();
         public static readonly string[] Achievements = { "achievement_1_ho_without_hint", "achievement_1_mg_without_skip", "achievement_ho_less_than_time" };
 
-        /// <summary>The gem groups of the second treasures HO, in the order they open, and their indicator kinds.</summary>
+        /// <summary>The gem groups of the second treasures HO, in the order they open.</summary>
         public static readonly string[] Groups = { "emerald", "ruby", "sapphire", "diamond", "blade" };
         static readonly int[] GroupSizes = { 5, 7, 8, 6, 9 };
 
@@ -94,7 +94,7 @@ namespace UnityPlayer
             SpiritsMirror(panel, "ce_02_click_get_feature");
             var hourglass = panel.Find("Hourglass");
             var target = Object("FlyTarget", hourglass);
-            Add<EventWatcher>(target, "eventID", FeatureScenes.Gems(4)[8]);
+            Add<EventWatcher>(target, "eventID", Gems(4)[8]);
             Add<HourglassFlyTarget>(target, "hourglassPanel", hourglass.GetComponent<HourglassPanel>());
             Add<FocusOnHOObjectFlyFinished>(target, "objectToSendMessage", hourglass.gameObject);
             var achievements = Object("Achievements", panel);
@@ -154,8 +154,8 @@ namespace UnityPlayer
         }
 
         /// <summary>The word-list HO: twelve pairs (each flies with a sound and sparkles), two covers and a
-        /// portrait part hiding some of them; when all are found the coins are taken and the player goes
-        /// back to the treasury.</summary>
+        /// portrait part hiding some of them; its hints are counted for the achievements; when all are
+        /// found the coins are taken and the player goes back to the treasury.</summary>
         public static void BuildWordHO()
         {
             var root = Root(WordHO);
@@ -175,6 +175,7 @@ namespace UnityPlayer
             Watching<DragObjectTarget>(Clickable("Portrait", root, new Vector2(7, -2)), "21_ho_drag_portrait_part");
             Add<HOClassicTextMatrixBuilder>(HOGame(root).gameObject,
                 "indicatorsRoot", MatrixPrefab("HO/Matrix"), "hoIndicator", TextIndicatorPrefab(), "hoEvents", events);
+            Watching<EventRangeStatisticCollector>(Object("Stats", root), "21_ho_all_pairs_coins_find", "firstEventID", "21_ho1_start", "startRangeFromReady", true);
             Watching<FinalToolTaker>(Object("Coins", root), "21_find_coins", "delay", 0.5f, "exitZone", Link(root, Treasury, new Vector2(0, -3.5f)).GetComponent<SceneLink>());
         }
 
