@@ -85,7 +85,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MapOpensFromTheTableMarksItsLinksAndTravelsBackThenALinkIsHintedWithAnArrow()
+        public void MapOpensFromTheTableMarksItsLinksAndTravelsBackThenAZoomZoneIsHinted()
         {
             LoadPlayfield("EVENT.ce_01_click_mirror", 1, "EVENT.ce_01_comics_husband_1", 2);
             Travel(PanelScene.Room);
@@ -117,7 +117,7 @@ namespace Tests
             var charge = Object.FindObjectOfType<HintButton>().GetComponentInParent<RechargingControl>();
             charge.Recharge();
             Click(Object.FindObjectOfType<HintButton>().transform.position);
-            Assert.Equal(Pos("ToTable"), Object.FindObjectOfType<HintArrowAnimation>().transform.position);
+            Assert.Contains(Object.FindObjectOfType<HintAnimation>().transform.position, new[] { Pos("Zone ce_01_zoom_door"), Pos("Zone ce_01_zoom_cage") });
             Assert.True(charge.IsRecharged);
 
             Click(Pos("ToTable"));

@@ -21,9 +21,7 @@ namespace UnityPlayer
 
         public static void Register()
         {
-            UnityHost.RegisterScene(Corridor, BuildCorridor);
             UnityHost.RegisterScene(DoorMechanism, BuildDoorMechanism);
-            UnityHost.RegisterScene(NannysRoom, () => PlayfieldRoot(true));
             dustPrefab = UnityHost.RegisterPrefab("Dust", go => go.AddComponent<SpriteRenderer>());
         }
 
@@ -98,13 +96,13 @@ namespace UnityPlayer
             var firstVisit = Object("FirstVisit", root);
             Add<EventWatcher>(firstVisit, "eventID", "ce_01_first_visit");
             Add<CompleteOnStartController>(firstVisit);
-            Add<SceneLinkWithConfirmation>(Piece("ToCorridor", root, 6, 0), "targetContainerId", Corridor, "confirmMessageKey", "CONFIRM_LEAVE_ROOM");
-            var curtain = Piece("Curtain", root, -5, 2);
-            Add<PlayOnClick>(curtain, "playersObject", Anchor("CurtainAside", curtain.transform, -6.5f, 2));
-            var bell = Piece("Bell", root, -5, -1);
+            Add<SceneLinkWithConfirmation>(Piece("ToCorridor", root, 7.5f, 0), "targetContainerId", Corridor, "confirmMessageKey", "CONFIRM_LEAVE_ROOM");
+            var curtain = Piece("Curtain", root, -7.5f, 3);
+            Add<PlayOnClick>(curtain, "playersObject", Anchor("CurtainAside", curtain.transform, -8.5f, 3));
+            var bell = Piece("Bell", root, -7.5f, -1);
             Add<Button>(bell);
-            Add<PlayOnPress>(bell, "playersObject", Anchor("BellSwung", bell.transform, -5, -1, 20));
-            var lamp = Piece("Lamp", root, 5, 2.5f);
+            Add<PlayOnPress>(bell, "playersObject", Anchor("BellSwung", bell.transform, -7.5f, -1, 20));
+            var lamp = Piece("Lamp", root, 7.5f, 2.5f);
             var hold = Object("LampHold", lamp.transform);
             Add<InputBlockerController>(hold, "when", InputBlockerController.EventMode.OnCompleteEvent, "blockTime", 1f);
             Add<ExecuteOnClick>(lamp, "playersObject", hold);
@@ -114,7 +112,7 @@ namespace UnityPlayer
         /// <summary>The special room's way back to the scene it was opened from.</summary>
         public static void BuildMapParts(Transform root)
         {
-            Add<SpecialRoomBackLink>(Piece("Back", root, 0, -2.5f), "targetContainerId", "SpecialRooms_Container", "onClickBegin", true);
+            Add<SpecialRoomBackLink>(Piece("Back", root, -6, 2), "targetContainerId", "SpecialRooms_Container", "onClickBegin", true);
         }
 
         /// <summary>The cupboard HO's last tool, taken on its own, and the way out it leaves by.</summary>
@@ -124,11 +122,9 @@ namespace UnityPlayer
             Add<FinalToolTaker>(Piece("MedicalDust", root, -2, 1, "ce_03_find_medical_dust"), "delay", 0.5f, "exitZone", Add<SceneLink>(exit, "targetContainerId", NannysRoom));
         }
 
-        public static void BuildCorridor()
+        /// <summary>The corridor's link to its door mechanism.</summary>
+        public static void BuildCorridorParts(Transform root)
         {
-            var root = PlayfieldRoot(true).transform;
-            Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
-            Add<SceneLink>(Piece("ToRoom", root, -6, 0), "targetContainerId", PanelScene.Room);
             Add<SceneLink>(Piece("ToMechanism", root, 2, 1), "targetContainerId", DoorMechanism);
         }
 

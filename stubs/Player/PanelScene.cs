@@ -132,6 +132,7 @@ namespace UnityPlayer
             MinigameScenes.BuildPanelParts(root.transform);
             PanelScene3.BuildPanelParts(root.transform);
             Add<PanelStrategyGuideButton>(Menus.ButtonObject(root, "StrategyGuideButton", new Vector3(-8.5f, 4.5f), "Panel", 0));
+            FeatureScenes.BuildPanelParts(root.transform);
         }
 
         /// <summary>A recharging panel element (hint, skip) with its button.</summary>
@@ -267,6 +268,7 @@ namespace UnityPlayer
                 PanelScene3.BuildMapLink(link);
             }
             LevelObjects.BuildMapParts(root.transform);
+            FeatureScenes.BuildMapParts(root.transform);
         }
     }
 }

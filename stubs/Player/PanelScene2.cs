@@ -42,7 +42,8 @@ namespace UnityPlayer
                     Sprite(area, "Zooms", 5, 1, 6);
                     Add<ZoomScrollerArea>(area, "zoomScroller", scroller, "positionIndex", i);
                 }
-                Add<Zoom>(go, "rootZoomObject", root);
+                Add<ZoomCloserOnClick>(SceneFeatures.Clickable("Close", go.transform, new Vector2(2.5f, 1.5f), 0.5f));
+                Add<Zoom>(go, "rootZoomObject", root, "zoomFramePrefab", SceneFeatures.ZoomFramePrefab());
             });
         }
 
@@ -110,8 +111,10 @@ namespace UnityPlayer
         {
             var zone = At("ToFlynote", root, -2, 2);
             Sprite(zone, "Default", 1);
+            Add<ZoomAnimationController>(zone);
             Add<ZoomZone>(zone, "targetContainerId", Flynote, "closeWhenCompleted", false);
             LevelObjects.BuildRoomParts(root);
+            FeatureScenes.BuildRoomParts(root);
         }
 
         public static void BuildMoonRoom()
