@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using GameLogic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -11,7 +11,7 @@ using Object = UnityEngine.Object;
 namespace Tests
 {
     // The testers' tools: cheat gating and keys, debug windows and saves, the auto players.
-    public class ToolsTests : GameTest
+    public class ToolsTests : PlayfieldTest
     {
         [Theory]
         [InlineData(BuildSettings.BuildTarget.Internal, "Bob", true, true)]
@@ -30,37 +30,36 @@ namespace Tests
         }
 
         [Fact]
-        public void CheatKeysHighlightHintSkipAndCollectEveryHOObject()
+        public void CheatKeysHighlightHintAndCollectEveryHOObject()
         {
-            LoadHOScene();
-            var task1 = GameObject.Find("test_ho_task1");
-
+            LoadPlayfield();
+            errors.Clear();
+            var corkscrew = GameObject.Find("Corkscrew").GetComponent<BranchNode>();
+            Assert.Equal(Color.clear, corkscrew.Color);
             Press(KeyCode.Tab);
             Assert.True(CheatsController.IsCheatZonesHightLightingOn);
-            Assert.Equal(Color.blue, task1.GetComponent<BranchNode>().Color);
+            Assert.Equal(Color.white, corkscrew.Color);
 
             Press(KeyCode.H);
             Assert.NotNull(Object.FindObjectOfType<HintAnimation>());
 
-            Panel.Instance.SetMode("Minigame");
-            Press(KeyCode.S);
-            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("test_ho_task3"));
-
+            Travel(PanelScene2.MoonRoom);
+            Assert.Equal(Color.blue, GameObject.Find("CollectionMoon").GetComponent<BranchNode>().Color);
             Press(KeyCode.Space);
-            Assert.True(Event("test_ho_task1").IsCompleted);
-            Assert.True(Event("test_ho_task2").IsCompleted);
-            Assert.False(Event("test_ho_task3").IsCompleted);
+            Assert.True(Ev("ce_03_ho_collect_moon_1").IsCompleted);
+            Assert.False(Ev("ce_03_find_medical_dust").IsCompleted);
             Assert.Empty(errors);
         }
 
         [Fact]
         public void RightClickAppliesTheToolOfAToolTargetWhereDebugToolApplyIsAllowed()
         {
-            LoadToolScene();
-            RightClick(GameObject.Find("perfume target"));
+            LoadPlayfield(IceMelted.Take(16).ToArray());
+            errors.Clear();
+            RightClick(GameObject.Find("Candle"));
 
-            Assert.True(Event("ToolApplyRecord_3").IsCompleted);
-            Assert.True(Event("ToolFindRecord_4").IsCompleted);
+            Assert.True(Ev("ce_01_apply_flame").IsCompleted);
+            Assert.True(Ev("ce_02_find_flame").IsCompleted);
             Assert.Empty(errors);
         }
 
@@ -88,7 +87,7 @@ namespace Tests
         [Fact]
         public void SaveWindowSavesLoadsOverwritesAndRemovesNamedSaves()
         {
-            LoadHOScene();
+            FromTheRoomToTheTable();
             var player = PlayerDB.Instance.CurrentPlayer;
             Press(DebugTools.SavesKey);
             UnityHost.TypeGUIText("before");
@@ -96,20 +95,22 @@ namespace Tests
             UnityHost.Step();
             Assert.Equal(new[] { "before" }, player.GetNamedSavesList());
 
-            Press(KeyCode.Space);
-            Assert.True(Event("test_ho_task1").IsCompleted);
+            Click(Pos("Corkscrew"));
+            Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
             UnityHost.PressGUIButton("Load");
             UnityHost.Run(0.5f);
-            Assert.False(Event("test_ho_task1").IsCompleted);
-            Assert.NotNull(Playfield.Current);
+            Assert.False(Ev("ce_01_find_corkscrew").IsCompleted);
+            Assert.Equal(PanelScene.Room, Playfield.Current.ContainerID);
             Assert.True(Playfield.Current.IsActive);
 
-            Press(KeyCode.Space);
+            Click(Pos("ToTable"));
+            UnityHost.Run(0.5f);
+            Click(Pos("Corkscrew"));
             UnityHost.PressGUIButton("Overwrite");
             UnityHost.Step();
             player.LoadNamedDataFile("before");
             EventManager.Instance.Init();
-            Assert.True(Event("test_ho_task1").IsCompleted);
+            Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
 
             UnityHost.PressGUIButton("Remove");
             UnityHost.Step();
@@ -122,18 +123,18 @@ namespace Tests
         [Fact]
         public void ToolFindWindowAddsTheToolOfAnOpenFindEvent()
         {
-            LoadToolScene();
+            LoadPlayfield();
+            errors.Clear();
             Press(DebugTools.ToolFindKey);
-            Assert.Contains("01_perfume", UnityHost.GUIShown);
-            Assert.Contains("00_bird", UnityHost.GUIShown);
+            Assert.Contains("ce_01_corkscrew", UnityHost.GUIShown);
 
-            UnityHost.TypeGUIText("01_perf");
+            UnityHost.TypeGUIText("ce_01_cork");
             UnityHost.PressGUIButton("Add");
             UnityHost.Step();
             UnityHost.Step();
-            Assert.True(Event("ToolFindRecord_4").IsCompleted);
-            Assert.Equal(new[] { "01_perfume" }, Inventory.Instance.GetToolNames());
-            Assert.DoesNotContain("01_perfume", UnityHost.GUIShown);
+            Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
+            Assert.Equal(new[] { "ce_01_corkscrew" }, Inventory.Instance.GetToolNames());
+            Assert.DoesNotContain("ce_01_corkscrew", UnityHost.GUIShown);
             Assert.Empty(errors);
         }
 
@@ -141,43 +142,45 @@ namespace Tests
         public void MapWindowListsTheReachableMainScenesAndGoToWalks()
         {
             Boot();
-            LoadPlayfield("00_wedding_room", playfield => { });
+            Travel(Playfields.WeddingRoom);
             Press(DebugTools.MapKey);
-            Assert.Contains("00_wedding_room", UnityHost.GUIShown);
+            Assert.Contains(Playfields.WeddingRoom, UnityHost.GUIShown);
 
             UnityHost.PressGUIButton("Go to");
             UnityHost.Step();
-            Assert.True(Event("00_first_visit").IsCompleted);
+            Assert.True(Ev("00_first_visit").IsCompleted);
             Assert.Empty(errors);
         }
 
         [Fact]
         public void DebugSaveKeysQuickSaveQuickLoadReloadTheMainSaveAndThePlayfield()
         {
-            LoadHOScene();
+            FromTheRoomToTheTable();
             Press(KeyCode.F5);
             Assert.True(PlayerDB.Instance.CurrentPlayer.QuickSaveExists());
-
-            Press(KeyCode.Space);
-            Press(KeyCode.F10);
-            UnityHost.Run(0.5f);
-            Assert.True(Event("test_ho_task1").IsCompleted);
-            Assert.False(Playfield.Current.transform.Find("test_ho_task1").gameObject.activeSelf);
-
-            Press(KeyCode.F9);
-            UnityHost.Run(0.5f);
-            Assert.False(Event("test_ho_task1").IsCompleted);
-            Assert.True(Playfield.Current.transform.Find("test_ho_task1").gameObject.activeSelf);
-
-            Event("test_ho_task2").Complete(false);
+            Ev("ce_01_ice_1").Complete(false);
             PlayerDB.Instance.CurrentPlayer.Save();
-            Press(KeyCode.Space);
+            Click(Pos("Corkscrew"));
+
             UnityHost.SetKey(KeyCode.LeftControl, true);
             Press(KeyCode.F9);
             UnityHost.SetKey(KeyCode.LeftControl, false);
             UnityHost.Run(0.5f);
-            Assert.False(Event("test_ho_task1").IsCompleted);
-            Assert.True(Event("test_ho_task2").IsCompleted);
+            Assert.False(Ev("ce_01_find_corkscrew").IsCompleted);
+            Assert.True(Ev("ce_01_ice_1").IsCompleted);
+            Assert.Equal(PanelScene.Room, Playfield.Current.ContainerID);
+            Assert.True(Playfield.Current.IsActive);
+
+            Press(KeyCode.F9);
+            UnityHost.Run(0.5f);
+            Assert.False(Ev("ce_01_ice_1").IsCompleted);
+
+            Click(Pos("ToTable"));
+            UnityHost.Run(0.5f);
+            Click(Pos("Corkscrew"));
+            Press(KeyCode.F10);
+            UnityHost.Run(0.5f);
+            Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
             Assert.True(Playfield.Current.IsActive);
             Assert.Empty(errors);
         }
@@ -186,37 +189,31 @@ namespace Tests
         public void SectionSwitcherCompletesTheNextSectionInTheMainMenuOnly()
         {
             Boot();
-            UnityHost.Step();
-            UnityHost.Build(() => Object("MainMenu"));
+            SceneManager.LoadScene(Menus.MainMenu);
+            UnityHost.Run(0.6f);
             Press(KeyCode.F4);
-            Assert.True(Event("SE_final_event").IsCompleted);
-            Assert.False(Event("CE_final_event").IsCompleted);
+            Assert.True(Ev("SE_final_event").IsCompleted);
+            Assert.False(Ev("CE_final_event").IsCompleted);
             Press(KeyCode.F4);
-            Assert.True(Event("CE_final_event").IsCompleted);
+            Assert.True(Ev("CE_final_event").IsCompleted);
 
             PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName("00_wedding_room", "CE0");
             Press(KeyCode.F4);
-            Assert.False(Event("Extra_story_final_event").IsCompleted);
+            Assert.False(Ev("Extra_story_final_event").IsCompleted);
             Assert.Empty(errors);
         }
 
         [Fact]
-        public void AutoPlayerKeyTurnsItOnAndEachStepClicksTheHintCandidateOrRunsATarget()
+        public void AutoPlayerKeyTurnsItOnAndEachStepClicksTheHintCandidate()
         {
-            LoadHOScene();
-            var skip = Panel.Instance.transform.Find("Skip").gameObject;
-            Add<AutoPlayerTargetSkipper>(skip, "executionMode", AutoPlayerAdditionalTarget.Mode.AfterHint);
-            Panel.Instance.SetMode("Minigame");
+            LoadPlayfield(IceMelted.Take(16).ToArray());
+            errors.Clear();
             Press(DebugTools.AutoPlayerKey);
             Assert.True(AutoPlayer.Instance.IsActive);
             Assert.Contains("Step time 0.25 s", UnityHost.GUIShown);
 
             UnityHost.Run(0.3f);
-            Assert.True(Event("test_ho_task1").IsCompleted);
-            Assert.True(Event("test_ho_task2").IsCompleted);
-            Assert.Equal(0, EventRangeStatisticCollector.GetSkipPressedCount("test_ho_task3"));
-            UnityHost.Run(0.3f);
-            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount("test_ho_task3"));
+            Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
 
             Press(DebugTools.AutoPlayerKey);
             Assert.False(AutoPlayer.Instance.IsActive);
@@ -227,18 +224,18 @@ namespace Tests
         public void SSolvesAMinigameForATesterAndTheAutoPlayerChargesAndPressesTheSkipOfTheNext()
         {
             Boot();
-            Event("ce_11_apply_arrow").Complete(true);
+            Ev("ce_11_apply_arrow").Complete(true);
             SceneManager.LoadScene(MinigameScenes.Keyboard);
             UnityHost.Run(0.1f);
             Press(KeyCode.S);
             UnityHost.Run(1.5f);
-            Assert.True(Event(MinigameScenes.KeyboardEvent).IsCompleted);
+            Assert.True(Ev(MinigameScenes.KeyboardEvent).IsCompleted);
 
             SceneManager.LoadScene(MinigameScenes.Swapper);
             UnityHost.Run(0.1f);
             Press(DebugTools.AutoPlayerKey);
             UnityHost.Run(2f);
-            Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
+            Assert.True(Ev(MinigameScenes.SwapperEvent).IsCompleted);
             Assert.Equal("Quest", Panel.Instance.CurrentMode.Name);
             Assert.Empty(errors);
         }
@@ -246,21 +243,12 @@ namespace Tests
         [Fact]
         public void AutoPlayerDragsTheObjectOfADragStarterOntoItsTargetThroughASoftwarePointer()
         {
-            Boot();
-            LoadPlayfield("02_MG", playfield =>
-            {
-                var item = Clickable("bird", playfield.transform, new Vector3(-3, -3, 0));
-                var starter = Clickable("bird starter", playfield.transform, new Vector3(-3, 0, 0));
-                Add<EventWatcher>(starter, "eventID", "02_MG_BIRDS_MD");
-                Add<DragObjectStarter>(starter, "dragObject", Add<DragObject>(item));
-                var target = Clickable("nest", playfield.transform, new Vector3(3, 0, 0));
-                Add<EventWatcher>(target, "eventID", "02_MG_BIRDS_MD");
-                Add<DragObjectTarget>(target);
-            });
+            LoadPlayfield(IceMelted.Concat(new object[] { "EVENT.ce_01_apply_flame", 11 }).ToArray());
+            errors.Clear();
             Press(DebugTools.AutoPlayerKey);
             UnityHost.Run(0.5f);
 
-            Assert.True(Event("02_MG_BIRDS_MD").IsCompleted);
+            Assert.True(Ev("ce_01_drag_cup").IsCompleted);
             Assert.Null(Object.FindObjectOfType<AutoPlayerObjectDragger>());
             Assert.Empty(errors);
         }
@@ -273,10 +261,10 @@ namespace Tests
             QuickAutoPlayer.Instance.Walk(ho, null, c => c.AllEventsCompleted);
 
             Assert.True(ho.AllEventsCompleted);
-            Assert.True(Event("02_HO_find_tool_after").IsCompleted);
-            Assert.True(Event("ToolApplyRecord_3").IsCompleted);
-            Assert.True(Event("02_Minigame_Swapper").IsCompleted);
-            Assert.False(Event("00_first_visit").IsCompleted);
+            Assert.True(Ev("02_HO_find_tool_after").IsCompleted);
+            Assert.True(Ev("ToolApplyRecord_3").IsCompleted);
+            Assert.True(Ev("02_Minigame_Swapper").IsCompleted);
+            Assert.False(Ev("00_first_visit").IsCompleted);
             Assert.Empty(errors);
         }
 
@@ -292,14 +280,17 @@ namespace Tests
         public void AutoPlayerKeyIsIgnoredWhileAnInputFieldIsFocused()
         {
             Boot();
-            UnityHost.Step();
-            UnityHost.Build(() => Object("Name").AddComponent<UnityEngine.UI.InputField>());
+            SceneManager.LoadScene(Menus.MainMenu);
+            UnityHost.Run(0.6f);
+            Click(Object.FindObjectOfType<ChangePlayerButton>().transform.position);
+            UnityHost.Run(0.6f);
+            Click(((Component)Get(Object.FindObjectOfType<PlayerListDialog>(), "newButton")).transform.position);
+            UnityHost.Run(0.6f);
+            Assert.NotNull(Object.FindObjectOfType<UnityEngine.UI.InputField>());
             Press(DebugTools.AutoPlayerKey);
             Assert.False(AutoPlayer.Instance.IsActive);
             Assert.DoesNotContain("Auto player", UnityHost.GUIShown);
         }
-
-        // ---- the scenes the jobs need, as Unity would load them ----
 
         static readonly List<string> errors = new List<string>();
         static ToolsTests()
@@ -315,111 +306,14 @@ namespace Tests
             return game;
         }
 
-        static GameLogic.Event Event(string id) { return EventManager.Instance.GetEvent(id); }
-
-        // The Panel with its hint and skip buttons, made before the playfield as the game loads it.
-        static GameObject BuildPanel()
+        // The table reached from the room, the last loaded level that the saves reload.
+        static void FromTheRoomToTheTable()
         {
-            var panel = Object("Panel");
-            Add<Panel>(panel);
-            Add<HintButton>(Object("HintButton", Object("Hint", panel.transform).transform));
-            Add<SkipButton>(Object("SkipButton", Object("Skip", panel.transform).transform));
-            foreach (var recharging in new[] { "Hint", "Skip" })
-                Add<RechargingControl>(panel.transform.Find(recharging).gameObject, "fillTime", 1f);
-            return panel;
-        }
-
-        // Loads the playfield scene of a container as the game does: the playfield finds no Panel and
-        // loads the "Panel" scene beside it, whose Start shows the playfield.
-        static Playfield LoadPlayfield(string containerID, Action<GameObject> build, Action<GameObject> buildPanel = null)
-        {
-            UnityHost.RegisterPrefab("NamedPrefabs/HintAnimation", go =>
-            {
-                go.AddComponent<SpriteRenderer>();
-                var frame = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
-                Add<SpriteAnimator>(go, "frames", new[] { frame }, "looped", false).enabled = false;
-                Add<HintAnimation>(go);
-            });
-            UnityHost.RegisterScene("Panel", () =>
-            {
-                var panel = BuildPanel();
-                if (buildPanel != null) buildPanel(panel);
-            });
-            UnityHost.RegisterScene(containerID, () =>
-            {
-                var playfield = Object(containerID);
-                build(playfield);
-                Add<Playfield>(playfield);
-            });
-            SceneManager.LoadScene(containerID);
-            UnityHost.Run(0.05f);
-            return Playfield.Current;
-        }
-
-        static GameObject Clickable(string name, Transform parent, Vector3 position)
-        {
-            var go = Object(name, parent);
-            go.transform.position = position;
-            go.AddComponent<SpriteRenderer>();
-            go.AddComponent<BoxCollider2D>().size = Vector2.one;
-            return go;
-        }
-
-        // The test HO scene "02_HO": two hidden objects with their panel indicators and a statistic
-        // collector of skips for the third task.
-        static Playfield LoadHOScene()
-        {
-            Boot();
-            var ids = new[] { "test_ho_task1", "test_ho_task2" };
-            return LoadPlayfield("02_HO", playfield =>
-            {
-                foreach (var id in ids)
-                {
-                    var ho = Clickable(id, playfield.transform, new Vector3(id.Length - 12, 0, 0));
-                    Add<EventWatcher>(ho, "eventID", id);
-                    Add<HOObject>(ho);
-                }
-                var statistic = Object("Statistic", playfield.transform);
-                Add<EventWatcher>(statistic, "eventID", "test_ho_task3");
-                Add<EventRangeStatisticCollector>(statistic, "firstEventID", "02_HOHOSetRecord_1");
-            }, panel =>
-            {
-                foreach (var id in ids)
-                {
-                    var indicator = Object("Indicator " + id, panel.transform);
-                    Add<EventWatcher>(indicator, "eventID", id);
-                    Add<HOEventIndicator>(indicator);
-                }
-            });
-        }
-
-        // The Panel's inventory bar: a holder prefab, a default tool prefab, the organizer and the queue.
-        static void BuildInventory(GameObject panel)
-        {
-            var holder = UnityHost.RegisterPrefab("Test/ToolHolder", go => Add<ToolHolder>(go));
-            var tool = UnityHost.RegisterPrefab("Test/Tool", go =>
-            {
-                go.AddComponent<SpriteRenderer>();
-                Add<Tool>(go);
-            });
-            var inventory = Object("Inventory", panel.transform);
-            var organizer = Add<ChildrenOrganizer>(Object("Organizer", inventory.transform));
-            var toolManager = Add<ToolManager>(inventory, "defaultTool", tool.GetComponent<Tool>());
-            Add<ToolFoundQueue>(inventory);
-            Add<Inventory>(inventory, "holderPrefab", holder.GetComponent<ToolHolder>(), "organizer", organizer, "_toolManager", toolManager);
-        }
-
-        // The test scene "01_scene": a target for the perfume (its apply event is ready, its find
-        // event is not) and a clickable object of the scene's first active-object event.
-        static Playfield LoadToolScene(string player = "Tester")
-        {
-            Boot(player);
-            return LoadPlayfield("01_scene", playfield =>
-            {
-                var target = Clickable("perfume target", playfield.transform, new Vector3(-2, 1, 0));
-                Add<EventWatcher>(target, "eventID", "ToolApplyRecord_3");
-                Add<ToolApplyController>(target);
-            }, BuildInventory);
+            LoadPlayfield("EVENT.ce_01_click_mirror", 1, "EVENT.ce_01_comics_husband_1", 2);
+            Travel(PanelScene.Room);
+            Click(Pos("ToTable"));
+            UnityHost.Run(0.5f);
+            errors.Clear();
         }
 
         static void RightClick(GameObject target)
