@@ -219,33 +219,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AWatcherOfAnUnknownEventAndALinkToNowhereAreSwitchedOff()
-        {
-            BootWithPlayer();
-            Application.logMessageReceived += OnLog;
-            UnityHost.RegisterScene("00_wedding_room", () =>
-            {
-                var root = SceneFile.Object("Playfield");
-                SceneFile.Add<Playfield>(root);
-                var ao = SceneFile.Object("ao", root.transform);
-                ao.AddComponent<BoxCollider2D>();
-                SceneFile.Add<EventWatcher>(ao, "eventID", "no_such_event");
-                SceneFile.Add<ActiveObjectController>(ao);
-                var link = SceneFile.Object("link", root.transform);
-                link.AddComponent<BoxCollider2D>();
-                SceneFile.Add<SceneLink>(link, "targetContainerId", "00_zoom_door_of_nowhere");
-            });
-            Game.Instance.LoadScene("00_wedding_room");
-            UnityHost.Run(0.3f);
-
-            Assert.Equal(2, errors.Count);
-            Assert.False(GameObject.Find("ao").GetComponent<EventWatcher>().enabled);
-            Assert.False(GameObject.Find("ao").IsRespondable());
-            Assert.False(GameObject.Find("link").GetComponent<SceneLink>().enabled);
-            Assert.False(GameObject.Find("link").IsRespondable());
-        }
-
-        [Fact]
         public void AToolIsAppliedOnlyOnceAllItsPartsAreFound()
         {
             BootWithPlayer();

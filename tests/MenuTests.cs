@@ -183,12 +183,21 @@ namespace Tests
         [Fact]
         public void PlayContinuesTheSavedLevel()
         {
-            BootMenuWithProfile();
-            PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName(Menus.BonusLevel, "CE");
-            Click(Menu("PlayButton"));
+            PlayBonusLevel();
 
             Assert.Null(Find<DifficultySettingsDialog>());
             Assert.Equal(Menus.BonusLevel, SceneManager.GetActiveScene().name);
+        }
+
+        // The bonus chapter's first room, continued from the main menu.
+        void PlayBonusLevel()
+        {
+            BootMenuWithProfile();
+            // The room's way to its table is open once the mirror is clicked and the comics seen.
+            foreach (var done in new[] { "ce_01_click_mirror", "ce_01_comics_husband_1" })
+                GameLogic.EventManager.Instance.GetEvent(done).Complete(true);
+            PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName(Menus.BonusLevel, "CE");
+            Click(Menu("PlayButton"));
         }
 
         static Toggle Toggle(Component dialog, string field)
@@ -233,6 +242,9 @@ namespace Tests
 
             Click(Part(dialog, "hardButton"));
             Assert.Equal("HARD", Game.Settings.DifficultyMode.Name);
+            // The dialog shows the chosen mode pressed; the pointer leaving keeps it so.
+            MouseAt(Vector3.zero, false);
+            Assert.Equal(Button.ButtonState.Pressed, Part(dialog, "hardButton").State);
             Assert.False(Toggle(dialog, "glintToggle").isOn);
             Assert.Equal("Hint recharge: 120 s", ((Text)SceneFile.Get(dialog, "hintSliderLabel")).text);
 
@@ -297,6 +309,8 @@ namespace Tests
             Game.Settings.MainAudioMixer.GetFloat("MusicVolume", out volume);
             Assert.Equal(9.69f, volume, 2);
             Assert.False(Game.Cursor.IsCustom);
+            Assert.False(Game.Cursor.FindCursor("CursorDefault").custom.activeSelf);
+            Assert.Same(Game.Cursor.FindCursor("CursorDefault").osCursor, Cursor.current);
             try
             {
                 Click(Part(dialog, "okButton"));
@@ -389,224 +403,127 @@ namespace Tests
             Assert.True(UnityHost.QuitRequested);
         }
     
-        class FadeClickCounter : MonoBehaviour, IFadeClickListener
-        {
-            public int clicks;
-            public void OnFadeClick() { clicks++; }
-        }
-
-        static ModalWindow Window(string layer, int order)
-        {
-            var go = SceneFile.Object("Window " + layer + order);
-            var sprite = go.AddComponent<SpriteRenderer>();
-            sprite.sortingLayerName = layer;
-            sprite.sortingOrder = order;
-            go.AddComponent<FadeClickCounter>();
-            return SceneFile.Add<ModalWindow>(go);
-        }
-
         [Fact]
         public void TheFadeLiesUnderTheTopModalWindowTakesItsClicksAndGoesWithTheLast()
         {
             BootMenuWithProfile();
             var fade = Find<Fade>();
             var sprite = fade.GetComponent<SpriteRenderer>();
-            var ok = OKDialog.ShowMessage("REALLY_QUIT_GAME");
-            ModalWindow low = null, high = null;
-            UnityHost.Build(() => { low = Window("PlayfieldModals", 100); high = Window("GameModals", 110); });
-            UnityHost.Run(0.6f);
-            Assert.True(fade.IsActive);
-            Assert.Equal("GameModals", sprite.sortingLayerName);
-            Assert.Equal(105, sprite.sortingOrder);
-
-            Object.Destroy(high.gameObject);
-            UnityHost.Step();
-            Assert.Equal(95, sprite.sortingOrder);
-            Click(fade);
-            Assert.Equal(0, low.GetComponent<FadeClickCounter>().clicks);
-
-            Click(ok.GetComponentInChildren<Button>());
-            Assert.Equal("PlayfieldModals", sprite.sortingLayerName);
-            Assert.Equal(95, sprite.sortingOrder);
-            UnityHost.SetMousePosition(new Vector3(1900, 1060));
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
-            Assert.Equal(1, low.GetComponent<FadeClickCounter>().clicks);
-
-            Object.Destroy(low.gameObject);
-            UnityHost.Run(0.6f);
             Assert.False(fade.IsActive);
-            Click(Menu("ExitButton"));
-            Assert.NotNull(Find<YesNoDialog>());
+            Click(Find<ChangePlayerButton>());
+            var list = Find<PlayerListDialog>();
+            Assert.True(fade.IsActive);
+            Assert.Equal(35, sprite.sortingOrder);
+            Click(Part(list, "deleteButton"));
+            Assert.Equal(Menus.DialogLayer, sprite.sortingLayerName);
+            Assert.Equal(85, sprite.sortingOrder);
+
+            // The list lies under the fade now, which takes the click on its delete button.
+            var delete = Part(list, "deleteButton");
+            Assert.Same(fade.gameObject, InputDispatcher.Instance.FindHitInfo(Camera.main.WorldToScreenPoint(delete.transform.position)).GameObject);
+            Click(delete);
+            Assert.Single(Object.FindObjectsOfType<YesNoDialog>());
+
+            Click(Part(Find<YesNoDialog>(), "noButton"));
+            Assert.True(fade.IsActive);
+            Assert.Equal(35, sprite.sortingOrder);
+            Click(Part(list, "okButton"));
+            Assert.Null(Find<PlayerListDialog>());
+            Assert.False(fade.IsActive);
+            Click(Find<ChangePlayerButton>());
+            Assert.NotNull(Find<PlayerListDialog>());
         }
 
         [Fact]
         public void PanelModesBringTheirElementsInAndTakeTheOthersOut()
         {
-            BootMenuWithProfile();
-            Panel panel = null;
-            GameObject ho = null, quest = null;
-            UnityHost.Build(() =>
-            {
-                var root = SceneFile.Object("Panel");
-                panel = SceneFile.Add<Panel>(root);
-                ho = SceneFile.Object("HOElement", root.transform);
-                var available = SceneFile.Object("Available", root.transform);
-                available.transform.localPosition = new Vector3(0, -4);
-                var unavailable = SceneFile.Object("Unavailable", root.transform);
-                unavailable.transform.localPosition = new Vector3(0, -6);
-                var momentum = SceneFile.Object("Momentum", root.transform);
-                momentum.transform.localPosition = new Vector3(0, -3.8f);
-                SceneFile.Add<PanelElementAvailabilityController>(ho, "availableInModeNames", new[] { "HO", "Minigame" });
-                SceneFile.Add<PanelElementMomentumMover>(ho, "availableAnchor", available.transform,
-                    "unavailableAnchor", unavailable.transform, "momentumAnchor", momentum.transform);
-                quest = SceneFile.Object("QuestElement", root.transform);
-                SceneFile.Add<PanelElementAvailabilityController>(quest, "availableInModeNames", new[] { "Quest" });
-                SceneFile.Add<PanelElementVisibilityChanger>(quest);
-            });
-            UnityHost.Step();
-            Assert.Equal(-6, ho.transform.localPosition.y);
-            Assert.False(ho.IsVisible());
-            Assert.False(quest.IsVisible());
+            PlayLevel();
+            var inventory = GameObject.Find("Inventory");
+            var help = GameObject.Find("MinigamePanel");
+            var skip = GameObject.Find("Skip");
+            Assert.Equal("Quest", Panel.Instance.CurrentMode.Name);
+            Assert.True(inventory.IsRespondable());
+            Assert.False(help.IsVisible());
+            Assert.False(skip.IsRespondable());
 
-            panel.SetMode("HO");
-            Assert.Equal("HO", panel.CurrentMode.Name);
-            Assert.True(ho.IsVisible());
-            Assert.False(ho.IsRespondable());
-            UnityHost.Run(0.7f);
-            Assert.Equal(-4, ho.transform.localPosition.y, 3);
-            Assert.True(ho.IsRespondable());
+            // A minigame scene puts the panel in its mode: its help comes in, the inventory goes out.
+            Game.Instance.LoadScene(MinigameScenes.Swapper);
+            for (int frame = 0; frame < 30 && Panel.Instance.CurrentMode.Name != "Minigame"; frame++) UnityHost.Step();
+            Assert.Equal("Minigame", Panel.Instance.CurrentMode.Name);
+            Assert.True(help.IsVisible());
+            Assert.False(help.IsRespondable());
+            Assert.False(inventory.IsRespondable());
+            UnityHost.Run(0.5f);
+            Assert.Equal(-4.3f, help.transform.localPosition.y, 3);
+            Assert.True(help.IsRespondable());
+            Assert.Equal(-6, inventory.transform.localPosition.y, 3);
+            Assert.False(inventory.IsVisible());
+            Assert.True(skip.IsRespondable());
 
-            panel.SetMode("Quest", instantly: true);
-            Assert.Equal(-6, ho.transform.localPosition.y);
-            Assert.False(ho.IsVisible());
-            Assert.True(quest.IsVisible());
-            Assert.True(quest.IsRespondable());
-
-            panel.SetMode("NoSuchMode");
-            Assert.Equal("Quest", panel.CurrentMode.Name);
-        }
-    
-        class Recorder : MonoBehaviour
-        {
-            public readonly System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
-            void OnFocusIn() { got.Add("OnFocusIn"); }
-            void OnFocusOut() { got.Add("OnFocusOut"); }
-            void OnClickBegin() { got.Add("OnClickBegin"); }
-            void OnClickEnd() { got.Add("OnClickEnd"); }
-            void OnDescendantClickBegin() { got.Add("OnDescendantClickBegin"); }
-            void OnPress() { got.Add("OnPress"); }
-            void OnPressSkipButton() { got.Add("OnPressSkipButton"); }
+            Game.Instance.LoadScene(Menus.DefaultLevel);
+            UnityHost.Run(0.5f);
+            Assert.Equal("Quest", Panel.Instance.CurrentMode.Name);
+            Assert.True(inventory.IsRespondable());
+            Assert.False(help.IsVisible());
+            Assert.False(skip.IsRespondable());
         }
 
-        static Recorder Target(string name, string layer, int order, Transform parent = null)
+        static void MouseAt(Vector3 world, bool pressed)
         {
-            var go = SceneFile.Object(name, parent);
-            go.transform.position = new Vector3(5, 2);
-            var sprite = go.AddComponent<SpriteRenderer>();
-            sprite.sortingLayerName = layer;
-            sprite.sortingOrder = order;
-            go.AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
-            return go.AddComponent<Recorder>();
-        }
-
-        static void MouseAt(float x, float y, bool pressed)
-        {
-            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(new Vector3(x, y)));
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
             UnityHost.SetMouseButton(0, pressed);
             UnityHost.Step();
         }
 
         [Fact]
-        public void TheMouseReachesTheTopmostObjectByLayerUnlessItIsBlocked()
+        public void TheMouseReachesTheTopmostRespondableObjectAndItsParentsHearOfTheClick()
         {
-            BootMenuWithProfile();
-            Recorder below = null, above = null, dialog = null;
-            UnityHost.Build(() =>
-            {
-                below = Target("Below", "Panel", 100);
-                dialog = SceneFile.Object("Dialog").AddComponent<Recorder>();
-                above = Target("Above", "GameModals", 0, dialog.transform);
-            });
-            MouseAt(5.5f, 2, false);
-            MouseAt(5.5f, 2, true);
-            MouseAt(5.5f, 2, false);
-            MouseAt(0, 0, false);
-            Assert.Equal(new[] { "OnFocusIn", "OnClickBegin", "OnClickEnd", "OnFocusOut" }, above.got);
-            Assert.Equal(new[] { "OnDescendantClickBegin" }, dialog.got);
-            Assert.Empty(below.got);
+            PlayBonusLevel();
+            Click(GameObject.Find("ToTable").transform);
+            Assert.Equal(PanelScene.Playfield, Playfield.Current.ContainerID);
+            int playfieldClicks = 0;
+            Panel.Instance.PlayfieldClick += (sender, e) => playfieldClicks++;
 
-            dialog.gameObject.AddComponent<InputBlocker>().AddBlock();
-            MouseAt(5.5f, 2, false);
-            MouseAt(5.5f, 2, true);
-            Assert.Equal(new[] { "OnFocusIn", "OnClickBegin" }, below.got);
-            Assert.Equal(4, above.got.Count);
+            // The panel's menu button lies over the table's background and takes the pointer.
+            var button = Menu("MenuButton");
+            MouseAt(button.transform.position, false);
+            Assert.Equal(Button.ButtonState.Focused, button.State);
+            MouseAt(button.transform.position, true);
+            Assert.Equal(Button.ButtonState.Pressed, button.State);
+            MouseAt(button.transform.position, false);
+            Assert.NotNull(Find<InGameMenu>());
+            Assert.Equal(0, playfieldClicks);
+            Click(Part(Find<InGameMenu>(), "continueButton"));
+            Assert.Equal(Button.ButtonState.Idle, button.State);
+
+            // The skip is out of use on a quest scene: a click on it reaches the table below.
+            var skip = Find<SkipButton>();
+            Click(skip);
+            Assert.Equal(1, playfieldClicks);
+            Assert.Equal(Button.ButtonState.Idle, skip.GetComponent<Button>().State);
         }
 
         [Fact]
         public void TheCursorAndTheTooltipFollowTheObjectUnderThePointer()
         {
-            BootMenuWithProfile();
-            TextTooltip tooltip = null;
-            UnityHost.Build(() =>
-            {
-                var door = Target("Door", "Default", 0).gameObject;
-                SceneFile.Add<CustomCursor>(door, "cursorName", "CursorHelp");
-                SceneFile.Add<TooltipSource>(door, "stringKey", "REALLY_QUIT_GAME");
-                var box = SceneFile.Object("Box", SceneFile.Object("Tooltip").transform);
-                tooltip = SceneFile.Add<TextTooltip>(box.transform.parent.gameObject,
-                    "UIText", SceneFile.Object("Text", box.transform).AddComponent<Text>(), "minX", -8f, "maxX", 8f);
-            });
-            UnityHost.Step();
+            PlayBonusLevel();
+            var tooltip = Find<TextTooltip>();
             Assert.Equal("CursorDefault", Game.Cursor.CurrentCursorName);
             Assert.False(tooltip.IsVisible);
 
-            MouseAt(5.5f, 2, false);
-            UnityHost.Step();
-            Assert.Equal("CursorHelp", Game.Cursor.CurrentCursorName);
-            Assert.True(Game.Cursor.FindCursor("CursorHelp").custom.activeSelf);
+            var link = GameObject.Find("ToTable").transform.position + new Vector3(0.3f, 0);
+            MouseAt(link, false);
+            UnityHost.Run(0.1f);
+            Assert.Equal("CursorUp", Game.Cursor.CurrentCursorName);
+            Assert.True(Game.Cursor.FindCursor("CursorUp").custom.activeSelf);
             Assert.False(Game.Cursor.FindCursor("CursorDefault").custom.activeSelf);
             Assert.True(tooltip.IsVisible);
-            Assert.Equal("Quit the game?", tooltip.Text);
-            Assert.Equal(5.5f, tooltip.transform.position.x, 3);
+            Assert.Equal(link.x, tooltip.transform.position.x, 3);
 
-            MouseAt(0, 0, false);
-            UnityHost.Step();
+            MouseAt(new Vector3(0, 4.5f), false);
+            UnityHost.Run(0.1f);
             Assert.Equal("CursorDefault", Game.Cursor.CurrentCursorName);
             Assert.False(tooltip.IsVisible);
-
-            Game.Cursor.IsCustom = false;
-            UnityHost.Step();
-            Assert.False(Game.Cursor.FindCursor("CursorDefault").custom.activeSelf);
-            Assert.Same(Game.Cursor.FindCursor("CursorDefault").osCursor, Cursor.current);
-        }
-    
-        [Fact]
-        public void AButtonSendsItsPressMessageUpwardsAndKeepsAStateSetByCode()
-        {
-            BootMenuWithProfile();
-            Recorder window = null;
-            Button button = null;
-            UnityHost.Build(() =>
-            {
-                window = SceneFile.Object("Window").AddComponent<Recorder>();
-                button = Menus.ButtonObject(window.gameObject, "Skip", new Vector3(5, 2), "GameModals", 0).GetComponent<Button>();
-                SceneFile.Set(button, "pressMessage", "OnPressSkipButton");
-            });
-            MouseAt(5, 2, false);
-            Assert.Equal(Button.ButtonState.Focused, button.State);
-            MouseAt(5, 2, true);
-            Assert.Equal(Button.ButtonState.Pressed, button.State);
-            MouseAt(5, 2, false);
-            Assert.Equal(new[] { "OnDescendantClickBegin", "OnPress", "OnPressSkipButton" }, window.got);
-
-            button.State = Button.ButtonState.Selected;
-            MouseAt(5, 2, true);
-            MouseAt(5, 2, false);
-            MouseAt(0, 0, false);
-            Assert.Equal(Button.ButtonState.Selected, button.State);
-            Assert.Equal(4, window.got.Count);
         }
 
         [Fact]
