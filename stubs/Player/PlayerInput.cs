@@ -73,8 +73,11 @@ namespace UnityPlayer
             var shown = new StringBuilder("Screen:\n");
             foreach (var root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
             {
+                // What the pointer can hit: a sprite with a collider, or a UI widget with its rect.
                 var clickable = root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
-                    .Where(g => g != root && g.GetComponent<Renderer>() != null).Select(g => g.name).Distinct();
+                    .Where(g => g.GetComponent<Renderer>() != null)
+                    .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
+                    .Where(g => g != root).Select(g => g.name).Distinct();
                 shown.AppendLine("  " + root.name + ": " + string.Join(", ", clickable));
             }
             var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.text).Concat(UnityHost.GUIShown)
