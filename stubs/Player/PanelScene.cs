@@ -28,6 +28,8 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Playfield, BuildPlayfield);
             UnityHost.RegisterScene(Room, BuildRoom);
             UnityHost.RegisterScene(Map, BuildMap);
+            // The first chapter's map, which a scene with no MapSelector opens.
+            UnityHost.RegisterScene("Map", () => MapLinks(PlayfieldRoot(false), Menus.DefaultLevel, Screens.BridgeLevel));
             PanelScene2.Register();
             foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame" })
                 UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
@@ -257,18 +259,24 @@ namespace UnityPlayer
         public static void BuildMap()
         {
             var root = PlayfieldRoot(false);
+            MapLinks(root, Room, "ce_02_corridor");
+            LevelObjects.BuildMapParts(root.transform);
+            FeatureScenes.BuildMapParts(root.transform);
+        }
+
+        /// <summary>A map's links to its two main scenes, shown once visited.</summary>
+        static void MapLinks(GameObject root, string first, string second)
+        {
             Add<MapLinksAvailabilityController>(root);
-            foreach (var scene in new[] { Room, "ce_02_corridor" })
+            foreach (var scene in new[] { first, second })
             {
-                var link = At(scene, root.transform, scene == Room ? -3 : 3, 0);
+                var link = At(scene, root.transform, scene == first ? -3 : 3, 0);
                 Sprite(link, "Default", 1);
                 Add<MapLink>(link, "containerID", scene);
                 Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
                 Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
                 PanelScene3.BuildMapLink(link);
             }
-            LevelObjects.BuildMapParts(root.transform);
-            FeatureScenes.BuildMapParts(root.transform);
         }
     }
 }
