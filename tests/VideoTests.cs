@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using GameLogic;
 using ObjectsExtensionMethods;
 using UnityEngine;
@@ -10,64 +12,38 @@ namespace Tests
 {
     public class VideoTests : GameTest
     {
-        // The next frame loads the starting scene.
-        static void Boot(bool withPlayer = false)
-        {
-            if (withPlayer) BootWithPlayer(); else BootGame();
-            UnityHost.Step();
-        }
-
-        static void Click()
-        {
-            UnityHost.SetMousePosition(new Vector3(960, 540, 0));
-            UnityHost.SetMouseButton(0, true);
-            UnityHost.Step();
-            UnityHost.SetMouseButton(0, false);
-            UnityHost.Step();
-        }
-
         [Fact]
-        public void LogoScreenFadesInAndAClickLoadsTheLoadingScreen()
+        public void LogoAndLoadingScreensTakeAClickOnlyOnceShownAndTheIntroWithSubtitlesIsOver()
         {
-            Boot();
+            BootGame();
+            UnityHost.Step(); // the starting scene
             Assert.Equal(Screens.LogoScreen, SceneManager.GetActiveScene().name);
-
-            Click(); // not yet fully shown: the click is ignored
+            Click(Vector3.zero); // not yet fully shown: the click is ignored
             Assert.Equal(Screens.LogoScreen, SceneManager.GetActiveScene().name);
             UnityHost.Run(0.3f);
-            Click();
+            Click(Vector3.zero);
             UnityHost.Step();
-
             Assert.Equal(Screens.LoadingScreen, SceneManager.GetActiveScene().name);
-        }
 
-        [Fact]
-        public void LoadingScreenPlaysTheIntroWithSubtitlesAndAClickAfterItGoesOn()
-        {
-            Boot();
-            UnityHost.RegisterScene(Screens.MainMenu, () => { });
-            SceneManager.LoadScene(Screens.LoadingScreen);
-            UnityHost.Step();
             var subtitles = Object.FindObjectOfType<Subtitles>().GetComponent<Text>();
             var next = (GameObject)SceneFile.Get(Object.FindObjectOfType<SimpleLoadingScreen>(), "continueObject");
             Assert.Equal(GameStrings.Instance.GetString("INTRO_SUBTITLE_1"), subtitles.text);
             UnityHost.Run(0.6f);
             Assert.Equal(GameStrings.Instance.GetString("INTRO_SUBTITLE_2"), subtitles.text);
-            Click(); // the video is still playing
+            Click(Vector3.zero); // the video is still playing
             Assert.Equal(Screens.LoadingScreen, SceneManager.GetActiveScene().name);
             Assert.False(next.activeSelf);
 
             UnityHost.Run(0.5f);
             Assert.True(next.activeSelf);
-            Click();
+            Click(Vector3.zero);
             Assert.Equal(Screens.MainMenu, SceneManager.GetActiveScene().name);
         }
 
-        // A player, and the level of the video cutscenes loaded as travel loads it; the cutscene waits
-        // for the fade that brings the level in.
+        // The level of the video cutscenes loaded as travel loads it; the cutscene waits for the fade
+        // that brings the level in.
         static void EnterBridge()
         {
-            Boot(true);
             Game.Instance.LoadScene(Screens.BridgeLevel);
             UnityHost.Run(0.4f);
         }
@@ -75,22 +51,74 @@ namespace Tests
         [Fact]
         public void CutscenePlaysAsTheLevelOpensWithSubtitlesIsSkippedAfterTheDelayAndCompletesTheEvent()
         {
+            BootWithPlayer();
             EnterBridge();
             var player = Object.FindObjectOfType<FullScreenVideoPlayer>();
             Assert.True(player.HidePlayfield);
             Assert.True(Fade.Instance.IsActive);
             Assert.Equal(GameStrings.Instance.GetString("INTRO_SUBTITLE_1"), player.GetComponentInChildren<Subtitles>().GetComponent<Text>().text);
 
-            Click(); // before the skip delay
+            Click(Vector3.zero); // before the skip delay
             Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
             Assert.False(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
             UnityHost.Run(0.5f);
-            Click();
+            Click(Vector3.zero);
 
             Assert.True(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
             Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
             UnityHost.Run(1);
             Assert.False(Fade.Instance.IsActive);
+        }
+
+        [Fact]
+        public void RootsCutsceneCannotBeSkippedCompletesAtItsEndAndIsRemovedAfterItsDelay()
+        {
+            BootWithPlayer();
+            PlayerDB.Data.SetValue("EVENT.03_cutscene_carriage", 1);
+            PlayerDB.Data.SetValue("EVENT.04_find_rose_lever", 2);
+            PlayerDB.Data.SetValue("EVENT.04_find_rose_lever_in_carriage", 3);
+            PlayerDB.Data.SetValue("INVENTORY.TOOLS", new[] { "roze_levers_collection" });
+            EventManager.Instance.Init();
+            EnterBridge();
+            Click(GameObject.Find("roots").transform.position); // the rose levers of level 04 found
+            UnityHost.Run(0.5f);
+            Click(Vector3.zero);
+            var roots = EventManager.Instance.GetEvent("03_cutscene_roots");
+            Assert.False(roots.IsCompleted);
+
+            UnityHost.Run(0.6f);
+            Assert.True(roots.IsCompleted);
+            Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
+            UnityHost.Run(0.6f);
+            Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
+        }
+
+        [Fact]
+        public void MissingVideoFileIsLoggedItsScreenStaysHiddenAndTheCutsceneIsStillSkipped()
+        {
+            string file = Path.Combine(Application.streamingAssetsPath, Screens.IntroVideo);
+            var errors = new List<string>();
+            Application.LogCallback log = (message, stack, type) => { if (type == LogType.Error) errors.Add(message); };
+            File.Move(file, file + ".missing");
+            Application.logMessageReceived += log;
+            try
+            {
+                BootWithPlayer();
+                EnterBridge();
+                var video = Object.FindObjectOfType<FullScreenVideoPlayer>().GetComponentInChildren<VideoDecoder>();
+                Assert.False(video.IsVideoLoaded);
+                Assert.False(video.gameObject.IsVisible());
+                Assert.Contains(errors, e => e.Contains("InvalidVideoPath"));
+
+                UnityHost.Run(0.5f);
+                Click(Vector3.zero);
+                Assert.True(EventManager.Instance.GetEvent("03_cutscene_carriage").IsCompleted);
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+                File.Move(file + ".missing", file);
+            }
         }
 
         // The brightness (Y) of the frame a screen shows; the intro's four frames have 50, 100, 150, 200.
@@ -100,26 +128,17 @@ namespace Tests
             return Mathf.RoundToInt(texture.GetPixel(0, 0).a * 255); // Alpha8: one byte per pixel
         }
 
-        static VideoDecoder InSceneVideo(string name, string eventID, VideoDecoder next = null)
-        {
-            var go = SceneFile.Object(name);
-            var decoder = SceneFile.Add<VideoDecoder>(go, "videoPath", Screens.IntroVideo);
-            SceneFile.Add<VideoScreen>(go);
-            if (eventID != null)
-            {
-                SceneFile.Add<EventWatcher>(go, "eventID", eventID);
-            }
-            SceneFile.Add<VideoDecoderController>(go, "onCompleteDecoder", next);
-            return decoder;
-        }
-
+        // The swaying bridge loops until the bridge falls, and is off when the level is entered again.
         [Fact]
         public void ClickedBridgeFallsInAVideoOnTheSceneThatHoldsThePlayfieldUntilItsLastFrame()
         {
+            BootWithPlayer();
             EnterBridge();
             UnityHost.Run(0.5f);
-            Click(); // the cutscene skipped
+            Click(Vector3.zero); // the cutscene skipped
             UnityHost.Run(1);
+            var swaying = GameObject.Find("bridge_swaying").GetComponent<VideoDecoder>();
+            Assert.True(swaying.IsPlaying); // started over after its last frame
             var bridge = GameObject.Find("bridge").transform.position;
             var video = GameObject.Find("falling_bridge").GetComponent<VideoDecoder>();
             Assert.Equal(50, ShownFrameY(video));
@@ -128,6 +147,7 @@ namespace Tests
 
             Click(bridge);
             Assert.True(EventManager.Instance.GetEvent("03_start_cutscene_falling_bridge").IsCompleted);
+            Assert.False(swaying.IsPlaying);
             UnityHost.Run(0.3f);
             Assert.True(video.IsPlaying);
             Assert.Equal(100, ShownFrameY(video));
@@ -138,85 +158,11 @@ namespace Tests
             Assert.False(Playfield.IsBlocked);
 
             Game.Instance.LoadScene(Screens.BridgeLevel);
-            UnityHost.Run(0.1f);
-            Assert.Equal(200, ShownFrameY(GameObject.Find("falling_bridge").GetComponent<VideoDecoder>()));
-        }
-
-        [Fact]
-        public void UnskippableCutsceneIgnoresClicksCompletesAtTheEndAndIsRemovedAfterItsDelay()
-        {
-            Boot(true);
-            UnityHost.Build(() =>
-            {
-                var go = SceneFile.Object("Cutscene");
-                SceneFile.Add<EventWatcher>(go, "eventID", "03_cutscene_carriage");
-                SceneFile.Add<LongActionController>(go);
-                SceneFile.Add<VideoCutscene>(go, "m_path", Screens.IntroVideo, "skipDelay", -1f, "destroyOnFinished", false, "destroyDelay", 0.5f);
-            });
-            UnityHost.Run(0.5f);
-            Click();
-            var carriage = EventManager.Instance.GetEvent("03_cutscene_carriage");
-            Assert.False(carriage.IsCompleted);
-
-            UnityHost.Run(0.6f);
-            Assert.True(carriage.IsCompleted);
-            Assert.NotNull(Object.FindObjectOfType<FullScreenVideoPlayer>());
-            UnityHost.Run(0.6f);
-            Assert.Null(Object.FindObjectOfType<FullScreenVideoPlayer>());
-        }
-
-        [Fact]
-        public void CycledVideoStartsOverInsteadOfCompleting()
-        {
-            Boot(true);
-            VideoDecoder video = null, next = null;
-            UnityHost.Build(() =>
-            {
-                next = InSceneVideo("Next", null);
-                video = InSceneVideo("Video", "03_cutscene_carriage", next);
-                video.IsCycled = true;
-            });
-            UnityHost.Step();
-            EventManager.Instance.GetEvent("03_cutscene_carriage").Complete();
-            UnityHost.Run(1.35f);
-
-            Assert.True(video.IsPlaying);
-            Assert.Equal(100, ShownFrameY(video));
-            Assert.False(next.IsPlaying);
-        }
-
-        [Fact]
-        public void MissingVideoFileLeavesTheScreenHidden()
-        {
-            Boot();
-            string error = null;
-            Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Error) error = message; };
-            VideoDecoder video = null;
-            UnityHost.Build(() => video = InSceneVideo("Video", null));
-            UnityHost.Step();
-            video.VideoPath = "Video/Missing.y4m";
-            video.Play();
             UnityHost.Run(0.2f);
-
-            Assert.False(video.IsVideoLoaded);
-            Assert.Equal(-1, video.Position);
-            Assert.False(video.gameObject.IsVisible());
-            Assert.Contains("InvalidVideoPath", error);
-        }
-
-        [Fact]
-        public void VideoOfACompletedEventIsDisabled()
-        {
-            Boot(true);
-            EventManager.Instance.GetEvent("03_cutscene_carriage").Complete();
-            VideoDecoder video = null;
-            UnityHost.Build(() =>
-            {
-                video = InSceneVideo("Video", null);
-                SceneFile.Set(video.GetComponent<VideoDecoderController>(), "disableIfCompletedID", "03_cutscene_carriage");
-            });
-            UnityHost.Step();
-            Assert.False(video.enabled);
+            Assert.Equal(200, ShownFrameY(GameObject.Find("falling_bridge").GetComponent<VideoDecoder>()));
+            swaying = GameObject.Find("bridge_swaying").GetComponent<VideoDecoder>();
+            Assert.False(swaying.enabled);
+            Assert.False(swaying.gameObject.IsVisible());
         }
     }
 }

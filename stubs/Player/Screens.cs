@@ -64,28 +64,47 @@ namespace UnityPlayer
         }
 
         // The carriage arrives in a full-screen cutscene, the long action of its event, as the level
-        // opens; then the bridge, once clicked, falls in a video on the scene, the playfield blocked
-        // while it plays.
+        // opens; the bridge sways in a looped video until it has fallen; once clicked, it falls in a
+        // video on the scene, the playfield blocked while it plays. With the rose levers found (level
+        // 04), a click on the roots plays their cutscene, which can't be skipped and holds its last
+        // frame a moment.
         public static void BuildBridge()
         {
             var root = Object("Playfield");
             Add<Playfield>(root);
-            var cutscene = Object("cutscene_carriage", root.transform);
-            Add<EventWatcher>(cutscene, "eventID", "03_cutscene_carriage");
-            Add<LongActionController>(cutscene);
-            Add<VideoCutscene>(cutscene, "m_path", IntroVideo, "skipDelay", 0.5f,
+            Cutscene("cutscene_carriage", root, "03_cutscene_carriage", "skipDelay", 0.5f,
                 "subtitiles", new[] { Subtitle(0, 0.5f, "INTRO_SUBTITLE_1"), Subtitle(0.5f, 1, "INTRO_SUBTITLE_2") });
-            var bridge = Object("bridge", root.transform);
-            bridge.transform.localPosition = new Vector3(-3, 0);
-            bridge.AddComponent<SpriteRenderer>();
-            bridge.AddComponent<BoxCollider2D>();
-            Add<EventWatcher>(bridge, "eventID", "03_start_cutscene_falling_bridge");
-            Add<ActiveObjectController>(bridge);
+            ActiveObject("bridge", root, -3, "03_start_cutscene_falling_bridge");
             var video = Object("falling_bridge", root.transform);
             Add<VideoDecoder>(video, "videoPath", IntroVideo);
             Add<VideoScreen>(video);
             Add<EventWatcher>(video, "eventID", "03_start_cutscene_falling_bridge");
-            Add<VideoDecoderController>(video, "blockMouse", true);
+            Add<VideoDecoderController>(video, "blockMouse", true, "stopSiblingsOnPlay", true);
+            var swaying = Object("bridge_swaying", root.transform);
+            Add<VideoDecoder>(swaying, "videoPath", IntroVideo, "isCycled", true, "OnStartMode", VideoDecoder.StartMode.Play);
+            Add<VideoScreen>(swaying);
+            Add<VideoDecoderController>(swaying, "disableIfCompletedID", "03_start_cutscene_falling_bridge");
+            ActiveObject("roots", root, 3, "03_click_cutscene_roots");
+            Cutscene("cutscene_roots", root, "03_cutscene_roots", "skipDelay", -1f, "destroyOnFinished", false, "destroyDelay", 0.5f);
+        }
+
+        static void ActiveObject(string name, GameObject root, float x, string eventID)
+        {
+            var go = Object(name, root.transform);
+            go.transform.localPosition = new Vector3(x, 0);
+            go.AddComponent<SpriteRenderer>();
+            go.AddComponent<BoxCollider2D>();
+            Add<EventWatcher>(go, "eventID", eventID);
+            Add<ActiveObjectController>(go);
+        }
+
+        // A full-screen video cutscene, the long action of its event.
+        static void Cutscene(string name, GameObject root, string eventID, params object[] fields)
+        {
+            var go = Object(name, root.transform);
+            Add<EventWatcher>(go, "eventID", eventID);
+            Add<LongActionController>(go);
+            Set(Add<VideoCutscene>(go, "m_path", IntroVideo), fields);
         }
 
         static GameObject Clickable(GameObject go, string sortingLayer)
