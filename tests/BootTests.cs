@@ -46,6 +46,13 @@ namespace Tests
             Assert.Equal("Alice", PlayerDB.Instance.CurrentPlayer.Name);
             Assert.Equal(Menus.DefaultLevel, SceneManager.GetActiveScene().name);
             Assert.Contains("Panel: ", PlayerInput.Screen());
+            // The level's map leads back to it.
+            PlayerInput.Run("click MapButton");
+            PlayerInput.Run("wait 1");
+            Assert.Equal("Map", SceneManager.GetActiveScene().name);
+            PlayerInput.Run("click " + Menus.DefaultLevel);
+            PlayerInput.Run("wait 1");
+            Assert.Equal(Menus.DefaultLevel, SceneManager.GetActiveScene().name);
         }
 
         [Fact]
