@@ -101,6 +101,7 @@ namespace Tests
             Assert.True(swapper.IsCorrect());
             Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
             Assert.False(swapper.IsActive);
+            Assert.True(Event(FeatureScenes.Achievements[1]).IsCompleted);  // solved without a skip
         }
 
         [Fact]
@@ -151,6 +152,8 @@ namespace Tests
             Assert.True(Event(MinigameScenes.SwapperEvent).IsCompleted);
             Assert.All(swapper.GetComponentsInChildren<SwapperItem>(), i => Assert.True(i.IsInPlace));
             Assert.Equal("0;0;1;1;2;2", Saved("02_MG_SWAPPER"));
+            Assert.Equal(1, EventRangeStatisticCollector.GetSkipPressedCount(MinigameScenes.SwapperEvent));
+            Assert.False(Event(FeatureScenes.Achievements[1]).IsCompleted);
         }
 
         [Fact]

@@ -104,7 +104,9 @@ namespace Tests
         public void HOIndicatorKindsMarkTheCollectedObject(int group)
         {
             var gems = group < 0 ? FeatureScenes.Images.Select(i => "01j2_event_" + i).ToArray() : FeatureScenes.Gems(group);
-            Open(group < 0 ? FeatureScenes.ImageHO : FeatureScenes.GroupsHO, Completed(Enumerable.Range(0, System.Math.Max(group, 0)).SelectMany(FeatureScenes.Gems).ToArray()));
+            // The corkscrew found shows the hourglass.
+            var saved = Completed(new[] { "ce_01_find_corkscrew" }.Concat(Enumerable.Range(0, System.Math.Max(group, 0)).SelectMany(FeatureScenes.Gems)).ToArray());
+            Open(group < 0 ? FeatureScenes.ImageHO : FeatureScenes.GroupsHO, saved.Concat(new object[] { "INVENTORY.TOOLS", new[] { "ce_01_corkscrew" } }).ToArray());
             UnityHost.Run(1.5f);
             Assert.IsType<PanelModeHO>(Panel.Instance.CurrentMode);
 
@@ -135,9 +137,13 @@ namespace Tests
                     var hourglass = Find<HourglassPanel>();
                     Click(Pos(gems[8]));
                     Assert.False(hourglass.IsHourglassPictureVisible);
-                    UnityHost.Run(2.5f);
+                    for (int i = 0; i < 300 && !hourglass.IsHourglassPictureVisible; i++) UnityHost.Step();
                     Assert.True(hourglass.IsHourglassPictureVisible);
                     Assert.True(Ev(gems[8]).IsCompleted);
+                    UnityHost.Run(0.6f);  // shown off on its arrival, then back
+                    Assert.Equal(Pos("HourglassDemonstration"), hourglass.transform.position);
+                    UnityHost.Run(1.5f);
+                    Assert.Equal(Pos("HourglassOut"), hourglass.transform.position);
                     break;
             }
         }

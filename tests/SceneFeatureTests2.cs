@@ -36,6 +36,7 @@ namespace Tests
         [InlineData("tool")]
         [InlineData("named")]
         [InlineData("hint")]
+        [InlineData("skip")]
         public void TutorialWindowPointsAtItsTargetAndClosesOnATargetClick(string kind)
         {
             switch (kind)
@@ -58,6 +59,10 @@ namespace Tests
                     StartTutorials("OnPressFeaturesOnlyButton");
                     ToTheFlynote();
                     break;
+                case "skip":  // the skip takes clicks once charged
+                    Open(MinigameScenes.TypedSwapper, "EVENT.21_apply_coins", 1);
+                    UnityHost.Run(Game.Settings.DifficultyMode.SkipRechargeTime);
+                    break;
             }
             UnityHost.Run(1.5f);
 
@@ -70,6 +75,7 @@ namespace Tests
                 { "ho", () => GameObject.Find(FeatureScenes.Gems(0)[0]) },
                 { "drag", () => Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == "01j_event_drag_panda").gameObject },
                 { "hint", () => Panel.Instance.GetComponentInChildren<HintButton>().gameObject },
+                { "skip", () => Panel.Instance.GetComponentInChildren<SkipButton>().gameObject },
                 { "tool", () => Inventory.Instance.FindTool("ce_03_pain_killer").gameObject },
                 { "named", () => GameObject.Find("door") },
             }[kind]();
@@ -91,6 +97,11 @@ namespace Tests
                     break;
                 case "drag":
                     Assert.False(target.GetComponent<DragObject>().IsReady);
+                    break;
+                case "skip":  // the window only shows the button: the next click on it skips
+                    Click(target.transform.position);
+                    UnityHost.Run(1.5f);
+                    Assert.True(Ev(MinigameScenes.TypedSwapperEvent).IsCompleted);
                     break;
                 case "hint":  // the tutorial's hint: the charge is spent, the button works again
                     Assert.False(target.GetComponentInParent<RechargingControl>().IsRecharged);
@@ -274,6 +285,7 @@ namespace Tests
             Click(new Vector2(7, 4));  // outside the frame: the fade
             UnityHost.Run(0.7f);
             Assert.Null(Find<Zoom>());
+            AssertBlackBar("BBT_NOTE");  // told as it closed
 
             Click(Pos("ToFlynote"));
             UnityHost.Run(0.5f);

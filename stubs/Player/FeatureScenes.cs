@@ -84,7 +84,8 @@ namespace UnityPlayer
         }
 
         /// <summary>The player's panel parts of the features: the HO panel, the comics panel, the spirits
-        /// mirror, the hourglass as the target of the last blade (shown on its arrival), the achievements.</summary>
+        /// mirror, the hourglass as the target of the last blade (shown off on its arrival), the achievements
+        /// of the HO scenes and of the minigames.</summary>
         public static void BuildPanelParts(Transform panel)
         {
             Add<HOPanel>(Object("HOPanel", panel));
@@ -97,10 +98,17 @@ namespace UnityPlayer
             Add<EventWatcher>(target, "eventID", Gems(4)[8]);
             Add<HourglassFlyTarget>(target, "hourglassPanel", hourglass.GetComponent<HourglassPanel>());
             Add<FocusOnHOObjectFlyFinished>(target, "objectToSendMessage", hourglass.gameObject);
+            Add<PanelElementDemonstrator>(hourglass.gameObject, "demonstrationPosition", PanelScene.At("HourglassDemonstration", panel, 6.5f, 0).transform);
+            Add<OnHOObjectFlyFinishedPanelDemonstrator>(target, "objectToSendMessage", hourglass.gameObject);
             var achievements = Object("Achievements", panel);
             Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete", "21_ho_all_pairs_coins_find" });
             Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
             Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
+            var minigames = Object("MinigameAchievements", panel);
+            Add<EventGroupWatcher>(minigames, "eventIds", new[] { MinigameScenes.SwapperEvent, MinigameScenes.SwapperWithSpaceEvent, MinigameScenes.TypedSwapperEvent,
+                MinigameScenes.ScalesEvent, MinigameScenes.BirdsEvent, MinigameScenes.BirdsSecondEvent, MinigameScenes.CodePanelEvent, MinigameScenes.KeyboardEvent,
+                MinigameScenes.SetKeyboardEvent, MinigameScenes.LabyrinthEvent, MinigameScenes.LockEvent, MinigameScenes.BridgeEvent, MinigameScenes.MirrorEvent, MinigameScenes.ZumaEvent });
+            Add<AchievementNWithoutSkip>(minigames, "eventToComplete", Achievements[1], "N", 1);
         }
 
         /// <summary>The map's link to the achievements room.</summary>

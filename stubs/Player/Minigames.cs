@@ -87,6 +87,8 @@ namespace UnityPlayer
             Add<EventWatcher>(go, "eventID", eventId);
             Add<LongActionController>(go);
             Add<MinigamePanelController>(go, "minigameHelpKey", "MG_HELP_" + eventId.ToUpperInvariant());
+            // Counts the hints and skips pressed while it can be played, for the achievements.
+            SceneFeatures.Watching<EventRangeStatisticCollector>(Object("Stats", go.transform), eventId, "firstEventID", eventId, "startRangeFromReady", true);
             var minigame = Add<T>(go, fields);
             Set(minigame, "saveKey", saveKey, "startingSaveValue", startingSaveValue);
             return minigame;
@@ -155,10 +157,11 @@ namespace UnityPlayer
             Set(swapper, "emptyItem", Item<SwapperItem>(cells[2], 2));
         }
 
-        // Coins of two kinds sorted into two pairs of cells.
+        // Coins of two kinds sorted into two pairs of cells; a tutorial points at the panel's skip.
         public static void BuildTypedSwapper()
         {
             var swapper = Minigame<Swapper>(Playfield(), TypedSwapperEvent, "21_TREASURY", "0;0;1;2;2;1;3;3");
+            SceneFeatures.Tutorial<TutorialSkip>(swapper.transform.parent, TypedSwapperEvent, "actionDelay", 0.5f, "delayOnLoad", 0.5f);
             var cells = Cells<TypedSwapperCell>(swapper.transform, 4);
             for (int i = 0; i < 4; i++)
             {

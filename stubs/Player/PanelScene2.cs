@@ -43,6 +43,11 @@ namespace UnityPlayer
                     Add<ZoomScrollerArea>(area, "zoomScroller", scroller, "positionIndex", i);
                 }
                 Add<ZoomCloserOnClick>(SceneFeatures.Clickable("Close", go.transform, new Vector2(2.5f, 1.5f), 0.5f));
+                // The note read, the black bar says what it told as the zoom closes.
+                var note = Object("Writing", root.transform);
+                note.AddComponent<SpriteRenderer>();
+                Add<SimpleBBT>(note, "textKey", "BBT_NOTE");
+                Add<MessageOnZoomClosing>(note);
                 Add<Zoom>(go, "rootZoomObject", root, "zoomFramePrefab", SceneFeatures.ZoomFramePrefab());
             });
         }
@@ -56,7 +61,7 @@ namespace UnityPlayer
             Add<MoonCollectionIndicator>(moon, "moonIndicator", full, "noMoonIndicator", Object("NoMoon", moon.transform), "animationPrefab", moonAnimationPrefab);
 
             var go = Object("Hourglass", panel);
-            Element<PanelElementMover>(go, 8.8f, 0, 11, "Quest");
+            Element<PanelElementMover>(go, 8.8f, 0, 11, "Quest", "HO");
             Add<PanelElementTimoutMover>(go, "focusOutAnchor", At("HourglassOut", panel, 8.8f, 0).transform,
                 "focusInAnchor", At("HourglassIn", panel, 8, 0).transform);
             Add<FocusChecker>(go);
