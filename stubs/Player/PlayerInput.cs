@@ -78,7 +78,7 @@ namespace UnityPlayer
                     .Where(g => g.GetComponent<Renderer>() != null)
                     .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
                     .Where(g => g != root).Select(g => g.name).Distinct();
-                shown.AppendLine("  " + root.name + ": " + string.Join(", ", clickable));
+                shown.AppendLine(("  " + root.name + ": " + string.Join(", ", clickable)).TrimEnd());
             }
             var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.text).Concat(UnityHost.GUIShown)
                 .Where(t => t.Length > 0);
