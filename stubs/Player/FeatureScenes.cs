@@ -336,6 +336,7 @@ namespace UnityPlayer
             var root = Root(NannysRoom, true);
             SpiritsMirrorInteractive(root, "ce_03_mirror_interactive", "ce_03_mirror_complete", Moons, Moons.Select((m, i) => new Vector2(i * 2 - 6, 1)).ToArray());
             Link(root, Corridor, new Vector2(-6, -2));
+            Link(root, PanelScene2.MoonRoom, new Vector2(5, -2));
         }
 
         /// <summary>The achievements room: a zoom for each achievement earned, which shows it on a clean panel.</summary>
