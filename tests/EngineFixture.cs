@@ -45,6 +45,13 @@ namespace Tests
             UnityPlayer.PlayerInput.Click(world);
         }
 
+        /// <summary>A click on the object's place; a fade ends.</summary>
+        protected static void Click(Component target)
+        {
+            Click(target.transform.position);
+            UnityHost.Run(0.6f);
+        }
+
         /// <summary>Ends the program and starts it again on the same save folder.</summary>
         protected static Game FreshStart()
         {

@@ -37,13 +37,6 @@ namespace Tests
             Answer("Yes");
         }
 
-        // A click on the object's place, through the mouse and the game's input dispatcher; a fade ends.
-        static void Click(Component target)
-        {
-            Click(target.transform.position);
-            UnityHost.Run(0.6f);
-        }
-
         static Button Button<T>(string field) where T : Component
         {
             return (Button)Get(UnityEngine.Object.FindObjectOfType<T>(), field);

@@ -56,13 +56,6 @@ namespace Tests
             return (Button)SceneFile.Get(dialog, field);
         }
 
-        // Points at the object, presses and releases the left button, and lets a fade finish.
-        static void Click(Component target)
-        {
-            Click(target.transform.position);
-            UnityHost.Run(0.6f);
-        }
-
         static Button Menu(string name)
         {
             return GameObject.Find(name).GetComponent<Button>();

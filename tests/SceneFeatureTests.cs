@@ -190,10 +190,7 @@ namespace Tests
             Assert.False(GameObject.Find("Note").IsVisible());
             if (skip)
             {
-                UnityHost.SetKey(KeyCode.S, true);
-                UnityHost.Step();
-                UnityHost.SetKey(KeyCode.S, false);
-                UnityHost.Step();
+                UnityPlayer.PlayerInput.Key(KeyCode.S);
             }
             else
             {

@@ -119,10 +119,7 @@ namespace Tests
             Click(Pos("nanny"));
             Click(Pos("link_zoom_nanny"));
             UnityHost.Run(0.5f);
-            UnityHost.SetKey(KeyCode.S, true);
-            UnityHost.Step();
-            UnityHost.SetKey(KeyCode.S, false);
-            UnityHost.Step();
+            UnityPlayer.PlayerInput.Key(KeyCode.S);
         }
 
         // A click on the window misses the target: the event is marked skipped and completed; the next

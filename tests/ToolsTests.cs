@@ -36,16 +36,16 @@ namespace Tests
             errors.Clear();
             var corkscrew = GameObject.Find("Corkscrew").GetComponent<BranchNode>();
             Assert.Equal(Color.clear, corkscrew.Color);
-            Press(KeyCode.Tab);
+            PlayerInput.Key(KeyCode.Tab);
             Assert.True(CheatsController.IsCheatZonesHightLightingOn);
             Assert.Equal(Color.white, corkscrew.Color);
 
-            Press(KeyCode.H);
+            PlayerInput.Key(KeyCode.H);
             Assert.NotNull(Object.FindObjectOfType<HintAnimation>());
 
             Travel(PanelScene2.MoonRoom);
             Assert.Equal(Color.blue, GameObject.Find("CollectionMoon").GetComponent<BranchNode>().Color);
-            Press(KeyCode.Space);
+            PlayerInput.Key(KeyCode.Space);
             Assert.True(Ev("ce_03_ho_collect_moon_1").IsCompleted);
             Assert.False(Ev("ce_03_find_medical_dust").IsCompleted);
             Assert.Empty(errors);
@@ -67,17 +67,17 @@ namespace Tests
         public void HelpInformationAndVideoWindowsOpenAndCloseWithTheirKeys()
         {
             Boot();
-            Press(DebugTools.HelpKey);
+            PlayerInput.Key(DebugTools.HelpKey);
             Assert.Contains("Help", UnityHost.GUIShown);
             Assert.Contains("TAB - Hightlights active areas.", UnityHost.GUIShown);
             Assert.Contains("F2 - Saves.", UnityHost.GUIShown);
-            Press(DebugTools.InformationKey);
+            PlayerInput.Key(DebugTools.InformationKey);
             Assert.Contains("Current scene: " + SceneManager.GetActiveScene().name, UnityHost.GUIShown);
-            Press(DebugTools.VideoKey);
+            PlayerInput.Key(DebugTools.VideoKey);
             Assert.Contains("Total decoding pixels 0", UnityHost.GUIShown);
 
-            Press(DebugTools.HelpKey);
-            Press(DebugTools.InformationKey);
+            PlayerInput.Key(DebugTools.HelpKey);
+            PlayerInput.Key(DebugTools.InformationKey);
             Assert.DoesNotContain("Help", UnityHost.GUIShown);
             Assert.DoesNotContain("Information", UnityHost.GUIShown);
             Assert.Contains("Video information", UnityHost.GUIShown);
@@ -89,7 +89,7 @@ namespace Tests
         {
             FromTheRoomToTheTable();
             var player = PlayerDB.Instance.CurrentPlayer;
-            Press(DebugTools.SavesKey);
+            PlayerInput.Key(DebugTools.SavesKey);
             UnityHost.TypeGUIText("before");
             UnityHost.PressGUIButton("Save");
             UnityHost.Step();
@@ -125,7 +125,7 @@ namespace Tests
         {
             LoadPlayfield();
             errors.Clear();
-            Press(DebugTools.ToolFindKey);
+            PlayerInput.Key(DebugTools.ToolFindKey);
             Assert.Contains("ce_01_corkscrew", UnityHost.GUIShown);
 
             UnityHost.TypeGUIText("ce_01_cork");
@@ -143,7 +143,7 @@ namespace Tests
         {
             Boot();
             Travel(Playfields.WeddingRoom);
-            Press(DebugTools.MapKey);
+            PlayerInput.Key(DebugTools.MapKey);
             Assert.Contains(Playfields.WeddingRoom, UnityHost.GUIShown);
 
             UnityHost.PressGUIButton("Go to");
@@ -156,14 +156,14 @@ namespace Tests
         public void DebugSaveKeysQuickSaveQuickLoadReloadTheMainSaveAndThePlayfield()
         {
             FromTheRoomToTheTable();
-            Press(KeyCode.F5);
+            PlayerInput.Key(KeyCode.F5);
             Assert.True(PlayerDB.Instance.CurrentPlayer.QuickSaveExists());
             Ev("ce_01_ice_1").Complete(false);
             PlayerDB.Instance.CurrentPlayer.Save();
             Click(Pos("Corkscrew"));
 
             UnityHost.SetKey(KeyCode.LeftControl, true);
-            Press(KeyCode.F9);
+            PlayerInput.Key(KeyCode.F9);
             UnityHost.SetKey(KeyCode.LeftControl, false);
             UnityHost.Run(0.5f);
             Assert.False(Ev("ce_01_find_corkscrew").IsCompleted);
@@ -171,14 +171,14 @@ namespace Tests
             Assert.Equal(PanelScene.Room, Playfield.Current.ContainerID);
             Assert.True(Playfield.Current.IsActive);
 
-            Press(KeyCode.F9);
+            PlayerInput.Key(KeyCode.F9);
             UnityHost.Run(0.5f);
             Assert.False(Ev("ce_01_ice_1").IsCompleted);
 
             Click(Pos("ToTable"));
             UnityHost.Run(0.5f);
             Click(Pos("Corkscrew"));
-            Press(KeyCode.F10);
+            PlayerInput.Key(KeyCode.F10);
             UnityHost.Run(0.5f);
             Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
             Assert.True(Playfield.Current.IsActive);
@@ -191,14 +191,14 @@ namespace Tests
             Boot();
             SceneManager.LoadScene(Menus.MainMenu);
             UnityHost.Run(0.6f);
-            Press(KeyCode.F4);
+            PlayerInput.Key(KeyCode.F4);
             Assert.True(Ev("SE_final_event").IsCompleted);
             Assert.False(Ev("CE_final_event").IsCompleted);
-            Press(KeyCode.F4);
+            PlayerInput.Key(KeyCode.F4);
             Assert.True(Ev("CE_final_event").IsCompleted);
 
             PlayerDB.Instance.CurrentPlayer.SetLastLoadedLevelName("00_wedding_room", "CE0");
-            Press(KeyCode.F4);
+            PlayerInput.Key(KeyCode.F4);
             Assert.False(Ev("Extra_story_final_event").IsCompleted);
             Assert.Empty(errors);
         }
@@ -208,14 +208,14 @@ namespace Tests
         {
             LoadPlayfield(IceMelted.Take(16).ToArray());
             errors.Clear();
-            Press(DebugTools.AutoPlayerKey);
+            PlayerInput.Key(DebugTools.AutoPlayerKey);
             Assert.True(AutoPlayer.Instance.IsActive);
             Assert.Contains("Step time 0.25 s", UnityHost.GUIShown);
 
             UnityHost.Run(0.3f);
             Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
 
-            Press(DebugTools.AutoPlayerKey);
+            PlayerInput.Key(DebugTools.AutoPlayerKey);
             Assert.False(AutoPlayer.Instance.IsActive);
             Assert.Empty(errors);
         }
@@ -227,13 +227,13 @@ namespace Tests
             Ev("ce_11_apply_arrow").Complete(true);
             SceneManager.LoadScene(MinigameScenes.Keyboard);
             UnityHost.Run(0.1f);
-            Press(KeyCode.S);
+            PlayerInput.Key(KeyCode.S);
             UnityHost.Run(1.5f);
             Assert.True(Ev(MinigameScenes.KeyboardEvent).IsCompleted);
 
             SceneManager.LoadScene(MinigameScenes.Swapper);
             UnityHost.Run(0.1f);
-            Press(DebugTools.AutoPlayerKey);
+            PlayerInput.Key(DebugTools.AutoPlayerKey);
             UnityHost.Run(2f);
             Assert.True(Ev(MinigameScenes.SwapperEvent).IsCompleted);
             Assert.Equal("Quest", Panel.Instance.CurrentMode.Name);
@@ -245,7 +245,7 @@ namespace Tests
         {
             LoadPlayfield(IceMelted.Concat(new object[] { "EVENT.ce_01_apply_flame", 11 }).ToArray());
             errors.Clear();
-            Press(DebugTools.AutoPlayerKey);
+            PlayerInput.Key(DebugTools.AutoPlayerKey);
             UnityHost.Run(0.5f);
 
             Assert.True(Ev("ce_01_drag_cup").IsCompleted);
@@ -272,7 +272,7 @@ namespace Tests
         public void SaveWindowStaysClosedWithoutPlayers()
         {
             BootGame();
-            Press(DebugTools.SavesKey);
+            PlayerInput.Key(DebugTools.SavesKey);
             Assert.DoesNotContain("Saves", UnityHost.GUIShown);
         }
 
@@ -287,7 +287,7 @@ namespace Tests
             Click(((Component)Get(Object.FindObjectOfType<PlayerListDialog>(), "newButton")).transform.position);
             UnityHost.Run(0.6f);
             Assert.NotNull(Object.FindObjectOfType<UnityEngine.UI.InputField>());
-            Press(DebugTools.AutoPlayerKey);
+            PlayerInput.Key(DebugTools.AutoPlayerKey);
             Assert.False(AutoPlayer.Instance.IsActive);
             Assert.DoesNotContain("Auto player", UnityHost.GUIShown);
         }
@@ -323,13 +323,6 @@ namespace Tests
             UnityHost.Step();
             UnityHost.SetMouseButton(1, false);
             UnityHost.Step();
-        }
-
-        static void Press(KeyCode key)
-        {
-            UnityHost.SetKey(key, true);
-            UnityHost.Step();
-            UnityHost.SetKey(key, false);
         }
     }
 }

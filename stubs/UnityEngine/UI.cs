@@ -101,7 +101,7 @@ namespace UnityEngine.UI
         float current;
         public float minValue { get; set; }
         public float maxValue { get; set; } = 1;
-        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public SliderEvent onValueChanged { get { return m_OnValueChanged; } }
         // A new value, clamped to the range, is reported to the listeners.
         public float value
         {
