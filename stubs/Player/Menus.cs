@@ -27,7 +27,7 @@ namespace UnityPlayer
             Dialog<OKDialog>(100, "textField", "Text", "OKButton", "Button");
             Dialog<YesNoDialog>(90, "textField", "Text", "yesButton", "Button", "noButton", "Button");
             Dialog<HelpDialog>(80, "okButton", "Button");
-            Dialog<SelectSectionDialog>(30, "SEButton", "Button", "CEButton", "Button");
+            Dialog<SelectSectionDialog>(30, "SEButton", "Button", "CEButton", "Button", "ExtraStoryButton", "Button");
             Dialog<InGameMenu>(20, "closeButton", "Button", "continueButton", "Button", "optionsButton", "Button",
                 "helpButton", "Button", "quitButton", "Button");
             Dialog<EnterPlayerNameDialog>(70, "inputField", "InputField", "okButton", "Button", "cancelButton", "Button");
@@ -139,6 +139,8 @@ namespace UnityPlayer
                     // The sections to choose from: a play button each, continuing the section or starting it.
                     Add<MMPlayButton>(root.transform.Find("SEButton").gameObject, "sectionID", "SE", "defaultLevel", DefaultLevel);
                     Add<MMPlayButton>(root.transform.Find("CEButton").gameObject, "sectionID", "CE", "defaultLevel", BonusLevel);
+                    // The extra story: the section "CE0" of the container DB, whose end is "Extra_story_final_event".
+                    Add<MMPlayButton>(root.transform.Find("ExtraStoryButton").gameObject, "sectionID", "CE0", "defaultLevel", Playfields.WeddingRoom);
                 }
                 OnValueChanged(root.GetComponent<OptionsDialog>(), "musicVolumeSlider", "OnMusicSliderChange",
                     "soundVolumeSlider", "OnSoundSliderChange", "voiceVolumeSlider", "OnVoiceSliderChange",

@@ -11,11 +11,16 @@ namespace UnityPlayer
     {
         public const string WeddingRoom = "00_wedding_room";
         public const string ZoomNanny = "00_zoom_nanny";
+        public const string ZoomTeatable = "00_zoom_teatable", ZoomCandles = "00_zoom_candles", ZoomMirror = "00_zoom_mirror", ZoomDoor = "00_zoom_door";
 
         public static void Register()
         {
             UnityHost.RegisterScene(WeddingRoom, BuildWeddingRoom);
             UnityHost.RegisterScene(ZoomNanny, BuildZoomNanny);
+            UnityHost.RegisterScene(ZoomTeatable, BuildZoomTeatable);
+            UnityHost.RegisterScene(ZoomCandles, BuildZoomCandles);
+            UnityHost.RegisterScene(ZoomMirror, BuildZoomMirror);
+            UnityHost.RegisterScene(ZoomDoor, BuildZoomDoor);
         }
 
         public static void BuildWeddingRoom()
@@ -28,6 +33,69 @@ namespace UnityPlayer
             Link("link_zoom_nanny", root, ZoomNanny);
             Link("link_zoom_teatable", root, "00_zoom_teatable");
             FeatureScenes.BuildWeddingRoomParts(root);
+            // The extra story: the bride is dressed (five elements, the gloves, the bouquet); the mirror,
+            // once it is done with, leads to the jewelry HO where the rings lie; with them the door zoom
+            // opens the door, and the wedding plays as a cutscene.
+            Watched<ToolFindController>("bird", root, "00_find_bird", -1, 2);
+            for (int i = 1; i <= 5; i++) Watched<ActiveObjectController>("dress_element_" + i, root, "00_event_dress_element_" + i, i * 1.2f - 1.2f, 3);
+            Watched<ToolApplyController>("gloves_place", root, "00_apply_gloves", 0, 0);
+            Watched<ToolApplyController>("bouquet_place", root, "00_apply_bouquet", 1.5f, 0);
+            Watched<ActiveObjectController>("gobelen", root, "00_gobelen_open", -7, -1);
+            Watched<ActiveObjectController>("wedding_door", root, "00_click_door", 6.5f, 1);
+            Link("link_zoom_candles", root, ZoomCandles).transform.localPosition = new Vector2(-5, -1);
+            Link("link_zoom_mirror", root, ZoomMirror).transform.localPosition = new Vector2(-7, 2);
+            Link("link_ho", root, FeatureScenes.ImageHO).transform.localPosition = new Vector2(-7, 0.5f);
+            Link("link_zoom_door", root, ZoomDoor).transform.localPosition = new Vector2(5, -1);
+            // The cutscene plays the placeholder video of the intro, with its subtitles.
+            Screens.Cutscene("cutscene_marriage", root.gameObject, "00_cutscene_marriage", "skipDelay", 0.5f,
+                "subtitiles", new[] { Screens.Subtitle(0, 0.5f, "INTRO_SUBTITLE_1"), Screens.Subtitle(0.5f, 1, "INTRO_SUBTITLE_2") });
+        }
+
+        public static void BuildZoomTeatable()
+        {
+            var root = ZoomPlayfield();
+            Watched<ActiveObjectController>("cake_1", root, "00_click_eat_cake_1", -3, 1);
+            Watched<ActiveObjectController>("cake_2", root, "00_click_eat_cake_2", -1, 1);
+            Watched<ActiveObjectController>("tea", root, "00_click_drink_tea", 1, 1);
+            Watched<ToolFindController>("glove", root, "00_find_glove_1", 3, 1);
+            Watched<ToolFindController>("leaf", root, "00_find_leaf", 1, -1);
+        }
+
+        public static void BuildZoomCandles()
+        {
+            var root = ZoomPlayfield();
+            SceneFeatures.Watching<CompleteOnStartController>(Object("first_visit", root), "00_zoom_candles_first_visit");
+            Watched<ToolApplyController>("bird_place", root, "00_apply_bird", -5, 1);
+            Watched<ToolFindController>("flower", root, "00_find_flower", -5, -1);
+            for (int i = 1; i <= 10; i++) Watched<ActiveObjectController>("flower_" + i, root, "00_event_flower_" + i, (i - 1) % 5 * 1.5f - 1, i <= 5 ? 1 : -1);
+            Watched<ToolFindController>("bouquet", root, "00_find_bouquet", 6, 0);
+        }
+
+        public static void BuildZoomMirror()
+        {
+            var root = ZoomPlayfield();
+            Watched<ToolFindController>("glove", root, "00_find_glove_2", -3, 1);
+            Watched<ToolApplyController>("leaf_place", root, "00_apply_leaf", 0, 1);
+            Watched<ToolApplyController>("flower_place", root, "00_apply_flower", 3, 1);
+        }
+
+        public static void BuildZoomDoor()
+        {
+            Watched<ToolApplyController>("rings_place", ZoomPlayfield(), "00_apply_rings", 0, 1);
+        }
+
+        /// <summary>A zoom of the wedding room, with its way back.</summary>
+        static Transform ZoomPlayfield()
+        {
+            var root = Playfield();
+            Link("link_back", root, WeddingRoom).transform.localPosition = new Vector2(0, -2.5f);
+            return root;
+        }
+
+        /// <summary>A clickable object at its place, with the controller of its event.</summary>
+        static T Watched<T>(string name, Transform parent, string eventID, float x, float y) where T : Component
+        {
+            return SceneFeatures.Watching<T>(SceneFeatures.Clickable(name, parent, new Vector2(x, y)), eventID);
         }
 
         public static void BuildZoomNanny()

@@ -99,7 +99,7 @@ namespace UnityPlayer
         }
 
         // A full-screen video cutscene, the long action of its event.
-        static void Cutscene(string name, GameObject root, string eventID, params object[] fields)
+        public static void Cutscene(string name, GameObject root, string eventID, params object[] fields)
         {
             var go = Object(name, root.transform);
             Add<EventWatcher>(go, "eventID", eventID);
@@ -114,7 +114,7 @@ namespace UnityPlayer
             return go;
         }
 
-        static Subtitles.SubtitleRecord Subtitle(float start, float end, string key)
+        public static Subtitles.SubtitleRecord Subtitle(float start, float end, string key)
         {
             return new Subtitles.SubtitleRecord { startTime = start, endTime = end, textKey = key };
         }
