@@ -253,6 +253,57 @@ namespace Tests
             Assert.False(Playfield.IsBlocked);
         }
 
+        // The cabinet and the mirror part got open the nanny's room's two cupboard HOs: a word list with
+        // drags in the scene, then sixteen symbols counted down; each ends with its last tool taken.
+        [Fact]
+        public void CupboardHOsArePlayedFromTheNannysRoomToTheirLastTools()
+        {
+            LoadPlayfield("EVENT.ce_02_click_get_feature", 1);
+            Travel(LevelObjects.NannysRoom);
+            Click(Pos("ce_03_click_cabinet"));
+            Click(Pos("To " + PanelScene2.MoonRoom));
+            UnityHost.Run(0.6f);
+            Assert.IsType<PanelModeHO>(global::Panel.Instance.CurrentMode);
+            foreach (var (part, place) in new[] { ("Knife", "Basket"), ("Bottle", "Cauldron"), ("Pincers", "Pot") })
+            {
+                Click(Pos(part));
+                UnityHost.Run(0.3f);
+                Click(Pos(place));
+            }
+            Click(Pos("Mushroom1"));
+            Click(Pos("Mushroom2"));
+            foreach (var herb in LevelObjects.Herbs)
+            {
+                Click(Pos("ce_03c_event_" + herb));
+                UnityHost.Run(0.2f);
+            }
+            UnityHost.Run(2);
+            Assert.True(Ev("ce_03c_ho_part_1_complete").IsCompleted);
+            Click(Pos("Beetle"));
+            UnityHost.Run(0.3f);
+            Click(Pos("BeetlePlace"));
+            Click(Pos("Shelf"));
+            UnityHost.Run(1.5f);
+            Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
+            Assert.True(Ev("ce_03_find_medical_dust").IsCompleted);
+            Assert.False(GameObject.Find("To " + PanelScene2.MoonRoom).GetComponent<SceneLink>().IsAvailable);
+
+            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(1);
+            Click(Pos("To " + LevelObjects.CupboardHO2));
+            UnityHost.Run(1);
+            var counter = Object.FindObjectOfType<HOTextCounterIndicator>().GetComponent<Text>();
+            Assert.Equal("16", counter.text);
+            for (int i = 0; i < 16; i++)
+            {
+                Click(Pos("ce_03c_event_symbol_" + i));
+                UnityHost.Run(0.2f);
+            }
+            UnityHost.Run(2);
+            Assert.True(Ev("ce_03_ho_find_crest").IsCompleted);
+            Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
+        }
+
         [Fact]
         public void ClicksAndPressesPlayAndRunTheirActions()
         {

@@ -330,13 +330,16 @@ namespace UnityPlayer
             LevelObjects.BuildCorridorParts(root);
         }
 
-        /// <summary>The nanny's room: seven spirits shown by the mirror, enabled by its event and disabled once all are seen.</summary>
+        /// <summary>The nanny's room: seven spirits shown by the mirror, enabled by its event and disabled once
+        /// all are seen; the cabinet that opens the way to the first cupboard HO, and the second.</summary>
         public static void BuildNannysRoom()
         {
             var root = Root(NannysRoom, true);
             SpiritsMirrorInteractive(root, "ce_03_mirror_interactive", "ce_03_mirror_complete", Moons, Moons.Select((m, i) => new Vector2(i * 2 - 6, 1)).ToArray());
             Link(root, Corridor, new Vector2(-6, -2));
             Link(root, PanelScene2.MoonRoom, new Vector2(5, -2));
+            AO(root, "ce_03_click_cabinet", new Vector2(3, -2));
+            Link(root, LevelObjects.CupboardHO2, new Vector2(0, -2));
         }
 
         /// <summary>The achievements room: a zoom for each achievement earned, which shows it on a clean panel.</summary>

@@ -2,7 +2,8 @@
 // PanelScene2.cs), written as code since scenes and prefabs are engine assets: the links that ask
 // first or lead back from a special room, the event controllers and counter triggers of the ice on
 // the zoom table, click actions in the room, the corridor with its door mechanism of two puzzles,
-// and the last tool of the cupboard HO taken on its own. No art.
+// and the two cupboard HOs of the nanny's room. No art.
+using System.Linq;
 using GameLogic;
 using Minigames;
 using UnityEngine;
@@ -16,12 +17,17 @@ namespace UnityPlayer
         /// <summary>The next main scene after the room, its zoom of the door mechanism, and the room the
         /// cupboard HO leads out to.</summary>
         public const string Corridor = "ce_02_corridor", DoorMechanism = "ce_02_zoom_door_mechanism", NannysRoom = "ce_03_nannys_room";
+        public const string CupboardHO2 = "ce_03_cupboard_ho_2";
+
+        /// <summary>The word list of the first cupboard HO.</summary>
+        public static readonly string[] Herbs = { "lizzard", "chamomile", "fern", "water", "grape", "petal", "ashberry", "coffee", "apple", "poison", "mandragora", "mushroom" };
 
         static GameObject dustPrefab;
 
         public static void Register()
         {
             UnityHost.RegisterScene(DoorMechanism, BuildDoorMechanism);
+            UnityHost.RegisterScene(CupboardHO2, BuildCupboardHO2);
             dustPrefab = UnityHost.RegisterPrefab("Dust", go => go.AddComponent<SpriteRenderer>());
         }
 
@@ -115,11 +121,61 @@ namespace UnityPlayer
             Add<SpecialRoomBackLink>(Piece("Back", root, -6, 2), "targetContainerId", "SpecialRooms_Container", "onClickBegin", true);
         }
 
-        /// <summary>The cupboard HO's last tool, taken on its own, and the way out it leaves by.</summary>
+        /// <summary>The first cupboard HO: twelve things on a word list; the knife, the bottle and the pincers
+        /// dragged in the scene bring out the apple, the poison and the mandragora, and the mushroom grows in
+        /// two clicks; with the list done the beetle is dragged to its place and the shelf opened, and the
+        /// last tool is taken on its own on the way out. Its statistics feed the achievements.</summary>
         public static void BuildMoonRoomParts(Transform root)
         {
+            var events = Herbs.Select(h => "ce_03c_event_" + h).ToArray();
+            for (int i = 0; i < events.Length; i++) SceneFeatures.HOObject(root, events[i], new Vector2(i % 6 * 2.5f - 7, i < 6 ? 3 : 2));
+            Drag(root, "Knife", -7, "Basket", -5, -0.5f, "ce_03c_event_drag_knife");
+            Drag(root, "Bottle", -3, "Cauldron", -1, -0.5f, "ce_03c_event_drag_bottle");
+            Drag(root, "Pincers", 1, "Pot", 3, -0.5f, "ce_03c_event_drag_pincers");
+            Add<ActiveObjectController>(Piece("Mushroom1", root, 5, -0.5f, "ce_03c_event_mushroom_1"));
+            Add<ActiveObjectController>(Piece("Mushroom2", root, 6.5f, -0.5f, "ce_03c_event_mushroom_2"));
+            Drag(root, "Beetle", 3, "BeetlePlace", 5, -2, "ce_03c_event_drag_beetle");
+            var shelf = Piece("Shelf", root, 7, -2, "ce_03_ho_event_complete_1");
+            shelf.AddComponent<BoxCollider2D>();
+            Add<ActiveObjectController>(shelf);
+            Add<HOClassicTextMatrixBuilder>(SceneFeatures.HOGame(root).gameObject, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"),
+                "hoIndicator", SceneFeatures.TextIndicatorPrefab(), "hoEvents", events);
+            Statistics(root, "ce_03_ho1_start", "ce_03_ho_event_complete_1");
             var exit = Piece("Exit", root, -7, -2);
             Add<FinalToolTaker>(Piece("MedicalDust", root, -2, 1, "ce_03_find_medical_dust"), "delay", 0.5f, "exitZone", Add<SceneLink>(exit, "targetContainerId", NannysRoom));
+        }
+
+        /// <summary>The second cupboard HO: sixteen symbols counted down on the panel, its moon, and the crest
+        /// taken on the way out.</summary>
+        public static void BuildCupboardHO2()
+        {
+            var root = PlayfieldRoot(false).transform;
+            var events = Enumerable.Range(0, 16).Select(i => "ce_03c_event_symbol_" + i).ToArray();
+            for (int i = 0; i < events.Length; i++) SceneFeatures.HOObject(root, events[i], new Vector2(i % 8 * 2 - 7, i < 8 ? 3 : 1.5f));
+            var moon = Piece("CollectionMoon", root, 2, 0, "ce_03_ho_collect_moon_2");
+            Add<HOFlyCollectedItemAnimation>(moon);
+            Add<MoonCollectionObject>(moon);
+            var game = SceneFeatures.HOGame(root).gameObject;
+            Add<HOIndicatorBuildersController>(game, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"));
+            Add<HOTextCounterBuilder>(game, "hoIndicator", SceneFeatures.CounterIndicatorPrefab(), "hoEvents", events);
+            Statistics(root, "ce_03_ho2_start", "ce_03c_ho2_event_part_1_complete");
+            var exit = Piece("Exit", root, -7, -2);
+            Add<FinalToolTaker>(Piece("Crest", root, -2, 0, "ce_03_ho_find_crest"), "delay", 0.5f, "exitZone", Add<SceneLink>(exit, "targetContainerId", NannysRoom));
+        }
+
+        /// <summary>A thing dragged in the scene onto its target, which completes the event.</summary>
+        static void Drag(Transform root, string name, float x, string target, float targetX, float y, string eventID)
+        {
+            var part = SceneFeatures.Clickable(name, root, new Vector2(x, y));
+            Set(SceneFeatures.Watching<DragObjectStarter>(part, eventID), "dragObject", Add<DragObject>(part));
+            SceneFeatures.Watching<DragObjectTarget>(SceneFeatures.Clickable(target, root, new Vector2(targetX, y)), eventID);
+        }
+
+        /// <summary>The HO's start, completed as it opens, and the statistics of the range up to its end.</summary>
+        static void Statistics(Transform root, string start, string end)
+        {
+            SceneFeatures.Watching<CompleteOnStartController>(Object("Start", root), start);
+            SceneFeatures.Watching<EventRangeStatisticCollector>(Object("Stats", root), end, "firstEventID", start);
         }
 
         /// <summary>The corridor's link to its door mechanism.</summary>
