@@ -239,6 +239,7 @@ namespace Tests
             Click(Pos("Dial0"));
             UnityHost.Run(0.2f);
             Assert.True(Ev("ce_02_code_interactive_complete").IsCompleted);
+            Assert.True(Ev(FeatureScenes.Achievements[1]).IsCompleted);  // a minigame solved without a skip
         }
 
         [Fact]

@@ -101,13 +101,13 @@ namespace UnityPlayer
             Add<PanelElementDemonstrator>(hourglass.gameObject, "demonstrationPosition", PanelScene.At("HourglassDemonstration", panel, 6.5f, 0).transform);
             Add<OnHOObjectFlyFinishedPanelDemonstrator>(target, "objectToSendMessage", hourglass.gameObject);
             var achievements = Object("Achievements", panel);
-            Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete", "21_ho_all_pairs_coins_find" });
+            Add<EventGroupWatcher>(achievements, "eventIds", new[] { "21_ho_emeralds_complete", "21_ho_all_pairs_coins_find", "ce_03_ho_event_complete_1", "ce_03c_ho2_event_part_1_complete" });
             Add<AchievementNWithoutHint>(achievements, "eventToComplete", Achievements[0], "N", 1);
             Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
             var minigames = Object("MinigameAchievements", panel);
             Add<EventGroupWatcher>(minigames, "eventIds", new[] { MinigameScenes.SwapperEvent, MinigameScenes.SwapperWithSpaceEvent, MinigameScenes.TypedSwapperEvent,
                 MinigameScenes.ScalesEvent, MinigameScenes.BirdsEvent, MinigameScenes.BirdsSecondEvent, MinigameScenes.CodePanelEvent, MinigameScenes.KeyboardEvent,
-                MinigameScenes.SetKeyboardEvent, MinigameScenes.LabyrinthEvent, MinigameScenes.LockEvent, MinigameScenes.BridgeEvent, MinigameScenes.MirrorEvent, MinigameScenes.ZumaEvent });
+                MinigameScenes.SetKeyboardEvent, MinigameScenes.LabyrinthEvent, MinigameScenes.LockEvent, MinigameScenes.BridgeEvent, MinigameScenes.MirrorEvent, MinigameScenes.ZumaEvent, "ce_02_code_interactive" });
             Add<AchievementNWithoutSkip>(minigames, "eventToComplete", Achievements[1], "N", 1);
         }
 

@@ -192,6 +192,8 @@ namespace UnityPlayer
             var go = Object("Mechanism", root);
             Add<EventWatcher>(go, "eventID", "ce_02_code_interactive");
             Add<MultiMinigameLongActionController>(go);
+            // Counts the skips pressed while it can be played, for the minigame achievement.
+            SceneFeatures.Watching<EventRangeStatisticCollector>(Object("Stats", go.transform), "ce_02_code_interactive", "firstEventID", "ce_02_code_interactive", "startRangeFromReady", true);
             Set(Add<CodePanel>(go), "saveKey", "CE_02_DOOR_DIALS", "startingSaveValue", "0;0;1;0");
             Set(Add<SetKeyboard>(go, "requiredCode", "12"), "saveKey", "CE_02_DOOR_KEYS", "startingSaveValue", "");
             for (int id = 0; id < 2; id++)
