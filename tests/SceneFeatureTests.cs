@@ -171,6 +171,37 @@ namespace Tests
             Assert.False(target.gameObject.IsVisible());
         }
 
+        // The image HO played through: the pictures, the drag images dropped on their places (each bringing
+        // its object), the box opened; the last find takes the rings, which reach the inventory in the wedding room.
+        [Fact]
+        public void ImageHOPlaysThroughToTheRingsAndLeadsBackToTheWeddingRoom()
+        {
+            Open(FeatureScenes.ImageHO);
+            foreach (var e in FeatureScenes.Images.Concat(new[] { "drag_wings", "griffin", "drag_rabbit", "rabbit", "drag_feather_1", "drag_feather_2", "drag_feather_3", "dreamcatcher" }).Select(i => "01j2_event_" + i))
+            {
+                if (e.Contains("_drag_"))
+                {
+                    Click(Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == e).transform.position);
+                    UnityHost.Run(0.3f);
+                    Click(Object.FindObjectsOfType<HODraggableImageTarget>().Single(t => (string)Get(t, "eventID") == e).transform.position);
+                }
+                else Click(Pos(e));
+                UnityHost.Run(1);
+                Assert.True(Ev(e).IsCompleted, e);
+            }
+            Click(Pos("01j2_active_object_open_box"));
+            Click(Pos("01j2_event_scissors"));
+            UnityHost.Run(2);
+            Assert.True(Ev("01j2_find_rings").IsCompleted);
+            Assert.Equal(Playfields.WeddingRoom, Playfield.Current.ContainerID);
+            UnityHost.Run(1);  // a first visit: the tutorial's mode is asked first
+            Click(Find<TutorialModeSelectDialog>().transform.Find("OnPressNoneButton").position);
+            UnityHost.Run(1);
+            Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(1);
+            Assert.Contains("00_rings", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
+        }
+
         // The nanny's comics in her zoom: frames on panel clicks, or skipped by the cheat key; the flynote follows.
         [Theory]
         [InlineData(false)]

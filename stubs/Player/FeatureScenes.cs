@@ -235,16 +235,22 @@ namespace UnityPlayer
             Link(root, "01_princess_room", new Vector2(0, -3.5f));
         }
 
-        /// <summary>The image HO: eight pictures, three shown at a time.</summary>
+        /// <summary>The image HO: eight pictures, then the drag images (wings, rabbit, three feathers) each
+        /// before the object its drop brings, and the scissors of the box, three shown at a time; a shown
+        /// object's picture stands ready in the list. When all twelve are found the rings are taken and the
+        /// player goes back to the wedding room.</summary>
         public static void BuildImageHO()
         {
             var root = Root(ImageHO);
-            var events = Images.Select(i => "01j2_event_" + i).ToArray();
-            for (int i = 0; i < events.Length; i++)
-                Set(HOObject(root, events[i], Grid(i), fly: typeof(HOFlyToImageAnimationNoScale)).GetComponent<HOFlyToImageAnimationNoScale>(), "useWorldSpace", true);
-            Add<HOImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", 3, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true),
-                "hoIndicator", ImageIndicatorPrefab(), "hoImages", events.Select(e => new HOImageMatrixBuilder.HOImage { eventID = e, image = Blank() }).ToArray());
-            Link(root, Playfields.WeddingRoom, new Vector2(0, -3.5f));
+            var list = Images.Concat(new[] { "drag_wings", "griffin", "drag_rabbit", "rabbit", "drag_feather_1", "drag_feather_2", "drag_feather_3", "dreamcatcher", "scissors" })
+                .Select(i => "01j2_event_" + i).ToArray();
+            for (int i = 0; i < list.Length; i++)
+                if (list[i].Contains("_drag_")) DraggableImageTarget(root, list[i], Grid(i));
+                else Set(HOObject(root, list[i], Grid(i), fly: typeof(HOFlyToImageAnimationNoScale)).GetComponent<HOFlyToImageAnimationNoScale>(), "useWorldSpace", true);
+            AO(root, "01j2_active_object_open_box", Grid(list.Length));
+            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", 3, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true), "hoIndicator", DraggableImageIndicatorPrefab(),
+                "hoImages", list.Select(e => new HODraggableImageMatrixBuilder.HOImage { eventID = e.Contains("_drag_") ? "" : e, dragEventID = e, image = Blank() }).ToArray());
+            Watching<FinalToolTaker>(Object("Rings", root), "01j2_find_rings", "delay", 0.5f, "exitZone", Link(root, Playfields.WeddingRoom, new Vector2(0, -3.5f)).GetComponent<SceneLink>());
         }
 
         /// <summary>The CE room's mirror, whose comics opens the room's zooms, and the door and cage zooms.</summary>

@@ -75,16 +75,6 @@ namespace UnityPlayer
             }).GetComponent<HOTextIndicator>();
         }
 
-        public static HOImageIndicator ImageIndicatorPrefab()
-        {
-            return UnityHost.RegisterPrefab("HO/ImageIndicator", root =>
-            {
-                root.AddComponent<SpriteRenderer>();
-                Add<EventWatcher>(root);
-                Add<HOImageIndicator>(root);
-            }).GetComponent<HOImageIndicator>();
-        }
-
         public static HOTextCounterIndicator CounterIndicatorPrefab()
         {
             return UnityHost.RegisterPrefab("HO/CounterIndicator", root =>
