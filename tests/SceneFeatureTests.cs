@@ -246,26 +246,36 @@ namespace Tests
             Assert.True(Ev("00_click_flynote").IsReady);
         }
 
-        /// <summary>Plays the emeralds from their start to their end, waiting the given time and pressing the hint or not.</summary>
-        void PlayEmeralds(float seconds, bool pressHint)
+        /// <summary>Plays the second cupboard HO, entered from the nanny's room, from its start to its end,
+        /// waiting the given time and pressing the hint or not.</summary>
+        void PlaySymbols(float seconds, bool pressHint)
         {
-            Open(FeatureScenes.GroupsHO);
-            UnityHost.Run(1.5f);
-            var emeralds = FeatureScenes.Gems(0);
-            Click(Pos(emeralds[0]));  // the tutorial's target
+            Open(LevelObjects.NannysRoom, "EVENT.ce_02_click_get_feature", 1);
+            Click(Pos("To " + LevelObjects.CupboardHO2));
+            UnityHost.Run(1);
+            var symbols = Enumerable.Range(0, 16).Select(i => "ce_03c_event_symbol_" + i).ToArray();
+            Click(Pos(symbols[0]));
             UnityHost.Run(seconds, 0.5f);
             if (pressHint) Click(Find<HintButton>().transform.position);
             UnityHost.Run(2);
-            foreach (var e in emeralds.Skip(1)) Click(Pos(e));
+            foreach (var e in symbols.Skip(1))
+            {
+                Click(Pos(e));
+                UnityHost.Run(0.2f);
+            }
             UnityHost.Run(1.5f);
-            Assert.True(Ev("21_ho_emeralds_complete").IsCompleted);
+            Assert.True(Ev(HOEnd).IsCompleted);
+            Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));  // the crest taken on the way out
+            UnityHost.Run(1);
         }
+
+        const string HOEnd = "ce_03c_ho2_event_part_1_complete";
 
         [Fact]
         public void AchievementsAreEarnedSavedAndShownInTheirRoom()
         {
-            PlayEmeralds(20, false);
-            Assert.InRange(EventRangeStatisticCollector.GetTime("21_ho_emeralds_complete"), 20, 30);
+            PlaySymbols(20, false);
+            Assert.InRange(EventRangeStatisticCollector.GetTime(HOEnd), 20, 30);
             Assert.True(Ev(FeatureScenes.Achievements[0]).IsCompleted);
             Assert.True(Ev(FeatureScenes.Achievements[2]).IsCompleted);
             PlayerDB.Instance.CurrentPlayer.Save();
@@ -296,8 +306,8 @@ namespace Tests
         [Fact]
         public void AchievementsStayOpenAfterAHintOrTooLong()
         {
-            PlayEmeralds(70, true);
-            Assert.Equal(1, EventRangeStatisticCollector.GetHintPressedCount("21_ho_emeralds_complete"));
+            PlaySymbols(70, true);
+            Assert.Equal(1, EventRangeStatisticCollector.GetHintPressedCount(HOEnd));
             Assert.False(Ev(FeatureScenes.Achievements[0]).IsCompleted);
             Assert.False(Ev(FeatureScenes.Achievements[2]).IsCompleted);
         }
