@@ -22,7 +22,7 @@ namespace UnityPlayer
         public static void Register()
         {
             UnityHost.RegisterScene(MainMenu, BuildMainMenu);
-            UnityHost.RegisterScene(DefaultLevel, BuildLevel);
+            UnityHost.RegisterScene(DefaultLevel, Playfields.BuildPrincessRoom);
             // Each dialog stands above those it can be opened over.
             Dialog<OKDialog>(100, "textField", "Text", "OKButton", "Button");
             Dialog<YesNoDialog>(90, "textField", "Text", "yesButton", "Button", "noButton", "Button");
@@ -60,11 +60,6 @@ namespace UnityPlayer
         }
 
         // A level as the player loads it: its Playfield (the container of the same name).
-        public static void BuildLevel()
-        {
-            Add<Playfield>(Object("Playfield"));
-        }
-
         /// <summary>The custom cursors of the GameCursor: the default one and those the code names.</summary>
         public static GameCursor.CursorType[] Cursors(Transform gameCursor)
         {

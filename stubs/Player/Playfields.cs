@@ -1,6 +1,7 @@
 // Part of the Unity player stand-in: playfield scenes, written as code (scenes are engine assets).
 // A playfield scene is named like its container and holds a Playfield with the scene objects bound
 // to the container's events (active objects, views, scene links).
+using System.Linq;
 using GameLogic;
 using UnityEngine;
 using static UnityPlayer.SceneFile;
@@ -12,6 +13,8 @@ namespace UnityPlayer
         public const string WeddingRoom = "00_wedding_room";
         public const string ZoomNanny = "00_zoom_nanny";
         public const string ZoomTeatable = "00_zoom_teatable", ZoomCandles = "00_zoom_candles", ZoomMirror = "00_zoom_mirror", ZoomDoor = "00_zoom_door";
+        public const string PrincessRoom = Menus.DefaultLevel, StoryHO = "01pr_Z_story_ho", PrincessMirror = "01pr_Z_mirror",
+            PortraitZoom = "01_zoom_find_collection_portrait_01", PrincessDoor = "01pr_Z_door";
 
         public static void Register()
         {
@@ -21,6 +24,10 @@ namespace UnityPlayer
             UnityHost.RegisterScene(ZoomCandles, BuildZoomCandles);
             UnityHost.RegisterScene(ZoomMirror, BuildZoomMirror);
             UnityHost.RegisterScene(ZoomDoor, BuildZoomDoor);
+            UnityHost.RegisterScene(StoryHO, BuildStoryHO);
+            UnityHost.RegisterScene(PrincessMirror, BuildPrincessMirror);
+            UnityHost.RegisterScene(PortraitZoom, BuildPortraitZoom);
+            UnityHost.RegisterScene(PrincessDoor, BuildPrincessDoor);
         }
 
         public static void BuildWeddingRoom()
@@ -84,11 +91,79 @@ namespace UnityPlayer
             Watched<ToolApplyController>("rings_place", ZoomPlayfield(), "00_apply_rings", 0, 1);
         }
 
-        /// <summary>A zoom of the wedding room, with its way back.</summary>
-        static Transform ZoomPlayfield()
+        /// <summary>The first level: the nanny leads to the story HO zoom, whose dragons open the door zoom;
+        /// the mirror's drawer, once the leaf and the flower are in place, leads to the jewelry HO.</summary>
+        public static void BuildPrincessRoom()
         {
             var root = Playfield();
-            Link("link_back", root, WeddingRoom).transform.localPosition = new Vector2(0, -2.5f);
+            Watched<ActiveObjectController>("nanny", root, "01pr_active_object_click_nanny", -3, 1);
+            Link("link_story_ho", root, StoryHO).transform.localPosition = new Vector2(-5, 1);
+            Watched<ActiveObjectController>("dragons", root, "01_dragons_interactive_first_open", 0, 1);
+            Watched<ActiveObjectController>("dragon_figures", root, "01_dragons_interactive", 1.5f, 1);
+            Link("link_zoom_door", root, PrincessDoor).transform.localPosition = new Vector2(5, 1);
+            Link("link_zoom_mirror", root, PrincessMirror).transform.localPosition = new Vector2(-7, 2);
+            Link("link_ho", root, FeatureScenes.JewelryHO).transform.localPosition = new Vector2(-7, 0.5f);
+        }
+
+        /// <summary>The story HO zoom: the nanny's comics; the book opens the story, whose words are found
+        /// (a number dragged in place first); then the earth triangle, a second comics and the dragons.</summary>
+        public static void BuildStoryHO()
+        {
+            var root = ZoomPlayfield(PrincessRoom);
+            var picture = Resources.Load<GameObject>("Comics/Picture");
+            SceneFeatures.Comics(root, "01pr_comics_nanny_1", picture);
+            Watched<ActiveObjectController>("book", root, "01pr_click_book", -6, 1);
+            var words = new[] { "four", "castle", "peace", "elder", "twenty", "crown" }.Select(w => "01pr_event_" + w).ToArray();
+            for (int i = 0; i < words.Length; i++) SceneFeatures.HOObject(root, words[i], new Vector2(i * 2 - 4, 3));
+            var two = SceneFeatures.Clickable("two", root, new Vector2(-4, 1));
+            Set(SceneFeatures.Watching<DragObjectStarter>(two, "01pr_event_drag_two"), "dragObject", Add<DragObject>(two));
+            SceneFeatures.Watching<DragObjectTarget>(SceneFeatures.Clickable("two_place", root, new Vector2(-2, 1)), "01pr_event_drag_two");
+            var game = SceneFeatures.HOGame(root);
+            game.when = global::HOGame.EventMode.OnEvent;
+            Add<EventWatcher>(game.gameObject, "eventID", "01pr_click_book");
+            Add<HOIndicatorBuildersController>(game.gameObject, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"));
+            Add<HOStoryHOTextBuilder>(game.gameObject, "hoIndicator", SceneFeatures.StoryIndicatorPrefab(), "formatStringKey", "{0} {1} {2} {3} {4} {5}",
+                "storyHOFragments", words.Select(e => new StoryHOFragment { eventID = e, unavailableStringKey = "no", readyStringKey = "ready", completedStringKey = "found" }).ToArray());
+            Watched<ActiveObjectController>("earth_triangle", root, "01pr_click_earth_triangle", 0, 1);
+            Watched<ToolFindController>("earth_triangle_piece", root, "01pr_tool_find_01_earth_triangle", 2, 1);
+            SceneFeatures.Comics(root, "01pr_comics_comics_2", picture);
+            Watched<ActiveObjectController>("dragons_in_hand", root, "01_click_dragons_in_hand", 4, 1);
+        }
+
+        /// <summary>The mirror zoom: its portrait zoom, the flower and the leaf that open the drawer.</summary>
+        public static void BuildPrincessMirror()
+        {
+            var root = ZoomPlayfield(PrincessRoom);
+            Link("link_zoom_portrait", root, PortraitZoom).transform.localPosition = new Vector2(-4, 1);
+            Watched<ActiveObjectController>("flower", root, "01prZm_active_object_flower", 0, 1);
+            Watched<ToolApplyController>("leaf_place", root, "01prZm_tool_apply_01_leaf", 3, 1);
+        }
+
+        public static void BuildPortraitZoom()
+        {
+            Watched<ActiveObjectController>("portrait", ZoomPlayfield(PrincessMirror), "01_find_collection_portrait_01", 0, 1);
+        }
+
+        /// <summary>The door zoom: clicked, the door opens in its cutscene and shows the leaf; the earth
+        /// triangle and the room key open the lock, whose key and handle are then turned.</summary>
+        public static void BuildPrincessDoor()
+        {
+            var root = ZoomPlayfield(PrincessRoom);
+            SceneFeatures.Watching<CompleteOnStartController>(Object("opened", root), "01_zoom_door_opened");
+            SceneFeatures.Watching<CompleteOnStartController>(Object("opened_after_key", root), "01_zoom_door_opened_after_key");
+            Watched<ActiveObjectController>("door", root, "01_zoom_door_click", -4, 1);
+            Watched<ToolFindController>("leaf", root, "01prZd_tool_find_01_leaf", -2, 1);
+            Watched<ToolApplyController>("triangle_place", root, "01prZd_tool_apply_01_earth_triangle", 0, 1);
+            Watched<ToolApplyController>("lock", root, "01prZd_tool_apply_01_room_key", 2, 1);
+            Watched<ActiveObjectController>("key", root, "01prZd_active_object_click_key", 2, -0.5f);
+            Watched<ActiveObjectController>("handle", root, "01prZd_active_object_click_handle", 4, 1);
+        }
+
+        /// <summary>A zoom, with its way back to the scene it belongs to.</summary>
+        static Transform ZoomPlayfield(string back = WeddingRoom)
+        {
+            var root = Playfield();
+            Link("link_back", root, back).transform.localPosition = new Vector2(0, -2.5f);
             return root;
         }
 

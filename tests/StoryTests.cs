@@ -8,9 +8,9 @@ using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    // The extra story (section "CE0"), chosen in the main menu's section dialog and played by clicks in
-    // the player's wedding room and its zooms.
-    public class ExtraStoryTests : PlayfieldTest
+    // The stories played by clicks from the main menu: the first level of the game (Play), and the extra
+    // story (section "CE0") chosen in the section dialog, in the player's scenes and their zooms.
+    public class StoryTests : PlayfieldTest
     {
         static void ClickOn(string name)
         {
@@ -38,13 +38,70 @@ namespace Tests
             UnityHost.Run(0.5f);
         }
 
-        [Fact]
-        public void ExtraStoryIsChosenInTheMenuAndPlayedFromTheNannyToTheJewelryHO()
+        // A new profile in the main menu.
+        static void MainMenu()
         {
             BootGame();
             SceneManager.LoadScene(Menus.MainMenu);
             UnityHost.Run(0.6f);
             Click((Component)SceneFile.Get(Object.FindObjectOfType<EnterPlayerNameDialog>(), "okButton"));
+        }
+
+        static void ReadComics()
+        {
+            var comics = Panel.Instance.GetMode<PanelModeComics>();
+            for (int i = 0; i < 4; i++) { UnityHost.Run(1); Click(comics.ComicsPanel.transform.position); }
+        }
+
+        [Fact]
+        public void FirstLevelIsPlayedFromTheNannyThroughTheStoryHOAndTheZoomsToTheJewelryHO()
+        {
+            MainMenu();
+            ClickOn("PlayButton");
+            ClickOn("okButton");
+            UnityHost.Run(1);
+            Assert.Equal(Playfields.PrincessRoom, Playfield.Current.ContainerID);
+            ClickOn("nanny");
+            Enter("link_story_ho");
+            ReadComics();
+            ClickOn("book");
+            UnityHost.Run(0.5f);
+            var story = Object.FindObjectOfType<HOStoryHOTextIndicator>().GetComponent<UnityEngine.UI.Text>();
+            Assert.Equal("ready no no no no no", story.text);
+            foreach (var word in new[] { "four", "castle", "peace", "elder" }) { ClickOn("01pr_event_" + word); UnityHost.Run(0.5f); }
+            ClickOn("two");
+            UnityHost.Run(0.3f);
+            ClickOn("two_place");
+            foreach (var word in new[] { "twenty", "crown" }) { ClickOn("01pr_event_" + word); UnityHost.Run(0.5f); }
+            Assert.Equal("found found found found found found", story.text);
+            ClickOn("earth_triangle");
+            Find("earth_triangle_piece");
+            ReadComics();
+            ClickOn("dragons_in_hand");
+            Enter("link_back");
+            ClickOn("dragons");
+            ClickOn("dragon_figures");
+            Enter("link_zoom_door");
+            ClickOn("door");
+            Find("leaf");
+            Apply("01_earth_triangle", "triangle_place");
+            Enter("link_back");
+            Enter("link_zoom_mirror");
+            Enter("link_zoom_portrait");
+            ClickOn("portrait");
+            Enter("link_back");
+            ClickOn("flower");
+            Apply("01_leaf", "leaf_place");
+            Assert.True(Ev("01prZm_autoevent_open_drawer").IsCompleted);
+            Enter("link_back");
+            Enter("link_ho");
+            Assert.Equal(FeatureScenes.JewelryHO, Playfield.Current.ContainerID);
+        }
+
+        [Fact]
+        public void ExtraStoryIsChosenInTheMenuAndPlayedFromTheNannyToTheJewelryHO()
+        {
+            MainMenu();
             ClickOn("SelectSectionButton");
             ClickOn("ExtraStoryButton");
             ClickOn("okButton");
@@ -54,8 +111,7 @@ namespace Tests
 
             ClickOn("nanny");
             Enter("link_zoom_nanny");
-            var comics = Panel.Instance.GetMode<PanelModeComics>();
-            for (int i = 0; i < 4; i++) { UnityHost.Run(1); Click(comics.ComicsPanel.transform.position); }
+            ReadComics();
             ClickOn("flynote");
             Enter("link_back");
             Find("bird");
