@@ -93,8 +93,8 @@ namespace Tests
             for (int i = 0; i < 5; i++) Press(horoscope, "Next");
             Assert.Equal(GameStrings.Instance.GetString("EXTRA_HOROSCOPE_05"), Pages(horoscope).CurrentPage.GetComponentInChildren<Text>().text);
 
-            EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
-            EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
+            EventManager.Instance.GetEvent("01j2_find_rings").Complete(true);
+            EventManager.Instance.GetEvent("Extra_story_final_event").Complete(true);
             QuitToMainMenu();
             EnterExtras(false);
             Assert.Equal(4, Sections().CurrentPageNumber);
@@ -221,8 +221,8 @@ namespace Tests
             Assert.Equal(GameStrings.Instance.GetString("EXTRA_LOCKED"), ((Text)Get(UnityEngine.Object.FindObjectOfType<OKDialog>(), "textField")).text);
             Press(Dialog<OKDialog>(), "OKButton");
 
-            EventManager.Instance.GetEvent("05mg_find_crown").Complete(true);
-            EventManager.Instance.GetEvent("05mg_apply_earth_symbol").Complete(true);
+            EventManager.Instance.GetEvent("00_open_link_ho").Complete(true);
+            EventManager.Instance.GetEvent("01j2_find_rings").Complete(true);
             PlayerDB.Instance.CurrentPlayer.Save();
             Press(bonus, "Replay");
             var save = Directory.GetFiles(home, "main.xml", SearchOption.AllDirectories).Single();
@@ -230,26 +230,26 @@ namespace Tests
 
             Assert.Equal(ExtraScreen.SandboxedScene, Playfield.Current.ContainerID);
             Assert.True(Sandbox.IsActive);
-            Assert.True(Completed("05mg_find_crown"));
-            Assert.False(Completed("05mg_apply_earth_symbol"));
-            EventManager.Instance.GetEvent("05mg_apply_fire_symbol").Complete(true);
+            Assert.True(Completed("00_open_link_ho"));
+            Assert.False(Completed("01j2_find_rings"));
+            EventManager.Instance.GetEvent("01j2_event_cloud").Complete(true);
             PlayerDB.Instance.CurrentPlayer.Save();
             Assert.Equal(saved, File.ReadAllText(save));
 
             QuitToMainMenu();
             Assert.Equal(ExtraScreen.Scene, Playfield.Current.ContainerID);
             Assert.False(Sandbox.IsActive);
-            Assert.True(Completed("05mg_apply_earth_symbol"));
-            Assert.False(Completed("05mg_apply_fire_symbol"));
+            Assert.True(Completed("01j2_find_rings"));
+            Assert.False(Completed("01j2_event_cloud"));
         }
 
         [Fact]
         public void BonusVideoPlaysOnItsPageWithThePlayfieldHiddenAndIsSkipped()
         {
             BootWithPlayer();
-            PlayerDB.Data.SetValue("EVENT.05mg_find_crown", 1);
-            PlayerDB.Data.SetValue("EVENT.05mg_apply_fire_symbol", 2);
-            PlayerDB.Data.SetValue("INVENTORY.TOOLS", new[] { "05_crown" });
+            PlayerDB.Data.SetValue("EVENT.01j2_find_rings", 1);
+            PlayerDB.Data.SetValue("EVENT.Extra_story_final_event", 2);
+            PlayerDB.Data.SetValue("INVENTORY.TOOLS", new[] { "00_rings" });
             EventManager.Instance.Init();
             SceneManager.LoadScene(Menus.MainMenu);
             UnityHost.Run(0.6f);

@@ -14,7 +14,7 @@ namespace UnityPlayer
     public static class ExtraScreen
     {
         public const string Scene = "ExtraScreen";
-        public const string SandboxedScene = "05_elements_mg";
+        public const string SandboxedScene = FeatureScenes.ImageHO;
         public static readonly string[] Tracks = { "music_01", "music_02", "music_03" };
 
         public static void Register()
@@ -147,8 +147,8 @@ namespace UnityPlayer
             return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
         }
 
-        // Bonus: a screensaver, replays of a minigame and a bonus video, each page locked until its event;
-        // the holder button runs the holder element of the page shown.
+        // Bonus: a screensaver, replays of the extra story's HO and a bonus video, each page locked until
+        // its event (the HO played, the story's end); the holder button runs the holder element of the page shown.
         static Page Bonus(Transform templates)
         {
             var section = PageObject("Bonus", templates);
@@ -156,18 +156,18 @@ namespace UnityPlayer
             var pageTemplates = Object("Templates", section.transform, false).transform;
             var builder = Add<TemplateCompletedEventPageBuilder>(list.gameObject,
                 "pageTemplate", PageObject("BonusPage", pageTemplates), "blockedPageTemplate", PageObject("LockedPage", pageTemplates),
-                "pageNumber", 2, "eventIDs", new[] { "05mg_find_crown", "05mg_apply_fire_symbol" });
+                "pageNumber", 2, "eventIDs", new[] { "01j2_find_rings", "Extra_story_final_event" });
             Add<ExtraScreenSetScreensaverButton>(ButtonObject("Screensaver", section.transform, -7, 0),
                 "pageList", list, "confirmMessageKey", "EXTRA_SET_SCREENSAVER", "obeyContentSaveBlock", true,
                 "saveDisabledMessageKey", "EXTRA_NOT_ALLOWED", "streamingAssetPathTemplate", "ExtraScreen/Screensaver/screensaver_{0:00}.scr");
             var holder = Object("ReplayHolder", section.transform);
             Add<ExtraScreenStartSandboxedSceneHolderElement>(holder,
-                "requiredPageID", 1, "levelName", SandboxedScene, "completedEvents", new[] { "05mg_find_crown" });
+                "requiredPageID", 1, "levelName", SandboxedScene, "completedEvents", new[] { "00_open_link_ho" });
             Add<ExtraScreenPlayVideoHolderElement>(holder, "requiredPageID", 2, "videoPath", Screens.IntroVideo);
             Add<ExtraScreenExecuteHolderButton>(ButtonObject("Replay", section.transform, -7, -1),
                 "extraScreenStartHolder", holder, "pageList", list, "eventPageBuilder", builder);
             Add<ExtraScreenStartSingleSandboxedSceneButton>(ButtonObject("ReplaySingle", section.transform, -7, 1),
-                "unblockerEventID", "05mg_find_crown", "blockedMessageStringKey", "EXTRA_LOCKED",
+                "unblockerEventID", "01j2_find_rings", "blockedMessageStringKey", "EXTRA_LOCKED",
                 "extraScreenStartSandboxedSceneHolder", holder);
             return section;
         }
@@ -189,7 +189,7 @@ namespace UnityPlayer
             var pageTemplates = Object("Templates", section.transform, false).transform;
             var result = PageObject("ResultPage", pageTemplates);
             Add<TemplatePageText>(TextObject("Text", result.transform).gameObject, "textKeyTemplate", "EXTRA_HOROSCOPE_{0:00}", "additionalValue", 0);
-            Add<ExtraScreenHoroscopePageBuilder>(list.gameObject, "unblockerEventID", "05mg_apply_earth_symbol",
+            Add<ExtraScreenHoroscopePageBuilder>(list.gameObject, "unblockerEventID", "Extra_story_final_event",
                 "introPageTemplate", PageObject("IntroPage", pageTemplates), "blockedPageTemplate", PageObject("LockedPage", pageTemplates),
                 "resultPageTemplate", result);
             Add<ExtraScreenSaveFixedFileButton>(ButtonObject("SaveChart", section.transform, -7, 0),
