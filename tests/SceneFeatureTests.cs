@@ -178,17 +178,7 @@ namespace Tests
         {
             Open(FeatureScenes.ImageHO);
             foreach (var e in FeatureScenes.Images.Concat(new[] { "drag_wings", "griffin", "drag_rabbit", "rabbit", "drag_feather_1", "drag_feather_2", "drag_feather_3", "dreamcatcher" }).Select(i => "01j2_event_" + i))
-            {
-                if (e.Contains("_drag_"))
-                {
-                    Click(Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == e).transform.position);
-                    UnityHost.Run(0.3f);
-                    Click(Object.FindObjectsOfType<HODraggableImageTarget>().Single(t => (string)Get(t, "eventID") == e).transform.position);
-                }
-                else Click(Pos(e));
-                UnityHost.Run(1);
-                Assert.True(Ev(e).IsCompleted, e);
-            }
+                Collect(e);
             Click(Pos("01j2_active_object_open_box"));
             Click(Pos("01j2_event_scissors"));
             UnityHost.Run(2);
@@ -200,6 +190,44 @@ namespace Tests
             Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
             UnityHost.Run(1);
             Assert.Contains("00_rings", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
+        }
+
+        /// <summary>A click on the object of the event, or its drag image dropped on its place; the event completes.</summary>
+        static void Collect(string e)
+        {
+            if (e.Contains("_drag_"))
+            {
+                Click(Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == e).transform.position);
+                UnityHost.Run(1);  // a drag tutorial's window, closed by the click, fades
+                Click(Object.FindObjectsOfType<HODraggableImageTarget>().Single(t => (string)Get(t, "eventID") == e).transform.position);
+            }
+            else Click(Pos(e));
+            UnityHost.Run(1);
+            Assert.True(Ev(e).IsCompleted, e);
+        }
+
+        // The drag-image HO played through: the moon with its tutorial, the clevers and the boxes, the list's objects
+        // and drag images; the key found last brings the room key, which reaches the inventory in the princess room.
+        [Fact]
+        public void DragImageHOPlaysThroughToTheRoomKeyAndLeadsBackToThePrincessRoom()
+        {
+            Open(FeatureScenes.JewelryHO);
+            Click(Pos("CollectionMoon"));
+            UnityHost.Run(2.5f);
+            Click(Find<TutorialWindow>().Position);  // the moon tutorial's window, read
+            UnityHost.Run(1);
+            Assert.True(Ev("01ho_moon_collection_tutorial_event").IsCompleted);
+            foreach (var e in new[] { "active_object_open_box_2", "event_add_clever_1", "event_add_clever_2", "event_add_clever_3", "event_add_clever_4",
+                "active_object_open_box_3", "active_object_open_box_1", "event_drag_panda", "event_zoo_medal", "event_arrow", "event_crown", "event_owl", "event_scorpio", "event_drag_rag", "event_mirror",
+                "event_drag_horn", "event_unicorn", "event_drag_dragon", "event_dragon", "event_drag_scissors", "event_paper", "event_gargoyle", "event_minotaur", "event_spider", "event_key" })
+                Collect("01j_" + e);
+            UnityHost.Run(1);
+            Assert.True(Ev("01j_tool_find_01_room_key").IsCompleted);
+            Assert.Equal("01_princess_room", Playfield.Current.ContainerID);
+            UnityHost.Run(1);
+            Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(1);
+            Assert.Contains("01_room_key", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
         }
 
         // The nanny's comics in her zoom: frames on panel clicks, or skipped by the cheat key; the flynote follows.

@@ -89,6 +89,10 @@ namespace UnityPlayer
         public static void BuildPanelParts(Transform panel)
         {
             Add<HOPanel>(Object("HOPanel", panel));
+            // The moon indicator is what the moon collection's tutorial points at.
+            var moon = panel.Find("MoonIndicator").gameObject;
+            moon.AddComponent<SpriteRenderer>().sortingLayerName = "Panel";
+            Add<TargetForTutorial>(moon);
             var comics = ComicsPanel(panel).gameObject;
             Add<PanelElementAvailabilityController>(comics, "availableInModeNames", new[] { "Comics" });
             Add<PanelElementVisibilityChanger>(comics);
@@ -221,18 +225,37 @@ namespace UnityPlayer
             Tutorial<TutorialHOObject>(root, Gems(0)[0], "delayOnLoad", 1f, "actionDelay", 0.5f);
         }
 
-        /// <summary>The drag-image HO: the panda image can be dragged once the first box is open, the rag at once.</summary>
+        /// <summary>The drag-image HO: twelve objects, six at a time in the list with the drag images of panda, rag,
+        /// horn, dragon and scissors, each before the object its drop brings; the panda's image shows once the first
+        /// box is open. The collection moon (with its tutorial) opens the second box, four clevers the third. With the
+        /// list done the key is clicked, and the room key is taken on the way back to the princess room.</summary>
         public static void BuildJewelryHO()
         {
             var root = Root(JewelryHO);
-            AO(root, "01j_active_object_open_box_1", new Vector2(-3, 2));
-            DraggableImageTarget(root, "01j_event_drag_panda", new Vector2(3, 2));
-            DraggableImageTarget(root, "01j_event_drag_rag", new Vector2(5, 2));
-            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true),
-                "hoIndicator", DraggableImageIndicatorPrefab(), "hoImages", new[] { "01j_event_drag_panda", "01j_event_drag_rag" }
-                    .Select(e => new HODraggableImageMatrixBuilder.HOImage { eventID = "", dragEventID = e, image = Blank() }).ToArray());
+            var list = new[] { "drag_panda", "zoo_medal", "arrow", "crown", "owl", "scorpio", "drag_rag", "mirror", "drag_horn", "unicorn",
+                "drag_dragon", "dragon", "drag_scissors", "paper", "gargoyle", "minotaur", "spider" }.Select(i => "01j_event_" + i).ToArray();
+            ImageList(root, list, 6);
+            var clicked = new[] { "active_object_open_box_1", "active_object_open_box_2", "active_object_open_box_3", "event_add_clever_1",
+                "event_add_clever_2", "event_add_clever_3", "event_add_clever_4", "event_key" };
+            for (int i = 0; i < clicked.Length; i++) AO(root, "01j_" + clicked[i], Grid(list.Length + i));
+            var moon = Clickable("CollectionMoon", root, Grid(list.Length + clicked.Length));
+            Watching<HOFlyCollectedItemAnimation>(moon, "01ho_collect_moon_1");
+            Add<MoonCollectionObject>(moon);
+            Set(Tutorial<TutorialNamedTarget>(root, "01ho_moon_collection_tutorial_event", "actionDelay", 0.5f, "completeEventByMissclick", true, "completeEventIfNotShown", true),
+                "targetName", "MoonIndicator");
             Tutorial<TutorialHODrag>(root, "01j_event_drag_panda", "actionDelay", 0.5f, "delayOnLoad", 0.5f);
-            Link(root, "01_princess_room", new Vector2(0, -3.5f));
+            Watching<FinalToolTaker>(Object("RoomKey", root), "01j_tool_find_01_room_key", "delay", 0.5f, "exitZone", Link(root, "01_princess_room", new Vector2(0, -3.5f)).GetComponent<SceneLink>());
+        }
+
+        /// <summary>The list of an image HO, windowSize shown at a time: the objects in the scene (each flies to its
+        /// picture) and the drag images, whose places stand in the scene.</summary>
+        static void ImageList(Transform root, string[] list, int windowSize)
+        {
+            for (int i = 0; i < list.Length; i++)
+                if (list[i].Contains("_drag_")) DraggableImageTarget(root, list[i], Grid(i));
+                else Set(HOObject(root, list[i], Grid(i), fly: typeof(HOFlyToImageAnimationNoScale)).GetComponent<HOFlyToImageAnimationNoScale>(), "useWorldSpace", true);
+            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", windowSize, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true), "hoIndicator", DraggableImageIndicatorPrefab(),
+                "hoImages", list.Select(e => new HODraggableImageMatrixBuilder.HOImage { eventID = e.Contains("_drag_") ? "" : e, dragEventID = e, image = Blank() }).ToArray());
         }
 
         /// <summary>The image HO: eight pictures, then the drag images (wings, rabbit, three feathers) each
@@ -244,12 +267,8 @@ namespace UnityPlayer
             var root = Root(ImageHO);
             var list = Images.Concat(new[] { "drag_wings", "griffin", "drag_rabbit", "rabbit", "drag_feather_1", "drag_feather_2", "drag_feather_3", "dreamcatcher", "scissors" })
                 .Select(i => "01j2_event_" + i).ToArray();
-            for (int i = 0; i < list.Length; i++)
-                if (list[i].Contains("_drag_")) DraggableImageTarget(root, list[i], Grid(i));
-                else Set(HOObject(root, list[i], Grid(i), fly: typeof(HOFlyToImageAnimationNoScale)).GetComponent<HOFlyToImageAnimationNoScale>(), "useWorldSpace", true);
+            ImageList(root, list, 3);
             AO(root, "01j2_active_object_open_box", Grid(list.Length));
-            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", 3, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true), "hoIndicator", DraggableImageIndicatorPrefab(),
-                "hoImages", list.Select(e => new HODraggableImageMatrixBuilder.HOImage { eventID = e.Contains("_drag_") ? "" : e, dragEventID = e, image = Blank() }).ToArray());
             Watching<FinalToolTaker>(Object("Rings", root), "01j2_find_rings", "delay", 0.5f, "exitZone", Link(root, Playfields.WeddingRoom, new Vector2(0, -3.5f)).GetComponent<SceneLink>());
         }
 
