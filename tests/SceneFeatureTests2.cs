@@ -358,7 +358,7 @@ namespace Tests
         [Fact]
         public void ZoomToolShowsItHasSomethingToDoIsHintedAndOpensItsZoomFromTheInventory()
         {
-            Open(FeatureScenes.NannysRoom, "EVENT.ce_01_find_bird_zt", 1, "INVENTORY.TOOLS", new[] { FeatureScenes.BirdTool });
+            Open(FeatureScenes.NannysRoom, "EVENT.ce_01_find_bird_zt", 1, "EVENT.ce_03_click_cabinet", 2, "INVENTORY.TOOLS", new[] { FeatureScenes.BirdTool });
             var indicator = Find<ZoomToolIndicator>().transform;
             var zone = indicator.GetComponentInChildren<ZoomZone>();
             Assert.True(indicator.Find("Active").gameObject.IsVisible());
