@@ -232,7 +232,8 @@ namespace Tests
             Assert.True(Sandbox.IsActive);
             Assert.True(Completed("00_open_link_ho"));
             Assert.False(Completed("01j2_find_rings"));
-            EventManager.Instance.GetEvent("01j2_event_cloud").Complete(true);
+            UnityHost.Run(1.5f);
+            Click(GameObject.Find("01j2_event_cloud").transform);  // the HO tutorial's target
             PlayerDB.Instance.CurrentPlayer.Save();
             Assert.Equal(saved, File.ReadAllText(save));
 

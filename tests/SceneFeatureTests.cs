@@ -177,6 +177,7 @@ namespace Tests
         public void ImageHOPlaysThroughToTheRingsAndLeadsBackToTheWeddingRoom()
         {
             Open(FeatureScenes.ImageHO);
+            UnityHost.Run(1.5f);  // the first picture's tutorial, closed by the first click
             foreach (var e in FeatureScenes.Images.Concat(new[] { "drag_wings", "griffin", "drag_rabbit", "rabbit", "drag_feather_1", "drag_feather_2", "drag_feather_3", "dreamcatcher" }).Select(i => "01j2_event_" + i))
                 Collect(e);
             Click(Pos("01j2_active_object_open_box"));

@@ -42,7 +42,7 @@ namespace Tests
             switch (kind)
             {
                 case "ho":
-                    Open(FeatureScenes.GroupsHO);
+                    Open(FeatureScenes.ImageHO);
                     break;
                 case "drag":
                     Open(FeatureScenes.JewelryHO);
@@ -72,7 +72,7 @@ namespace Tests
             var target = Object.FindObjectsOfType<TutorialWindowOpener>().Single(o => o.Window == window).TargetArea;
             var expected = new System.Collections.Generic.Dictionary<string, System.Func<GameObject>>
             {
-                { "ho", () => GameObject.Find(FeatureScenes.Gems(0)[0]) },
+                { "ho", () => GameObject.Find("01j2_event_cloud") },
                 { "drag", () => Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == "01j_event_drag_panda").gameObject },
                 { "hint", () => Panel.Instance.GetComponentInChildren<HintButton>().gameObject },
                 { "skip", () => Panel.Instance.GetComponentInChildren<SkipButton>().gameObject },
@@ -93,7 +93,7 @@ namespace Tests
             switch (kind)
             {
                 case "ho":
-                    Assert.True(Ev(FeatureScenes.Gems(0)[0]).IsCompleted);
+                    Assert.True(Ev("01j2_event_cloud").IsCompleted);
                     break;
                 case "drag":
                     Assert.False(target.GetComponent<DragObject>().IsReady);

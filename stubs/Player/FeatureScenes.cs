@@ -222,7 +222,6 @@ namespace UnityPlayer
             Watching<CompleteOnStartController>(Object("Start", root), "21_ho2_start", "delay", 0.5f);
             var stats = Object("Stats", root);
             Watching<EventRangeStatisticCollector>(stats, "21_ho_emeralds_complete", "firstEventID", "21_ho2_start");
-            Tutorial<TutorialHOObject>(root, Gems(0)[0], "delayOnLoad", 1f, "actionDelay", 0.5f);
         }
 
         /// <summary>The drag-image HO: twelve objects, six at a time in the list with the drag images of panda, rag,
@@ -234,11 +233,12 @@ namespace UnityPlayer
             var root = Root(JewelryHO);
             var list = new[] { "drag_panda", "zoo_medal", "arrow", "crown", "owl", "scorpio", "drag_rag", "mirror", "drag_horn", "unicorn",
                 "drag_dragon", "dragon", "drag_scissors", "paper", "gargoyle", "minotaur", "spider" }.Select(i => "01j_event_" + i).ToArray();
-            ImageList(root, list, 6);
-            var clicked = new[] { "active_object_open_box_1", "active_object_open_box_2", "active_object_open_box_3", "event_add_clever_1",
-                "event_add_clever_2", "event_add_clever_3", "event_add_clever_4", "event_key" };
+            ImageList(root, list, 6, "clever");
+            var clicked = new[] { "active_object_open_box_1", "active_object_open_box_2", "active_object_open_box_3", "event_key" };
             for (int i = 0; i < clicked.Length; i++) AO(root, "01j_" + clicked[i], Grid(list.Length + i));
-            var moon = Clickable("CollectionMoon", root, Grid(list.Length + clicked.Length));
+            // The four clovers are a group, shown by one indicator of the list.
+            for (int i = 1; i <= 4; i++) HOObject(root, "01j_event_add_clever_" + i, Grid(list.Length + clicked.Length + i), "clever");
+            var moon = Clickable("CollectionMoon", root, Grid(list.Length + clicked.Length + 5));
             Watching<HOFlyCollectedItemAnimation>(moon, "01ho_collect_moon_1");
             Add<MoonCollectionObject>(moon);
             Set(Tutorial<TutorialNamedTarget>(root, "01ho_moon_collection_tutorial_event", "actionDelay", 0.5f, "completeEventByMissclick", true, "completeEventIfNotShown", true),
@@ -249,12 +249,12 @@ namespace UnityPlayer
 
         /// <summary>The list of an image HO, windowSize shown at a time: the objects in the scene (each flies to its
         /// picture) and the drag images, whose places stand in the scene.</summary>
-        static void ImageList(Transform root, string[] list, int windowSize)
+        static void ImageList(Transform root, string[] list, int windowSize, string group = null)
         {
             for (int i = 0; i < list.Length; i++)
                 if (list[i].Contains("_drag_")) DraggableImageTarget(root, list[i], Grid(i));
                 else Set(HOObject(root, list[i], Grid(i), fly: typeof(HOFlyToImageAnimationNoScale)).GetComponent<HOFlyToImageAnimationNoScale>(), "useWorldSpace", true);
-            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", windowSize, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix", image: true), "hoIndicator", DraggableImageIndicatorPrefab(),
+            Add<HODraggableImageMatrixBuilder>(HOGame(root).gameObject, "windowSize", windowSize, "indicatorsRoot", MatrixPrefab("HO/ImageMatrix" + group, image: true, group: group), "hoIndicator", DraggableImageIndicatorPrefab(),
                 "hoImages", list.Select(e => new HODraggableImageMatrixBuilder.HOImage { eventID = e.Contains("_drag_") ? "" : e, dragEventID = e, image = Blank() }).ToArray());
         }
 
@@ -268,6 +268,7 @@ namespace UnityPlayer
             var list = Images.Concat(new[] { "drag_wings", "griffin", "drag_rabbit", "rabbit", "drag_feather_1", "drag_feather_2", "drag_feather_3", "dreamcatcher", "scissors" })
                 .Select(i => "01j2_event_" + i).ToArray();
             ImageList(root, list, 3);
+            Tutorial<TutorialHOObject>(root, list[0], "delayOnLoad", 1f, "actionDelay", 0.5f);
             AO(root, "01j2_active_object_open_box", Grid(list.Length));
             Watching<FinalToolTaker>(Object("Rings", root), "01j2_find_rings", "delay", 0.5f, "exitZone", Link(root, Playfields.WeddingRoom, new Vector2(0, -3.5f)).GetComponent<SceneLink>());
         }
