@@ -98,6 +98,21 @@ namespace Tests
             Assert.Equal(FeatureScenes.JewelryHO, Playfield.Current.ContainerID);
         }
 
+        // With the room key of the jewelry HO, the door zoom's lock opens and its key and handle turn.
+        [Fact]
+        public void TheRoomKeyOpensTheDoorOfTheFirstLevel()
+        {
+            var done = new[] { "01_zoom_door_click", "01prZd_tool_find_01_leaf", "01prZd_tool_apply_01_earth_triangle", "01j_tool_find_01_room_key" };
+            LoadPlayfield(done.SelectMany((e, i) => new object[] { "EVENT." + e, i + 1 }).Concat(new object[] { "INVENTORY.TOOLS", new[] { "01_room_key" } }).ToArray());
+            Travel(Playfields.PrincessDoor);
+            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));  // the key just found
+            UnityHost.Run(1);
+            Apply("01_room_key", "lock");
+            ClickOn("key");
+            ClickOn("handle");
+            Assert.True(Ev("01prZd_active_object_click_handle").IsCompleted);
+        }
+
         [Fact]
         public void ExtraStoryIsChosenInTheMenuAndPlayedFromTheNannyToTheJewelryHO()
         {
