@@ -226,8 +226,9 @@ namespace UnityPlayer
 
         /// <summary>The drag-image HO: twelve objects, six at a time in the list with the drag images of panda, rag,
         /// horn, dragon and scissors, each before the object its drop brings; the panda's image shows once the first
-        /// box is open. The collection moon (with its tutorial) opens the second box, four clevers the third. With the
-        /// list done the key is clicked, and the room key is taken on the way back to the princess room.</summary>
+        /// box is open. The collection moon (with its tutorial) opens the second box, the four clovers (a group in the
+        /// list) the third. With the list done the key is clicked, and the room key is taken on the way back to the
+        /// princess room.</summary>
         public static void BuildJewelryHO()
         {
             var root = Root(JewelryHO);
