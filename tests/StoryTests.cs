@@ -123,6 +123,9 @@ namespace Tests
             UnityHost.Run(1);
             Assert.Equal(Playfields.WeddingRoom, Playfield.Current.ContainerID);
             ClickOn("OnPressNoneButton");
+            Enter("MapButton");  // the map shows the room, and leads back to it
+            Enter(Playfields.WeddingRoom);
+            Assert.Equal(Playfields.WeddingRoom, Playfield.Current.ContainerID);
 
             ClickOn("nanny");
             Enter("link_zoom_nanny");

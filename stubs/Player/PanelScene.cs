@@ -29,7 +29,7 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Room, BuildRoom);
             UnityHost.RegisterScene(Map, BuildMap);
             // The first chapter's map, which a scene with no MapSelector opens.
-            UnityHost.RegisterScene("Map", () => MapLinks(PlayfieldRoot(false), Menus.DefaultLevel, Screens.BridgeLevel));
+            UnityHost.RegisterScene("Map", () => MapLinks(PlayfieldRoot(false), Menus.DefaultLevel, Screens.BridgeLevel, Playfields.WeddingRoom));
             PanelScene2.Register();
             foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame" })
                 UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
@@ -264,13 +264,14 @@ namespace UnityPlayer
             FeatureScenes.BuildMapParts(root.transform);
         }
 
-        /// <summary>A map's links to its two main scenes, shown once visited.</summary>
-        static void MapLinks(GameObject root, string first, string second)
+        /// <summary>A map's links to its main scenes, shown once visited.</summary>
+        static void MapLinks(GameObject root, params string[] scenes)
         {
             Add<MapLinksAvailabilityController>(root);
-            foreach (var scene in new[] { first, second })
+            for (int i = 0; i < scenes.Length; i++)
             {
-                var link = At(scene, root.transform, scene == first ? -3 : 3, 0);
+                var scene = scenes[i];
+                var link = At(scene, root.transform, new[] { -3, 3, 0 }[i], 0);
                 Sprite(link, "Default", 1);
                 Add<MapLink>(link, "containerID", scene);
                 Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
