@@ -303,6 +303,14 @@ namespace Tests
             UnityHost.Run(2);
             Assert.True(Ev("ce_03_ho_find_crest").IsCompleted);
             Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
+            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(1);
+            Click(Pos("MapButton"));  // the chapter's map, and back to the room
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
+            Click(Pos(LevelObjects.NannysRoom));
+            UnityHost.Run(0.5f);
+            Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
         }
 
         [Fact]

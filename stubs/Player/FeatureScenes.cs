@@ -362,6 +362,7 @@ namespace UnityPlayer
         public static void BuildNannysRoom()
         {
             var root = Root(NannysRoom, true);
+            Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
             SpiritsMirrorInteractive(root, "ce_03_mirror_interactive", "ce_03_mirror_complete", Moons, Moons.Select((m, i) => new Vector2(i * 2 - 6, 1)).ToArray());
             Link(root, Corridor, new Vector2(-6, -2));
             Link(root, PanelScene2.MoonRoom, new Vector2(5, -2));

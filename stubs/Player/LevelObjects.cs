@@ -127,6 +127,7 @@ namespace UnityPlayer
         /// last tool is taken on its own on the way out. Its statistics feed the achievements.</summary>
         public static void BuildMoonRoomParts(Transform root)
         {
+            Add<MapSelector>(root.gameObject, "containerMapID", Map);
             var events = Herbs.Select(h => "ce_03c_event_" + h).ToArray();
             for (int i = 0; i < events.Length; i++) SceneFeatures.HOObject(root, events[i], new Vector2(i % 6 * 2.5f - 7, i < 6 ? 3 : 2));
             Drag(root, "Knife", -7, "Basket", -5, -0.5f, "ce_03c_event_drag_knife");
@@ -150,6 +151,7 @@ namespace UnityPlayer
         public static void BuildCupboardHO2()
         {
             var root = PlayfieldRoot(false).transform;
+            Add<MapSelector>(root.gameObject, "containerMapID", Map);
             var events = Enumerable.Range(0, 16).Select(i => "ce_03c_event_symbol_" + i).ToArray();
             for (int i = 0; i < events.Length; i++) SceneFeatures.HOObject(root, events[i], new Vector2(i % 8 * 2 - 7, i < 8 ? 3 : 1.5f));
             var moon = Piece("CollectionMoon", root, 2, 0, "ce_03_ho_collect_moon_2");
@@ -188,6 +190,7 @@ namespace UnityPlayer
         public static void BuildDoorMechanism()
         {
             var root = PlayfieldRoot(false).transform;
+            Add<MapSelector>(root.gameObject, "containerMapID", Map);
             Add<SceneLink>(Piece("Back", root, 0, -3), "targetContainerId", Corridor);
             var go = Object("Mechanism", root);
             Add<EventWatcher>(go, "eventID", "ce_02_code_interactive");
