@@ -5,6 +5,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using ObjectsExtensionMethods;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -67,15 +68,15 @@ namespace UnityPlayer
             UnityHost.Step();
         }
 
-        /// <summary>Each active root object with its active children that can be clicked, then the texts shown.</summary>
+        /// <summary>Each active root object with its children that can be clicked now (shown and taking input), then the texts shown.</summary>
         public static string Screen()
         {
             var shown = new StringBuilder("Screen:\n");
             foreach (var root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
             {
-                // What the pointer can hit: a sprite with a collider, or a UI widget with its rect.
+                // What the pointer can hit: a shown sprite with a collider on a branch that takes input, or a UI widget with its rect.
                 var clickable = root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
-                    .Where(g => g.GetComponent<Renderer>() != null)
+                    .Where(g => g.GetComponent<Renderer>() != null && g.IsVisible() && g.IsGlobalRespondable())
                     .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
                     .Where(g => g != root).Select(g => g.name).Distinct();
                 shown.AppendLine(("  " + root.name + ": " + string.Join(", ", clickable)).TrimEnd());
