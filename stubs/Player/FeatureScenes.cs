@@ -182,9 +182,7 @@ namespace UnityPlayer
             }
             AO(root, "21_ho_click_open_cover", new Vector2(-7, -2));
             AO(root, "21_ho_click_left_box_cover", new Vector2(-5, -2));
-            var part = Clickable("PortraitPart", root, new Vector2(-3, -2));
-            Set(Watching<DragObjectStarter>(part, "21_ho_drag_portrait_part"), "dragObject", Add<DragObject>(part));
-            Watching<DragObjectTarget>(Clickable("Portrait", root, new Vector2(7, -2)), "21_ho_drag_portrait_part");
+            Drag(root, "PortraitPart", new Vector2(-3, -2), "Portrait", new Vector2(7, -2), "21_ho_drag_portrait_part");
             Add<HOClassicTextMatrixBuilder>(HOGame(root).gameObject,
                 "indicatorsRoot", MatrixPrefab("HO/Matrix"), "hoIndicator", TextIndicatorPrefab(), "hoEvents", events);
             Watching<EventRangeStatisticCollector>(Object("Stats", root), "21_ho_all_pairs_coins_find", "firstEventID", "21_ho1_start", "startRangeFromReady", true);
@@ -239,9 +237,7 @@ namespace UnityPlayer
             for (int i = 0; i < clicked.Length; i++) AO(root, "01j_" + clicked[i], Grid(list.Length + i));
             // The four clovers are a group, shown by one indicator of the list.
             for (int i = 1; i <= 4; i++) HOObject(root, "01j_event_add_clever_" + i, Grid(list.Length + clicked.Length + i), "clever");
-            var moon = Clickable("CollectionMoon", root, Grid(list.Length + clicked.Length + 5));
-            Watching<HOFlyCollectedItemAnimation>(moon, "01ho_collect_moon_1");
-            Add<MoonCollectionObject>(moon);
+            CollectionMoon(root, "01ho_collect_moon_1", Grid(list.Length + clicked.Length + 5));
             Set(Tutorial<TutorialNamedTarget>(root, "01ho_moon_collection_tutorial_event", "actionDelay", 0.5f, "completeEventByMissclick", true, "completeEventIfNotShown", true),
                 "targetName", "MoonIndicator");
             Tutorial<TutorialHODrag>(root, "01j_event_drag_panda", "actionDelay", 0.5f, "delayOnLoad", 0.5f);

@@ -130,15 +130,13 @@ namespace UnityPlayer
             Add<MapSelector>(root.gameObject, "containerMapID", Map);
             var events = Herbs.Select(h => "ce_03c_event_" + h).ToArray();
             for (int i = 0; i < events.Length; i++) SceneFeatures.HOObject(root, events[i], new Vector2(i % 6 * 2.5f - 7, i < 6 ? 3 : 2));
-            Drag(root, "Knife", -7, "Basket", -5, -0.5f, "ce_03c_event_drag_knife");
-            Drag(root, "Bottle", -3, "Cauldron", -1, -0.5f, "ce_03c_event_drag_bottle");
-            Drag(root, "Pincers", 1, "Pot", 3, -0.5f, "ce_03c_event_drag_pincers");
+            SceneFeatures.Drag(root, "Knife", new Vector2(-7, -0.5f), "Basket", new Vector2(-5, -0.5f), "ce_03c_event_drag_knife");
+            SceneFeatures.Drag(root, "Bottle", new Vector2(-3, -0.5f), "Cauldron", new Vector2(-1, -0.5f), "ce_03c_event_drag_bottle");
+            SceneFeatures.Drag(root, "Pincers", new Vector2(1, -0.5f), "Pot", new Vector2(3, -0.5f), "ce_03c_event_drag_pincers");
             Add<ActiveObjectController>(Piece("Mushroom1", root, 5, -0.5f, "ce_03c_event_mushroom_1"));
             Add<ActiveObjectController>(Piece("Mushroom2", root, 6.5f, -0.5f, "ce_03c_event_mushroom_2"));
-            Drag(root, "Beetle", 3, "BeetlePlace", 5, -2, "ce_03c_event_drag_beetle");
-            var shelf = Piece("Shelf", root, 7, -2, "ce_03_ho_event_complete_1");
-            shelf.AddComponent<BoxCollider2D>();
-            Add<ActiveObjectController>(shelf);
+            SceneFeatures.Drag(root, "Beetle", new Vector2(3, -2), "BeetlePlace", new Vector2(5, -2), "ce_03c_event_drag_beetle");
+            Add<ActiveObjectController>(Piece("Shelf", root, 7, -2, "ce_03_ho_event_complete_1"));
             Add<HOClassicTextMatrixBuilder>(SceneFeatures.HOGame(root).gameObject, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"),
                 "hoIndicator", SceneFeatures.TextIndicatorPrefab(), "hoEvents", events);
             Statistics(root, "ce_03_ho1_start", "ce_03_ho_event_complete_1");
@@ -154,23 +152,13 @@ namespace UnityPlayer
             Add<MapSelector>(root.gameObject, "containerMapID", Map);
             var events = Enumerable.Range(0, 16).Select(i => "ce_03c_event_symbol_" + i).ToArray();
             for (int i = 0; i < events.Length; i++) SceneFeatures.HOObject(root, events[i], new Vector2(i % 8 * 2 - 7, i < 8 ? 3 : 1.5f));
-            var moon = Piece("CollectionMoon", root, 2, 0, "ce_03_ho_collect_moon_2");
-            Add<HOFlyCollectedItemAnimation>(moon);
-            Add<MoonCollectionObject>(moon);
+            SceneFeatures.CollectionMoon(root, "ce_03_ho_collect_moon_2", new Vector2(2, 0));
             var game = SceneFeatures.HOGame(root).gameObject;
             Add<HOIndicatorBuildersController>(game, "indicatorsRoot", SceneFeatures.MatrixPrefab("HO/Matrix"));
             Add<HOTextCounterBuilder>(game, "hoIndicator", SceneFeatures.CounterIndicatorPrefab(), "hoEvents", events);
             Statistics(root, "ce_03_ho2_start", "ce_03c_ho2_event_part_1_complete");
             var exit = Piece("Exit", root, -7, -2);
             Add<FinalToolTaker>(Piece("Crest", root, -2, 0, "ce_03_ho_find_crest"), "delay", 0.5f, "exitZone", Add<SceneLink>(exit, "targetContainerId", NannysRoom));
-        }
-
-        /// <summary>A thing dragged in the scene onto its target, which completes the event.</summary>
-        static void Drag(Transform root, string name, float x, string target, float targetX, float y, string eventID)
-        {
-            var part = SceneFeatures.Clickable(name, root, new Vector2(x, y));
-            Set(SceneFeatures.Watching<DragObjectStarter>(part, eventID), "dragObject", Add<DragObject>(part));
-            SceneFeatures.Watching<DragObjectTarget>(SceneFeatures.Clickable(target, root, new Vector2(targetX, y)), eventID);
         }
 
         /// <summary>The HO's start, completed as it opens, and the statistics of the range up to its end.</summary>

@@ -124,12 +124,9 @@ namespace UnityPlayer
 
         public static void BuildMoonRoom()
         {
-            var moon = At("CollectionMoon", PlayfieldRoot(false).transform, 2, 1);
-            Sprite(moon, "Default", 1);
-            Add<EventWatcher>(moon, "eventID", "ce_03_ho_collect_moon_1");
-            Add<HOFlyCollectedItemAnimation>(moon);
-            Add<MoonCollectionObject>(moon);
-            LevelObjects.BuildMoonRoomParts(moon.transform.parent);
+            var root = PlayfieldRoot(false).transform;
+            SceneFeatures.CollectionMoon(root, "ce_03_ho_collect_moon_1", new Vector2(2, 1));
+            LevelObjects.BuildMoonRoomParts(root);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace UnityPlayer
         public static void BuildWeddingRoom()
         {
             var root = Playfield();
-            var nanny = ActiveObject("nanny", root, "00_click_comics_nanny_1");
+            Watched<ActiveObjectController>("nanny", root, "00_click_comics_nanny_1", 0, 0);
             var note = Sprite("nanny_note", root);
             Add<EventWatcher>(note, "eventID", "00_click_comics_nanny_1");
             Add<SpriteVisibilityChanger>(note, "action", SpriteVisibilityChanger.Mode.Show);
@@ -115,9 +115,7 @@ namespace UnityPlayer
             Watched<ActiveObjectController>("book", root, "01pr_click_book", -6, 1);
             var words = new[] { "four", "castle", "peace", "elder", "twenty", "crown" }.Select(w => "01pr_event_" + w).ToArray();
             for (int i = 0; i < words.Length; i++) SceneFeatures.HOObject(root, words[i], new Vector2(i * 2 - 4, 3));
-            var two = SceneFeatures.Clickable("two", root, new Vector2(-4, 1));
-            Set(SceneFeatures.Watching<DragObjectStarter>(two, "01pr_event_drag_two"), "dragObject", Add<DragObject>(two));
-            SceneFeatures.Watching<DragObjectTarget>(SceneFeatures.Clickable("two_place", root, new Vector2(-2, 1)), "01pr_event_drag_two");
+            SceneFeatures.Drag(root, "two", new Vector2(-4, 1), "two_place", new Vector2(-2, 1), "01pr_event_drag_two");
             var game = SceneFeatures.HOGame(root);
             game.when = global::HOGame.EventMode.OnEvent;
             Add<EventWatcher>(game.gameObject, "eventID", "01pr_click_book");
@@ -176,7 +174,7 @@ namespace UnityPlayer
         public static void BuildZoomNanny()
         {
             var root = Playfield();
-            ActiveObject("flynote", root, "00_click_flynote");
+            Watched<ActiveObjectController>("flynote", root, "00_click_flynote", 0, 0);
             Link("link_back", root, WeddingRoom);
             FeatureScenes.BuildZoomNannyParts(root);
         }
@@ -192,15 +190,6 @@ namespace UnityPlayer
         {
             var go = Object(name, parent);
             go.AddComponent<SpriteRenderer>();
-            return go;
-        }
-
-        static GameObject ActiveObject(string name, Transform parent, string eventID)
-        {
-            var go = Sprite(name, parent);
-            go.AddComponent<BoxCollider2D>();
-            Add<EventWatcher>(go, "eventID", eventID);
-            Add<ActiveObjectController>(go);
             return go;
         }
 

@@ -45,6 +45,22 @@ namespace UnityPlayer
             return Add<HOGroupObject>(go, "groupID", group);
         }
 
+        /// <summary>A thing dragged in the scene onto its target, which completes the event.</summary>
+        public static void Drag(Transform parent, string name, Vector2 position, string target, Vector2 targetPosition, string eventID)
+        {
+            var part = Clickable(name, parent, position);
+            Set(Watching<DragObjectStarter>(part, eventID), "dragObject", Add<DragObject>(part));
+            Watching<DragObjectTarget>(Clickable(target, parent, targetPosition), eventID);
+        }
+
+        /// <summary>The collection moon of an HO room, which flies to the panel's moon indicator.</summary>
+        public static MoonCollectionObject CollectionMoon(Transform parent, string eventID, Vector2 position)
+        {
+            var moon = Clickable("CollectionMoon", parent, position);
+            Watching<HOFlyCollectedItemAnimation>(moon, eventID);
+            return Add<MoonCollectionObject>(moon);
+        }
+
         // ---- HO indicator prefabs ----
 
         static SpriteAnimator Crossing(Transform parent)

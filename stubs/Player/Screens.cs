@@ -74,7 +74,7 @@ namespace UnityPlayer
             Add<Playfield>(root);
             Cutscene("cutscene_carriage", root, "03_cutscene_carriage", "skipDelay", 0.5f,
                 "subtitiles", new[] { Subtitle(0, 0.5f, "INTRO_SUBTITLE_1"), Subtitle(0.5f, 1, "INTRO_SUBTITLE_2") });
-            ActiveObject("bridge", root, -3, "03_start_cutscene_falling_bridge");
+            SceneFeatures.Watching<ActiveObjectController>(SceneFeatures.Clickable("bridge", root.transform, new Vector2(-3, 0)), "03_start_cutscene_falling_bridge");
             var video = Object("falling_bridge", root.transform);
             Add<VideoDecoder>(video, "videoPath", IntroVideo);
             Add<VideoScreen>(video);
@@ -84,18 +84,8 @@ namespace UnityPlayer
             Add<VideoDecoder>(swaying, "videoPath", IntroVideo, "isCycled", true, "OnStartMode", VideoDecoder.StartMode.Play);
             Add<VideoScreen>(swaying);
             Add<VideoDecoderController>(swaying, "disableIfCompletedID", "03_start_cutscene_falling_bridge");
-            ActiveObject("roots", root, 3, "03_click_cutscene_roots");
+            SceneFeatures.Watching<ActiveObjectController>(SceneFeatures.Clickable("roots", root.transform, new Vector2(3, 0)), "03_click_cutscene_roots");
             Cutscene("cutscene_roots", root, "03_cutscene_roots", "skipDelay", -1f, "destroyOnFinished", false, "destroyDelay", 0.5f);
-        }
-
-        static void ActiveObject(string name, GameObject root, float x, string eventID)
-        {
-            var go = Object(name, root.transform);
-            go.transform.localPosition = new Vector3(x, 0);
-            go.AddComponent<SpriteRenderer>();
-            go.AddComponent<BoxCollider2D>();
-            Add<EventWatcher>(go, "eventID", eventID);
-            Add<ActiveObjectController>(go);
         }
 
         // A full-screen video cutscene, the long action of its event.
