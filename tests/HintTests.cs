@@ -43,7 +43,7 @@ namespace Tests
 
             Click(Pos("Corkscrew"));
             UnityHost.Run(0.2f);
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             charge.Recharge();
             Click(button.transform.position);
             Assert.Null(Object.FindObjectOfType<HintAnimation>());

@@ -32,6 +32,12 @@ namespace Tests
             UnityHost.Run(0.5f);
         }
 
+        /// <summary>A click beside the found tool's window closes it; the tool flies into the bar.</summary>
+        protected static void CloseToolFoundWindow()
+        {
+            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+        }
+
         protected static Vector3 Pos(string name)
         {
             return GameObject.Find(name).transform.position;
@@ -133,7 +139,7 @@ namespace Tests
             part.Complete(true);
             Inventory.Instance.AddToToolFoundQueue(part);
             UnityHost.Step();
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             UnityHost.Run(1);
 
             Assert.Equal("2/5", counter.GetComponent<UnityEngine.UI.Text>().text);

@@ -289,7 +289,7 @@ namespace Tests
             Assert.True(Ev("ce_03_find_medical_dust").IsCompleted);
             Assert.False(GameObject.Find("To " + PanelScene2.MoonRoom).GetComponent<SceneLink>().IsAvailable);
 
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             UnityHost.Run(1);
             Click(Pos("To " + LevelObjects.CupboardHO2));
             UnityHost.Run(1);
@@ -303,7 +303,7 @@ namespace Tests
             UnityHost.Run(2);
             Assert.True(Ev("ce_03_ho_find_crest").IsCompleted);
             Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             UnityHost.Run(1);
             Click(Pos("MapButton"));  // the chapter's map, and back to the room
             UnityHost.Run(0.5f);

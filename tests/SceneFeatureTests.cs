@@ -188,7 +188,7 @@ namespace Tests
             UnityHost.Run(1);  // a first visit: the tutorial's mode is asked first
             Click(Find<TutorialModeSelectDialog>().transform.Find("OnPressNoneButton").position);
             UnityHost.Run(1);
-            Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             UnityHost.Run(1);
             Assert.Contains("00_rings", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
         }
@@ -226,7 +226,7 @@ namespace Tests
             Assert.True(Ev("01j_tool_find_01_room_key").IsCompleted);
             Assert.Equal("01_princess_room", Playfield.Current.ContainerID);
             UnityHost.Run(1);
-            Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             UnityHost.Run(1);
             Assert.Contains("01_room_key", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
         }
@@ -294,7 +294,7 @@ namespace Tests
             }
             UnityHost.Run(1.5f);
             Assert.True(Ev(HOEnd).IsCompleted);
-            Click(Find<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));  // the crest taken on the way out
+            CloseToolFoundWindow();  // the crest taken on the way out
             UnityHost.Run(1);
         }
 

@@ -17,11 +17,11 @@ namespace Tests
             Click(GameObject.Find(name).transform);
         }
 
-        // A found tool's window is closed by a click beside it; the tool flies into the bar.
+        // A tool found by a click, its window closed.
         static void Find(string name)
         {
             ClickOn(name);
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            CloseToolFoundWindow();
             UnityHost.Run(1);
         }
 
@@ -105,7 +105,7 @@ namespace Tests
             var done = new[] { "01_zoom_door_click", "01prZd_tool_find_01_leaf", "01prZd_tool_apply_01_earth_triangle", "01j_tool_find_01_room_key" };
             LoadPlayfield(done.SelectMany((e, i) => new object[] { "EVENT." + e, i + 1 }).Concat(new object[] { "INVENTORY.TOOLS", new[] { "01_room_key" } }).ToArray());
             Travel(Playfields.PrincessDoor);
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));  // the key just found
+            CloseToolFoundWindow();  // the key just found
             UnityHost.Run(1);
             Apply("01_room_key", "lock");
             ClickOn("key");
