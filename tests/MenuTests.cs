@@ -356,6 +356,10 @@ namespace Tests
             Click(Part(Find<InGameMenu>(), "continueButton"));
             Assert.Null(Find<InGameMenu>());
 
+            // Quitting while the nanny's comics shows.
+            Click(GameObject.Find("nanny").transform);
+            Click(GameObject.Find("link_story_ho").transform);
+            Assert.Equal("Comics", Panel.Instance.CurrentMode.Name);
             Click(Menu("MenuButton"));
             Click(Part(Find<InGameMenu>(), "optionsButton"));
             Click(Part(Find<OptionsDialog>(), "okButton"));

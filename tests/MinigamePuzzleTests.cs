@@ -37,6 +37,7 @@ namespace Tests
             Assert.True(Event(MinigameScenes.BirdsEvent).IsCompleted);
             Assert.True(Event(MinigameScenes.BirdsSecondEvent).IsCompleted);
             Assert.True(PlayerDB.Data.HasKey("10_BIRDS_SKIPPED"));
+            Assert.False(Event(FeatureScenes.Achievements[1]).IsCompleted);  // the birds were skipped
         }
 
         [Fact]
@@ -216,7 +217,7 @@ namespace Tests
             Event("15mg_comics_statue_1").Complete();
             Start<LocalMinigames.Mirror.MirrorMG>(MinigameScenes.Mirror);
             UnityHost.Run(0.3f);
-            Assert.Equal("MIRROR_Q1", Find("Question").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("What do I show you?", Find("Question").GetComponent<UnityEngine.UI.Text>().text);
             var wrong = Answer(false);
             Click(wrong, 0);
             Assert.True(wrong.transform.Find("Wrong").gameObject.activeSelf);

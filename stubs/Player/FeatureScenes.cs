@@ -110,7 +110,7 @@ namespace UnityPlayer
             Add<AchievementRangeLessThanTime>(achievements, "eventToComplete", Achievements[2], "time", 60f);
             var minigames = Object("MinigameAchievements", panel);
             Add<EventGroupWatcher>(minigames, "eventIds", new[] { MinigameScenes.SwapperEvent, MinigameScenes.SwapperWithSpaceEvent, MinigameScenes.TypedSwapperEvent,
-                MinigameScenes.ScalesEvent, MinigameScenes.BirdsEvent, MinigameScenes.BirdsSecondEvent, MinigameScenes.CodePanelEvent, MinigameScenes.KeyboardEvent,
+                MinigameScenes.ScalesEvent, MinigameScenes.BirdsEvent, MinigameScenes.CodePanelEvent, MinigameScenes.KeyboardEvent,
                 MinigameScenes.SetKeyboardEvent, MinigameScenes.LabyrinthEvent, MinigameScenes.LockEvent, MinigameScenes.BridgeEvent, MinigameScenes.MirrorEvent, MinigameScenes.ZumaEvent, "ce_02_code_interactive" });
             Add<AchievementNWithoutSkip>(minigames, "eventToComplete", Achievements[1], "N", 1);
         }

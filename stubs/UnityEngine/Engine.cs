@@ -335,18 +335,30 @@ namespace UnityEngine
             obj.destroyed = true;
         }
 
+        // As in Unity, the tree's components still reach each other from their OnDestroy: all are called
+        // first (children before parents), then all are marked destroyed.
         static void DestroyTree(GameObject go)
         {
-            foreach (var child in go.transform.children.ToArray()) DestroyTree(child.gameObject);
-            foreach (var c in go.components.ToArray())
+            var tree = new List<GameObject>();
+            CollectTree(go, tree);
+            foreach (var c in tree.SelectMany(g => g.components.ToArray()))
             {
                 if (c.awoken) Call(c, "OnDestroy");
                 if (c is MonoBehaviour) { StopCoroutine((MonoBehaviour)c, r => true); CancelInvoke((MonoBehaviour)c, null); }
-                c.destroyed = true;
             }
-            go.destroyed = true;
-            objects.Remove(go);
-            assets.Remove(go);
+            foreach (var g in tree)
+            {
+                foreach (var c in g.components) c.destroyed = true;
+                g.destroyed = true;
+                objects.Remove(g);
+                assets.Remove(g);
+            }
+        }
+
+        static void CollectTree(GameObject go, List<GameObject> tree)
+        {
+            foreach (var child in go.transform.children.ToArray()) CollectTree(child.gameObject, tree);
+            tree.Add(go);
         }
 
         // ---- Instantiate ----
