@@ -200,11 +200,13 @@ namespace Tests
             EnterExtras();
             var bonus = OpenSection(2);
             using (var desktop = new DesktopKey())
-            {
-                Press(bonus, "Screensaver");
-                Answer("Yes");
-                Assert.Equal(Path.Combine(Application.streamingAssetsPath, "ExtraScreen/Screensaver/screensaver_01.scr"), desktop["SCRNSAVE.EXE"]);
-            }
+                for (int page = 1; page <= 2; page++, Press(bonus, "Next"))
+                {
+                    Press(bonus, "Screensaver");
+                    Answer("Yes");
+                    Assert.Equal(Path.Combine(Application.streamingAssetsPath, $"ExtraScreen/Screensaver/screensaver_{page:00}.scr"), desktop["SCRNSAVE.EXE"]);
+                    Assert.True(File.Exists((string)desktop["SCRNSAVE.EXE"]));
+                }
         }
 
         static bool Completed(string eventID)
@@ -382,6 +384,29 @@ namespace Tests
             Press(Dialog<StrategyGuideDialog>(), "Close");
             Press(Dialog<MoreInfoDialog>(), "Close");
             Assert.Null(UnityEngine.Object.FindObjectOfType<MoreInfoDialog>());
+        }
+
+        // The dialogs are modal: a click on a tab behind each of them does nothing while it is open.
+        [Fact]
+        public void GuideMoreInfoMoreGamesAndCreditsTakeTheClicksBehindThem()
+        {
+            EnterExtras();
+            var tab = GameObject.Find("TabJukebox").transform;
+            Click(GameObject.Find("StrategyGuideButton").transform);
+            Click(tab);
+            Press(Dialog<StrategyGuideDialog>(), "Close");
+            Click(GameObject.Find("MoreGamesButton").transform);
+            Click(tab);
+            Press(Dialog<MoreGamesDialog>(), "Close");
+            Click(GameObject.Find("MoreInfoButton").transform);
+            Click(tab);
+            Press(Dialog<MoreInfoDialog>(), "Credits");
+            Click(tab);
+            Assert.Equal(0, Sections().CurrentPageNumber);
+            Press(Dialog<CreditsDialog>(), "OK");
+            Press(Dialog<MoreInfoDialog>(), "Close");
+            Click(tab);
+            Assert.Equal(1, Sections().CurrentPageNumber);
         }
 
         [Fact]

@@ -17,12 +17,14 @@ namespace Tests
             Click(GameObject.Find(name).transform);
         }
 
-        // A tool found by a click, its window closed.
-        static void Find(string name)
+        // A tool found by a click, its window closed; the window's title.
+        static string Find(string name)
         {
             ClickOn(name);
+            var title = Object.FindObjectOfType<ToolFoundWindow>().GetComponentInChildren<UnityEngine.UI.Text>().text;
             CloseToolFoundWindow();
             UnityHost.Run(1);
+            return title;
         }
 
         static void Apply(string tool, string target)
@@ -132,20 +134,20 @@ namespace Tests
             ReadComics();
             ClickOn("flynote");
             Enter("link_back");
-            Find("bird");
+            Assert.Equal("Bird", Find("bird"));
             for (int i = 1; i <= 5; i++) ClickOn("dress_element_" + i);
             Assert.True(Ev("00_dress_complete").IsCompleted);
 
             Enter("link_zoom_teatable");
             ClickOn("tea");
-            Find("glove");
-            Find("leaf");
+            Assert.Equal("Glove", Find("glove"));
+            Assert.Equal("Leaf", Find("leaf"));
             Enter("link_back");
             Enter("link_zoom_candles");
             Apply("00_bird", "bird_place");
-            Find("flower");
+            Assert.Equal("Flower", Find("flower"));
             for (int i = 1; i <= 10; i++) ClickOn("flower_" + i);
-            Find("bouquet");
+            Assert.Equal("Bouquet", Find("bouquet"));
             Enter("link_back");
             Enter("link_zoom_mirror");
             Find("glove");

@@ -2,7 +2,7 @@
 // as code (scenes and prefabs are engine assets). The screen turns between sections (concept art,
 // jukebox, bonus, story texts, horoscope, quiz); each section is a page with its own page list.
 // Each button has a sprite, a BoxCollider2D and its own place, so that the pointer can hit it; the
-// dialogs' buttons lie on the GameModals layer, above the screen.
+// dialogs are modal windows on the GameModals layer, above the screen, their buttons above their background.
 // Art is blank; the files the buttons save or install are under StreamingAssets/ExtraScreen.
 using System.Linq;
 using UnityEngine;
@@ -227,6 +227,7 @@ namespace UnityPlayer
 
         static void BuildStrategyGuideDialog(GameObject root)
         {
+            Menus.Modal(root, 0);
             var pageTemplates = Object("Templates", root.transform, false).transform;
             var toc = PageObject("TocPage", pageTemplates);
             var links = Enumerable.Range(1, 4).Select(i =>
@@ -259,6 +260,7 @@ namespace UnityPlayer
 
         static void BuildMoreInfoDialog(GameObject root)
         {
+            Menus.Modal(root, 0);
             Add<MoreInfoDialog>(root,
                 "forumButton", ButtonObject("Forum", root.transform, -3, 0, "", Menus.DialogLayer).GetComponent<Button>(),
                 "strategyGuideButton", ButtonObject("StrategyGuide", root.transform, -1, 0, "", Menus.DialogLayer).GetComponent<Button>(),
@@ -268,6 +270,7 @@ namespace UnityPlayer
 
         static void BuildMoreGamesDialog(GameObject root)
         {
+            Menus.Modal(root, 0);
             var page = PageObject("Page", Object("Templates", root.transform, false).transform);
             var image = ButtonObject("Image", page.transform, 0, 1, "", Menus.DialogLayer);
             Add<MoreGamesPage>(page.gameObject, "images", new[] { Add<MoreGamesImage>(image) });
@@ -289,6 +292,7 @@ namespace UnityPlayer
 
         static void BuildCreditsDialog(GameObject root)
         {
+            Menus.Modal(root, 0);
             var templates = Object("Templates", root.transform, false).transform;
             var header = Object("Header", templates);
             Add<CreditsLine>(header, "textField", TextObject("Text", header.transform), "requestString", true, "distanceAfter", new Vector3(0, -1, 0));

@@ -106,10 +106,7 @@ namespace UnityPlayer
         {
             UnityHost.RegisterPrefab("NamedPrefabs/" + typeof(T).Name, root =>
             {
-                var sprite = root.AddComponent<SpriteRenderer>();
-                sprite.sortingLayerName = DialogLayer;
-                sprite.sortingOrder = order;
-                Add<ModalWindow>(root);
+                Modal(root, order);
                 var fields = new List<object>();
                 int buttons = 0, widgets = 0;
                 for (int i = 0; i < parts.Length; i += 2)
@@ -145,6 +142,16 @@ namespace UnityPlayer
                     "blackBarToggle", "UpdateRechargeLabels", "hintToggle", "UpdateRechargeLabels", "skipToggle", "UpdateRechargeLabels",
                     "hintSlider", "UpdateRechargeLabels", "skipSlider", "UpdateRechargeLabels");
             });
+        }
+
+        /// <summary>Makes the dialog a modal window: its background at the given sorting order, under which
+        /// the fade lies and takes the clicks behind it.</summary>
+        public static void Modal(GameObject root, int order)
+        {
+            var sprite = root.AddComponent<SpriteRenderer>();
+            sprite.sortingLayerName = DialogLayer;
+            sprite.sortingOrder = order;
+            Add<ModalWindow>(root);
         }
 
         /// <summary>The dialog's persistent calls on its widgets' value-changed events (widget field, method pairs).</summary>
