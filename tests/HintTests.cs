@@ -153,7 +153,7 @@ namespace Tests
         [Fact]
         public void TaskButtonTellsTheCurrentTaskAndShowsWhenItChanges()
         {
-            LoadPlayfield();
+            LoadPlayfield("EVENT.ce_01_first_visit", 1);
             var button = Object.FindObjectOfType<SingleTaskManagerButton>();
             Click(button.transform.position);
             AssertBlackBar("TASK_FIND_CORKSCREW");

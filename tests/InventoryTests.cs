@@ -43,6 +43,15 @@ namespace Tests
             return GameObject.Find(name).transform.position;
         }
 
+        /// <summary>The tooltip's text with the pointer over the point; null where none shows.</summary>
+        protected static string TooltipAt(Vector3 world)
+        {
+            UnityHost.SetMousePosition(Camera.main.WorldToScreenPoint(world));
+            UnityHost.Run(0.1f);
+            var tooltip = Object.FindObjectOfType<TextTooltip>();
+            return tooltip.IsVisible ? tooltip.Text : null;
+        }
+
 
         protected static Event Ev(string id)
         {

@@ -156,10 +156,14 @@ namespace Tests
             Open(FeatureScenes.JewelryHO);
             var panda = Object.FindObjectsOfType<HODraggableImage>().Single(i => i.GetEvent().ID == drag);
             Assert.False(panda.gameObject.IsVisible());
+            // A picture of the list, even of an object not yet to be found, and a drag image tell their titles under the pointer.
+            var medal = Object.FindObjectsOfType<HOImageIndicator>().Single(i => i.EventWatcher != null && i.GetEventID() == "01j_event_zoo_medal");
+            Assert.Equal("Zoo medal", TooltipAt(medal.transform.position));
 
             Click(Pos("01j_active_object_open_box_1"));
             Assert.True(panda.gameObject.IsVisible());
             UnityHost.Run(1.5f);
+            Assert.Equal("Panda", TooltipAt(panda.transform.position));
             Click(panda.transform.position);  // closes the drag tutorial and takes the image
             UnityHost.Run(1);  // the tutorial's fade goes
             var target = Object.FindObjectsOfType<HODraggableImageTarget>().Single(t => (string)Get(t, "eventID") == drag);

@@ -17,12 +17,14 @@ namespace Tests
             Click(GameObject.Find(name).transform);
         }
 
-        // A tool found by a click, its window closed.
-        static void Find(string name)
+        // A tool found by a click, its window closed; the window's title.
+        static string Find(string name)
         {
             ClickOn(name);
+            var title = Object.FindObjectOfType<ToolFoundWindow>().GetComponentInChildren<UnityEngine.UI.Text>().text;
             CloseToolFoundWindow();
             UnityHost.Run(1);
+            return title;
         }
 
         static void Apply(string tool, string target)
@@ -61,6 +63,11 @@ namespace Tests
             ClickOn("okButton");
             UnityHost.Run(1);
             Assert.Equal(Playfields.PrincessRoom, Playfield.Current.ContainerID);
+            // The panel's parts join the level: glints over what can be done (each 1.5 s), its task, a link's tooltip.
+            Assert.Contains(Enumerable.Range(0, 15), _ => { UnityHost.Run(0.1f); return Object.FindObjectOfType<Spark>() != null; });
+            ClickOn("TaskButton");
+            AssertBlackBar("TASK_TALK_TO_NANNY");
+            Assert.Equal("The mirror", TooltipAt(Pos("link_zoom_mirror")));
             ClickOn("nanny");
             Enter("link_story_ho");
             ReadComics();
@@ -75,7 +82,7 @@ namespace Tests
             foreach (var word in new[] { "twenty", "crown" }) { ClickOn("01pr_event_" + word); UnityHost.Run(0.5f); }
             Assert.Equal("found found found found found found", story.text);
             ClickOn("earth_triangle");
-            Find("earth_triangle_piece");
+            Assert.Equal("Earth triangle", Find("earth_triangle_piece"));
             ReadComics();
             ClickOn("dragons_in_hand");
             Enter("link_back");
@@ -83,7 +90,10 @@ namespace Tests
             ClickOn("dragon_figures");
             Enter("link_zoom_door");
             ClickOn("door");
-            Find("leaf");
+            Assert.Equal("Leaf", Find("leaf"));
+            Apply("01_leaf", "triangle_place");
+            AssertBlackBar(WrongTool);
+            UnityHost.Run(0.5f);
             Apply("01_earth_triangle", "triangle_place");
             Enter("link_back");
             Enter("link_zoom_mirror");

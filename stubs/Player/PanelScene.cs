@@ -121,10 +121,17 @@ namespace UnityPlayer
             Sprite(At("MapButton", root.transform, 6.2f, -3.2f), "Panel", 1).gameObject.AddComponent<MapPanelButton>();
             var tasks = Object("Tasks", root.transform);
             Add<BlackBarDisplayProxy>(tasks, "obeyDifficultyMode", false);
+            // The last active task is told: the first level's, then the CE chapter's from its first visit on,
+            // whose last one tells nothing.
             Add<SingleTaskManager>(tasks, "tasks", new[]
             {
-                new SingleTaskManager.TaskInfo { toEventID = "ce_01_find_corkscrew", messageTextKey = "TASK_FIND_CORKSCREW" },
+                new SingleTaskManager.TaskInfo { toEventID = "01pr_active_object_click_nanny", messageTextKey = "TASK_TALK_TO_NANNY" },
+                new SingleTaskManager.TaskInfo { fromEventID = "01pr_active_object_click_nanny", toEventID = "01pr_tool_find_01_earth_triangle", messageTextKey = "TASK_READ_STORY" },
+                new SingleTaskManager.TaskInfo { fromEventID = "01pr_tool_find_01_earth_triangle", toEventID = "01prZm_autoevent_open_drawer", messageTextKey = "TASK_OPEN_DRAWER" },
+                new SingleTaskManager.TaskInfo { fromEventID = "01prZm_autoevent_open_drawer", toEventID = "01prZd_active_object_click_handle", messageTextKey = "TASK_OPEN_DOOR" },
+                new SingleTaskManager.TaskInfo { fromEventID = "ce_01_first_visit", toEventID = "ce_01_find_corkscrew", messageTextKey = "TASK_FIND_CORKSCREW" },
                 new SingleTaskManager.TaskInfo { fromEventID = "ce_01_find_corkscrew", toEventID = "ce_01_apply_flame", messageTextKey = "TASK_MELT_ICE" },
+                new SingleTaskManager.TaskInfo { fromEventID = "ce_01_apply_flame" },
             });
             var taskButton = At("TaskButton", root.transform, 5, -3.2f);
             Sprite(taskButton, "Panel", 1);

@@ -123,8 +123,10 @@ namespace UnityPlayer
             return UnityHost.RegisterPrefab("HO/DraggableImageIndicator", root =>
             {
                 root.AddComponent<SpriteRenderer>();
+                root.AddComponent<BoxCollider2D>();
                 Add<EventWatcher>(root);
                 var image = Clickable("Image", root.transform, Vector2.zero);
+                image.GetComponent<SpriteRenderer>().sortingOrder = 1;
                 Add<EventWatcher>(image);
                 Add<DragObject>(image);
                 Add<HODraggableImageIndicator>(root, "draggableImage", Add<HODraggableImage>(image));
