@@ -40,7 +40,7 @@ namespace Tests
         {
             BootGame();
             foreach (var line in new[] { "wait 6", "click LoadingScreen", "wait 1", "type Alice", "click okButton", "wait 1",
-                "click PlayButton", "wait 1", "click advancedButton", "click okButton", "wait 2" })
+                "click PlayButton", "wait 1", "click advancedButton", "click okButton", "wait 2", "key Escape" })
                 PlayerInput.Run(line);
 
             Assert.Equal("Alice", PlayerDB.Instance.CurrentPlayer.Name);

@@ -93,6 +93,19 @@ namespace Tests
             Assert.False(GameObject.Find("To " + FeatureScenes.WordHO).GetComponentInChildren<ParticleSystem>().isPlaying);
         }
 
+        // The last gem found: the crowns are taken and the player goes back to the treasury.
+        [Fact]
+        public void HOGemGroupsCompleteTheSceneAndLeaveIt()
+        {
+            var gems = Enumerable.Range(0, FeatureScenes.Groups.Length).SelectMany(FeatureScenes.Gems).ToArray();
+            Open(FeatureScenes.GroupsHO, Completed(gems.Take(gems.Length - 1).ToArray()));
+            UnityHost.Run(1.5f);
+            Click(Pos(gems.Last()));
+            UnityHost.Run(4);
+            Assert.True(Ev("21_find_crowns").IsCompleted);
+            Assert.Equal(FeatureScenes.Treasury, Playfield.Current.ContainerID);
+        }
+
         // Each indicator kind: the gem groups open one after another; the image HO shows three at a time.
         [Theory]
         [InlineData(0)]  // counter
@@ -324,10 +337,21 @@ namespace Tests
             UnityHost.Run(0.5f);
             Assert.True(Ev(FeatureScenes.Achievements[0] + "_shown").IsCompleted);
             Assert.Equal("Clean", Panel.Instance.CurrentMode.Name);
+            UnityHost.Run(1);  // it stays open, and its zone once closed
+            Assert.NotNull(Find<Zoom>());
 
             Click(new Vector2(7, 4));
             UnityHost.Run(0.7f);
+            Assert.True(zones["zoom_" + FeatureScenes.Achievements[0]].IsAvailable);
             Click(Pos("Back"));
+            UnityHost.Run(0.5f);
+            Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
+            // The map button of the CE map and of the room leads to the CE map.
+            Click(Pos("MapButton"));
+            UnityHost.Run(0.5f);
+            Click(Pos("ToAchievements"));
+            UnityHost.Run(0.5f);
+            Click(Pos("MapButton"));
             UnityHost.Run(0.5f);
             Assert.Equal(PanelScene.Map, Playfield.Current.ContainerID);
         }

@@ -48,8 +48,10 @@ namespace Tests
                     Open(FeatureScenes.JewelryHO);
                     Click(Pos("01j_active_object_open_box_1"));
                     break;
-                case "tool":
-                    Open(FeatureScenes.Corridor, "EVENT.ce_02_find_code", 1, "EVENT.ce_03_find_pain_killer", 2, "INVENTORY.TOOLS", new[] { "ce_02_code", "ce_03_pain_killer" });
+                case "tool":  // the painkiller's found window is still open as the corridor loads
+                    Open(FeatureScenes.Corridor, "EVENT.ce_02_find_code", 1, "EVENT.ce_03_find_pain_killer", 2, "INVENTORY.TOOLS", new[] { "ce_02_code" });
+                    UnityHost.Run(1.5f);
+                    CloseToolFoundWindow();
                     break;
                 case "named":
                     StartTutorials("OnPressShowAllButton");
@@ -109,6 +111,7 @@ namespace Tests
                     break;
                 case "named":
                     Assert.False(target.gameObject.IsVisible());
+                    Assert.True(Ev("00_first_visit").IsCompleted);
                     break;
             }
         }

@@ -72,7 +72,7 @@ namespace Tests
             Assert.Contains("TAB - Hightlights active areas.", UnityHost.GUIShown);
             Assert.Contains("F2 - Saves.", UnityHost.GUIShown);
             PlayerInput.Key(DebugTools.InformationKey);
-            Assert.Contains("Current scene: " + SceneManager.GetActiveScene().name, UnityHost.GUIShown);
+            Assert.Contains("Current scene: " + SceneManager.GetActiveScene().name, PlayerInput.Screen());
             PlayerInput.Key(DebugTools.VideoKey);
             Assert.Contains("Total decoding pixels 0", UnityHost.GUIShown);
 

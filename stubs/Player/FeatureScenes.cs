@@ -191,7 +191,8 @@ namespace UnityPlayer
 
         /// <summary>The gem HO: the groups open one after another, each shown by another indicator kind
         /// (counter, story, static images, group, marks lit on arrival; the last blade goes to the panel's
-        /// hourglass); the blades fly into the chest; its statistics feed the achievements.</summary>
+        /// hourglass); the blades fly into the chest; its statistics feed the achievements; when all are found
+        /// the crowns are taken and the player goes back to the treasury.</summary>
         public static void BuildGroupsHO()
         {
             var root = Root(GroupsHO);
@@ -220,6 +221,7 @@ namespace UnityPlayer
             Watching<CompleteOnStartController>(Object("Start", root), "21_ho2_start", "delay", 0.5f);
             var stats = Object("Stats", root);
             Watching<EventRangeStatisticCollector>(stats, "21_ho_emeralds_complete", "firstEventID", "21_ho2_start");
+            Watching<FinalToolTaker>(Object("Crowns", root), "21_find_crowns", "delay", 0.5f, "exitZone", Link(root, Treasury, new Vector2(0, -3.5f)).GetComponent<SceneLink>());
         }
 
         /// <summary>The drag-image HO: twelve objects, six at a time in the list with the drag images of panda, rag,
@@ -313,7 +315,7 @@ namespace UnityPlayer
             var door = Clickable("door", root, new Vector2(5, 1));
             Add<TargetForTutorial>(door, "visibleOnlyOnTutorial", true);
             var tutorials = Object("Tutorials", root, false);
-            Set(Tutorial<TutorialNamedTarget>(tutorials.transform, "00_first_visit", "delayOnLoad", 0.5f, "completeEventIfNotShown", true, "completeEventByMissclick", true), "targetName", "door");
+            Set(Tutorial<TutorialNamedTarget>(tutorials.transform, "00_first_visit", "delayOnLoad", 0.5f, "completeEvent", true, "completeEventIfNotShown", true, "completeEventByMissclick", true), "targetName", "door");
             Add<TutorialStartDialog>(Object("TutorialStart", root), "tutorialRootObject", tutorials);
             var photos = Object("Photos", root).transform;
             foreach (var x in new[] { -2, 2 })
@@ -370,7 +372,9 @@ namespace UnityPlayer
         public static void BuildAchievementsRoom()
         {
             var root = Root(AchievementsRoom);
-            for (int i = 0; i < Achievements.Length; i++) ZoomZone(root, "zoom_" + Achievements[i], new Vector2(i * 3 - 3, 1));
+            Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
+            // A zoom's only event completes as it opens: the zoom stays open, and its zone too.
+            for (int i = 0; i < Achievements.Length; i++) Set(ZoomZone(root, "zoom_" + Achievements[i], new Vector2(i * 3 - 3, 1)), "closeWhenCompleted", false);
             var back = Clickable("Back", root, new Vector2(0, -3));
             Add<SpecialRoomBackLink>(back, "targetContainerId", SpecialRooms, "onClickBegin", true);
         }

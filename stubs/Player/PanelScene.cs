@@ -259,6 +259,7 @@ namespace UnityPlayer
         public static void BuildMap()
         {
             var root = PlayfieldRoot(false);
+            Add<MapSelector>(root, "containerMapID", Map);
             MapLinks(root, Room, "ce_02_corridor", LevelObjects.NannysRoom);
             LevelObjects.BuildMapParts(root.transform);
             FeatureScenes.BuildMapParts(root.transform);

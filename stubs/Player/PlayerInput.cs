@@ -82,7 +82,7 @@ namespace UnityPlayer
                 shown.AppendLine(("  " + root.name + ": " + string.Join(", ", clickable)).TrimEnd());
             }
             var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.text).Concat(UnityHost.GUIShown)
-                .Where(t => t.Length > 0);
+                .Where(t => !string.IsNullOrEmpty(t));
             shown.AppendLine("  Texts: " + string.Join(" | ", texts));
             return shown.ToString();
         }

@@ -86,7 +86,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Tab = 9, Space = 32, D = 100, H = 104, S = 115, F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286,
+        None = 0, Tab = 9, Escape = 27, Space = 32, D = 100, H = 104, S = 115, F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286,
         F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291,
         RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
         Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
