@@ -13,8 +13,8 @@ namespace Tests
         [Fact]
         public void HintShowsTheBestCandidateDischargesRechargesAndTellsWhenNothingIsLeft()
         {
-            // The ice is gone: once the corkscrew is found, nothing is left to hint.
-            LoadPlayfield(IceMelted.Take(16).ToArray());
+            // The ice and the shrimp are gone: once the corkscrew is found, nothing is left to hint.
+            LoadPlayfield(IceMelted.Take(16).Concat(new object[] { "EVENT.ce_01_find_shrimp", 9, "INVENTORY.TOOLS", new[] { "ce_01_shrimp" } }).ToArray());
             var button = Object.FindObjectOfType<HintButton>();
             var charge = button.GetComponentInParent<RechargingControl>();
             // The charge is shown by a sequence of frames and by a sign that lights up once full.

@@ -225,6 +225,7 @@ namespace Tests
             Assert.True(Hourglass.Instance.HourglassPanel.IsControlledByUser);
         }
 
+        // A wrong key resets the keypad.
         [Fact]
         public void TheDoorMechanismOpensOnlyOnceBothItsPuzzlesAreSolved()
         {
@@ -232,6 +233,9 @@ namespace Tests
             Travel(LevelObjects.Corridor);
             Click(Pos("ToMechanism"));
             UnityHost.Run(0.5f);
+            Click(Pos("Key3"));
+            UnityHost.Run(2);
+            Assert.Equal("", PlayerDB.Data.GetValue("CE_02_DOOR_KEYS", "-"));
             Click(Pos("Key1"));
             Click(Pos("Key2"));
             UnityHost.Run(0.2f);

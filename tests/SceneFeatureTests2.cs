@@ -358,7 +358,8 @@ namespace Tests
         [Fact]
         public void ZoomToolShowsItHasSomethingToDoIsHintedAndOpensItsZoomFromTheInventory()
         {
-            Open(FeatureScenes.NannysRoom, "EVENT.ce_01_find_bird_zt", 1, "EVENT.ce_03_click_cabinet", 2, "INVENTORY.TOOLS", new[] { FeatureScenes.BirdTool });
+            // The door mechanism solved: nothing else there for the hint.
+            Open(LevelObjects.DoorMechanism, Completed("ce_01_find_bird_zt", "ce_02_apply_code", "ce_02_code_interactive").Concat(new object[] { "INVENTORY.TOOLS", new[] { FeatureScenes.BirdTool } }).ToArray());
             var indicator = Find<ZoomToolIndicator>().transform;
             var zone = indicator.GetComponentInChildren<ZoomZone>();
             Assert.True(indicator.Find("Active").gameObject.IsVisible());

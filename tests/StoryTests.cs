@@ -47,10 +47,12 @@ namespace Tests
             Click((Component)SceneFile.Get(Object.FindObjectOfType<EnterPlayerNameDialog>(), "okButton"));
         }
 
-        static void ReadComics()
+        // A click more than its three frames where the comics is played in a scene; none in a zoom, which a click beside would
+        // close. The panel is clicked aside from the bar's tools, which a found tool's showing may leave over it.
+        static void ReadComics(int clicks = 4)
         {
             var comics = Panel.Instance.GetMode<PanelModeComics>();
-            for (int i = 0; i < 4; i++) { UnityHost.Run(1); Click(comics.ComicsPanel.transform.position); }
+            for (int i = 0; i < clicks; i++) { UnityHost.Run(1); Click(comics.ComicsPanel.transform.position + new Vector3(5, 0, 0)); }
         }
 
         [Fact]
@@ -158,6 +160,78 @@ namespace Tests
             Assert.True(Ev("00_zoom_door_available").IsCompleted);
             Enter("link_ho");
             Assert.Equal(FeatureScenes.ImageHO, Playfield.Current.ContainerID);
+        }
+
+        static void OpenZoomTool(string tool)
+        {
+            Click(Inventory.Instance.FindToolHolder(tool).GetComponentInChildren<ZoomZone>().transform.position);
+            UnityHost.Run(0.6f);
+        }
+
+        [Fact]
+        public void CEChapterIsChosenInTheMenuAndPlayedFromTheRoomThroughTheCorridorAndItsMechanismToTheNannysRoom()
+        {
+            MainMenu();
+            ClickOn("SelectSectionButton");
+            ClickOn("CEButton");
+            ClickOn("okButton");
+            UnityHost.Run(1);
+            Assert.Equal(PanelScene.Room, Playfield.Current.ContainerID);
+            ClickOn("ce_01_click_mirror");
+            Enter("Zone " + FeatureScenes.MirrorZoom);
+            ReadComics();
+            Enter("ToTable");
+            Find("Shrimp");
+            Enter("MapButton");
+            Enter(PanelScene.Room);
+
+            Enter("Zone " + FeatureScenes.DoorZoom);
+            Find("Branch");
+            Enter("Close");
+            Enter("Zone " + FeatureScenes.CageZoom);
+            Find("Gloves");
+            Apply("ce_01_branch", "ce_01_apply_branch");
+            Find("ce_01_find_bird_zt");
+            OpenZoomTool(FeatureScenes.BirdTool);
+            Find("Key");
+            Enter("Close");
+            Enter("Zone " + FeatureScenes.DoorZoom);
+            Apply("ce_01_key", "ce_01_apply_key");
+            ClickOn("ce_01_click_key");
+            ClickOn("ce_01_click_door_handle");
+            UnityHost.Run(1);
+            ClickOn("ToCorridor");
+            Enter("yesButton");
+            Assert.Equal(LevelObjects.Corridor, Playfield.Current.ContainerID);
+
+            ClickOn("ce_02_click_comics_isa");
+            Enter("Zone " + FeatureScenes.IsaZoom);
+            ReadComics();
+            ClickOn("ce_02_click_nanny_dialog");
+            ReadComics();
+            Enter("Zone " + FeatureScenes.CorridorTableZoom);
+            Apply("ce_01_shrimp", "ce_02_apply_shrimp");
+            Find("ce_02_find_knife_handle");
+            Apply("ce_02_knife_handle", "ce_02_apply_knife_handle");
+            Find("ce_02_find_knife");
+            Enter("Close");
+            Enter("Zone " + FeatureScenes.NannyZoom);
+            Apply("ce_02_knife", "ce_02_apply_knife");
+            ReadComics(3);
+            Find("ce_02_find_code");
+            Enter("Close");
+            Enter("ToMechanism");
+            Apply("ce_02_code", "CodeSlot");
+            UnityHost.Run(0.5f);
+            foreach (var part in new[] { "Key1", "Key2", "Dial0" }) ClickOn(part);
+            UnityHost.Run(1);
+            Assert.True(Ev("ce_02_code_interactive_complete").IsCompleted);
+            Enter("Back");
+            Enter("To " + LevelObjects.NannysRoom);
+            Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
+            ClickOn("ce_03_click_cabinet");
+            Enter("To " + PanelScene2.MoonRoom);
+            Assert.Equal(PanelScene2.MoonRoom, Playfield.Current.ContainerID);
         }
 
         [Fact]

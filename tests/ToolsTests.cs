@@ -203,17 +203,20 @@ namespace Tests
             Assert.Empty(errors);
         }
 
+        // Its clicks melt the ice (the first piece under a pointer that leaves at once) and close the found tool's window.
         [Fact]
         public void AutoPlayerKeyTurnsItOnAndEachStepClicksTheHintCandidate()
         {
-            LoadPlayfield(IceMelted.Take(16).ToArray());
+            LoadPlayfield();
             errors.Clear();
             PlayerInput.Key(DebugTools.AutoPlayerKey);
             Assert.True(AutoPlayer.Instance.IsActive);
             Assert.Contains("Step time 0.25 s", UnityHost.GUIShown);
 
-            UnityHost.Run(0.3f);
+            UnityHost.Run(5);
             Assert.True(Ev("ce_01_find_corkscrew").IsCompleted);
+            Assert.True(Ev("ce_01_ice_interactive_complete").IsCompleted);
+            Assert.Null(Object.FindObjectOfType<ToolFoundWindow>());
 
             PlayerInput.Key(DebugTools.AutoPlayerKey);
             Assert.False(AutoPlayer.Instance.IsActive);
@@ -246,7 +249,7 @@ namespace Tests
             LoadPlayfield(IceMelted.Concat(new object[] { "EVENT.ce_01_apply_flame", 11 }).ToArray());
             errors.Clear();
             PlayerInput.Key(DebugTools.AutoPlayerKey);
-            UnityHost.Run(0.5f);
+            UnityHost.Run(1.5f);  // the shrimp is found first
 
             Assert.True(Ev("ce_01_drag_cup").IsCompleted);
             Assert.Null(Object.FindObjectOfType<AutoPlayerObjectDragger>());

@@ -1,8 +1,8 @@
 // Part of the Unity player stand-in: the scenes and prefabs of the scene features, written as code
 // (scenes and prefabs are engine assets) from the parts in SceneFeatures.cs: the treasury and its
 // hidden-object rooms, the jewelry HO rooms (images, drag images), the zooms and comics of the CE
-// room and the wedding room's tutorials, the corridor and the nanny's room of the spirits mirror,
-// the achievements room. Art is a blank sprite.
+// room and the wedding room's tutorials, the corridor and the nanny's room of the spirits mirror with
+// the zooms and zoom tools on the chapter's way, the achievements room. Art is a blank sprite.
 using System.Linq;
 using GameLogic;
 using UnityEngine;
@@ -18,6 +18,9 @@ namespace UnityPlayer
             AchievementsRoom = "AchievementsRoom", SpecialRooms = "SpecialRooms_Container", ZoomTools = "Zoom_Tools_Container";
         public const string MirrorZoom = "ce_01_zoom_mirror", DoorZoom = "ce_01_zoom_door", CageZoom = "ce_01_zoom_cage", NannyZoom = "ce_02_zoom_nanny",
             BirdZoom = "tool_ce_01_bird", BirdTool = "ce_01_bird_zt";
+        /// <summary>The corridor's zooms and the nanny's room's on the way of the chapter, and the zoom tools found there.</summary>
+        public const string IsaZoom = "ce_02_zoom_isa", CorridorTableZoom = "ce_02_zoom_table", DragonZoom = "ce_02_zoom_dragon",
+            BedZoom = "ce_03_zoom_bed", FireplaceZoom = "ce_03_zoom_fireplace", PurseZoom = "tool_ce_02_purse", MixtureZoom = "tool_ce_03_mixture";
 
         public static readonly string[] Pairs = { "mermaid", "phoenix", "griffin", "unicorn", "vampire", "time", "storm", "wine", "fortune", "art", "crush", "winter" };
         public static readonly string[] Images = { "cloud", "crow", "dandelion", "dragonfly", "keyhole", "note", "scarab", "shell" };
@@ -48,12 +51,57 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Corridor, BuildCorridor);
             UnityHost.RegisterScene(NannysRoom, BuildNannysRoom);
             UnityHost.RegisterScene(AchievementsRoom, BuildAchievementsRoom);
-            // The zoom's fade stands while it is open: its comics starts without waiting for the fade to go.
-            ZoomPrefab(PanelScene.Room, MirrorZoom, zoom => Set(Comics(zoom.RootZoomObject.transform, "ce_01_comics_husband_1", picture).GetComponent<LongActionController>(), "waitUntilFadeInactive", false));
+            ZoomPrefab(PanelScene.Room, MirrorZoom, zoom => ZoomComics(zoom, "ce_01_comics_husband_1"));
             ZoomPrefab(PanelScene.Room, DoorZoom, BuildDoorZoom);
-            ZoomPrefab(PanelScene.Room, CageZoom, zoom => Watching<ToolFindController>(ZoomButton("Gloves", zoom.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_gloves"));
-            ZoomPrefab(Corridor, NannyZoom, zoom => Watching<ActiveObjectController>(ZoomButton("GetFeature", zoom.RootZoomObject.transform, new Vector2(0, 0)), "ce_02_click_get_feature"));
-            RegisterBirdTool();
+            ZoomPrefab(PanelScene.Room, CageZoom, zoom =>
+            {
+                Watching<ToolFindController>(ZoomButton("Gloves", zoom.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_gloves");
+                In<ToolApplyController>(zoom, "ce_01_apply_branch", -1);
+                In<ToolFindController>(zoom, "ce_01_find_bird_zt", 0);
+            });
+            ZoomPrefab(Corridor, IsaZoom, zoom => ZoomComics(zoom, "ce_02_comics_isa_1"));
+            ZoomPrefab(Corridor, NannyZoom, BuildNannyZoom);
+            ZoomPrefab(Corridor, CorridorTableZoom, zoom =>
+            {
+                In<ToolApplyController>(zoom, "ce_02_apply_shrimp", -1.5f);
+                In<ToolFindController>(zoom, "ce_02_find_knife_handle", -0.5f);
+                In<ToolApplyController>(zoom, "ce_02_apply_knife_handle", 0.5f);
+                In<ToolFindController>(zoom, "ce_02_find_knife", 1.5f);
+            });
+            ZoomPrefab(Corridor, DragonZoom, zoom =>
+            {
+                In<ToolApplyController>(zoom, "ce_02_apply_cop", -0.5f);
+                In<ToolFindController>(zoom, "ce_02_find_flame", 0.5f);
+            });
+            ZoomPrefab(NannysRoom, BedZoom, zoom =>
+            {
+                In<ActiveObjectController>(zoom, "ce_03_click_remove_pillow", -2);
+                In<ActiveObjectController>(zoom, "ce_03_event_dragon_head", -1);
+                In<ActiveObjectController>(zoom, "ce_03_click_plank", 0);
+                In<ToolFindController>(zoom, "ce_03_find_cop", 1);
+                In<ToolFindController>(zoom, "ce_03_find_purse_zt", 2);
+            });
+            ZoomPrefab(NannysRoom, FireplaceZoom, zoom =>
+            {
+                In<ToolApplyController>(zoom, "ce_03_apply_caduceus", -1);
+                In<ActiveObjectController>(zoom, "ce_03_click_open_casket", 0);
+                In<ToolFindController>(zoom, "ce_03_find_mixture_zt", 1);
+            });
+            ZoomTool(BirdZoom, BirdTool, zoom => Watching<ToolFindController>(ZoomButton("Key", zoom.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_key"));
+            ZoomTool(PurseZoom, "ce_03_purse_zt", zoom =>
+            {
+                In<ToolApplyController>(zoom, "ce_02_apply_oil", -0.5f);
+                In<ToolFindController>(zoom, "ce_02_find_caduceus", 0.5f);
+            });
+            ZoomTool(MixtureZoom, "ce_03_mixture_zt", zoom =>
+            {
+                In<ToolApplyController>(zoom, "ce_03_apply_corkscrew", -2);
+                In<ToolApplyController>(zoom, "ce_03_apply_cup", -1);
+                In<ToolApplyController>(zoom, "ce_03_apply_medical_dust", 0);
+                In<ActiveObjectController>(zoom, "ce_03_click_bottle", 1);
+                In<ActiveObjectController>(zoom, "ce_03_click_powder", 2);
+                In<ToolFindController>(zoom, "ce_03_find_pain_killer", 0, 0);
+            });
             foreach (var achievement in Achievements)
                 ZoomPrefab(AchievementsRoom, "zoom_" + achievement, zoom =>
                 {
@@ -62,13 +110,13 @@ namespace UnityPlayer
                 });
         }
 
-        /// <summary>The bird found in the cage is a zoom tool: a click on it in the inventory opens its own
-        /// zoom, where the key is found; its indicator tells whether that zoom has something to do, and a
-        /// hint slides the inventory up to point at it.</summary>
-        static void RegisterBirdTool()
+        /// <summary>A zoom tool (the bird found in the cage, the purse and the mixture): a click on it in the
+        /// inventory opens its own zoom, where its events are; its indicator tells whether that zoom has
+        /// something to do, and a hint slides the inventory up to point at it.</summary>
+        static void ZoomTool(string zoomID, string toolName, System.Action<Zoom> content)
         {
-            var zoom = ZoomPrefab(ZoomTools, BirdZoom, z => Watching<ToolFindController>(ZoomButton("Key", z.RootZoomObject.transform, new Vector2(1, 0)), "ce_01_find_key"));
-            UnityHost.RegisterPrefab("Tools/" + BirdTool + "/tool", go =>
+            var zoom = ZoomPrefab(ZoomTools, zoomID, content);
+            UnityHost.RegisterPrefab("Tools/" + toolName + "/tool", go =>
             {
                 PanelScene.Sprite(go, "Panel", 5);
                 var tool = Add<DefaultTool>(go);
@@ -78,7 +126,7 @@ namespace UnityPlayer
                 PanelScene.Sprite(zone, "Panel", 6);
                 Add<HintedZoomToolZone>(zone, "priority", (int)HintPriority.ZoomZone);
                 Add<ZoomToolIndicator>(indicator, "tool", tool, "activeIndicator", Object("Active", indicator.transform), "inactiveIndicator", Object("Inactive", indicator.transform),
-                    "containerZone", Add<ZoomZone>(zone, "targetContainerId", BirdZoom, "explicitParentContainerId", ZoomTools, "zoomPrefab", zoom));
+                    "containerZone", Add<ZoomZone>(zone, "targetContainerId", zoomID, "explicitParentContainerId", ZoomTools, "zoomPrefab", zoom));
                 foreach (var mark in new[] { "Active", "Inactive" }) indicator.transform.Find(mark).gameObject.AddComponent<SpriteRenderer>().sortingLayerName = "Panel";
             });
         }
@@ -146,6 +194,18 @@ namespace UnityPlayer
         static void Place(Transform root, string name, float x, float y)
         {
             root.Find(name).localPosition = new Vector2(x, y);
+        }
+
+        /// <summary>An object of a zoom, named after the event it completes.</summary>
+        static void In<T>(Zoom zoom, string eventID, float x, float y = -1) where T : Component
+        {
+            Watching<T>(ZoomButton(eventID, zoom.RootZoomObject.transform, new Vector2(x, y)), eventID);
+        }
+
+        /// <summary>The zoom's fade stands while it is open: its comics starts without waiting for the fade to go.</summary>
+        static void ZoomComics(Zoom zoom, string eventID)
+        {
+            Set(Comics(zoom.RootZoomObject.transform, eventID, picture).GetComponent<LongActionController>(), "waitUntilFadeInactive", false);
         }
 
         static Vector2 Grid(int i)
@@ -283,7 +343,8 @@ namespace UnityPlayer
         }
 
         /// <summary>The door zoom scrolls to the branch, which a hint scrolls to; it changes to the cage
-        /// zoom, blocks the playfield a moment once open and fades its sign in.</summary>
+        /// zoom, blocks the playfield a moment once open and fades its sign in. The bird's key goes in its
+        /// lock, is turned, and the handle opens the way to the corridor.</summary>
         static void BuildDoorZoom(Zoom zoom)
         {
             var root = zoom.RootZoomObject.transform;
@@ -293,6 +354,9 @@ namespace UnityPlayer
             Add<ZoomScrollerArea>(ZoomButton("ToLeft", scroller.transform, new Vector2(-2.5f, -1.5f)), "zoomScroller", scroller, "positionIndex", 0, "actionMode", ZoomScrollerArea.ActionMode.OnClick);
             Add<ZoomScrollerSupportedHintedObject>(Watching<ToolFindController>(ZoomButton("Branch", root, new Vector2(5, 0)), "ce_01_find_branch").gameObject, "positionIndex", 1);
             Add<ZoomChangeButton>(ZoomButton("ToCage", zoom.transform, new Vector2(-2.5f, 1.5f)), "currentZoom", zoom, "targetContainerId", CageZoom, "explicitParentContainerId", PanelScene.Room);
+            In<ToolApplyController>(zoom, "ce_01_apply_key", -1, 0);
+            In<ActiveObjectController>(zoom, "ce_01_click_key", 0, 0);
+            In<ActiveObjectController>(zoom, "ce_01_click_door_handle", 1, 0);
             var sign = Object("Sign", root);
             sign.AddComponent<SpriteRenderer>();
             Add<ZoomElementVisibleOnOpened>(sign);
@@ -340,11 +404,31 @@ namespace UnityPlayer
             Set(Tutorial<TutorialHint>(root, "00_click_flynote", "actionDelay", 0.5f, "delayOnLoad", 0.5f, "featureTutorial", true), "objectToHint", root.Find("flynote").gameObject);
         }
 
-        /// <summary>The corridor: the nanny's zoom where the mirror is got, the painkiller applied with its tutorial, the links.</summary>
+        /// <summary>The nanny's zoom: the knife cuts her free (her comics) and she gives the code; with the
+        /// painkiller she tells of the magic ward, which is found, and at last the mirror is got.</summary>
+        static void BuildNannyZoom(Zoom zoom)
+        {
+            Watching<ActiveObjectController>(ZoomButton("GetFeature", zoom.RootZoomObject.transform, new Vector2(0, 0)), "ce_02_click_get_feature");
+            In<ToolApplyController>(zoom, "ce_02_apply_knife", -1.5f);
+            In<ToolFindController>(zoom, "ce_02_find_code", -0.5f);
+            In<ActiveObjectController>(zoom, "ce_02_click_magic_ward", 0.5f);
+            In<ToolFindController>(zoom, "ce_02_find_magic_ward", 1.5f);
+            foreach (var comics in new[] { "ce_02c_comics_nanny_2", "ce_02c_comics_nanny_3", "ce_02c_comics_nanny_4" }) ZoomComics(zoom, comics);
+        }
+
+        /// <summary>The corridor: Isa's comics in her zoom, the nanny's dialog (her first comics) that opens her
+        /// zoom, where the mirror is got, and the table's; the dragon's zoom; the painkiller applied with its
+        /// tutorial; the links.</summary>
         public static void BuildCorridor()
         {
             var root = Root(Corridor, true);
             Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
+            AO(root, "ce_02_click_comics_isa", new Vector2(-5, 2));
+            ZoomZone(root, IsaZoom, new Vector2(-5, 0.5f));
+            AO(root, "ce_02_click_nanny_dialog", new Vector2(0, -1));
+            Comics(root, "ce_02c_comics_nanny_1", picture);
+            ZoomZone(root, CorridorTableZoom, new Vector2(3, -2));
+            ZoomZone(root, DragonZoom, new Vector2(-2, -2));
             ZoomZone(root, NannyZoom, new Vector2(-3, 1));
             Watching<ToolApplyController>(Clickable("Nanny", root, new Vector2(0, 1)), "ce_02_apply_painkiller");
             Tutorial<TutorialToolApply>(root, "ce_02_apply_painkiller", "actionDelay", 0.5f, "delayOnLoad", 0.5f);
@@ -354,7 +438,8 @@ namespace UnityPlayer
         }
 
         /// <summary>The nanny's room: seven spirits shown by the mirror, enabled by its event and disabled once
-        /// all are seen; the cabinet that opens the way to the first cupboard HO, and the second.</summary>
+        /// all are seen; the cabinet that opens the way to the first cupboard HO, and the second; the zooms of
+        /// the bed and the fireplace.</summary>
         public static void BuildNannysRoom()
         {
             var root = Root(NannysRoom, true);
@@ -364,6 +449,8 @@ namespace UnityPlayer
             Link(root, PanelScene2.MoonRoom, new Vector2(5, -2));
             AO(root, "ce_03_click_cabinet", new Vector2(3, -2));
             Link(root, LevelObjects.CupboardHO2, new Vector2(0, -2));
+            ZoomZone(root, BedZoom, new Vector2(-3, 3));
+            ZoomZone(root, FireplaceZoom, new Vector2(3, 3));
         }
 
         /// <summary>The achievements room: a zoom for each achievement earned, which shows it on a clean panel.</summary>

@@ -48,18 +48,22 @@ namespace UnityPlayer
             return go;
         }
 
-        /// <summary>The ice on the zoom table: the first piece melts under the pointer, the others by a
-        /// press (the second cracks the third), the last on its own once seven are gone. The frost shows
-        /// while any can melt, the puddle from the first melted piece until the flame is applied, the
-        /// steam and a drop follow the count, and the hourglass is the player's again once all is gone.</summary>
+        /// <summary>The ice on the zoom table: the first piece melts a moment after the pointer touches it,
+        /// the others by a press (the second cracks the third), the last on its own once seven are gone. The
+        /// frost shows while any can melt, the puddle from the first melted piece until the flame is applied,
+        /// the steam and a drop follow the count, and the hourglass is the player's again once all is gone.
+        /// The shrimp lies by the ice.</summary>
         public static void BuildTableParts(Transform root)
         {
-            Add<FocusInEventController>(Piece("Ice1", root, -4.5f, -2.2f, "ce_01_ice_1"), "delay", 0.5f);
+            Add<ToolFindController>(Piece("Shrimp", root, -2, 3, "ce_01_find_shrimp"));
+            Add<FocusInEventController>(Piece("Ice1", root, -4.5f, -2.2f, "ce_01_ice_1"), "delay", 0.5f, "cancelOnFocusOut", false);
             var pieces = new ButtonEventController[8];
             for (int i = 2; i <= 7; i++)
             {
                 var piece = Piece("Ice" + i, root, -5.6f + i * 1.1f, -2.2f, "ce_01_ice_" + i);
                 Add<Button>(piece);
+                // A button adds no hint of its own: the hint and the auto player find the piece by this one.
+                Add<HintedController>(piece, "priority", (int)HintPriority.ActiveObject);
                 pieces[i] = Add<ButtonEventController>(piece);
             }
             var crack = Object("Crack", root);
@@ -174,7 +178,8 @@ namespace UnityPlayer
             Add<SceneLink>(Piece("ToMechanism", root, 2, 1), "targetContainerId", DoorMechanism);
         }
 
-        /// <summary>The door mechanism: two dials and a keypad on one object, open once both are right.</summary>
+        /// <summary>The door mechanism: the code's place, then two dials and a keypad on one object, open once
+        /// both are right; a wrong key resets the keypad.</summary>
         public static void BuildDoorMechanism()
         {
             var root = PlayfieldRoot(false).transform;
@@ -183,10 +188,12 @@ namespace UnityPlayer
             var go = Object("Mechanism", root);
             Add<EventWatcher>(go, "eventID", "ce_02_code_interactive");
             Add<MultiMinigameLongActionController>(go);
+            // The nanny's code set in its place makes it playable.
+            Add<ToolApplyController>(Piece("CodeSlot", root, 0, -1.5f, "ce_02_apply_code"));
             // Counts the skips pressed while it can be played, for the minigame achievement.
             SceneFeatures.Watching<EventRangeStatisticCollector>(Object("Stats", go.transform), "ce_02_code_interactive", "firstEventID", "ce_02_code_interactive", "startRangeFromReady", true);
             Set(Add<CodePanel>(go), "saveKey", "CE_02_DOOR_DIALS", "startingSaveValue", "0;0;1;0");
-            Set(Add<SetKeyboard>(go, "requiredCode", "12"), "saveKey", "CE_02_DOOR_KEYS", "startingSaveValue", "");
+            Set(Add<SetKeyboard>(go, "requiredCode", "12", "autoReset", true, "resetOnFirstError", true, "autoResetDelay", 0.5f), "saveKey", "CE_02_DOOR_KEYS", "startingSaveValue", "");
             for (int id = 0; id < 2; id++)
             {
                 var dial = Piece("Dial" + id, go.transform, id * 1.5f - 3, 1);

@@ -74,6 +74,7 @@ namespace UnityPlayer
                 anchor.sortingLayerName = "GameModals";
                 anchor.sortingOrder = 1;
                 Add<ToolFoundWindow>(go, "toolAnchor", anchor, "messageText", Object("Title", go.transform).AddComponent<Text>());
+                Add<AutoPlayerTargetClicker>(go);
             });
         }
 

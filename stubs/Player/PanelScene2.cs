@@ -30,7 +30,8 @@ namespace UnityPlayer
                 go.AddComponent<SpriteRenderer>();
                 Add<SpriteAnimator>(go, "frames", Frames(12), "looped", false);
             });
-            hourglassZoomPrefab = UnityHost.RegisterPrefab("HourglassZoom", go => Add<Zoom>(go, "rootZoomObject", Object("Root", go.transform)));
+            // The hourglass's zoom has no frame: a zoom opened after it (a zoom tool's) takes its place.
+            hourglassZoomPrefab = UnityHost.RegisterPrefab("HourglassZoom", go => Add<Zoom>(go, "rootZoomObject", Object("Root", go.transform), "closeOnNewZoom", true));
             UnityHost.RegisterPrefab("Zooms/" + Room + "/" + Flynote, go =>
             {
                 var root = Object("Root", go.transform);
