@@ -32,10 +32,13 @@ namespace Tests
             UnityHost.Run(0.5f);
         }
 
-        /// <summary>A click beside the found tool's window closes it; the tool flies into the bar.</summary>
-        protected static void CloseToolFoundWindow()
+        /// <summary>A click beside the found tool's window closes it; the tool flies into the bar. The window's title.</summary>
+        protected static string CloseToolFoundWindow()
         {
-            Click(Object.FindObjectOfType<ToolFoundWindow>().transform.position + new Vector3(2, -1, 0));
+            var window = Object.FindObjectOfType<ToolFoundWindow>();
+            var title = window.GetComponentInChildren<UnityEngine.UI.Text>().text;
+            Click(window.transform.position + new Vector3(2, -1, 0));
+            return title;
         }
 
         protected static Vector3 Pos(string name)

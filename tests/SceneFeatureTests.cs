@@ -205,8 +205,7 @@ namespace Tests
             UnityHost.Run(1);  // a first visit: the tutorial's mode is asked first
             Click(Find<TutorialModeSelectDialog>().transform.Find("OnPressNoneButton").position);
             UnityHost.Run(1);
-            Assert.Equal("Rings", Find<ToolFoundWindow>().GetComponentInChildren<UnityEngine.UI.Text>().text);
-            CloseToolFoundWindow();
+            Assert.Equal("Rings", CloseToolFoundWindow());
             UnityHost.Run(1);
             Assert.Contains("00_rings", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
         }

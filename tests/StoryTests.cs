@@ -21,8 +21,7 @@ namespace Tests
         static string Find(string name)
         {
             ClickOn(name);
-            var title = Object.FindObjectOfType<ToolFoundWindow>().GetComponentInChildren<UnityEngine.UI.Text>().text;
-            CloseToolFoundWindow();
+            var title = CloseToolFoundWindow();
             UnityHost.Run(1);
             return title;
         }
