@@ -61,7 +61,6 @@ public class TutorialController : MonoBehaviour
     private IEnumerator ShowTutorialWindowCoroutine(float delay)
     {
         while (doNotStartUntilFadeOff && Fade.Instance.IsActive) yield return null;
-        while (ToolFoundWindow.HasOpenedInstances()) yield return null;
 
         AddInputBlocker();
         while (waitWhileInputBlocked && Playfield.Current.InputBlocker.BlockCounter > 1) yield return null;

@@ -52,6 +52,17 @@ namespace Tests
             UnityHost.Run(0.6f);
         }
 
+        /// <summary>A click on the found tool's window beside its tool closes it; the tool flies into the bar and the fade
+        /// behind the window ends. The window's title.</summary>
+        protected static string CloseToolFoundWindow()
+        {
+            var window = UnityEngine.Object.FindObjectOfType<ToolFoundWindow>();
+            var title = window.GetComponentInChildren<UnityEngine.UI.Text>().text;
+            Click(window.transform.position + new Vector3(2, -1, 0));
+            UnityHost.Run(0.6f);
+            return title;
+        }
+
         /// <summary>Ends the program and starts it again on the same save folder.</summary>
         protected static Game FreshStart()
         {

@@ -97,6 +97,8 @@ namespace Tests
             EventManager.Instance.GetEvent("Extra_story_final_event").Complete(true);
             QuitToMainMenu();
             EnterExtras(false);
+            UnityHost.Run(1);
+            CloseToolFoundWindow();  // the rings, found as the screen loads
             Assert.Equal(4, Sections().CurrentPageNumber);
             Assert.Equal("IntroPage(Clone)", Pages(Sections().CurrentPage.transform).CurrentPage.name);
             Assert.Equal("BonusPage(Clone)", Pages(OpenSection(2)).CurrentPage.name);

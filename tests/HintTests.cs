@@ -160,6 +160,10 @@ namespace Tests
 
             Click(Pos("Corkscrew"));
             Assert.NotNull(button.GetComponentInChildren<SpriteAnimator>());
+            Click(button.transform.position);  // beside the found tool's window: its fade takes the click and closes it
+            UnityHost.Run(0.6f);
+            Assert.Null(Object.FindObjectOfType<ToolFoundWindow>());
+            AssertBlackBar("TASK_FIND_CORKSCREW");
             Click(button.transform.position);
             AssertBlackBar("TASK_MELT_ICE");
         }

@@ -32,15 +32,6 @@ namespace Tests
             UnityHost.Run(0.5f);
         }
 
-        /// <summary>A click beside the found tool's window closes it; the tool flies into the bar. The window's title.</summary>
-        protected static string CloseToolFoundWindow()
-        {
-            var window = Object.FindObjectOfType<ToolFoundWindow>();
-            var title = window.GetComponentInChildren<UnityEngine.UI.Text>().text;
-            Click(window.transform.position + new Vector3(2, -1, 0));
-            return title;
-        }
-
         protected static Vector3 Pos(string name)
         {
             return GameObject.Find(name).transform.position;

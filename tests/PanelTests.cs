@@ -104,6 +104,7 @@ namespace Tests
             UnityHost.Run(4);
             Assert.Equal(Pos("HourglassOut"), hourglass.transform.position);
             Assert.True(hourglass.IsControlledByUser);
+            CloseToolFoundWindow();
 
             Ev("ce_01_apply_flame").Complete(true);
             Assert.Equal("2", hourglass.GetComponentInChildren<Text>().text);

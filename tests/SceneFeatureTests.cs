@@ -202,10 +202,9 @@ namespace Tests
             UnityHost.Run(2);
             Assert.True(Ev("01j2_find_rings").IsCompleted);
             Assert.Equal(Playfields.WeddingRoom, Playfield.Current.ContainerID);
-            UnityHost.Run(1);  // a first visit: the tutorial's mode is asked first
-            Click(Find<TutorialModeSelectDialog>().transform.Find("OnPressNoneButton").position);
-            UnityHost.Run(1);
             Assert.Equal("Rings", CloseToolFoundWindow());
+            UnityHost.Run(1);  // a first visit: the tutorial's mode is asked once the found tool's window is closed
+            Click(Find<TutorialModeSelectDialog>().transform.Find("OnPressNoneButton").position);
             UnityHost.Run(1);
             Assert.Contains("00_rings", PlayerDB.Data.GetArrayValue("INVENTORY.TOOLS", null));
         }

@@ -433,7 +433,7 @@ namespace UnityPlayer
             ZoomZone(root, DragonZoom, new Vector2(-2, -2));
             ZoomZone(root, NannyZoom, new Vector2(-3, 1));
             Watching<ToolApplyController>(Clickable("Nanny", root, new Vector2(0, 1)), "ce_02_apply_painkiller");
-            Tutorial<TutorialToolApply>(root, "ce_02_apply_painkiller", "actionDelay", 0.5f, "delayOnLoad", 0.5f);
+            Tutorial<TutorialToolApply>(root, "ce_02_apply_painkiller", "actionDelay", 0.5f, "delayOnLoad", 0.5f, "doNotStartUntilFadeOff", true);
             Link(root, NannysRoom, new Vector2(5, 0));
             Link(root, PanelScene.Room, new Vector2(-6, -2));
             LevelObjects.BuildCorridorParts(root);

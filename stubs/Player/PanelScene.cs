@@ -70,11 +70,12 @@ namespace UnityPlayer
             {
                 Sprite(go, "GameModals", 0, 6, 4);
                 Add<Button>(go);
-                var anchor = At("ToolAnchor", go.transform, 0, 0.5f).AddComponent<SpriteRenderer>();
+                var anchor = At("ToolAnchor", go.transform, 0, 1).AddComponent<SpriteRenderer>();
                 anchor.sortingLayerName = "GameModals";
                 anchor.sortingOrder = 1;
                 Add<ToolFoundWindow>(go, "toolAnchor", anchor, "messageText", Object("Title", go.transform).AddComponent<Text>());
                 Add<AutoPlayerTargetClicker>(go);
+                Add<ModalWindow>(go);
             });
         }
 

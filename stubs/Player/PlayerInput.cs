@@ -50,10 +50,10 @@ namespace UnityPlayer
             }
         }
 
-        // An object by name or path; else a button of a GUI window by its text.
+        // An object by name or path, or a tool by its name (each tool's object is a "tool(Clone)"); else a button of a GUI window by its text.
         static void ClickNamed(string name)
         {
-            var target = GameObject.Find(name);
+            var target = GameObject.Find(name) ?? UnityEngine.Object.FindObjectsOfType<Tool>().Where(t => t.Name == name).Select(t => t.gameObject).FirstOrDefault();
             if (target != null) Click(target.transform.position);
             else if (UnityHost.GUIShown.Contains(name)) { UnityHost.PressGUIButton(name); UnityHost.Step(); }
             else Console.WriteLine("Nothing to click named " + name);
@@ -68,17 +68,17 @@ namespace UnityPlayer
             UnityHost.Step();
         }
 
-        /// <summary>Each active root object with its children that can be clicked now (shown and taking input), then the texts shown.</summary>
+        /// <summary>Each active root object with its children that can be clicked now (shown, taking input, not behind a modal window's fade), then the texts shown.</summary>
         public static string Screen()
         {
             var shown = new StringBuilder("Screen:\n");
             foreach (var root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
             {
-                // What the pointer can hit: a shown sprite with a collider on a branch that takes input, or a UI widget with its rect.
+                // What the pointer can hit: a shown sprite with a collider on a branch that takes input and above the fade, or a UI widget with its rect.
                 var clickable = root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
-                    .Where(g => g.GetComponent<Renderer>() != null && g.IsVisible() && g.IsGlobalRespondable())
+                    .Where(g => g.GetComponent<Renderer>() != null && g.IsVisible() && g.IsGlobalRespondable() && (Fade.Instance == null || !Fade.Instance.IsOverObject(g)))
                     .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
-                    .Where(g => g != root).Select(g => g.name).Distinct();
+                    .Where(g => g != root).Select(g => g.GetComponent<Tool>() != null ? g.GetComponent<Tool>().Name : g.name).Distinct();
                 shown.AppendLine(("  " + root.name + ": " + string.Join(", ", clickable)).TrimEnd());
             }
             var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.text).Concat(UnityHost.GUIShown)
