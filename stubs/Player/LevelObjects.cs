@@ -189,7 +189,7 @@ namespace UnityPlayer
             Add<EventWatcher>(go, "eventID", "ce_02_code_interactive");
             Add<MultiMinigameLongActionController>(go);
             // The nanny's code set in its place makes it playable.
-            Add<ToolApplyController>(Piece("CodeSlot", root, 0, -1.5f, "ce_02_apply_code"));
+            SceneFeatures.Watching<ToolApplyController>(Piece("CodeSlot", root, 0, -1.5f), "ce_02_apply_code");
             // Counts the skips pressed while it can be played, for the minigame achievement.
             SceneFeatures.Watching<EventRangeStatisticCollector>(Object("Stats", go.transform), "ce_02_code_interactive", "firstEventID", "ce_02_code_interactive", "startRangeFromReady", true);
             Set(Add<CodePanel>(go), "saveKey", "CE_02_DOOR_DIALS", "startingSaveValue", "0;0;1;0");

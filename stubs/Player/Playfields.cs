@@ -134,7 +134,7 @@ namespace UnityPlayer
             var root = ZoomPlayfield(PrincessRoom);
             Link("link_zoom_portrait", root, PortraitZoom).transform.localPosition = new Vector2(-4, 1);
             Watched<ActiveObjectController>("flower", root, "01prZm_active_object_flower", 0, 1);
-            Add<WrongToolApplyBBT>(Watched<ToolApplyController>("leaf_place", root, "01prZm_tool_apply_01_leaf", 3, 1).gameObject);
+            Watched<ToolApplyController>("leaf_place", root, "01prZm_tool_apply_01_leaf", 3, 1);
         }
 
         public static void BuildPortraitZoom()
@@ -151,8 +151,8 @@ namespace UnityPlayer
             SceneFeatures.Watching<CompleteOnStartController>(Object("opened_after_key", root), "01_zoom_door_opened_after_key");
             Watched<ActiveObjectController>("door", root, "01_zoom_door_click", -4, 1);
             Watched<ToolFindController>("leaf", root, "01prZd_tool_find_01_leaf", -2, 1);
-            Add<WrongToolApplyBBT>(Watched<ToolApplyController>("triangle_place", root, "01prZd_tool_apply_01_earth_triangle", 0, 1).gameObject);
-            Add<WrongToolApplyBBT>(Watched<ToolApplyController>("lock", root, "01prZd_tool_apply_01_room_key", 2, 1).gameObject);
+            Watched<ToolApplyController>("triangle_place", root, "01prZd_tool_apply_01_earth_triangle", 0, 1);
+            Watched<ToolApplyController>("lock", root, "01prZd_tool_apply_01_room_key", 2, 1);
             Watched<ActiveObjectController>("key", root, "01prZd_active_object_click_key", 2, -0.5f);
             Watched<ActiveObjectController>("handle", root, "01prZd_active_object_click_handle", 4, 1);
         }

@@ -32,6 +32,8 @@ namespace UnityPlayer
         public static T Watching<T>(GameObject go, string eventID, params object[] fields) where T : Component
         {
             Add<EventWatcher>(go, "eventID", eventID);
+            // A tool target tells on the black bar that a wrong tool does not fit.
+            if (typeof(T) == typeof(ToolApplyController)) go.AddComponent<WrongToolApplyBBT>();
             return Add<T>(go, fields);
         }
 
