@@ -73,7 +73,9 @@ namespace UnityPlayer
             for (int i = 0; i < 8; i++) ice[i] = "ce_01_ice_" + (i + 1);
             var counter = Object("IceCounter", root);
             Add<EventsCounter>(counter, "eventId", ice, "broadcastMessage", true);
-            Add<EventCompleterOnCounterValueController>(Piece("Ice8", counter.transform, 3.2f, -2.2f, "ce_01_ice_8"), "counterValue", 7);
+            var last = Piece("Ice8", counter.transform, 3.2f, -2.2f, "ce_01_ice_8");
+            Add<Controller>(last);  // shown until it melts, as the pieces pressed
+            Add<EventCompleterOnCounterValueController>(last, "counterValue", 7);
             var drop = At("Drop", root, 0, -3);
             drop.AddComponent<SpriteRenderer>();
             Add<ExecuteOnCounterValueContoller>(Object("Dripping", counter.transform), "counterValue", 4, "executeIfLess", false, "executeIfMore", false,
