@@ -2,6 +2,7 @@
 // commands from standard input; the tests' fixture clicks through the same code. Input goes through
 // Input as a device's would, so it reaches the game's own InputDispatcher.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -50,10 +51,11 @@ namespace UnityPlayer
             }
         }
 
-        // An object by name or path, or a tool by its name (each tool's object is a "tool(Clone)"); else a button of a GUI window by its text.
+        // What screen lists by that name first; else an object by name or path, or a tool by its name (each tool's object is a "tool(Clone)"); else a button of a GUI window by its text.
         static void ClickNamed(string name)
         {
-            var target = GameObject.Find(name) ?? UnityEngine.Object.FindObjectsOfType<Tool>().Where(t => t.Name == name).Select(t => t.gameObject).FirstOrDefault();
+            var target = Roots().SelectMany(Clickable).FirstOrDefault(g => NameOf(g) == name) ?? GameObject.Find(name)
+                ?? UnityEngine.Object.FindObjectsOfType<Tool>().Where(t => t.Name == name).Select(t => t.gameObject).FirstOrDefault();
             if (target != null) Click(target.transform.position);
             else if (UnityHost.GUIShown.Contains(name)) { UnityHost.PressGUIButton(name); UnityHost.Step(); }
             else Console.WriteLine("Nothing to click named " + name);
@@ -72,19 +74,22 @@ namespace UnityPlayer
         public static string Screen()
         {
             var shown = new StringBuilder("Screen:\n");
-            foreach (var root in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
-            {
-                // What the pointer can hit: a shown sprite with a collider on a branch that takes input and above the fade, or a UI widget with its rect.
-                var clickable = root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
-                    .Where(g => g.GetComponent<Renderer>() != null && g.IsVisible() && g.IsGlobalRespondable() && (Fade.Instance == null || !Fade.Instance.IsOverObject(g)))
-                    .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
-                    .Where(g => g != root).Select(g => g.GetComponent<Tool>() != null ? g.GetComponent<Tool>().Name : g.name).Distinct();
-                shown.AppendLine(("  " + root.name + ": " + string.Join(", ", clickable)).TrimEnd());
-            }
+            foreach (var root in Roots())
+                shown.AppendLine(("  " + root.name + ": " + string.Join(", ", Clickable(root).Select(NameOf).Distinct())).TrimEnd());
             var texts = UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.text).Concat(UnityHost.GUIShown)
                 .Where(t => !string.IsNullOrEmpty(t));
             shown.AppendLine("  Texts: " + string.Join(" | ", texts));
             return shown.ToString();
         }
+
+        static IEnumerable<GameObject> Roots() => UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null);
+
+        // What the pointer can hit: a shown sprite with a collider on a branch that takes input and above the fade, or a UI widget with its rect.
+        static IEnumerable<GameObject> Clickable(GameObject root) => root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
+            .Where(g => g.GetComponent<Renderer>() != null && g.IsVisible() && g.IsGlobalRespondable() && (Fade.Instance == null || !Fade.Instance.IsOverObject(g)))
+            .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
+            .Where(g => g != root);
+
+        static string NameOf(GameObject g) => g.GetComponent<Tool>() != null ? g.GetComponent<Tool>().Name : g.name;
     }
 }
