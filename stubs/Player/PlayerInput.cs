@@ -84,9 +84,9 @@ namespace UnityPlayer
 
         static IEnumerable<GameObject> Roots() => UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null);
 
-        // What the pointer can hit: a shown sprite with a collider on a branch that takes input and above the fade, or a UI widget with its rect.
+        // What the pointer can hit, read without adding anything to the game: a sprite whose renderer is enabled, with a collider on a branch that takes input and above the fade, or a UI widget with its rect.
         static IEnumerable<GameObject> Clickable(GameObject root) => root.GetComponentsInChildren<Collider2D>().Select(c => c.gameObject)
-            .Where(g => g.GetComponent<Renderer>() != null && g.IsVisible() && g.IsGlobalRespondable() && (Fade.Instance == null || !Fade.Instance.IsOverObject(g)))
+            .Where(g => g.GetComponent<Renderer>() != null && g.GetComponent<Renderer>().enabled && g.IsGlobalRespondable() && (Fade.Instance == null || !Fade.Instance.IsOverObject(g)))
             .Concat(root.GetComponentsInChildren<Selectable>().Select(s => s.gameObject).Where(g => g.GetComponent<RectTransform>() != null))
             .Where(g => g != root);
 
