@@ -28,7 +28,7 @@ public class AnimatorOnFocusLoopedSound : MonoBehaviour
 	private void OnAnimatorStateUpdate(StateMachineEventsProxy stateMachineEventsProxy)
 	{
 		var currentCircleCounter = (int)stateMachineEventsProxy.StateInfo.normalizedTime;
-		if (prevCircleCounter != currentCircleCounter)
+		if (stateMachineEventsProxy.Name == proxyName && prevCircleCounter != currentCircleCounter)
 		{
 			isLooped = true;
 			prevCircleCounter = currentCircleCounter;
