@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.EventSystems;
 
 public class AutoPlayerControlWindow : DebugWindow {
 
@@ -42,7 +43,8 @@ public class AutoPlayerControlWindow : DebugWindow {
 
     private bool IsInputFieldFocused()
     {
-        var currentInput = FindObjectOfType<InputField>();
-        return currentInput != null && currentInput.isActiveAndEnabled;
+        var selected = EventSystem.current != null ? EventSystem.current.currentSelectedGameObject : null;
+        var currentInput = selected != null ? selected.GetComponent<InputField>() : null;
+        return currentInput != null && currentInput.isFocused;
     }
 }

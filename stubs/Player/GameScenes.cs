@@ -49,6 +49,7 @@ namespace UnityPlayer
             Add<GameCursor>(cursor, "cursors", Menus.Cursors(cursor.transform));
             Add<Prefabs>(Object("Prefabs", root.transform));
             Add<InputDispatcher>(Object("InputDispatcher", root.transform));
+            Add<UnityEngine.EventSystems.EventSystem>(Object("EventSystem", root.transform));
             var fade = Object("Fade", root.transform);
             fade.AddComponent<SpriteRenderer>();
             fade.AddComponent<BoxCollider2D>().size = new Vector2(100, 100);

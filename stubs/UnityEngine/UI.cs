@@ -73,7 +73,7 @@ namespace UnityEngine.UI
 
     public class Selectable : MonoBehaviour
     {
-        public void Select() { }
+        public void Select() { if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(gameObject); }
         // The pointer is over the widget: within its RectTransform's size around its position.
         internal bool IsUnder(Vector3 point)
         {
@@ -123,6 +123,8 @@ namespace UnityEngine.UI
         // The field shows its text in its text component.
         public string text { get { return value; } set { this.value = value ?? string.Empty; if (textComponent != null) textComponent.text = this.value; } }
         public void ActivateInputField() { }
+        // A selected field takes the keys.
+        public bool isFocused { get { return EventSystem.current != null && EventSystem.current.currentSelectedGameObject == gameObject; } }
     }
 }
 
@@ -165,9 +167,14 @@ namespace UnityEditor.Events
 namespace UnityEngine.EventSystems
 {
     // Stands for the scene's EventSystem with its raycaster: a left press over UI widgets reaches the
-    // topmost one, that of the highest sorting order among the sprites of its parents.
+    // topmost one, that of the highest sorting order among the sprites of its parents. It keeps the selected object.
     public class EventSystem : MonoBehaviour
     {
+        public static EventSystem current { get; private set; }
+        public GameObject currentSelectedGameObject { get; private set; }
+        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+        void OnEnable() { current = this; }
+
         internal static void ProcessPointer()
         {
             if (!Input.GetKeyDown(KeyCode.Mouse0) || Camera.main == null) return;
