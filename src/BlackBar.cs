@@ -13,7 +13,7 @@ public class BlackBar : MonoBehaviour {
 		if (!Game.Settings.DifficultyMode.IsBlackBarEnabled && obeyDifficultyMode)
 			return;
 
-		if (textKey.Contains(",")) {
+		if (textKey.Contains(",") || textKey.Contains(";")) {
 			Show(textKey.Split(new char[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries), false);
 		}
 		else {
