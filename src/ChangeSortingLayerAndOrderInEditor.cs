@@ -1,7 +1,7 @@
 /*
  * Editor helper for arranging draw order. It can copy this object's renderer sorting layer to
  * every renderer and canvas below it, and it shifts their sorting order by a delta, undoing the
- * previous delta first. Start logs an error and removes the component.
+ * previous delta first. In play mode, Start logs an error and removes the component.
  */
 using UnityEngine;
 using ObjectsExtensionMethods;
@@ -23,8 +23,11 @@ public class ChangeSortingLayerAndOrderInEditor : MonoBehaviour {
 	
 	void Start()
 	{
-		Debug.LogErrorFormat(gameObject, "ChangeSortingLayerAndOrderInEditor should be used in editor mode only.");
-		Destroy(this);
+		if (Application.isPlaying)
+		{
+			Debug.LogErrorFormat(gameObject, "ChangeSortingLayerAndOrderInEditor should be used in editor mode only.");
+			Destroy(this);
+		}
 	}
 	
 	void SetLayerAndOrder()

@@ -63,6 +63,7 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return Path.Combine(UnityHost.DataPath, "StreamingAssets"); } }
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
         public static bool isEditor { get { return false; } }
+        public static bool isPlaying { get { return true; } }
 
         public static void Quit() { UnityHost.QuitRequested = true; }
         public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
