@@ -1,7 +1,7 @@
 /*
  * Searches the container graph, following only links whose IsAvailable is true.
  * FindNearestContainerWithHintableEvents walks depth-first outward from one link, never taking the
- * link straight back, and returns the closest container with hintable events along with its hop
+ * link straight back nor entering a container already on its path, and returns the closest container with hintable events along with its hop
  * count. FindAvailableMainScenes collects every reachable MainSceneContainer.
  * GetLastLoadedContainer resolves the player's last loaded level name through the EventManager's
  * ContainerManager. The class keeps no state, so the graph and link availability are read fresh on
@@ -57,6 +57,12 @@ public static class ContainerFinder
     /// </summary>
     public static SearchResult FindNearestContainerWithHintableEvents(Container container, Link targetlink)
     {
+        return FindNearestContainerWithHintableEvents(container, targetlink, new HashSet<Container> { container });
+    }
+
+    // path holds the containers on the current search path, so loops are not followed again.
+    private static SearchResult FindNearestContainerWithHintableEvents(Container container, Link targetlink, HashSet<Container> path)
+    {
         // If the targetlink is currently not available, the event cannot be completed!
         // Further search in this direction is stopped.
         if (!targetlink.IsAvailable)
@@ -77,6 +83,10 @@ public static class ContainerFinder
 
         // Remove the container that we came from to avoid 
         // unnecessary search.
+        if (!path.Add(neighbour))
+        {
+            return null;
+        }
         List<Link> availableLinks = neighbour.GetAvailableLinks();
         // GetAvailableLinks builds a new list, so removing the way back leaves the neighbour's own
         // links untouched; if there is no link back, Remove does nothing.
@@ -86,7 +96,7 @@ public static class ContainerFinder
         List<SearchResult> results = new List<SearchResult>();
         foreach (Link l in availableLinks)
         {
-            SearchResult result = FindNearestContainerWithHintableEvents(neighbour, l);
+            SearchResult result = FindNearestContainerWithHintableEvents(neighbour, l, path);
             if (result == null)
             {
                 continue;
@@ -94,6 +104,8 @@ public static class ContainerFinder
 
             results.Add(result);
         }
+
+        path.Remove(neighbour);
 
         // Every branch was closed or had nothing hintable, so this direction yields nothing.
         if (results.Count == 0)
@@ -137,6 +149,16 @@ public static class ContainerFinder
     // starting from the client
     private static void AddAvailableMainScenes(List<MainSceneContainer> containerList, Container container, Container returnContainer = null)
     {
+        AddAvailableMainScenes(containerList, container, returnContainer, new HashSet<Container>());
+    }
+
+    private static void AddAvailableMainScenes(List<MainSceneContainer> containerList, Container container, Container returnContainer, HashSet<Container> visited)
+    {
+        if (!visited.Add(container))
+        {
+            return;
+        }
+
 		// check if client container has the MainScene controller
 		MainSceneContainer mainSceneContainer = container as MainSceneContainer;
 		if (mainSceneContainer != null)
@@ -153,14 +175,14 @@ public static class ContainerFinder
         foreach (Link link in container.GetAvailableLinks())
         {
             Container neighbour = link.Neighbour;
-            // Only the immediate predecessor is skipped; repeated visits are stopped by the
-            // Contains check on main scenes above.
+            // Only the immediate predecessor is skipped here; repeated visits are stopped by the
+            // visited set above.
             if (returnContainer != null && neighbour == returnContainer)
             {
                 continue; // don't get back to the previous container
             }
 
-            AddAvailableMainScenes(containerList, neighbour, container);
+            AddAvailableMainScenes(containerList, neighbour, container, visited);
         }
     }
     #endregion
