@@ -54,7 +54,7 @@ public class Credits : MonoBehaviour
 
     void AddLine(CreditsLineInfo lineInfo, CreditsLine defaultTemplate)
     {
-        CreditsLine line = Instantiate(lineInfo.template ?? defaultTemplate);
+        CreditsLine line = Instantiate(lineInfo.template != null ? lineInfo.template : defaultTemplate);
         line.gameObject.SetActive(true);
         line.transform.SetParent(transform, false);
         currentPosition += line.SetText(lineInfo.text, currentPosition);
