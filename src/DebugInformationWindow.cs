@@ -56,7 +56,7 @@ public class DebugInformationWindow : DebugWindow {
     }
 
     private void UpdateFPSCounter() {
-        float deltaTime = Time.deltaTime / Time.timeScale;
+        float deltaTime = Time.unscaledDeltaTime;
         accumulatedTime += deltaTime;
         if (1f / deltaTime < currentMaxFPS || currentMaxFPS == 0) {
             currentMaxFPS = 1f / deltaTime;

@@ -39,6 +39,7 @@ namespace UnityEngine
 
         public static void Step(float seconds = 1f / 60)
         {
+            Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             SceneManager.ProcessPending();
