@@ -177,13 +177,14 @@ public class DictionaryFile
         // An empty prefix and namespace pair stops the serializer from writing xmlns attributes,
         // giving <items><item key=".." value=".." /></items>.
         ns.Add(string.Empty, string.Empty);
-        var writer = XmlWriter.Create(fs, new XmlWriterSettings
-        {
-            OmitXmlDeclaration = true,
-            Indent = true
-        });
+        XmlWriter writer = null;
         try
         {
+            writer = XmlWriter.Create(fs, new XmlWriterSettings
+            {
+                OmitXmlDeclaration = true,
+                Indent = true
+            });
             var s = new XmlSerializer(typeof(item[]), new XmlRootAttribute { ElementName = "items" });
             s.Serialize(writer,
                 dict.Select(kv => new item { key = kv.Key, value = kv.Value }).ToArray(), ns);
@@ -192,15 +193,15 @@ public class DictionaryFile
         {
             if (writer != null)
                 writer.Dispose();
+            fs.Close();
         }
-
-        fs.Close();
     }
 
     public void LoadFromFile(string filename)
     {
         var s = new XmlSerializer(typeof(item[]), new XmlRootAttribute { ElementName = "items" });
         IsSuccessfullyLoaded = false;
+        HasHashError = false;
 
         try
         {
