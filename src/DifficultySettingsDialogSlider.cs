@@ -25,7 +25,7 @@ public class DifficultySettingsDialogSlider : MonoBehaviour {
 	void OnUpdateControlsState(string modeName) {
 		
 		Vector3 sliderPosition = GetPosition(modeName);
-		if (sliderPosition == Vector3.zero) {
+		if (Array.Find(modes, x => x.modeName == modeName) == null) {
 			return;
 		}
 		if (isInitialized) {
