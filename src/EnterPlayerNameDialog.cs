@@ -59,7 +59,7 @@ public class EnterPlayerNameDialog : Dialog {
 	void OnPress(Button button) {
 		
 		if (button == okButton) {
-			string playerName = inputField.textComponent.text;
+			string playerName = inputField.text;
 			SelectTextField();
 			if (playerName == string.Empty) {
 				return;
