@@ -24,11 +24,14 @@ public class EventsCounter : MonoBehaviour
     protected void OnEnable()
     {
         SubscribeForEvents();
-        UpdateState(null, null);
         if (ignoreDelayOnEnable)
         {
             counter = CountEvents();
             SendMessage(counter);
+        }
+        else
+        {
+            UpdateState(null, null);
         }
     }
 
