@@ -125,6 +125,7 @@ public class Game : MonoBehaviour
         if (!isSceneLoaded)
         {
             SceneManager.LoadScene(sceneName, LoadSceneMode.Additive);
+            isSceneLoaded = true;
             isSceneLoadedAsDependency = true;
         }
     }
