@@ -176,7 +176,10 @@ public class GameCursor : MonoBehaviour
         {
             if (!this.IsCursorInsideWindow(Game.WindowPtr))
             {
-                this.currentCursor.custom.SetActive(false);
+                if (this.currentCursor != null && this.currentCursor.custom != null)
+                {
+                    this.currentCursor.custom.SetActive(false);
+                }
             } else if (this.currentCursor != null && this.currentCursor.custom != null)
             {
                 this.currentCursor.custom.SetActive(true);
