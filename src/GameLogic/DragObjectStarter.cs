@@ -29,8 +29,11 @@ namespace GameLogic
             DragObjectTarget[] availableTargets = FindAvailableTargets();
             if (availableTargets.Length > 0)
             {
-                AutoPlayerObjectDragger dragger = gameObject.GetComponent<AutoPlayerObjectDragger>() ??
-                                                  gameObject.AddComponent<AutoPlayerObjectDragger>();
+                AutoPlayerObjectDragger dragger = gameObject.GetComponent<AutoPlayerObjectDragger>();
+                if (dragger == null)
+                {
+                    dragger = gameObject.AddComponent<AutoPlayerObjectDragger>();
+                }
                 dragger.DragObject = dragObject;
                 dragger.DropOn(availableTargets[0].gameObject);
             }
@@ -57,8 +60,11 @@ namespace GameLogic
                 return;
             }
 
-            var dragObjectInfo = dragObject.GetComponent<DragObjectInfo>() ??
-                                  dragObject.gameObject.AddComponent<DragObjectInfo>();
+            var dragObjectInfo = dragObject.GetComponent<DragObjectInfo>();
+            if (dragObjectInfo == null)
+            {
+                dragObjectInfo = dragObject.gameObject.AddComponent<DragObjectInfo>();
+            }
 
             // Overwritten on every pick-up, so the tag always points to the latest starter.
             dragObjectInfo.DragObjectStarter = this;
