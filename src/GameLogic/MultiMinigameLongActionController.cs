@@ -33,8 +33,8 @@ namespace GameLogic
                 minigame.IsActive = false;
             }
             // In the OnEvent mode this needs an EventWatcher on the same object; in any other mode
-            // base.Complete is not called here.
-            if (when == EventMode.OnEvent && !GetComponent<EventWatcher>().Event.IsCompleted)
+            // base.Complete is always called here.
+            if (when != EventMode.OnEvent || !GetComponent<EventWatcher>().Event.IsCompleted)
             {
                 base.Complete();
             }
