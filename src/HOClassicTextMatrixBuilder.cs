@@ -38,7 +38,8 @@ public class HOClassicTextMatrixBuilder : HOIndicatorMatrixBuilder {
 			float y = y0 + row * dy;
 			HOEventIndicator indicator = Instantiate(hoIndicator, new Vector3(x, y, 0), Quaternion.identity) as HOEventIndicator;
 			indicator.SetParent(indicatorMatrix);
-			indicator.SetEventID(sortedEventsByLength[swapMatrix[i]]);
+			int eventIndex = (i < swapMatrix.Length && swapMatrix[i] < sortedEventsByLength.Count) ? swapMatrix[i] : i;
+			indicator.SetEventID(sortedEventsByLength[eventIndex]);
 		}
 		return indicatorMatrix;
 	}
