@@ -12,7 +12,9 @@ public static class ImageConverter
 	{
 		MemoryStream stream = new MemoryStream(texture.EncodeToPNG());
 		stream.Seek(0, SeekOrigin.Begin);
-		System.Drawing.Image image = System.Drawing.Image.FromStream(stream);
+		System.Drawing.Image source = System.Drawing.Image.FromStream(stream);
+		System.Drawing.Image image = new System.Drawing.Bitmap(source);
+		source.Dispose();
 		stream.Close();
 		return image;
 	}
