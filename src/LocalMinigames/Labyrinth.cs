@@ -164,12 +164,13 @@ namespace LocalMinigames
         {            
             // Waits for the skip fade before the save is overwritten.
             yield return new WaitForSeconds(skipFadeWaitTime);
+            var value = skipSaveValue;
             if (ComplexityChangerButton.GetComplexity() == 1)
             {
-                // In hard mode the field itself takes the hard-mode solved state.
-                skipSaveValue = complexity.skipSaveValueForHardMode;
+                // In hard mode the hard-mode solved state is written instead.
+                value = complexity.skipSaveValueForHardMode;
             }
-            PlayerDB.Data.SetValue(saveKey, skipSaveValue);
+            PlayerDB.Data.SetValue(saveKey, value);
             // Passing true refreshes the mode buttons even when the minigame is inactive.
             RestoreItemsToSavedPosition(true);       
         }
