@@ -180,7 +180,7 @@ namespace LocalMinigames.Mirror
                 // from 0 to 2, the next from 0 to 1, then only 0, so each button gets a different
                 // answer in random order. The question needs at least as many answers as there are
                 // buttons.
-                int randomAnswerNum = UnityEngine.Random.Range(0, answerControllers.Length - i);
+                int randomAnswerNum = UnityEngine.Random.Range(0, answers.Count);
                 answerControllers[i].answer = answers[randomAnswerNum];
                 answers.RemoveAt(randomAnswerNum);
             }
