@@ -29,6 +29,10 @@ namespace LocalMinigames.Scales
         /// Null until the first tilt, then true for left and false for right.
         /// </summary>
         bool? isScalesLeft;
+        /// <summary>
+        /// True from a centring until the next tilt.
+        /// </summary>
+        bool isCentred;
 
         void Start()
         {
@@ -44,17 +48,19 @@ namespace LocalMinigames.Scales
             {
                 // With sums of 5 and 3, the left holder runs once; a following call with 6 and 3
                 // does nothing.
-                if (isScalesLeft != true)
+                if (isScalesLeft != true || isCentred)
                 {
                     isScalesLeft = true;
+                    isCentred = false;
                     SingleAction.ExecuteTreeHolder(rotatorToLeft);
                 }
             }
             if (leftScalepans.GroupSum() < rightScalepans.GroupSum())
             {
-                if (isScalesLeft != false)
+                if (isScalesLeft != false || isCentred)
                 {
                     isScalesLeft = false;
+                    isCentred = false;
                     SingleAction.ExecuteTreeHolder(rotatorToRight);
                 }
             }
@@ -70,6 +76,7 @@ namespace LocalMinigames.Scales
                 {
                     SingleAction.ExecuteTreeHolder(rotatorToCenterFromRight);
                 }
+                isCentred = true;
             }
         }
     }
