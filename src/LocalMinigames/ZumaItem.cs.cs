@@ -175,6 +175,10 @@ namespace LocalMinigames
 					prevItem.nextItem = null;
 				}
 			}
+			else if (nextItem != null)
+			{
+				nextItem.prevItem = null;
+			}
 
 			nextItem = null;
 			prevItem = null;
@@ -213,7 +217,7 @@ namespace LocalMinigames
 
 		int GetPointIndexInsertingItem(ZumaItem item)
 		{
-			var pointIndex = item.PointIndex++;
+			var pointIndex = item.PointIndex;
 			while (pointIndex < Path.waypoints.Count && (item.transform.position - Path.waypoints[pointIndex]).magnitude < distanceBackward)
 				pointIndex++;
 			return pointIndex;
