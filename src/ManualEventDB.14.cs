@@ -159,7 +159,7 @@ public static partial class ManualEventDB
 			"ce_03c_event_petal" ,
 			"ce_03c_event_mushroom" ,
 			"ce_03c_event_ashberry",
-			"ce_03c_event_ashberry"}, t);
+			"ce_03c_event_coffee"}, t);
 
 		AddEvent( m, "ce_03c_event_drag_beetle"				, new List<string>{ "ce_03c_ho_part_1_complete" }, t );
 		AddEvent( m, "ce_03_ho_event_complete_1"			, new List<string>{ "ce_03c_event_drag_beetle" }, t );
