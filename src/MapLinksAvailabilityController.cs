@@ -12,7 +12,7 @@ public class MapLinksAvailabilityController : MonoBehaviour
         var links = GetComponentsInChildren<MapLink>();
         foreach (var link in links)
         {
-            if (!link.Container.IsVisited)
+            if (link.Container == null || !link.Container.IsVisited)
             {
                 link.IsEnabled = false;
             }
