@@ -41,7 +41,7 @@ namespace Minigames
                     AutoReset();
                 }
 
-                if (resetOnFirstError && !IsCurrentCodeCorrect())
+                else if (resetOnFirstError && !IsCurrentCodeCorrect())
                 {
                     AutoReset();
                 }
@@ -74,6 +74,7 @@ namespace Minigames
 
         protected override void OnSetActive()
         {
+            base.OnSetActive();
             this.SetRespondable(IsActive);
         }
 
