@@ -42,6 +42,8 @@ namespace Minigames
 
         void OnClickBegin()
         {
+            if (currentIntervalIndex >= intervals.Length)
+                return;
             if (intervals[currentIntervalIndex].IsValueInRange())
             {
                 ActivateNextInterval();
