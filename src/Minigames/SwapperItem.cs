@@ -88,13 +88,13 @@ namespace Minigames
             }
 
             SwapperItem selectedItem = Controller.GetSelectedItem(); 
-            if (selectedItem == null || !selectedItem.Cell.HasNeighbour(Cell))
-            {
-                Controller.ChangeSelectedItem(this);
-            }
-            else if (selectedItem == this)
+            if (selectedItem == this)
             {
                 Controller.ChangeSelectedItem(null);
+            }
+            else if (selectedItem == null || !selectedItem.Cell.HasNeighbour(Cell))
+            {
+                Controller.ChangeSelectedItem(this);
             }
             else
             {
