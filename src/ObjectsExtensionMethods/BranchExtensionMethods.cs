@@ -15,7 +15,8 @@ namespace ObjectsExtensionMethods
 		public static BranchNode GetBranchNode(this GameObject gameObject)
 		{
 			// Returns the existing node, or adds a new one when none is found.
-			return gameObject.GetComponent<BranchNode>() ?? gameObject.AddComponent<BranchNode>();
+			BranchNode node = gameObject.GetComponent<BranchNode>();
+			return node != null ? node : gameObject.AddComponent<BranchNode>();
 		}
 		
 		
