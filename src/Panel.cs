@@ -93,6 +93,7 @@ public class Panel : MonoBehaviour {
 	public static void LoadRequiredLevel() {
 		if (!levelLoaded) {
 			SceneManager.LoadScene(sceneName, LoadSceneMode.Additive);
+			levelLoaded = true;
 		}
 	}
 
@@ -119,6 +120,7 @@ public class Panel : MonoBehaviour {
 
 	public void Destroy() {
 		_instance = null;
+		levelLoaded = false;
 		Destroy(gameObject);
 	}
 
