@@ -17,7 +17,7 @@ using UnityEngine;
 
         [SerializeField] bool hideIfUnavailable = true;
 
-        public bool IsMoving { get { return mover.enabled; } }
+        public bool IsMoving { get { return mover != null && mover.enabled; } }
 
         public virtual void SetElementAvailable( bool setInstantly )
         {
