@@ -12,6 +12,8 @@ public class ParticleMaskChangeShader : SkipMasking
     [SerializeField]
     private float stencilRef = 3f;
 
+    private Material maskMaterial;
+
     private void Awake()
     {
         // Replaces the material with a new one built from maskShader, keeping the original
@@ -20,8 +22,17 @@ public class ParticleMaskChangeShader : SkipMasking
 
         var newMaterial = new Material(maskShader);
         newMaterial.name = maskShader.name;
-        newMaterial.mainTexture = originalRenderer.material.mainTexture;
+        newMaterial.mainTexture = originalRenderer.sharedMaterial.mainTexture;
         originalRenderer.material = newMaterial;
+        maskMaterial = newMaterial;
+    }
+
+    private void OnDestroy()
+    {
+        if (maskMaterial != null)
+        {
+            Destroy(maskMaterial);
+        }
     }
 
     /// <summary>

@@ -18,6 +18,8 @@ namespace UnityEngine
         public int sortingLayerID { get; set; }
         public int sortingOrder { get; set; }
         public Material material { get; set; } = new Material((Shader)null);
+        // No per-renderer copies here: the shared material is the renderer's material.
+        public Material sharedMaterial { get { return material; } set { material = value; } }
         public ShadowCastingMode shadowCastingMode { get; set; }
         public bool receiveShadows { get; set; }
         public bool useLightProbes { get; set; }
