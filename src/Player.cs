@@ -327,6 +327,7 @@ public class Player
         {
             Save();
             data = new DictionaryFile();
+            Load();
         }
         else
         {
