@@ -287,6 +287,7 @@ public class PlayerDB
             return;
         }
 
+        playerName = playersNamesList.Find(x => x.ToUpper() == playerName.ToUpper());
         Player player = GetPlayer(playerName);
         player.RemoveDirectory();
 
@@ -327,6 +328,7 @@ public class PlayerDB
         if (playerName == null)
         {
             playerList.RemoveKey(currentPlayerKeyName);
+            LoadCurrentPlayer();
         }
         else if (HasPlayer(playerName))
         {
