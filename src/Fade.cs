@@ -23,7 +23,7 @@ public class Fade : MonoBehaviour
 
 	public static Fade Instance
 	{
-		get { return _instance ?? (_instance = FindObjectOfType<Fade>()); }
+		get { if (_instance == null) _instance = FindObjectOfType<Fade>(); return _instance; }
 	}
 
 	private void Start()

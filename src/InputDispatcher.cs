@@ -194,7 +194,11 @@ public class InputDispatcher : MonoBehaviour
     {
         get
         {
-            return _instance ?? (_instance = FindObjectOfType<InputDispatcher>());
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType<InputDispatcher>();
+            }
+            return _instance;
         }
     }
 

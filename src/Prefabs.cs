@@ -39,7 +39,11 @@ public class Prefabs : MonoBehaviour
     {
         get
         {
-            return _instance ?? (_instance = FindObjectOfType<Prefabs>());
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType<Prefabs>();
+            }
+            return _instance;
         }
     }
 

@@ -11,7 +11,7 @@ public class Sandbox : MonoBehaviour
 
     public static Sandbox Instance
     {
-        get { return _instance ?? (_instance = FindObjectOfType<Sandbox>()); }
+        get { if (_instance == null) _instance = FindObjectOfType<Sandbox>(); return _instance; }
     }
 
 
