@@ -29,22 +29,30 @@ public static class ResourcesLoader
         // instead.
         if (path.Contains("://"))
         {
-            var loader = new WWW(path);
-            while(!loader.isDone)
+            using (var loader = new WWW(path))
             {
-                Debug.Log(loader.progress);
+                while(!loader.isDone)
+                {
+                    Debug.Log(loader.progress);
+                }
+                return loader.text;
             }
-            return loader.text;
         }
         return File.ReadAllText (path);
     }
 
     public static Texture2D LoadStreamingTexture (string name)
     {
-        string path = "file://" + Path.Combine (Application.streamingAssetsPath, name);
-        var loader = new WWW(path);
-        while(!loader.isDone) {}
-        return loader.texture;
+        string path = Path.Combine (Application.streamingAssetsPath, name);
+        if (!path.Contains("://"))
+        {
+            path = "file://" + path;
+        }
+        using (var loader = new WWW(path))
+        {
+            while(!loader.isDone) {}
+            return loader.texture;
+        }
     }
 
     public static byte[] LoadStreamingBinaryFile(string name)
@@ -52,9 +60,11 @@ public static class ResourcesLoader
         string path = Path.Combine(Application.streamingAssetsPath, name);
         if (path.Contains("://"))
         {
-            var loader = new WWW(path);
-            while (!loader.isDone) {}
-            return loader.bytes;
+            using (var loader = new WWW(path))
+            {
+                while (!loader.isDone) {}
+                return loader.bytes;
+            }
         }
         return File.ReadAllBytes(path);
     }

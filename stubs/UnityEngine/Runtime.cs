@@ -126,7 +126,7 @@ namespace UnityEngine
 namespace UnityEngine
 {
     // Reads file:// URLs (the game reads StreamingAssets through it); there is no network here.
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly string path;
         public WWW(string url)
@@ -136,6 +136,7 @@ namespace UnityEngine
         }
         public bool isDone { get { return true; } }
         public float progress { get { return 1; } }
+        public void Dispose() { }
         public string error { get; private set; }
         public byte[] bytes { get { return error == null ? System.IO.File.ReadAllBytes(path) : new byte[0]; } }
         public string text { get { return error == null ? System.IO.File.ReadAllText(path) : string.Empty; } }
