@@ -33,7 +33,7 @@ public class ScaleBasedOpacity : MonoBehaviour
 		{
 			return 0;
 		}
-		else if (xScale > oneOpacityScale)
+		else if (xScale >= oneOpacityScale)
 		{
 			return 1;
 		}
