@@ -15,7 +15,7 @@ public class SpriteMaskChangeShader : MonoBehaviour
 
         var newMaterial = new Material(maskShader);
         newMaterial.name = maskShader.name;
-        newMaterial.mainTexture = originalRenderer.material.mainTexture;
+        newMaterial.mainTexture = originalRenderer.sharedMaterial.mainTexture;
         originalRenderer.material = newMaterial;
     }
 }
