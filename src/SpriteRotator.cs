@@ -68,7 +68,11 @@ using UnityEngine;
             {
                 var pointDistance = (Vector2)currentPointer.WorldPosition - (Vector2)transform.position;
                 if ( pointDistance.magnitude < axisRadius )
+                {
+                    if ( !currentPointer.IsPressed )
+                        StopRotating();
                     return;
+                }
 
                 var pointerAngle = GetPointerAngle( currentPointer, transform );
                 transform.rotation = Quaternion.Euler( 0, 0, baseAngle + pointerAngle );
