@@ -90,7 +90,7 @@ public class SpriteZoomer : MonoBehaviour
 	{
 		foreach(var sibling in transform.parent.GetComponentsInChildren<SpriteZoomer>())
 		{
-			if(sibling != this)
+			if(sibling != this && sibling.isZoomedIn)
 			{
 				sibling.ZoomOut();
             }
