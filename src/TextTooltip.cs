@@ -38,7 +38,7 @@ public class TextTooltip : MonoBehaviour
         get { return UIText.text; }
         set
         {
-            if (!string.IsNullOrEmpty(value)) hasTextToShow = true;
+            hasTextToShow = !string.IsNullOrEmpty(value);
             UIText.text = value;
             needClampBordersUpdate = true;
         }
@@ -88,6 +88,7 @@ public class TextTooltip : MonoBehaviour
                 pointerPos.y
                 );
         }
+        else if (IsVisible) IsVisible = false;
     }
 
     private void CalcualateClampBorders()
