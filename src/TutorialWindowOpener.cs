@@ -103,6 +103,7 @@ public class TutorialWindowOpener : MonoBehaviour
         {
             if (TargetArea != null)
             {
+                TargetArea.gameObject.SetChildrenSortingLayerName(SortingLayer.IDToName(targetSortingLayerID));
                 TargetArea.sortingLayerID = targetSortingLayerID;
                 TargetArea.sortingOrder = targetSortingOrder;
                 TargetArea.SendMessage("OnTutorialWindowClosed", window, SendMessageOptions.DontRequireReceiver);

@@ -28,7 +28,7 @@ namespace UnityEngine
     }
 
     // Sorting layers as a project's tag manager would list them; the game names these.
-    internal static class SortingLayer
+    public static class SortingLayer
     {
         internal static readonly List<string> layers = new List<string> { "Default" };
         internal static int NameToID(string name)
@@ -37,7 +37,7 @@ namespace UnityEngine
             if (index < 0) { layers.Add(name); index = layers.Count - 1; }
             return index;
         }
-        internal static string IDToName(int id) { return id >= 0 && id < layers.Count ? layers[id] : string.Empty; }
+        public static string IDToName(int id) { return id >= 0 && id < layers.Count ? layers[id] : string.Empty; }
     }
 
     public class MeshRenderer : Renderer { }
