@@ -342,6 +342,7 @@ public class VideoDecoder : MonoBehaviour {
 				if (elapsedTime > Duration || stopDueToSoundFinish)
 				{
 					Restart();
+					stopDueToSoundFinish = false;
 				}
 			}
 			var success = VideoDecoderPlugin.DecodeFrameAtTime(videoContext, elapsedTime);
@@ -433,6 +434,11 @@ public class VideoDecoder : MonoBehaviour {
 		IsPlaying = false;
 		DestroyTextures();
 		DestroyContext();
+		if (workingMaterial != null && workingMaterial != material)
+		{
+			Destroy(workingMaterial);
+			workingMaterial = null;
+		}
 		if (VideoDecodersManager.Instance != null)
 		{
 			VideoDecodersManager.Instance.Remove(this);
