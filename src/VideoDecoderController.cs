@@ -103,11 +103,12 @@ public class VideoDecoderController : View, IStoppable
     public void Stop()
     {
         videoDecoder.Stop();
+        RemoveInputBlockers();
     }
 
     public override void ShowLastFrame()
     {
-        base.ShowFirstFrame();
+        base.ShowLastFrame();
 
         // A looping decoder is restarted through Play, which repeats the input blocking and
         // sibling stopping for that call.
