@@ -65,7 +65,15 @@ public static class WindowsDesktopWallpaper
         // For example, "Wallpapers/a.png" is saved as a.bmp directly in the install folder, so two
         // assets with the same base name overwrite each other.
         wallpaperFilePath = Path.ChangeExtension(wallpaperFilePath, "bmp");
-        image.Save(wallpaperFilePath, System.Drawing.Imaging.ImageFormat.Bmp);
+        try
+        {
+            image.Save(wallpaperFilePath, System.Drawing.Imaging.ImageFormat.Bmp);
+        }
+        finally
+        {
+            image.Dispose();
+            Object.Destroy(tex);
+        }
 
         SetStretchedWallpaperMode();
         // The two flags write the change to the user profile and broadcast it to running windows.
