@@ -40,7 +40,10 @@ public class Zoom : MonoBehaviour
             _isVisible = value;
             this.SetVisible(_isVisible);
             this.SetRespondable(_isVisible);
-            zoomFrame.GetComponent<ModalWindow>().enabled = _isVisible;
+            if (zoomFrame != null)
+            {
+                zoomFrame.GetComponent<ModalWindow>().enabled = _isVisible;
+            }
         }
     }
 
