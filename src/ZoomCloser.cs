@@ -26,7 +26,11 @@ public class ZoomCloser : MonoBehaviour
 
     private void Close()
     {
-        Zoom zoom = GetComponent<Zoom>() ?? GetComponentInParent<Zoom>();
+        Zoom zoom = GetComponent<Zoom>();
+        if (zoom == null)
+        {
+            zoom = GetComponentInParent<Zoom>();
+        }
         zoom.Close();
     }
 }
