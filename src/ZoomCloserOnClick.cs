@@ -9,7 +9,8 @@ public class ZoomCloserOnClick : MonoBehaviour
 
     private void Close()
     {
-        Zoom zoom = GetComponent<Zoom>() ?? GetComponentInParent<Zoom>();
+        Zoom zoom = GetComponent<Zoom>();
+        if (zoom == null) zoom = GetComponentInParent<Zoom>();
         zoom.Close();
     }
 }
