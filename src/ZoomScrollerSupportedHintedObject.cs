@@ -10,7 +10,7 @@ public class ZoomScrollerSupportedHintedObject : MonoBehaviour, IGlintRequestFil
 
     bool IGlintRequestFilter.IsGlintDisabled()
     {
-        return !IsVisibleInScrollableZoom();
+        return ZoomScroller != null && !IsVisibleInScrollableZoom();
     }
 
     public ZoomScroller ZoomScroller
