@@ -278,11 +278,14 @@ namespace Tests
             }
             Click(Pos("Mushroom1"));
             Click(Pos("Mushroom2"));
-            foreach (var herb in LevelObjects.Herbs)
+            foreach (var herb in LevelObjects.Herbs.Where(h => h != "coffee"))
             {
                 Click(Pos("ce_03c_event_" + herb));
                 UnityHost.Run(0.2f);
             }
+            UnityHost.Run(2);
+            Assert.False(Ev("ce_03c_ho_part_1_complete").IsCompleted);  // the coffee is still to find
+            Click(Pos("ce_03c_event_coffee"));
             UnityHost.Run(2);
             Assert.True(Ev("ce_03c_ho_part_1_complete").IsCompleted);
             Click(Pos("Beetle"));
