@@ -69,6 +69,7 @@ namespace Tests
             ClickOn("TaskButton");
             AssertBlackBar("TASK_TALK_TO_NANNY");
             Assert.Equal("The mirror", TooltipAt(Pos("link_zoom_mirror")));
+            Assert.Null(TooltipAt(Pos("nanny")));  // she has no tooltip
             ClickOn("nanny");
             Enter("link_story_ho");
             ReadComics();
