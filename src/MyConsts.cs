@@ -1,6 +1,6 @@
 /*
  * Names of the events (ev_), locations/containers (L_), tools (tool_) and minigame tools (mg_) of
- * the 20-21 levels, used by ManualEventDB.10.cs. Each value is the ID the rest of the data uses.
+ * the 20-21 levels, used by ManualEventDB.Levels20To21.cs. Each value is the ID the rest of the data uses.
  */
 public static class MyConsts
 {
