@@ -20,7 +20,7 @@ namespace Tests
         {
             LoadPlayfield();
             var indicator = Object.FindObjectOfType<MoonCollectionIndicator>();
-            Travel(PanelScene2.MoonRoom);
+            Travel(PanelSceneMoonAndHourglass.MoonRoom);
             Assert.True(Shown(indicator, "NoMoon"));
 
             Click(Pos("CollectionMoon"));
@@ -32,7 +32,7 @@ namespace Tests
 
             Travel(PanelScene.Playfield);
             Assert.False(Shown(indicator, "Moon"));
-            Travel(PanelScene2.MoonRoom);
+            Travel(PanelSceneMoonAndHourglass.MoonRoom);
             Assert.True(Shown(indicator, "Moon"));
             Assert.False(Playfield.Current.transform.Find("CollectionMoon").gameObject.activeSelf);
         }
@@ -100,7 +100,7 @@ namespace Tests
             Assert.False(hourglass.IsControlledByUser);
             UnityHost.Run(1.2f);
             Assert.Equal(Pos("HourglassIn"), hourglass.transform.position);
-            Assert.Equal(PanelScene2.HourglassZoom, Object.FindObjectOfType<Zoom>().ContainerID);
+            Assert.Equal(PanelSceneMoonAndHourglass.HourglassZoom, Object.FindObjectOfType<Zoom>().ContainerID);
             UnityHost.Run(4);
             Assert.Equal(Pos("HourglassOut"), hourglass.transform.position);
             Assert.True(hourglass.IsControlledByUser);
@@ -251,7 +251,7 @@ namespace Tests
         public void TheLastToolOfTheHOIsTakenOnItsOwnAndTheSceneLeft()
         {
             LoadPlayfield("EVENT.ce_03_ho_event_complete_1", 1);
-            Travel(PanelScene2.MoonRoom);
+            Travel(PanelSceneMoonAndHourglass.MoonRoom);
             UnityHost.Run(0.5f);
             Assert.True(Ev("ce_03_find_medical_dust").IsCompleted);
             Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
@@ -267,7 +267,7 @@ namespace Tests
             LoadPlayfield("EVENT.ce_02_click_get_feature", 1);
             Travel(LevelObjects.NannysRoom);
             Click(Pos("ce_03_click_cabinet"));
-            Click(Pos("To " + PanelScene2.MoonRoom));
+            Click(Pos("To " + PanelSceneMoonAndHourglass.MoonRoom));
             UnityHost.Run(0.6f);
             Assert.IsType<PanelModeHO>(global::Panel.Instance.CurrentMode);
             foreach (var (part, place) in new[] { ("Knife", "Basket"), ("Bottle", "Cauldron"), ("Pincers", "Pot") })
@@ -295,7 +295,7 @@ namespace Tests
             UnityHost.Run(1.5f);
             Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
             Assert.True(Ev("ce_03_find_medical_dust").IsCompleted);
-            Assert.False(GameObject.Find("To " + PanelScene2.MoonRoom).GetComponent<SceneLink>().IsAvailable);
+            Assert.False(GameObject.Find("To " + PanelSceneMoonAndHourglass.MoonRoom).GetComponent<SceneLink>().IsAvailable);
 
             CloseToolFoundWindow();
             UnityHost.Run(1);

@@ -240,8 +240,8 @@ namespace Tests
             Enter("To " + LevelObjects.NannysRoom);
             Assert.Equal(LevelObjects.NannysRoom, Playfield.Current.ContainerID);
             ClickOn("ce_03_click_cabinet");
-            Enter("To " + PanelScene2.MoonRoom);
-            Assert.Equal(PanelScene2.MoonRoom, Playfield.Current.ContainerID);
+            Enter("To " + PanelSceneMoonAndHourglass.MoonRoom);
+            Assert.Equal(PanelSceneMoonAndHourglass.MoonRoom, Playfield.Current.ContainerID);
         }
 
         [Fact]

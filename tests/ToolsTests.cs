@@ -43,7 +43,7 @@ namespace Tests
             PlayerInput.Key(KeyCode.H);
             Assert.NotNull(Object.FindObjectOfType<HintAnimation>());
 
-            Travel(PanelScene2.MoonRoom);
+            Travel(PanelSceneMoonAndHourglass.MoonRoom);
             Assert.Equal(Color.blue, GameObject.Find("CollectionMoon").GetComponent<BranchNode>().Color);
             PlayerInput.Key(KeyCode.Space);
             Assert.True(Ev("ce_03_ho_collect_moon_1").IsCompleted);

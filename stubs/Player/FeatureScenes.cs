@@ -448,7 +448,7 @@ namespace UnityPlayer
             Add<MapSelector>(root.gameObject, "containerMapID", PanelScene.Map);
             SpiritsMirrorInteractive(root, "ce_03_mirror_interactive", "ce_03_mirror_complete", Moons, Moons.Select((m, i) => new Vector2(i * 2 - 6, 1)).ToArray());
             Link(root, Corridor, new Vector2(-6, -2));
-            Link(root, PanelScene2.MoonRoom, new Vector2(5, -2));
+            Link(root, PanelSceneMoonAndHourglass.MoonRoom, new Vector2(5, -2));
             AO(root, "ce_03_click_cabinet", new Vector2(3, -2));
             Link(root, LevelObjects.CupboardHO2, new Vector2(0, -2));
             ZoomZone(root, BedZoom, new Vector2(-3, 3));

@@ -1,5 +1,5 @@
 // Part of the Unity player stand-in: more objects of the level scenes (see PanelScene.cs and
-// PanelScene2.cs), written as code since scenes and prefabs are engine assets: the links that ask
+// PanelSceneMoonAndHourglass.cs), written as code since scenes and prefabs are engine assets: the links that ask
 // first or lead back from a special room, the event controllers and counter triggers of the ice on
 // the zoom table, click actions in the room, the corridor with its door mechanism of two puzzles,
 // and the two cupboard HOs of the nanny's room. No art.

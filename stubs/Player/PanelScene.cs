@@ -30,10 +30,10 @@ namespace UnityPlayer
             UnityHost.RegisterScene(Map, BuildMap);
             // The first chapter's map, which a scene with no MapSelector opens.
             UnityHost.RegisterScene("Map", () => MapLinks(PlayfieldRoot(false), Menus.DefaultLevel, Screens.BridgeLevel, Playfields.WeddingRoom));
-            PanelScene2.Register();
+            PanelSceneMoonAndHourglass.Register();
             foreach (var tool in new[] { "ce_01_corkscrew", "ce_02_flame" })
                 UnityHost.RegisterPrefab("Tools/" + tool + "/tool", go => Tool(go));
-            PanelScene3.RegisterTools();
+            PanelSceneTooltipAndDisplays.RegisterTools();
             defaultToolPrefab = UnityHost.RegisterPrefab("Tools/default/tool", go => Tool(go));
             holderPrefab = UnityHost.RegisterPrefab("ToolHolder", go =>
             {
@@ -117,7 +117,7 @@ namespace UnityPlayer
             Add<global::Panel>(root);
             BuildInventory(root.transform);
             BuildBlackBar(root.transform);
-            PanelScene2.BuildPanelParts(root.transform);
+            PanelSceneMoonAndHourglass.BuildPanelParts(root.transform);
             var hint = Artifact<HintController, DifficultyModeHintController, HintButton>(root.transform, "Hint", 7.5f, "HINT.LEVEL", "Quest", "HO", "Minigame");
             Add<NothingToHintMessage>(hint.gameObject, "textKey", "BBT_NOTHING_TO_HINT");
             Sprite(At("MapButton", root.transform, 6.2f, -3.2f), "Panel", 1).gameObject.AddComponent<MapPanelButton>();
@@ -141,7 +141,7 @@ namespace UnityPlayer
             Artifact<SkipController, DifficultyModeSkipController, SkipButton>(root.transform, "Skip", -7.5f, "SKIP.LEVEL", "Minigame");
             Add<MenuButton>(Menus.ButtonObject(root, "MenuButton", new Vector3(8.5f, 4.5f), "Panel", 0));
             MinigameScenes.BuildPanelParts(root.transform);
-            PanelScene3.BuildPanelParts(root.transform);
+            PanelSceneTooltipAndDisplays.BuildPanelParts(root.transform);
             Add<PanelStrategyGuideButton>(Menus.ButtonObject(root, "StrategyGuideButton", new Vector3(-8.5f, 4.5f), "Panel", 0));
             FeatureScenes.BuildPanelParts(root.transform);
         }
@@ -232,8 +232,8 @@ namespace UnityPlayer
             var task = Object("CorkscrewTask", root.transform);
             Add<EventWatcher>(task, "eventID", "ce_01_find_corkscrew");
             Add<DisplayTaskMessage>(task);
-            PanelScene2.BuildPlayfieldParts(root.transform);
-            PanelScene3.BuildPlayfieldParts(root.transform);
+            PanelSceneMoonAndHourglass.BuildPlayfieldParts(root.transform);
+            PanelSceneTooltipAndDisplays.BuildPlayfieldParts(root.transform);
         }
 
         static T Bound<T>(GameObject go, string eventId, params object[] fields) where T : Controller
@@ -261,8 +261,8 @@ namespace UnityPlayer
             Sprite(link, "Default", 1);
             Add<CustomCursor>(link, "cursorName", "CursorUp");
             Add<SceneLink>(link, "targetContainerId", Playfield);
-            PanelScene2.BuildRoomParts(root.transform);
-            PanelScene3.BuildRoomParts(root.transform);
+            PanelSceneMoonAndHourglass.BuildRoomParts(root.transform);
+            PanelSceneTooltipAndDisplays.BuildRoomParts(root.transform);
         }
 
         public static void BuildMap()
@@ -286,7 +286,7 @@ namespace UnityPlayer
                 Add<MapLink>(link, "containerID", scene);
                 Add<MapSceneIsCurrentMark>(Object("IsCurrent", link.transform));
                 Add<MapSceneHasTasksMark>(Object("HasTasks", link.transform));
-                PanelScene3.BuildMapLink(link);
+                PanelSceneTooltipAndDisplays.BuildMapLink(link);
             }
         }
     }

@@ -11,7 +11,7 @@ using static UnityPlayer.SceneFile;
 
 namespace UnityPlayer
 {
-    public static class PanelScene3
+    public static class PanelSceneTooltipAndDisplays
     {
         /// <summary>The cup: one object with a window look and an inventory look, scaled and masked in the bar.</summary>
         public static void RegisterTools()

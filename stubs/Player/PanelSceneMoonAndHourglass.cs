@@ -10,7 +10,7 @@ using static UnityPlayer.SceneFile;
 
 namespace UnityPlayer
 {
-    public static class PanelScene2
+    public static class PanelSceneMoonAndHourglass
     {
         /// <summary>The HO room of the first moon of the collection.</summary>
         public const string MoonRoom = "ce_03_cupboard_ho_1";
