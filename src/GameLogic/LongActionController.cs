@@ -131,7 +131,7 @@ namespace GameLogic
             }
         }
 
-        private void UnblockPlayfield()
+        public void UnblockPlayfield()
         {
             if (inputIsBlocked)
             {

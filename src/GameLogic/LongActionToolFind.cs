@@ -13,7 +13,7 @@ namespace GameLogic
 			{
 				Debug.LogError("LongActionController should not have blockPlayfieldUntilComplete == true. Please turn if off.\nBlock will be removed now.");
 				longActionController.BlockPlayfieldUntilComplete = false;
-				Playfield.Current.InputBlocker.RemoveBlock();
+				longActionController.UnblockPlayfield();
 			}
 			OpenToolFindDialog();
 		}
